@@ -1,0 +1,9 @@
+namespace Norrizo.Ralvivia.ClientControls {
+    /// <summary>
+    /// Tells where a node set is loaded from.
+    /// </summary>
+    public enum NodeSetSource {
+        XML,
+        SQL
+    }
+}

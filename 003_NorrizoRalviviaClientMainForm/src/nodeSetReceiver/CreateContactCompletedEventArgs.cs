@@ -1,0 +1,7 @@
+namespace Norrizo.Ralvivia.ClientMainForm.nodeSetReceiver {
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    public delegate void CreateContactCompletedEventHandler(object sender, CreateContactCompletedEventArgs e);
+}

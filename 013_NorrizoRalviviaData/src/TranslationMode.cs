@@ -1,0 +1,10 @@
+namespace Norrizo.Ralvivia.Data
+{
+    /// <summary>
+    /// Turns translation on or off.
+    /// </summary>
+    public enum TranslationMode
+    {
+        On, Off
+    }
+}

@@ -1,0 +1,29 @@
+namespace Norrizo.Ralvivia.RuleSetConstraints
+{
+    /// <summary>
+    /// A constraint that a node of ChildKind may have a parent of ParentKind; the base form is
+    /// always constrained.
+    /// </summary>
+    public class Relation
+    {
+        public readonly Kind ParentKind;
+        public readonly Kind ChildKind;
+
+        internal Relation(Kind parentKind, Kind childKind)
+        {
+            ParentKind = parentKind;
+            ChildKind = childKind;
+        }
+
+        internal virtual bool IsConstrained { get { return true; } }
+
+        /// <summary>
+        /// Produces the shared text form, child first, for example 'A --&gt; B' for child A and
+        /// parent B.
+        /// </summary>
+        protected static string ToStringBase(Kind parentKind, Kind childKind)
+        {
+            return '\'' + childKind.Name + " --> " + parentKind.Name + '\'';
+        }
+    }
+}

@@ -1,0 +1,3 @@
+namespace Norrizo.Ralvivia.TypedRuleSet.Global
+{
+}

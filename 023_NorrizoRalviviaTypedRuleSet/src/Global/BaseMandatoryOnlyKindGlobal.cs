@@ -1,0 +1,171 @@
+using Norrizo.Ralvivia.Expression;
+using Norrizo.Ralvivia.WritableNodeSet;
+
+namespace Norrizo.Ralvivia.TypedRuleSet.Global
+{
+	/// <summary>
+	/// This class is used to declare events on the BaseMandatoryOnlyKind node.
+	/// A Node is a logical and/or physical part of the application e.g.
+	/// Customer or Account.  Nodes are not to be confused with Kinds or Types
+	/// which define types of Nodes - e.g. Customer is a Kind - or the most
+	/// abstract class.  Nodes, however, are the concrete instances of their Kinds.
+	/// </summary>
+	public class BaseMandatoryOnlyKindGlobal : __TypedRuleSetGlobal
+	{
+		/// <summary>
+		/// Rule set whose Structure supplies the BaseMandatoryOnlyKind node events and which is
+		/// handed to every typed record and event context built here.
+		/// </summary>
+		TypedRuleSet typedRuleSet;
+
+		public BaseMandatoryOnlyKindGlobal(TypedRuleSet typedRuleSet)
+		{
+			this.typedRuleSet = typedRuleSet;
+		}
+
+
+		#region Declare Events
+
+		/// <summary>
+		/// Handler signature that rule code sees: the typed BaseMandatoryOnlyKind record in place
+		/// of the raw node, plus the event context.
+		/// </summary>
+		public delegate void EventDelegate(BaseMandatoryOnlyKind baseMandatoryOnlyKind, EventContextArgs advancedDetails);
+		/// <summary>
+		/// Each add wraps the typed handler in a new convertor and subscribes its Perform to the
+		/// untyped structure event of the same name. Record-level events only; this kind declares
+		/// no field-level events.
+		/// </summary>
+		public event EventDelegate BeforeChange {
+			add {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.BeforeChange += new _EventConvertor(typedRuleSet, value).Perform;
+			}
+			remove {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform;
+			}
+		}
+
+		public event EventDelegate BeforeDelete {
+			add {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform;
+			}
+			remove {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform;
+			}
+		}
+
+		public event EventDelegate AfterChange {
+			add {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.AfterChange += new _EventConvertor(typedRuleSet, value).Perform;
+			}
+			remove {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.AfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
+			}
+		}
+
+		public event EventDelegate AfterInsert {
+			add {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.AfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
+			}
+			remove {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
+			}
+		}
+
+		public event EventDelegate AfterDelete {
+			add {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.AfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
+			}
+			remove {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
+			}
+		}
+
+		public event EventDelegate JustAfterChange {
+			add {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform;
+			}
+			remove {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
+			}
+		}
+
+		public event EventDelegate JustAfterInsert {
+			add {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
+			}
+			remove {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
+			}
+		}
+
+		public event EventDelegate JustAfterDelete {
+			add {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
+			}
+			remove {
+				typedRuleSet.Structure.BaseMandatoryOnlyKind.JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
+			}
+		}
+
+
+
+
+
+
+
+
+		/// <summary>
+		/// Same as EventDelegate but also receives the parameters carried by the notification.
+		/// </summary>
+		public delegate void EventWithParametersDelegate(BaseMandatoryOnlyKind baseMandatoryOnlyKind, string[] parameters, EventContextArgs advancedDetails);
+
+		#endregion
+
+		#region Convertors
+
+		/// <summary>
+		/// Adapts an untyped node notification to an EventDelegate call and keeps the rule set
+		/// needed to build the typed record.
+		/// </summary>
+		private struct _EventConvertor
+		{
+			TypedRuleSet typedRuleSet;
+			EventDelegate function;
+
+			public _EventConvertor(TypedRuleSet typedRuleSet, EventDelegate function)
+			{
+				this.typedRuleSet = typedRuleSet;
+				this.function = function;
+			}
+
+			public void Perform(Node updatedNode, NodeSetEventArgs args)
+			{
+				// A new typed record and context are built per call. The cast throws
+				// InvalidCastException if the node is not a TreeNode.
+				function(BaseMandatoryOnlyKind.New(typedRuleSet, (TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet));
+			}
+		}
+
+
+		private struct _EventWithParametersConvertor
+		{
+			TypedRuleSet typedRuleSet;
+			EventWithParametersDelegate function;
+
+			public _EventWithParametersConvertor(TypedRuleSet typedRuleSet, EventWithParametersDelegate function)
+			{
+				this.typedRuleSet = typedRuleSet;
+				this.function = function;
+			}
+
+			public void Perform(Node updatedNode, NodeSetEventArgs args)
+			{
+				// args.Parameters goes to the handler unchanged, so it may be null or empty.
+				function(BaseMandatoryOnlyKind.New(typedRuleSet, (TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));
+			}
+		}
+
+		#endregion
+	}
+}

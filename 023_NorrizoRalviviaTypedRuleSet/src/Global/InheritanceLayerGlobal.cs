@@ -1,0 +1,5 @@
+using Norrizo.Ralvivia.WritableNodeSet;
+
+namespace Norrizo.Ralvivia.TypedRuleSet.Global
+{
+}

@@ -1,0 +1,137 @@
+using Norrizo.Ralvivia.Expression;
+using Norrizo.Ralvivia.Tools;
+using Norrizo.Ralvivia.WritableNodeSet;
+
+namespace Norrizo.Ralvivia.TypedRuleSet.Global
+{
+	/// <summary>
+	/// Re-Implement default behavior for Functions IntFieldEditor.
+	/// </summary>
+	public class IntFieldEditorGlobal : __TypedRuleSetGlobal
+	{
+		/// <summary>
+		/// Used as parameter in EventDelegate.
+		/// </summary>
+		public delegate void EventDelegate(IntFieldEditor intFieldEditor, EventContextArgs advancedDetails);
+
+		/// <summary>
+		/// Used as parameter in EventWithParametersDelegate.
+		/// </summary>
+		public delegate void EventWithParametersDelegate(IntFieldEditor intFieldEditor, string[] parameters, EventContextArgs advancedDetails);
+	
+		/// <summary>
+		/// Fires just before Change.
+		/// </summary>
+		public event EventDelegate BeforeChange
+		{
+			add { ((Kind)typedRuleSet.Structure.IntFieldEditor).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Kind)typedRuleSet.Structure.IntFieldEditor).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+		}
+
+		/// <summary>
+		/// Fires just before Delete.
+		/// </summary>
+		public event EventDelegate BeforeDelete
+		{
+			add { ((Kind)typedRuleSet.Structure.IntFieldEditor).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Kind)typedRuleSet.Structure.IntFieldEditor).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+		}
+
+		/// <summary>
+		/// Fires after Change.
+		/// </summary>
+		public event EventDelegate AfterChange
+		{
+			add { ((Kind)typedRuleSet.Structure.IntFieldEditor).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Kind)typedRuleSet.Structure.IntFieldEditor).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+		}
+
+		/// <summary>
+		/// Fires after Insert.
+		/// </summary>
+		public event EventDelegate AfterInsert
+		{
+			add { ((Kind)typedRuleSet.Structure.IntFieldEditor).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Kind)typedRuleSet.Structure.IntFieldEditor).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+		}
+
+		/// <summary>
+		/// Fires after Delete.
+		/// </summary>
+		public event EventDelegate AfterDelete
+		{
+			add { ((Kind)typedRuleSet.Structure.IntFieldEditor).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Kind)typedRuleSet.Structure.IntFieldEditor).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+		}
+	
+		/// <summary>
+		/// Fires just after Change.
+		/// </summary>
+		public event EventDelegate JustAfterChange
+		{
+			add { ((Kind)typedRuleSet.Structure.IntFieldEditor).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Kind)typedRuleSet.Structure.IntFieldEditor).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+		}
+
+		/// <summary>
+		/// Fires just after Insert.
+		/// </summary>
+		public event EventDelegate JustAfterInsert
+		{
+			add { ((Kind)typedRuleSet.Structure.IntFieldEditor).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Kind)typedRuleSet.Structure.IntFieldEditor).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+		}
+
+		/// <summary>
+		/// Fires just after Delete.
+		/// </summary>
+		public event EventDelegate JustAfterDelete
+		{
+			add { ((Kind)typedRuleSet.Structure.IntFieldEditor).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Kind)typedRuleSet.Structure.IntFieldEditor).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+		}
+
+		/// <summary>
+		/// Constructor.
+		/// </summary>
+		public IntFieldEditorGlobal(TypedRuleSet typedRuleSet) // Do not delete unless package does not change definition of Global for this package.
+		{
+			this.typedRuleSet = typedRuleSet;
+		}
+
+		private TypedRuleSet typedRuleSet;
+
+		private struct _EventConvertor
+		{
+			private TypedRuleSet typedRuleSet;
+			private EventDelegate function;
+
+			public _EventConvertor(TypedRuleSet typedRuleSet, EventDelegate function)
+			{
+				this.typedRuleSet = typedRuleSet;
+				this.function = function;
+			}
+			public void Perform(WritableNodeSet.Node updatedNode, NodeSetEventArgs args)
+			{
+				function(IntFieldEditor.New(typedRuleSet, (TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet));
+			}
+		}
+
+		private struct _EventWithParametersConvertor
+		{
+			private TypedRuleSet typedRuleSet;
+			private EventWithParametersDelegate function;
+
+			public _EventWithParametersConvertor(TypedRuleSet typedRuleSet, EventWithParametersDelegate function)
+			{
+				this.typedRuleSet = typedRuleSet;
+				this.function = function;
+			}
+			public void Perform(WritableNodeSet.Node updatedNode, NodeSetEventArgs args)
+			{
+				function(IntFieldEditor.New(typedRuleSet, (TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));
+			}
+		}
+
+	}
+}

@@ -1,0 +1,136 @@
+using Norrizo.Ralvivia.WritableNodeSet;
+using Norrizo.Ralvivia.TypedRuleSet;
+
+namespace Norrizo.Ralvivia.TypedRuleSet.Global
+{
+    /// <summary>
+    /// Exposes every change, insert and delete notification of the optional-only mode kind as
+    /// events whose handlers receive a typed ModeOptionalOnlyKind instead of a raw node.
+    /// </summary>
+    public class ModeOptionalOnlyKindGlobal: __TypedRuleSetGlobal
+    {
+        /// <summary>
+        /// Read on every add and remove, so the kind is looked up from the rule set at subscription
+        /// time, not at construction.
+        /// </summary>
+        private TypedRuleSet typedRuleSet;
+
+        public ModeOptionalOnlyKindGlobal(TypedRuleSet typedRuleSet)
+        {
+            this.typedRuleSet= typedRuleSet;
+        }
+
+        public event EventDelegate BeforeChange
+        {
+            // The kind is cast to Kind to reach its raw node events. Each subscription wraps the
+            // handler in a fresh converter, so the raw event sees a different delegate per add.
+            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+        }
+
+        /// <summary>
+        /// Raised for the same kind as the other events. The typed wrapper and context are built
+        /// the same way for every event.
+        /// </summary>
+        public event EventDelegate BeforeDelete
+        {
+            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+        }
+
+        public event EventDelegate AfterChange
+        {
+            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+        }
+
+        public event EventDelegate AfterInsert
+        {
+            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+        }
+
+        public event EventDelegate AfterDelete
+        {
+            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+        }
+
+        public event EventDelegate JustAfterChange
+        {
+            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+        }
+
+        public event EventDelegate JustAfterInsert
+        {
+            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+        }
+
+        public event EventDelegate JustAfterDelete
+        {
+            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+        }
+
+
+        /// <summary>
+        /// Holds the rule set and the typed handler, turning one raw notification into a typed
+        /// call.
+        /// </summary>
+        private struct _EventConvertor
+        {
+            private TypedRuleSet typedRuleSet;
+            private EventDelegate function;
+
+            public _EventConvertor(TypedRuleSet typedRuleSet, EventDelegate function)
+            {
+                this.typedRuleSet = typedRuleSet;
+                this.function    = function;
+            }
+
+            /// <summary>
+            /// Builds a new typed wrapper and a new context object on every notification. A node
+            /// that is not a TreeNode makes the cast throw InvalidCastException before the handler
+            /// runs.
+            /// </summary>
+            public void Perform(Node updatedNode, NodeSetEventArgs args)
+            {
+                function(ModeOptionalOnlyKind.New(typedRuleSet, (TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet));
+            }
+        }
+        
+        /// <summary>
+        /// Same conversion as above, but also passes the notification's parameter strings straight
+        /// through to the handler.
+        /// </summary>
+        private struct _EventWithParametersConvertor
+        {
+            private TypedRuleSet typedRuleSet;
+            private EventWithParametersDelegate function;
+
+            public _EventWithParametersConvertor(TypedRuleSet typedRuleSet, EventWithParametersDelegate function)
+            {
+                this.typedRuleSet = typedRuleSet;
+                this.function    = function;
+            }
+
+            public void Perform(Node updatedNode, NodeSetEventArgs args)
+            {
+                function(ModeOptionalOnlyKind.New(typedRuleSet, (TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));
+            }
+        }
+        
+        /// <summary>
+        /// Handler for a typed optional-only mode node plus the context of the notification that
+        /// raised it.
+        /// </summary>
+        public delegate void EventDelegate(ModeOptionalOnlyKind modeOptionalOnlyKind, EventContextArgs advancedDetails);
+
+        /// <summary>
+        /// Like EventDelegate, with the notification's parameters passed as received.
+        /// </summary>
+        public delegate void EventWithParametersDelegate(ModeOptionalOnlyKind modeOptionalOnlyKind, string[] parameters, EventContextArgs advancedDetails);
+    }
+}
