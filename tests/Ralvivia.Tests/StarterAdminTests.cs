@@ -1,0 +1,10 @@
+using Xunit;
+
+namespace Ralvivia.Tests
+{
+	public class StarterAdminTests
+	{
+		[Fact]
+		public void Placeholder() { }
+	}
+}
