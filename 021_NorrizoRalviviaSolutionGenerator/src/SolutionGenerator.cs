@@ -36,7 +36,8 @@ namespace Norrizo.Ralvivia.SolutionGenerator
         /// </summary>
         public SolutionGenerator(string folder, string name)
         {
-            System.Type type = System.Type.GetTypeFromProgID("VisualStudio.DTE");
+            // Without COM (Mono) the automation class is taken from the automation assembly itself.
+            System.Type type = Environment.OSVersion.Platform == PlatformID.Win32NT ? System.Type.GetTypeFromProgID("VisualStudio.DTE") : typeof(DTE).Assembly.GetType("EnvDTE.DTEClass");
             dte = (DTE)System.Activator.CreateInstance(type);
            
 
