@@ -207,7 +207,7 @@ namespace Norrizo.Ralvivia.Multithreading
 			if (transaction != null && !transaction.PerformCheckConstraints) { return protectedCommittedContainsKey(key); }
 			ReadingRequest(transaction);
 			if (transaction == null) { return protectedCommittedContainsKey(key); }
-			else if (!isNotWritingTransaction(transaction)) { lock(LockManager.lockerObject) { return protectedCommittedContainsKey(key); } }
+			else if (isNotWritingTransaction(transaction)) { lock(LockManager.lockerObject) { return protectedCommittedContainsKey(key); } }
 			else if (hasBeenCleared) { return resourcesBeingAdded.ContainsKey(key); }
 			else if (resourcesBeingRemoved.Contains(key)) { return false; }
 			else if (resourcesBeingAdded.ContainsKey(key)) { return true; }
@@ -227,9 +227,9 @@ namespace Norrizo.Ralvivia.Multithreading
 			return getEntireDictionary(transaction).Values;
 		}
 		private Dictionary<T, U> getEntireDictionary(BaseTransaction transaction) {
-			// The writer gets the live committed dictionary itself, not a merged copy, so its
-			// pending changes are not visible here.
-			if (!isNotWritingTransaction(transaction)) {
+			// Other transactions get the live committed dictionary; the writer gets a merged copy
+			// that shows its pending changes.
+			if (isNotWritingTransaction(transaction)) {
 				lock(LockManager.lockerObject) { return committedContent; }
 			}
 			Dictionary<T, U> result = new Dictionary<T, U>();
@@ -253,7 +253,7 @@ namespace Norrizo.Ralvivia.Multithreading
 			if (transaction != null && !transaction.PerformCheckConstraints) { lock (this) { return committedContent.TryGetValue(key, out value); } }
 			ReadingRequest(transaction);
 			if (transaction == null) { lock (this) { return committedContent.TryGetValue(key, out value); } }
-			else if (!isNotWritingTransaction(transaction)) { lock(LockManager.lockerObject) { lock (this) { return committedContent.TryGetValue(key, out value); } } }
+			else if (isNotWritingTransaction(transaction)) { lock(LockManager.lockerObject) { lock (this) { return committedContent.TryGetValue(key, out value); } } }
 			else if (resourcesBeingRemoved.Contains(key)) { value = default(U); return false; }
 			else if (resourcesBeingUpdated.TryGetValue(key, out value)) { return true; }
 
@@ -270,7 +270,7 @@ namespace Norrizo.Ralvivia.Multithreading
 			if (transaction != null && !transaction.PerformCheckConstraints) { return committedContent.Count; }
 			ReadingRequest(transaction);
 			if (transaction == null) { return committedContent.Count; }
-			else if (!isNotWritingTransaction(transaction)) { return committedContent.Count; }
+			else if (isNotWritingTransaction(transaction)) { return committedContent.Count; }
 			else if (hasBeenCleared) { return resourcesBeingAdded.Count; }
 			else return committedContent.Count + resourcesBeingAdded.Count - resourcesBeingRemoved.Count;
 		}
