@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using Norrizo.Ralvivia.Data;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Tools.Common.ExceptionTools;
 
 
 

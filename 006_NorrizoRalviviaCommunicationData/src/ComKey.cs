@@ -6,7 +6,6 @@ using System.Globalization;
 
 using Norrizo.Ralvivia.Data;
 using Multithreading = Norrizo.Ralvivia.Multithreading;
-using Norrizo.Tools.Common.Xml;
 
 namespace Norrizo.Ralvivia.CommunicationData
 {

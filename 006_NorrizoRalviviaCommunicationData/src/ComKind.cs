@@ -251,22 +251,22 @@ namespace Norrizo.Ralvivia.CommunicationData
 				else if (isBase)
 					return new TreeKind(nodeSet, transaction, Name, KindType.Base);
 				else
-					return new TreeKind(nodeSet, transaction, Name, KindType.Role);
+					return new TreeKind(nodeSet, transaction, Name, KindType.Mode);
 			case kindType.Link:
 				if (isBase)
 					return new LinkKind(nodeSet, transaction, Name, KindType.Base);
 				else
-					return new LinkKind(nodeSet, transaction, Name, KindType.Role);
+					return new LinkKind(nodeSet, transaction, Name, KindType.Mode);
 			case kindType.Only:
 				if (isBase)
 					return new OnlyKind(nodeSet, transaction, Name, KindType.Base);
 				else
-					return new OnlyKind(nodeSet, transaction, Name, KindType.Role);
+					return new OnlyKind(nodeSet, transaction, Name, KindType.Mode);
 			case kindType.Heap:
 				if (isBase)
 					return new HeapKind(nodeSet, transaction, Name, KindType.Base);
 				else
-					return new HeapKind(nodeSet, transaction, Name, KindType.Role);
+					return new HeapKind(nodeSet, transaction, Name, KindType.Mode);
 			}
 			throw new NotImplementedException("Unknown type '" + Type + "'");
 		}

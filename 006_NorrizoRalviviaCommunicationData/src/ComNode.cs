@@ -87,7 +87,7 @@ namespace Norrizo.Ralvivia.CommunicationData
       ComNode res2;
       foreach (var nd in nodes)
       {
-        if (clientLazyLoadingMode == LazyLoadingMode.Lazy)
+        if (clientLazyLoadingMode == LazyLoadingMode.Off)
         {
           res1 = ComNode.FromNode(nd, known_string_identifiers, includeStringIds, transaction);
           res.Add(res1);

@@ -89,8 +89,8 @@ namespace Norrizo.Ralvivia.CommunicationData
 
 			foreach (Node node in nodes)
 			{
-				// Pessimistic lazy loading sends plain nodes; any other mode sends full nodes.
-				if (clientLazyLoadingMode == LazyLoadingMode.Pessimistic)
+				// With lazy loading off plain nodes are sent; otherwise full nodes.
+				if (clientLazyLoadingMode == LazyLoadingMode.Off)
 				{
 					comNodes.Add(ComNode.FromNode(node, allParents, includeStringIds, transaction));
 				}
@@ -285,7 +285,7 @@ namespace Norrizo.Ralvivia.CommunicationData
 				constraintsMode,
 				RootGuid,
 				lazyLoadingParams.Automatic ? new LazyLoadingParams(lazyLoadingParams.LazyLoadingMode, true,
-				Nodes.Length, (int) (Nodes.Length * 1.2), LazyLoadingThresholdType.Percentage) : lazyLoadingParams);
+				Nodes.Length, (int) (Nodes.Length * 1.2), LazyLoadingThresholdType.Nodes) : lazyLoadingParams);
 			watcher.TraceAndLog("ComNodeSet.ToNodeSet().NodeSet_ctor()");
 			using (WritableUsableTransaction ta = new WritableUsableTransaction(nodeSet))
 			{
@@ -300,15 +300,15 @@ namespace Norrizo.Ralvivia.CommunicationData
 			}
 			using (ReadableUsableTransaction ta = new ReadableUsableTransaction(nodeSet))
 			{
-				if (constraintsMode != ConstraintsMode.NoConstraints)
+				if (constraintsMode != ConstraintsMode.None)
 				{
 					// A difference between the declared node count and the loaded count means some
-					// referenced nodes were not in the file; in pessimistic mode this is an error
+					// referenced nodes were not in the file; with lazy loading off this is an error
 					// listing each missing node with the nodes that refer to it.
 					int notLoadedNodesCount = nodeSet.NodesCount(ta) - nodeSet.GetLoadedNodesCount();
 					if (notLoadedNodesCount != 0)
 					{
-						if (lazyLoadingParams.LazyLoadingMode == LazyLoadingMode.Pessimistic)
+						if (lazyLoadingParams.LazyLoadingMode == LazyLoadingMode.Off)
 						{
 							Dictionary<string, string> notIncludedNodes = getNotIncludedNodes();
 							string notIncludedNodesString = Environment.NewLine + Environment.NewLine;

@@ -7,7 +7,6 @@ using System.IO;
 using ICSharpCode.SharpZipLib.GZip;
 using Norrizo.Ralvivia.Multithreading;
 using System.Collections.Generic;
-using Norrizo.Tools.Internationalization;
 using System.Globalization;
 using Norrizo.Tools.Common;
 

@@ -3,7 +3,6 @@ using System.Text;
 using System.Xml.Serialization;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Tools.Common.ExceptionTools;
 
 namespace Norrizo.Ralvivia.CommunicationData
 {

@@ -45,10 +45,10 @@ namespace Norrizo.Ralvivia.CommunicationData
 			{
 				ComKindRelation comKindR = ComKindRelation.FromKindRelation(rel, transaction);
 				// A relation whose references are null, or whose child kind loads lazily while
-				// this node set loads on demand, is stored as a null array. Readers use null to
+				// lazy loading is on, is stored as a null array. Readers use null to
 				// mean "not loaded", which is different from an empty array meaning "no children".
 				if (node.IsNullChildrenReferences(rel, transaction) ||
-					(node.GetKind(transaction).NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.OnDemand &&
+					(node.GetKind(transaction).NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.On &&
 					 rel.Kind.LazyLoadingIsLazyLoadedOrLateLoaded(transaction)))
 				{
 					//here the children nodes are not loaded

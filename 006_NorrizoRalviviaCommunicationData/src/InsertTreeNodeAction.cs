@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Properties;
 using Norrizo.Tools.Common;
 namespace Norrizo.Ralvivia.CommunicationData
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 
 using Norrizo.Ralvivia.Data;
+using Attribute = Norrizo.Ralvivia.Data.Attribute;
 using Multithreading = Norrizo.Ralvivia.Multithreading;
 
 namespace Norrizo.Ralvivia.CommunicationData

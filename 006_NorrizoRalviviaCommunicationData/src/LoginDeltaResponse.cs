@@ -128,7 +128,7 @@ namespace Norrizo.Ralvivia.CommunicationData
             {
                 // The lazy loading mode must be the same on both sides, since it picks whether
                 // short or full nodes are parsed.
-                if (LazyloadingParams.LazyLoadingMode == LazyLoadingMode.TreeLazyLoading)
+                if (LazyloadingParams.LazyLoadingMode == LazyLoadingMode.Off)
                 {
                     ComNodes[i] = new ComNode(reader, false);
                 }
@@ -139,7 +139,7 @@ namespace Norrizo.Ralvivia.CommunicationData
             }
 
 
-            if (LazyloadingParams.LazyLoadingMode == LazyLoadingMode.TreeLazyLoading)
+            if (LazyloadingParams.LazyLoadingMode == LazyLoadingMode.Off)
             {
                 return ComNode.ToNodes(ComNodes, update, nodeSet, transaction);
             }

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Diagnostics;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Multithreading.Exceptions;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Globalization;
 
 namespace Norrizo.Ralvivia.CommunicationData
 {

@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Globalization;
 
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Data;

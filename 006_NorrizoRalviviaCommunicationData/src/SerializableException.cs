@@ -71,7 +71,7 @@ namespace Norrizo.Ralvivia.CommunicationData
         public List<ExceptionMessage> SuggestionsList = new System.Collections.Generic.List<ExceptionMessage>();
         public List<ExceptionMessage> ExceptionMessages = new System.Collections.Generic.List<ExceptionMessage>();
 
-        public TranslationMode TranslationMode = TranslationMode.None;
+        public TranslationMode TranslationMode = TranslationMode.Off;
         #endregion
 
         #region Constructors

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Globalization;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Data;
 

@@ -6,7 +6,6 @@ using System.Xml;
 using System.Xml.Schema;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Timing;
 
 namespace Norrizo.Ralvivia.CommunicationData
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Timing;
 using System.Xml.Serialization;
 using System.CodeDom.Compiler;
 using System.ComponentModel;

@@ -3,6 +3,7 @@ namespace Norrizo.Ralvivia.Data
 using System;
 using Norrizo.Ralvivia.Multithreading;
 using System.Data;
+using ConstraintException = Norrizo.Ralvivia.ConstraintException;
 
 	/// <summary>
 	/// Key of type DateTime for a tree.

@@ -1,4 +1,5 @@
 using System;
+using Norrizo.Ralvivia.Multithreading;
 
 namespace Norrizo.Ralvivia.Data
 {

@@ -2,7 +2,6 @@ namespace Norrizo.Ralvivia.Data {
 	using System;
 	using System.Collections.Generic;
 	using Norrizo.Tools.Common;
-	using Norrizo.Tools.Xml;
 	using Norrizo.Ralvivia.Multithreading;
 
 	/// <summary>

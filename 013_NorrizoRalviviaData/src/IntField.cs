@@ -1,6 +1,5 @@
 using System;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Common;
 
 namespace Norrizo.Ralvivia.Data
 {

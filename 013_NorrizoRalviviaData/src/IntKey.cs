@@ -1,5 +1,6 @@
 namespace Norrizo.Ralvivia.Data {
 	using System.Data;
+	using ConstraintException = Norrizo.Ralvivia.ConstraintException;
 
 	using Norrizo.Ralvivia.Multithreading;
 	using Norrizo.Tools.Common;

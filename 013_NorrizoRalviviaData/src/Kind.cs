@@ -105,7 +105,7 @@ namespace Norrizo.Ralvivia.Data
             checkFeaturesCodeForAllCoreModeTree(transaction);
 
             // check nodes domain (in multithread envir it is important
-            if (!transaction.HasEdited(this) || getReadableContent(transaction).kindSate >= ChangesLevel.NodeFieldChanged)
+            if (!transaction.HasEdited(this) || getReadableContent(transaction).kindSate >= ChangesLevel.KindAndAllNodesInvalidated)
             {
                 foreach (Node node in GetAllLoadedNodes(transaction))
                 {
@@ -1452,7 +1452,7 @@ namespace Norrizo.Ralvivia.Data
         }
 
         /// <summary>
-        /// The first flag is false only in UICorrect mode when the child kind, or any kind above
+        /// The first flag is false only with lazy loading on when the child kind, or any kind above
         /// it, loads lazily or late. Otherwise it is true. The second flag is true only for tree
         /// children.
         /// </summary>
@@ -1461,7 +1461,7 @@ namespace Norrizo.Ralvivia.Data
             IDictionary<object, ChildrenInformations> ret = new Dictionary<object, ChildrenInformations>();
             foreach (State childState in ChildStates[transaction])
             {
-                if (NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.UICorrect
+                if (NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.On
                     && childState.GetStateKind(transaction).LazyLoadingsAreParentsLazyLoadedOrLateLoaded(transaction))
                 {
                     ret.Add(childState, new ChildrenInformations(false, false, NodeSet));
@@ -1473,7 +1473,7 @@ namespace Norrizo.Ralvivia.Data
             }
             foreach (TreeParentRelation childTreeKind in ChildTreeKinds.GetParentKeyKinds(transaction))
             {
-                if (NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.UICorrect
+                if (NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.On
                     && childTreeKind.ChildKind.LazyLoadingsAreParentsLazyLoadedOrLateLoaded(transaction))
                 {
                     ret.Add(childTreeKind, new ChildrenInformations(false, true, NodeSet));
@@ -1485,7 +1485,7 @@ namespace Norrizo.Ralvivia.Data
             }
             foreach (OnlyParentRelation childOnlyKind in ChildOnlyKinds.GetParentKeyKinds(transaction))
             {
-                if (NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.UICorrect
+                if (NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.On
                     && childOnlyKind.ChildKind.LazyLoadingsAreParentsLazyLoadedOrLateLoaded(transaction))
                 {
                     ret.Add(childOnlyKind, new ChildrenInformations(false, false, NodeSet));
@@ -1498,7 +1498,7 @@ namespace Norrizo.Ralvivia.Data
 
             foreach (KeyKind keyKind in ChildKeyKinds[transaction])
             {
-                if (NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.UICorrect
+                if (NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.On
                     && keyKind.LinkKind.LazyLoadingsAreParentsLazyLoadedOrLateLoaded(transaction))
                 {
                     ret.Add(keyKind, new ChildrenInformations(false, false, NodeSet));
@@ -1510,7 +1510,7 @@ namespace Norrizo.Ralvivia.Data
             }
             foreach (ContributorList cL in ChildHeapKinds.GetChildContributors(transaction))
             {
-                if (NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.UICorrect
+                if (NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.On
                     && cL.HeapKind.LazyLoadingsAreParentsLazyLoadedOrLateLoaded(transaction))
                 {
                     ret.Add(cL, new ChildrenInformations(false, false, NodeSet));

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using Norrizo.Ralvivia.Data.WriteOperations;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Data.ListsKind;
-using Norrizo.Ralvivia.Data.ListsState;
 using System.Linq;
 
 namespace Norrizo.Ralvivia.Data

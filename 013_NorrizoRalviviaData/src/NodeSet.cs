@@ -2006,7 +2006,7 @@ namespace Norrizo.Ralvivia.Data
 
 		public WritingNoConstraintsTransaction CreateWritingNoConstraintsTransaction()
 		{
-			return CreateWritingNoConstraintsTransaction(SQLCheckBehaviour.All);
+			return CreateWritingNoConstraintsTransaction(SQLCheckBehaviour.Enabled);
 		}
 
 		public ReadingNoConstraintsTransaction CreateReadingNoConstraintsTransaction()

@@ -1,7 +1,6 @@
 namespace Norrizo.Ralvivia.Data
 {
 using System;
-using Norrizo.Ralvivia.Validation;
 using Norrizo.Ralvivia.Multithreading;
 
    /// <summary>

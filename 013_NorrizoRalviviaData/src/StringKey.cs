@@ -2,6 +2,7 @@ namespace Norrizo.Ralvivia.Data
 {
     using System;
     using System.Data;
+    using ConstraintException = Norrizo.Ralvivia.ConstraintException;
     using Norrizo.Ralvivia;
     using Norrizo.Ralvivia.Multithreading;
     using Norrizo.Tools.Common;

@@ -47,7 +47,7 @@ namespace Norrizo.Ralvivia.Data
             if (!this.modifiedNodes.ContainsKey(modifiedNode)) {
                 this.modifiedNodes.Add(modifiedNode, null);
             }
-            if (modificationType == ModificationType.Creation || modificationType == ModificationType.Delete) {
+            if (modificationType == ModificationType.Insert || modificationType == ModificationType.Delete) {
                 // we have to update parents
                 foreach(NodeGuid parentGuid in modifiedNode.GetParentsNodeGuids(this)) {
                     if(parentGuid.IsLoadedAndExists(this)) {

@@ -963,9 +963,9 @@ namespace Norrizo.Ralvivia.Data
 
         internal void addChildrenKeys(object childIndexer, Kind childKind, BaseTransaction transaction)
         {
-            // With NoLazyLoading, a null or lazy/late-loaded child kind starts not loaded. Every
+            // With lazy loading on, a null or lazy/late-loaded child kind starts not loaded. Every
             // other case starts loaded and empty.
-            if (nodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.NoLazyLoading &&
+            if (nodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.On &&
                 (childKind == null || childKind.LazyLoadingIsLazyLoadedOrLateLoaded(transaction)))
             {
                 //Don't load children for Late Loading because it's loaded one by one

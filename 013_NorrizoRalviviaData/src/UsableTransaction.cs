@@ -35,7 +35,7 @@ namespace Norrizo.Ralvivia.Data
 	}
 	public class WritableUsableTransaction : UsableTransaction
 	{
-		public WritableUsableTransaction(NodeSet nodeSet) : this(nodeSet, SQLCheckBehaviour.SQLNoCheck) {}
+		public WritableUsableTransaction(NodeSet nodeSet) : this(nodeSet, SQLCheckBehaviour.Disabled) {}
 		public WritableUsableTransaction(NodeSet nodeSet, SQLCheckBehaviour sqlCheckBehaviour) : base(nodeSet.GetAnyWritableTransaction())
 		{
 			if (contextTransaction == null) ownedTransaction = nodeSet.CreateWritingNoConstraintsTransaction(sqlCheckBehaviour);

@@ -208,6 +208,7 @@ namespace Norrizo.Tools.Common
 
         public static void CodeDebug(string message) { write(LogLevel.CODE_INFO_DEBUG, null, message, null, null, null, LogIcon.Default); }
         public static void CodeDebug(string title, string details) { write(LogLevel.CODE_INFO_DEBUG, title, null, details, null, null, LogIcon.Default); }
+        public static void CodeDebug(Exception exception) { write(LogLevel.CODE_INFO_DEBUG, exception.Message, null, null, null, exception, LogIcon.Default); }
         public static void CodeDebug(string message, Exception exception) { write(LogLevel.CODE_INFO_DEBUG, message, null, null, null, exception, LogIcon.Default); }
         public static void CodeDebug(string title, string categories, string details) { write(LogLevel.CODE_INFO_DEBUG, title, null, details, categories, null, LogIcon.Default); }
         public static void CodeDebug(string title, string categories, string details, LogIcon icon) { write(LogLevel.CODE_INFO_DEBUG, title, null, details, categories, null, icon); }

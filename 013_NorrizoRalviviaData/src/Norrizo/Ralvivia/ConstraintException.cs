@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
+using Norrizo.Ralvivia.Data;
 
 namespace Norrizo.Ralvivia
 {

@@ -1,0 +1,110 @@
+using System;
+using System.IO;
+using System.Threading;
+using Norrizo.Ralvivia.Data;
+using Xunit;
+
+namespace Ralvivia.Tests
+{
+	public class NodeSetTransactionTests
+	{
+		NodeSet nodeSet;
+		IntField population;
+		StringField motto;
+		TreeNode fr;
+
+		public NodeSetTransactionTests()
+		{
+			nodeSet = new NodeSet("Atlas", ConstraintsMode.Full);
+			using (Transaction t = nodeSet.CreateTransaction((HeapNode)null))
+			{
+				TreeKind country = new TreeKind(nodeSet, t, "Country", KindType.Base);
+				country.SetParentKind(nodeSet.RootKind, t);
+				new StringKey(country, t).SetCode("Code", t);
+				population = new IntField(country, t, "Population");
+				motto = new StringField(country, t, "Motto");
+				motto.SetMaxLength(5, t);
+				fr = new TreeNode(country, nodeSet.Root, "FR", t);
+				fr.SetValue(population, 1, t);
+				fr.SetValue(motto, "oui", t);
+				t.CheckConstraints();
+				t.Commit();
+			}
+		}
+
+		object read(Field field)
+		{
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+				return fr.GetValue(field, t);
+		}
+
+		[Fact]
+		public void NewerTransactionWaitsForUncommittedWriteAndRollbackDiscards()
+		{
+			object seen = null;
+			using (Transaction writer = nodeSet.CreateTransaction((HeapNode)null))
+			{
+				fr.SetValue(population, 2, writer);
+				Thread reader = new Thread(() =>
+				{
+					using (Transaction t = nodeSet.CreateTransaction((HeapNode)null))
+					{
+						seen = fr.GetValue(population, t);
+						t.Rollback();
+					}
+				});
+				reader.Start();
+				// The reader is newer than the writer, so it is held on the node until the commit.
+				Assert.False(reader.Join(500));
+				writer.CheckConstraints();
+				writer.Commit();
+				Assert.True(reader.Join(10000));
+			}
+			Assert.Equal(2, seen);
+
+			using (Transaction t = nodeSet.CreateTransaction((HeapNode)null))
+			{
+				fr.SetValue(population, 3, t);
+				Assert.Equal(3, fr.GetValue(population, t));
+				t.Rollback();
+			}
+			Assert.Equal(2, read(population));
+		}
+
+		[Fact]
+		public void ConstraintCheckRefusesNodesBrokenByAKindChangeAndRollbackKeepsThem()
+		{
+			using (Transaction t = nodeSet.CreateTransaction((HeapNode)null))
+			{
+				// Lowering the limit re-checks every node of the kind: "oui" no longer fits.
+				motto.SetMaxLength(2, t);
+				StringTooLongConstraintException e = Assert.Throws<StringTooLongConstraintException>(() => t.CheckConstraints());
+				Assert.Equal(2, e.MaxLength);
+				t.Rollback();
+			}
+			Assert.Equal("oui", read(motto));
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+				Assert.Equal(5, motto.GetMaxLength(t));
+		}
+
+		[Fact]
+		public void LazyLoadingParamsSaveAndLoad()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "ralvivia-" + Path.GetRandomFileName() + ".xml");
+			try
+			{
+				new LazyLoadingParams(LazyLoadingMode.On, false, 10, 20, LazyLoadingThresholdType.Kilobytes).Save(path);
+				LazyLoadingParams loaded = LazyLoadingParams.Load(path);
+				Assert.Equal(LazyLoadingMode.On, loaded.LazyLoadingMode);
+				Assert.False(loaded.Automatic);
+				Assert.Equal(10, loaded.LowThreshold);
+				Assert.Equal(20, loaded.HighThreshold);
+				Assert.Equal(LazyLoadingThresholdType.Kilobytes, loaded.ThresholdType);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+	}
+}
