@@ -1,7 +1,7 @@
 namespace Norrizo.Ralvivia.NodeSetWriter
 {
-    using Dseta.Data;
-    using Dseta.Multithreading;
+    using Norrizo.Ralvivia.Data;
+    using Norrizo.Ralvivia.Multithreading;
     using System;
 
     /// <summary>Represents a node column identifier.</summary>
@@ -95,8 +95,8 @@ namespace Norrizo.Ralvivia.NodeSetWriter
             // empty.
             if (Column is Key) {
                 result += ((Key)Column).GetCode(transaction);
-            } else if (Column is Dseta.Data.Attribute) {
-                result += ((Dseta.Data.Attribute)Column).GetCode(transaction);
+            } else if (Column is Norrizo.Ralvivia.Data.Attribute) {
+                result += ((Norrizo.Ralvivia.Data.Attribute)Column).GetCode(transaction);
             }
             result += ")";
             return result;

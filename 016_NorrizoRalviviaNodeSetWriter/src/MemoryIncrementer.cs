@@ -1,7 +1,7 @@
 namespace Norrizo.Ralvivia.NodeSetWriter
 {
-    using Dseta.Data;
-    using Dseta.Multithreading;
+    using Norrizo.Ralvivia.Data;
+    using Norrizo.Ralvivia.Multithreading;
     using System;
     using System.Collections.Generic;
 
@@ -88,7 +88,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
         private int FindBiggestValue(LinkKind linkKind, Field field, Node firstParentNode, BaseTransaction transaction)
         {
             int maxValue = 0;
-            Dseta.Data.Node node;
+            Norrizo.Ralvivia.Data.Node node;
             // Children are filtered by the first key kind of the base link kind, so numbering is
             // per first parent only.
             foreach (LinkNode item in firstParentNode.ChildrenFiltered(((LinkKind)linkKind.GetBaseKind(transaction)).KeyKinds[0, transaction], linkKind, transaction))
@@ -108,7 +108,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
         private int FindBiggestValue(TreeKind treeKind, Field field, Node parentNode, BaseTransaction transaction)
         {
             int maxValue = 0;
-            Dseta.Data.Node node;
+            Norrizo.Ralvivia.Data.Node node;
             foreach (TreeNode item in parentNode.ChildrenFiltered(treeKind, transaction))
             {
                 node = item;
@@ -135,7 +135,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
             // first state, or every node when there is no state.
             if (parentNode == null)
             {
-                foreach (Dseta.Data.Node nodeOnFirstState in heapKind.GetAllNodes(transaction))
+                foreach (Norrizo.Ralvivia.Data.Node nodeOnFirstState in heapKind.GetAllNodes(transaction))
                 {
                     if (firstState == null || nodeOnFirstState.GetNode(firstState, transaction) == null)
                     {
@@ -150,7 +150,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
             else
             {
                 // With a parent, only its children through the first state are counted.
-                foreach (Dseta.Data.Node childNode in parentNode.ChildrenSorted(firstState, transaction))
+                foreach (Norrizo.Ralvivia.Data.Node childNode in parentNode.ChildrenSorted(firstState, transaction))
                 {
                     if (childNode.GetValue(field, transaction) is int)
                     {

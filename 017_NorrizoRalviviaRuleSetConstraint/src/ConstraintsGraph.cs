@@ -7,6 +7,13 @@ using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.Multithreading;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using TreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
+using State = Norrizo.Ralvivia.Data.State;
+using KeyKind = Norrizo.Ralvivia.Data.KeyKind;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
+using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
+using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
 
 namespace Norrizo.Ralvivia.RuleSetConstraints
 {
@@ -104,11 +111,11 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
                 // Only mode kinds whose Implemented_Field is false are taken; an empty scan list
                 // means every such kind is included.
                 if (heapNode.Contributor.Is(this.RuleSet.ModeKind) && !heapNode.Contributor[this.RuleSet.ModeKind.Implemented_Field])
-                if (kindsToScan.Count == 0 || kindsToScan.Contains(heapNode.Contributor.StringKey))
+                if (kindsToScan.Count == 0 || kindsToScan.Contains(heapNode.ContributorTreeNode.StringKey))
                 {
                     // Related kinds are still loaded so relations resolve, but only kinds deriving
                     // from the base kind being updated get their constraints computed.
-                    Kind kind = new Kind(heapNode.Contributor, this, hasToComputeConstraints(heapNode.Contributor, transaction));
+                    Kind kind = new Kind(heapNode.ContributorTreeNode, this, hasToComputeConstraints(heapNode.ContributorTreeNode, transaction));
                     this.kinds.Add(kind.Name, kind);
                 }
             }
@@ -503,7 +510,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
             // Key kind constraints are written only when incomplete, so existing complete ones are
             // kept.
             dataKind.LinkParentConstraints.SetIsImplementable(cstrKind.IsAllowedLinkMode, transaction);
-            ListsKind.KeyKindConstraints keyKindConstraints = dataKind.LinkParentConstraints.KeyKindConstraints;
+            Data.ListsKind.KeyKindConstraints keyKindConstraints = dataKind.LinkParentConstraints.KeyKindConstraints;
             if (!keyKindConstraints.GetIsComplete(transaction))
             {
                 foreach (KeyKindRelation cstrKeyKindRelation in cstrKind.modeLinkKind_Parents.AllowedParentKinds.Keys)

@@ -51,7 +51,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
             var trueHeapKind = nodeSet.FindKind(ChildKind.Name, transaction);
             var trueContributorKind = nodeSet.FindKind(ParentKind.Name, transaction);
             // The cast assumes the child name resolves to a HeapKind in the stored data.
-            return ((HeapKind)trueHeapKind).GetContributorRelation(trueContributorKind, transaction);
+            return ((Data.HeapKind)trueHeapKind).GetContributorRelation(trueContributorKind, transaction);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
         /// <summary>
         /// Gets the rule set node.
         /// </summary>
-        public LinkNode RuleSetNode
+        public WritableNodeSet.LinkNode RuleSetNode
         { get { return ChildKind.RuleSetNode.Child(ChildKind.graph.RuleSet.ContributionLink.ContributionLink_BaseHeapKind, ParentKind.RuleSetNode); } }
     }
 }

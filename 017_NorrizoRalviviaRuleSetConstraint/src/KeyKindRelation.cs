@@ -50,7 +50,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
             var trueHeapKind = nodeSet.FindKind(ParentKind.Name, transaction);
             // The stored relation is indexed by heap kind and version on the link kind; the cast
             // assumes the child name resolves to a LinkKind.
-            return ((LinkKind)trueLinkKind).KeyKinds[trueHeapKind, Version, transaction];
+            return ((Data.LinkKind)trueLinkKind).KeyKinds[trueHeapKind, Version, transaction];
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
         {
             var trueOnlyKind = nodeSet.FindKind(ChildKind.Name, transaction);
             // The cast assumes the child name resolves to an OnlyKind.
-            return ((OnlyKind)trueOnlyKind).GetParentRelation(transaction);
+            return ((Data.OnlyKind)trueOnlyKind).GetParentRelation(transaction);
         }
 
 

@@ -18,6 +18,15 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
         internal virtual bool IsConstrained { get { return true; } }
 
         /// <summary>
+        /// The relation of the node set's data kinds that this relation stands for. A plain
+        /// relation, used only to compare kinds, stands for none.
+        /// </summary>
+        internal virtual Data.IKindRelation FindDataRelation(Data.NodeSet nodeSet, Multithreading.BaseTransaction transaction)
+        {
+            return null;
+        }
+
+        /// <summary>
         /// Produces the shared text form, child first, for example 'A --&gt; B' for child A and
         /// parent B.
         /// </summary>

@@ -35,7 +35,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
         /// Resolves by kind name and version against the given node set, all within the one
         /// transaction.
         /// </summary>
-        internal Data.IKindRelation FindDataRelation(Data.NodeSet nodeSet, Multithreading.BaseTransaction transaction)
+        internal override Data.IKindRelation FindDataRelation(Data.NodeSet nodeSet, Multithreading.BaseTransaction transaction)
         {
             Data.Kind child = nodeSet.FindKind(ChildKind.Name, transaction);
             Data.Kind parent = nodeSet.FindKind(ParentKind.Name, transaction);

@@ -39,7 +39,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
         {
             var trueTreeKind = nodeSet.FindKind(ChildKind.Name, transaction);
             // The cast assumes the child name resolves to a TreeKind.
-            return ((TreeKind)trueTreeKind).GetParentRelation( transaction);
+            return ((Data.TreeKind)trueTreeKind).GetParentRelation( transaction);
         }
 
         /// <summary>

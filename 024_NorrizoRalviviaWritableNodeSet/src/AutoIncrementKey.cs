@@ -1,4 +1,3 @@
-using Mutex_ = Norrizo.Ralvivia.Multithreading.Mutex;
 using Norrizo.Ralvivia.Multithreading;
 
 namespace Norrizo.Ralvivia.WritableNodeSet

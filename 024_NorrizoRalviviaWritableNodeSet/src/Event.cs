@@ -1,7 +1,5 @@
 using System;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Data.Exceptions;
 using Norrizo.Ralvivia.Data;
 
 namespace Norrizo.Ralvivia.WritableNodeSet

@@ -7,7 +7,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet {
     /// </summary>
     public class HeapLinkState : ____LinkState, Heap____State {
 
-        internal HeapLinkState(State state_, WritableNodeSet writableNodeSet, BaseTransaction transaction)
+        internal HeapLinkState(Data.State state_, WritableNodeSet writableNodeSet, BaseTransaction transaction)
             : base(state_, writableNodeSet, transaction) { }
 
         /// <summary>

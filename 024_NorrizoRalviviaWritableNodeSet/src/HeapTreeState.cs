@@ -8,7 +8,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
     /// </summary>
     public class HeapTreeState : ____TreeState, Heap____State {
 
-        internal HeapTreeState(State state_, WritableNodeSet writableNodeSet, BaseTransaction transaction)
+        internal HeapTreeState(Data.State state_, WritableNodeSet writableNodeSet, BaseTransaction transaction)
             : base(state_, writableNodeSet, transaction) { }
 
         /// <summary>

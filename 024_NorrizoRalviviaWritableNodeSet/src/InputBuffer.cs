@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Tools.Common;
@@ -283,7 +282,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet {
 		internal ActionsList toNodeActions(HeapNode role, BaseTransaction transaction) {
 			IndexedCollection<Node> processedNodes = new IndexedCollection<Node>();
 
-			Ralvivia.Data.HeapNode dRole = role == null ? null : role.Node_;
+			Ralvivia.Data.HeapNode dRole = role == null ? null : role.HeapNode_;
 			ActionsList actions = new ActionsList(dRole);
 			lock (bufferedNodes) {
 				// Repeats passes until every buffered node has been processed. Each pass emits
@@ -534,7 +533,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet {
 				// If the triggered node is inserted in this same batch, the trigger refers to the
 				// insert's guid instead of the node itself. When several inserts match, the last
 				// one wins.
-				foreach (Action action in actions)
+				foreach (CommunicationData.Action action in actions)
 					if (action is InsertNodeAction && ((InsertNodeAction)action).ImpactedNodeGuid.Guid == triggedNode.Guid) {
 						insertTriggedNode = (InsertNodeAction)action;
 					}

@@ -1,8 +1,6 @@
 using System;
-using Constants_ = Norrizo.Ralvivia.Data.Constants;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
-using Mutex_ = Norrizo.Ralvivia.Multithreading.Mutex;
 
 namespace Norrizo.Ralvivia.WritableNodeSet
 {

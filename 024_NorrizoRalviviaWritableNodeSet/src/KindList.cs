@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Constants_ = Norrizo.Ralvivia.Data.Constants;
 
 namespace Norrizo.Ralvivia.WritableNodeSet
 {

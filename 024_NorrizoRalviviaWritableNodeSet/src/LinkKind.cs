@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Data;
 
 namespace Norrizo.Ralvivia.WritableNodeSet

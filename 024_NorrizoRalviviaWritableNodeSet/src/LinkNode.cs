@@ -185,7 +185,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 			return new InsertLinkNodeAction(this.LinkKind_,
 							                this.nodeGuid,										
 							                keyNodeGuidList.ToArray(),
-							                new List<FieldValue>(),
+							                new List<Data.FieldValue>(),
 							                new List<StateNodeGuid>(),
                                             transaction);			
 		}

@@ -1492,8 +1492,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 					return null;
 				}
 				Data.TreeNode treeNode_ = Node_.Child(treeKind.TreeKind_.GetParentRelation(myTransaction), keyValue, myTransaction);
-				TreeNode treeNode = NewTreeNode(treeNode_, WritableNodeSet, InputBuffer, myTransaction);
-				return treeNode;
+				return NewTreeNode(treeNode_, WritableNodeSet, InputBuffer, myTransaction);
 			}
 		}
 		public TreeNode FindChild(TreeKind treeKind, Attribute uniqueInParentAttribute, object attributeValue)
@@ -1523,8 +1522,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 					return null;
 				}
 				Data.TreeNode treeNode_ = Node_.Child(treeKind.TreeKind_.GetParentRelation(myTransaction), (Data.Attribute)uniqueInParentAttribute, attributeValue, myTransaction);
-				TreeNode treeNode = NewTreeNode(treeNode_, WritableNodeSet, InputBuffer, myTransaction);
-				return treeNode;
+				return NewTreeNode(treeNode_, WritableNodeSet, InputBuffer, myTransaction);
 			}
 		}
 		public LinkNode FindChild(KeyKind keyKind, Attribute uniqueInParentAttribute, object attributeValue)

@@ -7,7 +7,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet {
     /// </summary>
     public class OnlyHeapState : ____HeapState, Only____State {
 
-        internal OnlyHeapState(State state_, WritableNodeSet writableNodeSet, BaseTransaction transaction)
+        internal OnlyHeapState(Data.State state_, WritableNodeSet writableNodeSet, BaseTransaction transaction)
             : base(state_, writableNodeSet, transaction)
         { }
 

@@ -161,7 +161,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 		{
 			// Parent must be set, or this throws; CheckIsComplete enforces that before insertion.
 			// Fields and states start empty here.
-			return new InsertOnlyNodeAction(this.OnlyKind_, this.nodeGuid, this.Parent.NodeGuid, new List<FieldValue>(), new List<StateNodeGuid>());
+			return new InsertOnlyNodeAction(this.OnlyKind_, this.nodeGuid, this.Parent.NodeGuid, new List<Data.FieldValue>(), new List<StateNodeGuid>());
 		}
 	
 	}

@@ -1,5 +1,4 @@
 using System;
-using Constants_ = Norrizo.Ralvivia.Data.Constants;
 using Norrizo.Ralvivia.Data;
 
 namespace Norrizo.Ralvivia.WritableNodeSet

@@ -1,5 +1,4 @@
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Data;
 
 namespace Norrizo.Ralvivia.WritableNodeSet

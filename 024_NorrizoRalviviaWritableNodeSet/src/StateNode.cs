@@ -1,4 +1,3 @@
-using Constants_ = Norrizo.Ralvivia.Data.Constants;
 using Norrizo.Ralvivia.Data;
 
 namespace Norrizo.Ralvivia.WritableNodeSet

@@ -7,7 +7,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet {
     /// </summary>
     public class TreeHeapState : ____HeapState, Tree____State {
 
-        internal TreeHeapState(State state_, WritableNodeSet writableNodeSet, BaseTransaction transaction)
+        internal TreeHeapState(Data.State state_, WritableNodeSet writableNodeSet, BaseTransaction transaction)
             : base(state_, writableNodeSet, transaction) { }
 
         /// <summary>

@@ -1,7 +1,5 @@
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Data.Exceptions;
 
 namespace Norrizo.Ralvivia.WritableNodeSet
 {

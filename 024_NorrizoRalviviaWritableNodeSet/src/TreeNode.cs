@@ -332,7 +332,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 		    }
 		    // Fields and states go in as empty lists and the key may still be null for rank and
 		    // auto-increment kinds.
-		    return new InsertTreeNodeAction(TreeKind.TreeKind_, nodeGuid, Parent.NodeGuid, Key, new List<FieldValue>(), new List<StateNodeGuid>());
+		    return new InsertTreeNodeAction(TreeKind.TreeKind_, nodeGuid, Parent.NodeGuid, Key, new List<Data.FieldValue>(), new List<StateNodeGuid>());
 		}
 		#endregion
 	}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Tools.Common;
+using LogTools = Norrizo.Tools.Common.LogTools;
 using System.ComponentModel;
 using Norrizo.Ralvivia.Multithreading;
 
@@ -930,7 +931,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
                     dRoles.Add(role.HeapNode_);
                 ActionsList actionsList = new ActionsList(null);
                 using (ReadableUsableTransaction writeTransaction = new ReadableUsableTransaction(this.NodeSet))
-                    actionsList.Add(new ServerMessageAction(title, message, dRoles, LogTools.LogLevel.Info), writeTransaction);
+                    actionsList.Add(new ServerMessageAction(title, message, dRoles, LogTools.LogLevel.Information), writeTransaction);
                 this.Execute(actionsList);
             }
         }

@@ -1,0 +1,623 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using Norrizo.Ralvivia.Expression.Functions;
+using Norrizo.Ralvivia.Expression.Nodes;
+using Norrizo.Ralvivia.WritableNodeSet;
+
+namespace Norrizo.Ralvivia.Expression.Parsing
+{
+	/// <summary>
+	/// The kinds of the nodes an expression may name, and the loops ("current" nodes) open at
+	/// the point being parsed.
+	/// </summary>
+	internal class Scope
+	{
+		public Kind Role, Source, Reference, Target, Candidate;
+		public OperationContext OperationContext;
+		public readonly List<DataType> Loops = new List<DataType>();
+	}
+
+	internal class Token
+	{
+		public string Type; // "id", "num", "str", "op", "end"
+		public string Text;
+		public object Value;
+		public int Position;
+	}
+
+	/// <summary>
+	/// Recursive-descent parser of the expression language. It builds the expression tree and
+	/// checks every name against the kinds of the scope; with syntaxOnly it checks only the
+	/// grammar.
+	/// </summary>
+	internal class Parser
+	{
+		static readonly string[] operators = { "||", "&&", "==", "!=", "<=", ">=", "??", "+", "-", "*", "/", "%", "!", "<", ">", "?", ":", "(", ")", ",", "." };
+		static readonly Dictionary<string, DataType> scalarTypes = new Dictionary<string, DataType>
+		{
+			{ "string", DataType.String }, { "int", DataType.Int }, { "double", DataType.Double }, { "decimal", DataType.Decimal },
+			{ "bool", DataType.Bool }, { "DateTime", DataType.DateTime }, { "object", DataType.Object }
+		};
+		static readonly string[] listFunctions = { "Count", "First", "Filter", "Union", "Contains" };
+
+		readonly ExpressionParser owner;
+		readonly string text;
+		readonly Scope scope;
+		readonly bool syntaxOnly;
+		readonly List<Token> tokens = new List<Token>();
+		int index;
+
+		Parser(ExpressionParser owner, string text, Scope scope, bool syntaxOnly)
+		{
+			this.owner = owner;
+			this.text = text ?? "";
+			this.scope = scope;
+			this.syntaxOnly = syntaxOnly;
+		}
+
+		internal static ExpressionNode Parse(ExpressionParser owner, string text, Scope scope, bool syntaxOnly)
+		{
+			Parser parser = new Parser(owner, text, scope, syntaxOnly);
+			parser.tokenize();
+			ExpressionNode node = parser.parseExpression();
+			if (parser.peek.Type != "end")
+				throw parser.syntaxError(parser.peek.Position, "unexpected '" + parser.peek.Text + "'");
+			return node;
+		}
+
+		#region errors
+		void where(int position, out int line, out int column)
+		{
+			line = 1; column = 1;
+			for (int i = 0; i < position && i < text.Length; i++)
+			{
+				if (text[i] == '\n') { line++; column = 1; }
+				else column++;
+			}
+		}
+
+		SyntacticParsingException syntaxError(int position, string why)
+		{
+			int line, column;
+			where(position, out line, out column);
+			return new SyntacticParsingException(line, column, why);
+		}
+
+		SemanticParsingException semanticError(int position, string why)
+		{
+			int line, column;
+			where(position, out line, out column);
+			return new SemanticParsingException(line, column, why);
+		}
+		#endregion
+
+		#region tokens
+		void tokenize()
+		{
+			int i = 0;
+			while (true)
+			{
+				while (i < text.Length && char.IsWhiteSpace(text[i])) i++;
+				Token token = new Token { Position = i };
+				if (i >= text.Length) { token.Type = "end"; token.Text = "end of expression"; tokens.Add(token); return; }
+				char ch = text[i];
+				if (char.IsLetter(ch) || ch == '_')
+				{
+					int start = i;
+					while (i < text.Length && (char.IsLetterOrDigit(text[i]) || text[i] == '_')) i++;
+					token.Type = "id";
+					token.Text = text.Substring(start, i - start);
+				}
+				else if (char.IsDigit(ch))
+				{
+					Match number = Regex.Match(text.Substring(i), @"^\d+(\.\d+)?[mMdD]?");
+					token.Type = "num";
+					token.Text = number.Value;
+					string digits = number.Value.TrimEnd('m', 'M', 'd', 'D');
+					if (number.Value.EndsWith("m") || number.Value.EndsWith("M")) token.Value = decimal.Parse(digits, CultureInfo.InvariantCulture);
+					else if (digits.Contains(".") || number.Value.EndsWith("d") || number.Value.EndsWith("D")) token.Value = double.Parse(digits, CultureInfo.InvariantCulture);
+					else token.Value = int.Parse(digits, CultureInfo.InvariantCulture);
+					i += number.Value.Length;
+				}
+				else if (ch == '"')
+				{
+					System.Text.StringBuilder value = new System.Text.StringBuilder();
+					i++;
+					while (i < text.Length && text[i] != '"')
+					{
+						if (text[i] == '\\' && i + 1 < text.Length)
+						{
+							i++;
+							value.Append(text[i] == 'n' ? '\n' : text[i] == 't' ? '\t' : text[i]);
+						}
+						else value.Append(text[i]);
+						i++;
+					}
+					if (i >= text.Length) throw syntaxError(token.Position, "string not closed");
+					i++;
+					token.Type = "str";
+					token.Value = value.ToString();
+					token.Text = text.Substring(token.Position, i - token.Position);
+				}
+				else
+				{
+					string op = Array.Find(operators, o => string.CompareOrdinal(text, i, o, 0, o.Length) == 0);
+					if (op == null) throw syntaxError(i, "unexpected character '" + ch + "'");
+					token.Type = "op";
+					token.Text = op;
+					i += op.Length;
+				}
+				tokens.Add(token);
+			}
+		}
+
+		Token peek { get { return tokens[index]; } }
+		Token peekAt(int offset) { return tokens[Math.Min(index + offset, tokens.Count - 1)]; }
+		bool isOp(string op) { return peek.Type == "op" && peek.Text == op; }
+		bool accept(string op) { if (!isOp(op)) return false; index++; return true; }
+		void expect(string op)
+		{
+			if (!accept(op)) throw syntaxError(peek.Position, "'" + op + "' expected instead of '" + peek.Text + "'");
+		}
+		string textFrom(int start) { return text.Substring(start, tokens[index - 1].Position + tokens[index - 1].Text.Length - start).Trim(); }
+
+		T done<T>(T node, int start, DataType type) where T : ExpressionNode
+		{
+			node.Type = type;
+			node.Position = start;
+			node.Text = textFrom(start);
+			return node;
+		}
+		#endregion
+
+		#region expressions
+		ExpressionNode parseExpression()
+		{
+			int start = peek.Position;
+			ExpressionNode condition = parseCoalesce();
+			if (!accept("?")) return condition;
+			ExpressionNode whenTrue = parseExpression();
+			expect(":");
+			ExpressionNode whenFalse = parseExpression();
+			checkType(condition, DataType.Bool);
+			return done(new ConditionalNode { Condition = condition, WhenTrue = whenTrue, WhenFalse = whenFalse }, start, commonType(whenTrue, whenFalse, start));
+		}
+
+		ExpressionNode parseCoalesce()
+		{
+			int start = peek.Position;
+			ExpressionNode left = parseBinary(0);
+			if (!accept("??")) return left;
+			ExpressionNode right = parseCoalesce();
+			return done(new BinaryNode { Operator = "??", Left = left, Right = right }, start, commonType(left, right, start));
+		}
+
+		static readonly string[][] levels =
+		{
+			new[] { "||" }, new[] { "&&" }, new[] { "==", "!=" }, new[] { "<", ">", "<=", ">=" }, new[] { "+", "-" }, new[] { "*", "/", "%" }
+		};
+
+		ExpressionNode parseBinary(int level)
+		{
+			if (level == levels.Length) return parseUnary();
+			int start = peek.Position;
+			ExpressionNode left = parseBinary(level + 1);
+			while (true)
+			{
+				if (level == 3 && peek.Type == "id" && peek.Text == "is")
+				{
+					index++;
+					Token kindName = peek;
+					if (kindName.Type != "id") throw syntaxError(kindName.Position, "kind name expected after 'is'");
+					index++;
+					Kind kind = syntaxOnly ? null : owner.FindKindByName(kindName.Text);
+					if (kind == null && !syntaxOnly) throw semanticError(kindName.Position, "unknown kind '" + kindName.Text + "'");
+					if (!syntaxOnly && !left.Type.IsNode && left.Type != DataType.Object)
+						throw semanticError(start, "'is' needs a node, not " + left.Type);
+					left = done(new IsNode { Operand = left, Kind = kind }, start, DataType.Bool);
+					continue;
+				}
+				string op = Array.Find(levels[level], o => isOp(o));
+				if (op == null) return left;
+				index++;
+				ExpressionNode right = parseBinary(level + 1);
+				left = done(new BinaryNode { Operator = op, Left = left, Right = right }, start, binaryType(op, left, right, start));
+			}
+		}
+
+		ExpressionNode parseUnary()
+		{
+			int start = peek.Position;
+			if (isOp("!") || isOp("-"))
+			{
+				string op = peek.Text;
+				index++;
+				ExpressionNode operand = parseUnary();
+				if (op == "!") checkType(operand, DataType.Bool);
+				else if (!syntaxOnly && !operand.Type.IsNumber && operand.Type != DataType.Object)
+					throw semanticError(start, "'-' needs a number, not " + operand.Type);
+				return done(new UnaryNode { Operator = op, Operand = operand }, start, op == "!" ? DataType.Bool : operand.Type);
+			}
+			if (isOp("(") && peekAt(1).Type == "id" && peekAt(2).Type == "op" && peekAt(2).Text == ")" && startsOperand(peekAt(3)))
+			{
+				string typeName = peekAt(1).Text;
+				DataType type = castType(typeName);
+				if (type != null || syntaxOnly)
+				{
+					index += 3;
+					ExpressionNode operand = parseUnary();
+					if (type != null && type.Kind != null)
+					{
+						if (!operand.Type.IsNode && !operand.Type.IsNodeList && operand.Type != DataType.Object)
+							throw semanticError(start, "can't cast " + operand.Type + " as " + typeName);
+						type = operand.Type.IsNodeList ? DataType.GetNodeListDataType(type.Kind, owner) : type;
+					}
+					return done(new CastNode { Operand = operand }, start, type ?? DataType.Object);
+				}
+			}
+			return parsePostfix();
+		}
+
+		static bool startsOperand(Token token)
+		{
+			return token.Type == "id" || token.Type == "num" || token.Type == "str" || token.Type == "op" && (token.Text == "(" || token.Text == "!");
+		}
+
+		DataType castType(string name)
+		{
+			DataType type;
+			if (scalarTypes.TryGetValue(name, out type)) return type;
+			if (syntaxOnly) return null;
+			Kind kind = owner.FindKindByName(name);
+			return kind == null ? null : DataType.GetNodeDataType(kind, owner);
+		}
+
+		ExpressionNode parsePostfix()
+		{
+			int start = peek.Position;
+			ExpressionNode node = parsePrimary();
+			while (accept("."))
+			{
+				Token name = peek;
+				if (name.Type != "id") throw syntaxError(name.Position, "name expected after '.'");
+				index++;
+				node = parseMember(node, name, start);
+			}
+			return node;
+		}
+
+		ExpressionNode parsePrimary()
+		{
+			Token token = peek;
+			int start = token.Position;
+			if (token.Type == "num" || token.Type == "str")
+			{
+				index++;
+				return done(new LiteralNode { Value = token.Value }, start, DataType.GetDataType(token.Value.GetType()));
+			}
+			if (accept("("))
+			{
+				ExpressionNode inner = parseExpression();
+				expect(")");
+				return inner;
+			}
+			if (token.Type != "id") throw syntaxError(token.Position, "unexpected '" + token.Text + "'");
+			index++;
+			switch (token.Text)
+			{
+				case "true": return done(new LiteralNode { Value = true }, start, DataType.Bool);
+				case "false": return done(new LiteralNode { Value = false }, start, DataType.Bool);
+				case "null": return done(new LiteralNode { Value = null }, start, DataType.Null);
+			}
+			return parseIdentifier(token, start);
+		}
+		#endregion
+
+		#region names
+		static readonly Regex contextName = new Regex(@"^(source|target|candidate|reference|role|caller)([A-Z0-9_].*)?$");
+		static readonly Regex loopName = new Regex(@"^current(\d*)(.*)$");
+
+		ExpressionNode parseIdentifier(Token token, int start)
+		{
+			string name = token.Text;
+			if (syntaxOnly)
+			{
+				if (isOp("(")) parseArguments(DataType.Object, name);
+				return done(new LiteralNode(), start, DataType.Object);
+			}
+			if (name == "root")
+				return done(new VariableNode { Variable = "root" }, start, DataType.GetNodeDataType(owner.WritableNodeSet.RootKind, owner));
+			Match loop = loopName.Match(name);
+			if (loop.Success && scope.Loops.Count > 0)
+				return done(new VariableNode { Variable = "current", LoopIndex = loopIndex(loop) }, start, scope.Loops[loopIndex(loop)]);
+			Match context = contextName.Match(name);
+			if (context.Success)
+			{
+				string variable = context.Groups[1].Value == "caller" ? "role" : context.Groups[1].Value;
+				Kind kind = variable == "source" ? scope.Source : variable == "target" ? scope.Target : variable == "candidate" ? scope.Candidate
+					: variable == "reference" ? scope.Reference : scope.Role;
+				if (kind == null && variable == "source" && scope.Role != null) { variable = "role"; kind = scope.Role; }
+				if (kind == null) throw semanticError(start, "'" + name + "' can't be used here: this expression has no " + variable + " node");
+				return done(new VariableNode { Variable = variable }, start, DataType.GetNodeDataType(kind, owner));
+			}
+			if (name == "NewNodeList")
+			{
+				List<ExpressionNode> args = parseArguments(null, name);
+				if (args.Count != 1 || !args[0].Type.IsType) throw semanticError(start, "NewNodeList needs a kind");
+				return done(new MemberNode { Name = name, Args = args, Call = (m, t, c) => new List<Node>() }, start, DataType.GetNodeListDataType(args[0].Type.Kind, owner));
+			}
+			Kind rootKind = owner.WritableNodeSet.RootKind;
+			MemberInfo rootMember = owner.FindMember(rootKind, name);
+			if (rootMember != null && (rootMember.ArgTypes.Length > 0) == isOp("("))
+			{
+				ExpressionNode root = new VariableNode { Variable = "root", Type = DataType.GetNodeDataType(rootKind, owner), Text = "root" };
+				return parseMember(root, token, start);
+			}
+			Kind named = owner.FindKindByName(name);
+			if (named != null)
+				return done(new KindNode(), start, DataType.GetKindType(named));
+			throw semanticError(start, "unknown name '" + name + "'");
+		}
+
+		/// <summary>
+		/// "currentXxx" names the innermost open loop; a kind name after "current" picks the loop
+		/// over that kind and a number the n-th such loop from the outermost (current1Kind is the
+		/// second loop over kinds).
+		/// </summary>
+		int loopIndex(Match loop)
+		{
+			int rank = loop.Groups[1].Value.Length > 0 ? int.Parse(loop.Groups[1].Value) : 0;
+			Kind kind = loop.Groups[2].Value.Length > 0 ? owner.FindKindByName(loop.Groups[2].Value) : null;
+			List<int> matching = new List<int>();
+			for (int i = 0; i < scope.Loops.Count; i++)
+				if (kind != null && scope.Loops[i].Kind != null && scope.Loops[i].Kind.Is(kind)) matching.Add(i);
+			if (rank < matching.Count) return matching[rank];
+			return loop.Groups[1].Value.Length > 0 && rank < scope.Loops.Count ? rank : scope.Loops.Count - 1;
+		}
+
+		/// <summary>
+		/// Parses "(a, b...)" when present. The arguments of Filter, AddRecurse and FindRecurse
+		/// are parsed inside a loop whose current node is of the given type.
+		/// </summary>
+		List<ExpressionNode> parseArguments(DataType loopType, string function)
+		{
+			List<ExpressionNode> args = new List<ExpressionNode>();
+			if (!accept("(")) return args;
+			bool isLoop = function == "Filter" || function == "AddRecurse" || function == "FindRecurse";
+			if (isLoop) scope.Loops.Add(syntaxOnly ? DataType.Object : loopType);
+			try
+			{
+				if (!isOp(")"))
+					do args.Add(parseExpression()); while (accept(","));
+				expect(")");
+			}
+			finally { if (isLoop) scope.Loops.RemoveAt(scope.Loops.Count - 1); }
+			return args;
+		}
+		#endregion
+
+		#region members
+		ExpressionNode parseMember(ExpressionNode target, Token nameToken, int start)
+		{
+			string name = nameToken.Text;
+			DataType type = target.Type;
+			Kind kind = type.Kind;
+			List<ExpressionNode> args = parseArguments(type.IsNodeList ? DataType.GetNodeDataType(kind, owner) : type, name);
+			MemberNode node = new MemberNode { Target = target, Name = name, Args = args };
+			if (syntaxOnly || type == DataType.Object || type.IsNode && kind == null)
+			{
+				node.Call = (m, t, c) => c.Parser.CallMember(m, t, c);
+				return done(node, start, DataType.Object);
+			}
+			if (type.IsType)
+			{
+				if (name == "GetAllNodes")
+				{
+					node.Call = (m, t, c) => new List<Node>(((Kind)t).GetAllNodes(c.Transaction));
+					return done(node, start, DataType.GetNodeListDataType(kind, owner));
+				}
+				node.Call = (m, t, c) => ((Kind)t).FindNodeByPK(m.Name);
+				return done(node, start, DataType.GetNodeDataType(kind, owner));
+			}
+			if (type.IsNode && (name == "AddRecurse" || name == "FindRecurse"))
+			{
+				if (args.Count != 3) throw semanticError(nameToken.Position, name + " needs a condition, a value and the next nodes");
+				checkType(args[0], DataType.Bool);
+				checkType(args[2], DataType.NodeList);
+				node.Call = name == "AddRecurse" ? (Func<MemberNode, object, EvaluationContext, object>)addRecurse : findRecurse;
+				return done(node, start, name == "AddRecurse" ? DataType.GetNodeListDataType(args[1].Type.Kind, owner) : args[1].Type);
+			}
+			if (type.IsNodeList && Array.IndexOf(listFunctions, name) >= 0)
+				return listFunction(node, nameToken, start);
+			if (type.IsNode || type.IsNodeList)
+			{
+				MemberInfo member = owner.FindMember(kind, name);
+				if (member != null && member.ArgTypes.Length != args.Count)
+					throw semanticError(nameToken.Position, "'" + name + "' takes " + member.ArgTypes.Length + " argument(s)");
+				if (type.IsNode && member != null)
+				{
+					node.Call = (m, t, c) => c.Parser.CallMember(m, t, c);
+					return done(node, start, member.Type);
+				}
+				if (type.IsNodeList)
+				{
+					if (member == null)
+					{
+						Kind filtering = owner.FindKindByName(name);
+						if (filtering != null && filtering.PluralNotNull == name)
+						{
+							node.Call = (m, t, c) => ((List<Node>)t).FindAll(n => n.Kind.Is(filtering));
+							return done(node, start, DataType.GetNodeListDataType(filtering, owner));
+						}
+						foreach (string singular in singulars(name))
+							if ((member = owner.FindMember(kind, singular)) != null) { node.Name = singular; break; }
+					}
+					if (member != null && (member.Type.IsNode || member.Type.IsNodeList))
+					{
+						node.Call = mapMember;
+						return done(node, start, DataType.GetNodeListDataType(member.Type.Kind, owner));
+					}
+				}
+			}
+			throw semanticError(nameToken.Position, "'" + name + "' is not a member of " + type);
+		}
+
+		static IEnumerable<string> singulars(string plural)
+		{
+			if (plural.EndsWith("ices")) yield return plural.Substring(0, plural.Length - 4) + "ex";
+			if (plural.EndsWith("ies")) yield return plural.Substring(0, plural.Length - 3) + "y";
+			if (plural.EndsWith("es")) yield return plural.Substring(0, plural.Length - 2);
+			if (plural.EndsWith("s")) yield return plural.Substring(0, plural.Length - 1);
+		}
+
+		ExpressionNode listFunction(MemberNode node, Token nameToken, int start)
+		{
+			DataType type = node.Target.Type;
+			int count = node.Name == "Count" || node.Name == "First" ? 0 : 1;
+			if (node.Args.Count != count) throw semanticError(nameToken.Position, "'" + node.Name + "' takes " + count + " argument(s)");
+			switch (node.Name)
+			{
+				case "Count":
+					node.Call = (m, t, c) => ((List<Node>)t).Count;
+					return done(node, start, DataType.Int);
+				case "First":
+					node.Call = (m, t, c) => ((List<Node>)t).Count > 0 ? ((List<Node>)t)[0] : null;
+					return done(node, start, DataType.GetNodeDataType(type.Kind, owner));
+				case "Contains":
+					checkType(node.Args[0], DataType.Node);
+					node.Call = (m, t, c) => { object n = m.Args[0].Run(c); return ((List<Node>)t).Exists(x => BinaryNode.AreEqual(x, n)); };
+					return done(node, start, DataType.Bool);
+				case "Union":
+					checkType(node.Args[0], DataType.NodeList);
+					node.Call = (m, t, c) => union((List<Node>)t, m.Args[0].Run(c) as List<Node>);
+					return done(node, start, type);
+				default:
+					checkType(node.Args[0], DataType.Bool);
+					node.Call = filter;
+					return done(node, start, type);
+			}
+		}
+		#endregion
+
+		#region evaluation of list functions
+		static List<Node> union(List<Node> left, List<Node> right)
+		{
+			List<Node> result = new List<Node>(left);
+			if (right != null)
+				foreach (Node node in right)
+					if (!result.Exists(x => BinaryNode.AreEqual(x, node))) result.Add(node);
+			return result;
+		}
+
+		static object filter(MemberNode m, object target, EvaluationContext c)
+		{
+			List<Node> kept = new List<Node>();
+			foreach (Node node in (List<Node>)target)
+			{
+				c.Loops.Add(node);
+				try { if (ExpressionNode.AsBool(m.Args[0].Run(c)) == true) kept.Add(node); }
+				finally { c.Loops.RemoveAt(c.Loops.Count - 1); }
+			}
+			return kept;
+		}
+
+		/// <summary>
+		/// The member taken on each node of the list, the nodes found gathered once each.
+		/// </summary>
+		static object mapMember(MemberNode m, object target, EvaluationContext c)
+		{
+			List<Node> result = new List<Node>();
+			foreach (Node node in (List<Node>)target)
+			{
+				object value = c.Parser.CallMember(m, node, c);
+				if (value is Node) result = union(result, new List<Node> { (Node)value });
+				else if (value is IEnumerable<Node>) result = union(result, new List<Node>((IEnumerable<Node>)value));
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Walks from the node through the "next nodes" argument, each node once; AddRecurse
+		/// gathers the value of every node meeting the condition, FindRecurse gives the value of
+		/// the first one.
+		/// </summary>
+		static object addRecurse(MemberNode m, object target, EvaluationContext c) { return recurse(m, (Node)target, c, false); }
+		static object findRecurse(MemberNode m, object target, EvaluationContext c) { return recurse(m, (Node)target, c, true); }
+
+		static object recurse(MemberNode m, Node start, EvaluationContext c, bool findFirst)
+		{
+			List<Node> result = new List<Node>();
+			List<Node> visited = new List<Node>();
+			Queue<Node> queue = new Queue<Node>();
+			queue.Enqueue(start);
+			while (queue.Count > 0)
+			{
+				Node node = queue.Dequeue();
+				if (visited.Exists(x => BinaryNode.AreEqual(x, node))) continue;
+				visited.Add(node);
+				c.Loops.Add(node);
+				try
+				{
+					if (ExpressionNode.AsBool(m.Args[0].Run(c)) == true)
+					{
+						object value = m.Args[1].Run(c);
+						if (findFirst) return value;
+						if (value is Node) result = union(result, new List<Node> { (Node)value });
+						else if (value is IEnumerable<Node>) result = union(result, new List<Node>((IEnumerable<Node>)value));
+					}
+					List<Node> next = m.Args[2].Run(c) as List<Node>;
+					if (next != null) foreach (Node n in next) queue.Enqueue(n);
+				}
+				finally { c.Loops.RemoveAt(c.Loops.Count - 1); }
+			}
+			return findFirst ? null : result;
+		}
+		#endregion
+
+		#region types
+		void checkType(ExpressionNode node, DataType expected)
+		{
+			if (!syntaxOnly && !node.Type.CanBeCastAs(expected))
+				throw semanticError(node.Position, "'" + node.Text + "' is " + node.Type + " where " + expected + " is expected");
+		}
+
+		DataType commonType(ExpressionNode a, ExpressionNode b, int position)
+		{
+			if (syntaxOnly) return DataType.Object;
+			if (a.Type == DataType.Null) return b.Type;
+			if (b.Type == DataType.Null || b.Type.CanBeCastAs(a.Type)) return a.Type;
+			if (a.Type.CanBeCastAs(b.Type)) return b.Type;
+			if ((a.Type.IsNode || a.Type.IsNodeList) && a.Type.Name == b.Type.Name) return a.Type.IsNode ? DataType.Node : DataType.NodeList;
+			throw semanticError(position, "the two values are " + a.Type + " and " + b.Type);
+		}
+
+		DataType binaryType(string op, ExpressionNode left, ExpressionNode right, int position)
+		{
+			if (syntaxOnly) return DataType.Object;
+			DataType l = left.Type, r = right.Type;
+			switch (op)
+			{
+				case "||":
+				case "&&":
+					checkType(left, DataType.Bool);
+					checkType(right, DataType.Bool);
+					return DataType.Bool;
+				case "==":
+				case "!=":
+					return DataType.Bool;
+				case "<": case ">": case "<=": case ">=":
+					if (l.IsNode || l.IsNodeList || r.IsNode || r.IsNodeList || l == DataType.Bool || r == DataType.Bool)
+						throw semanticError(position, "'" + op + "' can't compare " + l + " and " + r);
+					return DataType.Bool;
+			}
+			if (op == "+" && (l == DataType.String || r == DataType.String)) return DataType.String;
+			if (l == DataType.Object || r == DataType.Object) return DataType.Object;
+			if (!l.IsNumber || !r.IsNumber)
+				throw semanticError(position, "'" + op + "' needs numbers, not " + l + " and " + r);
+			return l == DataType.Decimal || r == DataType.Decimal ? DataType.Decimal : l == DataType.Double || r == DataType.Double ? DataType.Double : DataType.Int;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+using Norrizo.Ralvivia.Data;
+using Norrizo.Ralvivia.Expression;
+using Norrizo.Ralvivia.Expression.Functions;
+using Norrizo.Ralvivia.Expression.Parsing;
+using Norrizo.Ralvivia.NodeSetWriter;
+using Xunit;
+using W = Norrizo.Ralvivia.WritableNodeSet;
+
+namespace Ralvivia.Tests
+{
+	/// <summary>
+	/// The expression language on a node set built in code: a root with items A (price 5) and
+	/// B (price 2), each item keyed by its Code.
+	/// </summary>
+	public class ExpressionTests : System.IDisposable
+	{
+		readonly W.WritableNodeSet writable;
+		readonly ExpressionParser parser;
+		readonly W.Kind item;
+
+		public ExpressionTests()
+		{
+			NodeSet nodeSet = new NodeSet("test", ConstraintsMode.None);
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				TreeKind itemKind = new TreeKind(nodeSet, t, "Item", KindType.Base);
+				itemKind.SetParentKind(nodeSet.RootKind, t);
+				itemKind.SetPlural("Items", t);
+				StringKey key = new StringKey(itemKind, t);
+				key.SetCode("Code", t);
+				key.SetMaxLength(32, t);
+				IntField price = new IntField(itemKind, t, "Price");
+				new TreeNode(itemKind, nodeSet.Root, "A", t).SetValue(price, 5, t);
+				new TreeNode(itemKind, nodeSet.Root, "B", t).SetValue(price, 2, t);
+				t.Commit();
+			}
+			writable = new W.WritableNodeSet(new LocalWriter(nodeSet));
+			parser = new ExpressionParser(writable);
+			writable.ExpressionParser = parser;
+			item = writable.FindKind("Item");
+		}
+
+		public void Dispose() { writable.Dispose(); }
+
+		W.Node node(string code) { return item.FindNodeByPK(code); }
+
+		T evaluate<T>(System.Func<ReadableUsableTransaction, T> evaluation)
+		{
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(writable.NodeSet))
+				return evaluation(t);
+		}
+
+		[Fact]
+		public void ValidExpressionParsedAgainstKindGivesTypedExpression()
+		{
+			BoolSourceExpression expression = new BoolSourceExpression(parser, "sourceItem.Price > 3 && sourceItem.Code == \"A\"", item);
+			Assert.Equal(DataType.Bool, expression.ReturnedType);
+			Assert.True(evaluate(t => expression.Evaluate(node("A"), t)));
+			Assert.False(evaluate(t => expression.Evaluate(node("B"), t)));
+		}
+
+		[Fact]
+		public void InvalidExpressionsTellWhereAndWhy()
+		{
+			SyntacticParsingException syntax = Assert.Throws<SyntacticParsingException>(() => new IntSourceExpression(parser, "sourceItem.Price +\n  * 2", item));
+			Assert.Equal(2, syntax.Line);
+			Assert.Equal(3, syntax.Column);
+			SemanticParsingException unknown = Assert.Throws<SemanticParsingException>(() => new IntSourceExpression(parser, "sourceItem.Weight", item));
+			Assert.Contains("Weight", unknown.Message);
+			Assert.Equal(12, unknown.Column);
+			Assert.Throws<SemanticParsingException>(() => new IntSourceExpression(parser, "sourceItem.Code", item));
+			Assert.Throws<SemanticParsingException>(() => new StringRoleSourceExpression(parser, "targetItem.Code", writable.RootKind, item));
+			Assert.Throws<SyntacticParsingException>(() => parser.CheckSyntax("(a.b(\"x\")"));
+		}
+
+		[Fact]
+		public void ArithmeticComparisonsAndConditions()
+		{
+			Assert.Equal(11, evaluate(t => new IntSourceExpression(parser, "sourceItem.Price * 2 + 1", item).Evaluate(node("A"), t)));
+			Assert.Equal(2.5, evaluate(t => new DoubleSourceExpression(parser, "sourceItem.Price / 2.0", item).Evaluate(node("A"), t)));
+			Assert.Equal("B is cheap", evaluate(t => new StringSourceExpression(parser, "sourceItem.Code + (sourceItem.Price >= 3 ? \" is dear\" : \" is cheap\")", item).Evaluate(node("B"), t)));
+			Assert.True(evaluate(t => new BoolSourceExpression(parser, "!(sourceItem is Root) && sourceItem.Price != 2 || false", item).Evaluate(node("A"), t)));
+			Assert.Equal(5, evaluate(t => new IntStaticExpression(parser, "2 + 3").Evaluate(t)));
+		}
+
+		[Fact]
+		public void NavigationToParentChildrenAndNodesOfAKind()
+		{
+			Assert.Equal(writable.Root.Guid, evaluate(t => new NodeSourceExpression(parser, "sourceItem.Parent", item, writable.RootKind).Evaluate(node("B"), t)).Guid);
+			List<W.Node> dear = evaluate(t => new NodeListSourceExpression(parser, "sourceItem.Parent.Items.Filter(currentItem.Price > 3)", item, item).Evaluate(node("B"), t));
+			Assert.Equal(new[] { "A" }, dear.ConvertAll(n => (string)((W.TreeNode)n).Key).ToArray());
+			Assert.Equal(2, evaluate(t => new IntStaticExpression(parser, "Item.GetAllNodes.Count").Evaluate(t)));
+			Assert.Equal(node("B").Guid, evaluate(t => new NodeStaticExpression(parser, "root.Item(\"B\")", item).Evaluate(t)).Guid);
+			Assert.Null(evaluate(t => new NodeStaticExpression(parser, "root.Items.Filter(currentItem.Price > 9).First", item).Evaluate(t)));
+		}
+
+		[Fact]
+		public void GetterExpressionsAreNamedMembersOfTheirKind()
+		{
+			parser.LoadAndParseGetterExpression(new GetterExpression(DataType.Bool, "IsDear", item, null, "sourceItem.Price > 3", "", parser), false);
+			parser.LoadAndParseGetterExpression(new GetterExpression(DataType.GetNodeListDataType(item, parser), "DearItems", writable.RootKind, null, "root.Items.Filter(currentItem.IsDear)", "", parser), false);
+			Assert.Equal(1, evaluate(t => new IntStaticExpression(parser, "DearItems.Count").Evaluate(t)));
+			Assert.Equal(true, evaluate(t => parser.EvaluateGetterExpression(item, "IsDear", null, node("A"), true, t)));
+			Assert.Throws<SemanticParsingException>(() => parser.LoadAndParseGetterExpression(new GetterExpression(DataType.Int, "Bad", item, null, "sourceItem.Code", "", parser), false));
+		}
+
+		[Fact]
+		public void RoleExpressionRecordsItsEvaluation()
+		{
+			BoolRoleSourceExpression expression = new BoolRoleSourceExpression(parser, "sourceItem.Price > 3", writable.RootKind, item);
+			ExecutionTree tree = new ExecutionTree();
+			Assert.False(evaluate(t => expression.Evaluate(writable.Root, node("B"), tree, t)));
+			Assert.Equal("False", tree.ToStringResult());
+			Assert.Contains("sourceItem.Price = 2", tree.ToString());
+		}
+	}
+}
