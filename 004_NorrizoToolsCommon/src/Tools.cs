@@ -89,7 +89,10 @@ namespace Norrizo.Tools.Common
             {
                 try
                 {
-                    fontFamilies.Add(new FontFamily(fontTested));
+                    // Mono gives a substitute family for a missing font where Windows throws.
+                    FontFamily fontFamily = new FontFamily(fontTested);
+                    if (fontFamily.Name == fontTested)
+                        fontFamilies.Add(fontFamily);
                 }
                 catch (ArgumentException ex)
                 {

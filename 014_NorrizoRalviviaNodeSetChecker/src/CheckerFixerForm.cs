@@ -8,6 +8,7 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.NodeSetChecker.Properties;
 using Norrizo.Tools.Common;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 #endregion
 
@@ -260,20 +261,20 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 TreeNode node = null;
                 // An endStep message only closes the current step and adds no node, so node stays
                 // null for it.
-                if (e.MessageLevel != ProgressionInformationsEventArgs.Level.endStep)
+                if (e.MessageLevel != ProgressionInformationsEventArgs.Level.EndStep)
                 {
                     node = new TreeNode(e.Message);
                 }
 
                 switch (e.MessageLevel)
                 {
-                    case ProgressionInformationsEventArgs.Level.begin:
+                    case ProgressionInformationsEventArgs.Level.Step:
                         // Image keys must match the names given to the image list in
                         // InitializeComponent, or the node shows no matching icon.
                         node.ImageKey = "Step";
                         node.SelectedImageKey = "Step";
                         break;
-                    case ProgressionInformationsEventArgs.Level.endStep:
+                    case ProgressionInformationsEventArgs.Level.EndStep:
                         if (this.currentParentNode != null)
                         {
                             // A top-level step's Parent is null, so closing it returns to the
@@ -282,19 +283,19 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                         }
 
                         break;
-                    case ProgressionInformationsEventArgs.Level.info:
+                    case ProgressionInformationsEventArgs.Level.Information:
                         node.ImageKey = "Info";
                         node.SelectedImageKey = "Info";
                         break;
-                    case ProgressionInformationsEventArgs.Level.warning:
+                    case ProgressionInformationsEventArgs.Level.Warning:
                         node.ImageKey = "Warning";
                         node.SelectedImageKey = "Warning";
                         break;
-                    case ProgressionInformationsEventArgs.Level.ralviviaError:
+                    case ProgressionInformationsEventArgs.Level.Error:
                         node.ImageKey = "RalviviaError";
                         node.SelectedImageKey = "RalviviaError";
                         break;
-                    case ProgressionInformationsEventArgs.Level.codeError:
+                    case ProgressionInformationsEventArgs.Level.CodeError:
                         node.ImageKey = "CodeError";
                         node.SelectedImageKey = "CodeError";
                         break;
@@ -303,7 +304,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                         break;
                 }
 
-                if (e.MessageLevel != ProgressionInformationsEventArgs.Level.endStep)
+                if (e.MessageLevel != ProgressionInformationsEventArgs.Level.EndStep)
                 {
                     if (this.currentParentNode == null)
                     {
@@ -314,7 +315,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                         this.currentParentNode.Nodes.Add(node);
                     }
 
-                    if (e.MessageLevel == ProgressionInformationsEventArgs.Level.begin)
+                    if (e.MessageLevel == ProgressionInformationsEventArgs.Level.Step)
                     {
                         // A begin node becomes the parent of every later message until its
                         // matching endStep.
@@ -324,8 +325,8 @@ namespace Norrizo.Ralvivia.NodeSetChecker
 
                 // Only errors are scrolled into view. node is never null here because endStep is
                 // excluded by this condition.
-                if (e.MessageLevel == ProgressionInformationsEventArgs.Level.codeError ||
-                    e.MessageLevel == ProgressionInformationsEventArgs.Level.ralviviaError)
+                if (e.MessageLevel == ProgressionInformationsEventArgs.Level.CodeError ||
+                    e.MessageLevel == ProgressionInformationsEventArgs.Level.Error)
                 {
                     node.EnsureVisible();
                 }

@@ -132,7 +132,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
           IEnumerable<Kind> targetKinds = targetKind.ParentConstraints.GetStateParentKinds(targetState, targetTransaction);
           if (!sameKindsList(sourceKinds, targetKinds, sourceTransaction, targetTransaction))
           {
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(
               Resources.CheckerStateConstrainedKindsDifferents, new object[] { sourceKind.ToString(sourceTransaction), toString(sourceKinds, sourceTransaction), toString(targetKinds, targetTransaction), state.ToString(sourceTransaction) }));
           }
         }
@@ -147,7 +147,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         IEnumerable<Kind> targetKinds = ((TreeKind)targetKind).TreeParentConstraints.GetParentKinds(targetTransaction);
         if (!sameKindsList(sourceKinds, targetKinds, sourceTransaction, targetTransaction))
         {
-          sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(Resources.CheckerTreeConstrainedParentKindsDifferents,
+          sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(Resources.CheckerTreeConstrainedParentKindsDifferents,
             sourceKind.ToString(sourceTransaction), toString(sourceKinds, sourceTransaction), toString(targetKinds, targetTransaction)));
         }
       }
@@ -158,7 +158,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         IEnumerable<Kind> targetKinds = ((OnlyKind)targetKind).OnlyParentConstraints.GetParentKinds(targetTransaction);
         if (!sameKindsList(sourceKinds, targetKinds, sourceTransaction, targetTransaction))
         {
-          sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(Resources.CheckerOnlyConstrainedParentKindsDifferents,
+          sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(Resources.CheckerOnlyConstrainedParentKindsDifferents,
             sourceKind.ToString(sourceTransaction), toString(sourceKinds, sourceTransaction), toString(targetKinds, targetTransaction)));
         }
       }
@@ -179,7 +179,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             // instead of through sameKindsList.
             if (sourceKeyKind.GetCode(sourceTransaction) != targetKeyKindN.GetCode(targetTransaction))
             {
-              sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(
+              sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(
                 Resources.CheckerKeykindConstrainedKindsDifferents, new object[] { sourceKind.ToString(sourceTransaction), sourceKeyKind.ToString(sourceTransaction), targetKeyKindN.ToString(targetTransaction), keyKind.ToString(sourceTransaction) }));
             }
           }
@@ -208,7 +208,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
           }
           if (!sameKindsList(sourceChildrenKinds, targetChildrenKinds, sourceTransaction, targetTransaction))
           {
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(
               Resources.CheckerOnlyConstrainedChildrenKindsDifferents, new object[] { sourceKind.ToString(sourceTransaction), toString(sourceChildrenKinds, sourceTransaction), toString(targetChildrenKinds, targetTransaction) }));
           }
         }
@@ -235,7 +235,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
           }
           if (!sameKindsList(sourceChildrenKinds, targetChildrenKinds, sourceTransaction, targetTransaction))
           {
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(
               Resources.CheckerTreeConstrainedChildrenKindsDifferents, new object[] { sourceKind.ToString(sourceTransaction), toString(sourceChildrenKinds, sourceTransaction), toString(targetChildrenKinds, targetTransaction) }));
           }
         }
@@ -264,7 +264,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
           }
           if (!sameKindsList(sourceChildrenKinds, targetChildrenKinds, sourceTransaction, targetTransaction))
           {
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(
               Resources.CheckerLinkConstrainedChildrenKindsDifferents, new object[] { sourceKind.ToString(sourceTransaction), toString(sourceChildrenKinds, sourceTransaction), toString(targetChildrenKinds, targetTransaction) }));
           }
         }
@@ -292,7 +292,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
           }
           if (!sameKindsList(sourceChildrenKinds, targetChildrenKinds, sourceTransaction, targetTransaction))
           {
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(
               Resources.CheckerStateConstrainedChildrenKindsDifferents, new object[] { sourceKind.ToString(sourceTransaction), toString(sourceChildrenKinds, sourceTransaction), toString(targetChildrenKinds, targetTransaction) }));
           }
         }
@@ -328,7 +328,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             // and produce no message.
             if ((value1 == null && value2 != null) || (value1 != null && value2 == null))
             {
-              sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(
+              sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(
                 Resources.CheckerNodeFieldValuesDifferents, new object[] { sourceNode.ToString(sourceTransaction), value1, value2, sourceField.ToString(sourceTransaction) }));
             }
             else if (value2 != null && value1 != null)
@@ -357,7 +357,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
               }
               if (value1String != value2String)
               {
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(
                   Resources.CheckerNodeFieldValuesDifferents, new object[] { sourceNode.ToString(sourceTransaction), value1String, value2String, sourceField.ToString(sourceTransaction) }));
               }
             }
@@ -379,7 +379,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             Node owner2 = targetNode.GetNode(targetState, targetTransaction);
             if ((owner1 == null && owner2 != null) || (owner1 != null && owner2 == null))
             {
-              sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(
+              sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(
                 Resources.CheckerNodeStateNodesDifferents, new object[] { sourceNode.ToString(sourceTransaction), (owner1 == null ? "null" : owner1.ToString(sourceTransaction)), (owner2 == null ? "null" : owner2.ToString(targetTransaction)), sourceState.ToString(sourceTransaction) }));
             }
             else if (owner2 != null && owner1 != null)
@@ -388,7 +388,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
               // by primary key string.
               if (owner1.GetPKString(sourceTransaction) != owner2.GetPKString(targetTransaction))
               {
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(
                   Resources.CheckerNodeStateNodesDifferents, new object[] { sourceNode.ToString(sourceTransaction), owner1.GetStringIdentifier(null, sourceTransaction), owner2.GetStringIdentifier(null, targetTransaction), sourceState.ToString(sourceTransaction) }));
               }
             }
@@ -442,7 +442,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
           }
           catch (ArgumentException)
           {
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.SEVERE, string.Format(
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Critical, string.Format(
               Resources.CheckerKindExistsAsNodeButNotInStructure, kind.ToString(transaction)));
             result = true;
           }
@@ -476,7 +476,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         }
         catch (Data.ApplicationErrorException)
         {
-          sendProgressionInformations(ProgressionInformationsEventArgs.Level.SEVERE, string.Format(
+          sendProgressionInformations(ProgressionInformationsEventArgs.Level.Critical, string.Format(
             Resources.CheckerInheritanceLayerExistsAsNodeButNotInStructure, il.ToString(transaction)));
           result = true;
         }

@@ -118,7 +118,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker {
 				(!kindNode.GetKind(transaction).Is(this.nodeSet.FindKind("OnlyKind", transaction), transaction) || kind is OnlyKind) &&
 				(!kindNode.GetKind(transaction).Is(this.nodeSet.FindKind("HeapKind", transaction), transaction) || kind is HeapKind))) {
 
-				this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Trace, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindTypesDifferentsInNodesAndStructure, kind.GetCode(transaction)));
+				this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindTypesDifferentsInNodesAndStructure, kind.GetCode(transaction)));
 				inconsistencyFound = true;
 			}
 
@@ -126,7 +126,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker {
 			// "Mode" needs a non-base kind. Other codes are not constrained.
 			bool baseAndModeKindCoherence = ((!kindNode.GetKind(transaction).GetCode(transaction).StartsWith("Base") || kind.IsBaseKind) && (!kindNode.GetKind(transaction).GetCode(transaction).StartsWith("Mode") || !kind.IsBaseKind));
 			if (!baseAndModeKindCoherence) {
-				this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Trace, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindBaseModeDifferentsInNodesAndStructure, kind.GetCode(transaction)));
+				this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindBaseModeDifferentsInNodesAndStructure, kind.GetCode(transaction)));
 				baseAndModeKindCoherence = false;
 				inconsistencyFound = true;
 			}
@@ -179,7 +179,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker {
 				}
 
 				if (propertyNode == null) {
-					this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Trace, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerPropertyExistsInStructureButNotAsNode, kind.GetCode(transaction) + "." + property.GetCode(transaction)));
+					this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerPropertyExistsInStructureButNotAsNode, kind.GetCode(transaction) + "." + property.GetCode(transaction)));
 					inconsistencyFound = true;
 					continue;
 				}
@@ -267,7 +267,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker {
 				}
 
 				if (!modeKindCoherence) {
-					this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Trace, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindModeExistsInStructureButNotAsNode, kind.GetCode(transaction), modeKind.GetCode(transaction)));
+					this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindModeExistsInStructureButNotAsNode, kind.GetCode(transaction), modeKind.GetCode(transaction)));
 					inconsistencyFound = true;
 				}
 			}
@@ -282,7 +282,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker {
 				}
 
 				if (!modeKindCoherence) {
-					this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Trace, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindModeExistsAsNodeButNotInStructure, kind.GetCode(transaction), modeKindNode.GetKey(transaction)));
+					this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindModeExistsAsNodeButNotInStructure, kind.GetCode(transaction), modeKindNode.GetKey(transaction)));
 					inconsistencyFound = true;
 				}
 			}
@@ -298,7 +298,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker {
 				}
 
 				if (!coreKindCoherence) {
-					this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Trace, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindCoreExistsInStructureButNotAsNode, kind.GetCode(transaction), coreKind.GetCode(transaction)));
+					this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindCoreExistsInStructureButNotAsNode, kind.GetCode(transaction), coreKind.GetCode(transaction)));
 					inconsistencyFound = true;
 				}
 			}
@@ -313,7 +313,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker {
 				}
 
 				if (!coreKindCoherence) {
-					this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Trace, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindCoreExistsAsNodeButNotInStructure, kind.GetCode(transaction), couplingKindNode.GetKey(transaction)));
+					this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindCoreExistsAsNodeButNotInStructure, kind.GetCode(transaction), couplingKindNode.GetKey(transaction)));
 					inconsistencyFound = true;
 				}
 			}

@@ -5,6 +5,7 @@ using System.Drawing.Design;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Tools.Common;
+using TreeNode = Norrizo.Ralvivia.Data.TreeNode;
 
 namespace Norrizo.Ralvivia.NodeSetChecker
 {

@@ -34,7 +34,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             //UniqueInKind
             if (field.GetUniqueInKind(transaction) != (bool)fieldNode.GetValue(uniqueInKindField, transaction))
             {
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerFieldUniqueInKindsDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), field.GetUniqueInKind(transaction), fieldNode.GetValue(uniqueInKindField, transaction)));
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerFieldUniqueInKindsDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), field.GetUniqueInKind(transaction), fieldNode.GetValue(uniqueInKindField, transaction)));
                 isCorrupted = true;
             }
 
@@ -54,14 +54,14 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 //MinLength
                 if (stringField.GetMinLength(transaction) != (int)fieldNode.GetValue(minLengthStringField, transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerStringFieldMinLengthsDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), stringField.GetMinLength(transaction), fieldNode.GetValue(minLengthStringField, transaction)));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerStringFieldMinLengthsDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), stringField.GetMinLength(transaction), fieldNode.GetValue(minLengthStringField, transaction)));
                     isCorrupted = true;
                 }
 
                 //MaxLength
                 if (stringField.GetMaxLength(transaction) != (int)fieldNode.GetValue(maxLengthStringField, transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerStringFieldMaxLengthsDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), stringField.GetMaxLength(transaction), fieldNode.GetValue(maxLengthStringField, transaction)));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerStringFieldMaxLengthsDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), stringField.GetMaxLength(transaction), fieldNode.GetValue(maxLengthStringField, transaction)));
                     isCorrupted = true;
                 }
 
@@ -83,14 +83,14 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 //MinValue
                 if (intField.GetMinValue(transaction) != (int?)fieldNode.GetValue(minValueIntField, transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerIntFieldMinValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), intField.GetMinValue(transaction), fieldNode.GetValue(minValueIntField, transaction)));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerIntFieldMinValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), intField.GetMinValue(transaction), fieldNode.GetValue(minValueIntField, transaction)));
                     isCorrupted = true;
                 }
 
                 //MaxValue
                 if (intField.GetMaxValue(transaction) != (int?)fieldNode.GetValue(maxValueIntField, transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerIntFieldMaxValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), intField.GetMaxValue(transaction), fieldNode.GetValue(maxValueIntField, transaction)));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerIntFieldMaxValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), intField.GetMaxValue(transaction), fieldNode.GetValue(maxValueIntField, transaction)));
                     isCorrupted = true;
                 }
             }
@@ -109,14 +109,14 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 //MinValue
                 if (doubleField.GetMinValue(transaction) != (double?)fieldNode.GetValue(minValueDoubleField, transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerDoubleFieldMinValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), doubleField.GetMinValue(transaction), fieldNode.GetValue(minValueDoubleField, transaction)));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerDoubleFieldMinValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), doubleField.GetMinValue(transaction), fieldNode.GetValue(minValueDoubleField, transaction)));
                     isCorrupted = true;
                 }
 
                 //MaxValue
                 if (doubleField.GetMaxValue(transaction) != (double?)fieldNode.GetValue(maxValueDoubleField, transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerDoubleFieldMaxValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), doubleField.GetMaxValue(transaction), fieldNode.GetValue(maxValueDoubleField, transaction)));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerDoubleFieldMaxValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), doubleField.GetMaxValue(transaction), fieldNode.GetValue(maxValueDoubleField, transaction)));
                     isCorrupted = true;
                 }
             }
@@ -134,7 +134,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 //On teste si le décimal est en overflow
                 if (fieldNode.GetValue(minValueDecimalField, transaction) != null && (decimal?)fieldNode.GetValue(minValueDecimalField, transaction) < Norrizo.Ralvivia.Data.DecimalField.MinValue)
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR,
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error,
                         String.Format(Resources.CheckerDecimalFieldMinValueOverflow, field.GetCode(transaction), kind.GetCode(transaction), fieldNode.GetValue(minValueDecimalField, transaction), Norrizo.Ralvivia.Data.DecimalField.MinValue)
                     );
                     isCorrupted = true;
@@ -144,7 +144,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 // any stored value above DecimalField.MaxValue is reported.
                 if (fieldNode.GetValue(maxValueDecimalField, transaction) != null && (decimal?)fieldNode.GetValue(maxValueDecimalField, transaction) > Norrizo.Ralvivia.Data.DecimalField.MaxValue)
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR,
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error,
                         String.Format(Resources.CheckerDecimalFieldMaxValueOverflow, field.GetCode(transaction), kind.GetCode(transaction), fieldNode.GetValue(maxValueDecimalField, transaction), Norrizo.Ralvivia.Data.DecimalField.MaxValue)
                     );
                     isCorrupted = true;
@@ -160,7 +160,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     // flagged even though the field falls back to the library minimum.
                     if (!(fieldNode.GetValue(minValueDecimalField, transaction) == null && decimalField.GetMinValue(transaction) == Norrizo.Ralvivia.Data.DecimalField.MinValue))
                     {
-                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerDecimalFieldMinValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), decimalField.GetMinValue(transaction), fieldNode.GetValue(minValueDecimalField, transaction)));
+                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerDecimalFieldMinValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), decimalField.GetMinValue(transaction), fieldNode.GetValue(minValueDecimalField, transaction)));
                         isCorrupted = true;
                     }
                 }
@@ -173,7 +173,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     // corruption.
                     if (!(fieldNode.GetValue(maxValueDecimalField, transaction) == null && decimalField.GetMaxValue(transaction) == Norrizo.Ralvivia.Data.DecimalField.MaxValue))
                     {
-                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerDecimalFieldMaxValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), decimalField.GetMaxValue(transaction), fieldNode.GetValue(maxValueDecimalField, transaction)));
+                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerDecimalFieldMaxValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), decimalField.GetMaxValue(transaction), fieldNode.GetValue(maxValueDecimalField, transaction)));
                         isCorrupted = true;
                     }
                 }
@@ -197,35 +197,35 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 //MinValue
                 if (dateTimeField.GetMinValue(transaction) != (DateTime?)fieldNode.GetValue(minValueDateTimeField, transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerDateTimeFieldMinValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), dateTimeField.GetMinValue(transaction), fieldNode.GetValue(minValueDateTimeField, transaction)));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerDateTimeFieldMinValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), dateTimeField.GetMinValue(transaction), fieldNode.GetValue(minValueDateTimeField, transaction)));
                     isCorrupted = true;
                 }
 
                 //MaxValue
                 if (dateTimeField.GetMaxValue(transaction) != (DateTime?)fieldNode.GetValue(maxValueDateTimeField, transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerDateTimeFieldMaxValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), dateTimeField.GetMaxValue(transaction), fieldNode.GetValue(maxValueDateTimeField, transaction)));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerDateTimeFieldMaxValuesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), dateTimeField.GetMaxValue(transaction), fieldNode.GetValue(maxValueDateTimeField, transaction)));
                     isCorrupted = true;
                 }
 
                 //DateOnly
                 if (dateTimeField.GetDateOnly(transaction) != (bool)fieldNode.GetValue(dateOnlyDateTimeField, transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerDateTimeFieldDateOnlysDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), dateTimeField.GetDateOnly(transaction), fieldNode.GetValue(dateOnlyDateTimeField, transaction)));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerDateTimeFieldDateOnlysDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), dateTimeField.GetDateOnly(transaction), fieldNode.GetValue(dateOnlyDateTimeField, transaction)));
                     isCorrupted = true;
                 }
 
                 //HourOnly
                 if (dateTimeField.GetHourOnly(transaction) != (bool)fieldNode.GetValue(hourOnlyDateTimeField, transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerDateTimeFieldHourOnlysDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), dateTimeField.GetHourOnly(transaction), fieldNode.GetValue(hourOnlyDateTimeField, transaction)));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerDateTimeFieldHourOnlysDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), dateTimeField.GetHourOnly(transaction), fieldNode.GetValue(hourOnlyDateTimeField, transaction)));
                     isCorrupted = true;
                 }
 
                 //TimeZoneInvariant
                 if (dateTimeField.GetTimeZoneInvariant(transaction) != (bool)fieldNode.GetValue(timeZoneInvariantDateTimeField, transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerDateTimeFieldTimeZoneInvariantsDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), dateTimeField.GetTimeZoneInvariant(transaction), fieldNode.GetValue(timeZoneInvariantDateTimeField, transaction)));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerDateTimeFieldTimeZoneInvariantsDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), dateTimeField.GetTimeZoneInvariant(transaction), fieldNode.GetValue(timeZoneInvariantDateTimeField, transaction)));
                     isCorrupted = true;
                 }
                 // Format is compared as a string with the language's string equality, so two null
@@ -234,7 +234,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 {
                     // The format values may be null, so null is shown as "(null)" in the message
                     // instead of an empty slot.
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerDateTimeFieldFormatsDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), dateTimeField.GetFormat(transaction) ?? "(null)", fieldNode.GetValue(formatDateTimeField, transaction) ?? "(null)"));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerDateTimeFieldFormatsDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), dateTimeField.GetFormat(transaction) ?? "(null)", fieldNode.GetValue(formatDateTimeField, transaction) ?? "(null)"));
                     isCorrupted = true;
                 }
             }
@@ -257,7 +257,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     //MaxSize
                     if (fileField.GetMaxSize(transaction) != (int?)fieldNode.GetValue(maxSizeFileField, transaction))
                     {
-                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerImageFieldMaxSizesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), fileField.GetMaxSize(transaction), fieldNode.GetValue(maxSizeFileField, transaction)));
+                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerImageFieldMaxSizesDifferentsInNodesAndStructure, field.GetCode(transaction), kind.GetCode(transaction), fileField.GetMaxSize(transaction), fieldNode.GetValue(maxSizeFileField, transaction)));
                         isCorrupted = true;
                     }
                 }
@@ -367,7 +367,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 {
                     // The message includes the brother count to help locate the problem in large
                     // sets.
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, String.Format(Resources.CheckerNodeBadRanked, brother, getRank(brother), expectedRank, brothers.Count));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Resources.CheckerNodeBadRanked, brother, getRank(brother), expectedRank, brothers.Count));
                     isCorrupted = true;
                 }
                 // The expected rank advances even after a mismatch, so one gap reports every later

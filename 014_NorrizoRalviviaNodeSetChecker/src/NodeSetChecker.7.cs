@@ -329,7 +329,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 }
             }
 
-            return Result;
+            return !Result;
         }
 
 
@@ -431,13 +431,13 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         {
             // Messages are dropped when nobody subscribes, so every check still returns its result
             // without a listener.
-            if (a != null)
-                a(this, new ProgressionInformationsEventArgs(level, message));
+            if (ProgressionInformationsArrived != null)
+                ProgressionInformationsArrived(this, new ProgressionInformationsEventArgs(level, message));
         }
         private void sendProgressionInformations(ProgressionInformationsEventArgs.Level level)
         {
-            if (a != null)
-                a(this, new ProgressionInformationsEventArgs(level, ""));
+            if (ProgressionInformationsArrived != null)
+                ProgressionInformationsArrived(this, new ProgressionInformationsEventArgs(level, ""));
         }
     }
 }

@@ -54,7 +54,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             // Every check runs even after an earlier one fails, so a single call reports all
             // problems. The result is true only when all eight succeed.
             bool hasError = false;
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingStructure);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingStructure);
             bool success = checkStructure();
             if (!success)
             {
@@ -62,63 +62,63 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             }
             // Each check is wrapped in its own Begin/End pair. Listeners rely on this pairing to
             // nest progress output.
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
 
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingRanks);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingRanks);
             success = checkRanks();
             if (!success)
             {
                 hasError = true;
             }
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
 
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingColumns);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingColumns);
             success = checkColumns();
             if (!success)
             {
                 hasError = true;
             }
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
 
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingIcons);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingIcons);
             success = checkIcons();
             if (!success)
             {
                 hasError = true;
             }
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
 
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingServiceName);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingServiceName);
             success = checkServiceName();
             if (!success)
             {
                 hasError = true;
             }
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
 
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingAccessUpperCaseLogins);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingAccessUpperCaseLogins);
             success = checkAccessUpperCaseLogins();
             if (!success)
             {
                 hasError = true;
             }
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
 
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingBadNodes);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingBadNodes);
             success = checkBadNodes();
             if (!success)
             {
                 hasError = true;
             }
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
 
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingDateTimes);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingDateTimes);
             success = checkDateTimes();
             if (!success)
             {
                 hasError = true;
             }
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
 
             sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckDone);
 
@@ -139,21 +139,21 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             // A reduced variant that runs only the structure and service-name checks. It emits the
             // same final message and CheckDone event as Check.
             bool hasError = false;
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingStructure);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingStructure);
             bool success = checkStructure();
             if (!success)
             {
                 hasError = true;
             }
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
             
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingServiceName);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckingServiceName);
             success = checkServiceName();
             if (!success)
             {
                 hasError = true;
             }
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
 
             sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerCheckDone);
 
@@ -208,22 +208,22 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         /// </summary>
         public void Compare(NodeSet targetNodeSet, BaseTransaction targetTransaction)
         {
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodeSets);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodeSets);
  
             // On compare les NodeSets
             compareNodeSets(nodeSet, targetNodeSet, transaction, targetTransaction);
             
             // On compare les RuleSets
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodeSetsRuleSet);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodeSetsRuleSet);
             Compare(nodeSet, transaction, targetNodeSet, targetTransaction, "RuleSet");
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodeSetsRuleSet);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodeSetsRuleSet);
 
             // On compare les Applications
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodeSetsApplication);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodeSetsApplication);
             Compare(nodeSet, transaction, targetNodeSet, targetTransaction, "Application");
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodeSetsApplication);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodeSetsApplication);
 
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodeSets);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodeSets);
         }
         
         /// <summary>
@@ -241,7 +241,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             List<HeapNode> targetDsetaClassNodes = GetDsetaClassesByFilter(targetNodeSet, filterCode, targetTransaction);
 
             /**** Comparaing kinds ****/
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingKinds);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingKinds);
 
             // Source checking
             foreach (HeapNode targetDsetaClassNode in targetDsetaClassNodes)
@@ -339,11 +339,11 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 catch (Exception)
                 {}
             }
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingKinds);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingKinds);
             
             /**** Comparaing existing nodes ****/            
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodes);
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodesExisting);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodes);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodesExisting);
 
             // Field-level comparison runs only after all pairs are collected. Every matched pair
             // is compared exactly once, whichever class led to it.
@@ -352,26 +352,26 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 compareNodes(sourceNode, nodes[sourceNode], sourceTransaction, targetTransaction);
             }
 
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodesExisting);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodesExisting);
 
             // The count goes in front of the localized label, for example "3 " plus the label when
             // three target nodes have no source match. The same text is sent again with End so
             // Begin and End carry the same text.
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, missingNodesBySource.Count + " " + Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodesMissingSource);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, missingNodesBySource.Count + " " + Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodesMissingSource);
             foreach (Node targetNode in missingNodesBySource)
             {
                 sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerNodeNotExistInSourceNodeSet, targetNode.ToString(targetTransaction)));
             }
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End, missingNodesBySource.Count + " " + Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodesMissingSource);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep, missingNodesBySource.Count + " " + Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodesMissingSource);
 
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, missingNodesByTarget.Count + " " + Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodesMissingTarget);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, missingNodesByTarget.Count + " " + Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodesMissingTarget);
             foreach (Node sourceNode in missingNodesByTarget)
             {
                 sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerNodeNotExistInTargetNodeSet, sourceNode.ToString(sourceTransaction)));
             }
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End, missingNodesByTarget.Count + " " + Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodesMissingTarget);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep, missingNodesByTarget.Count + " " + Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodesMissingTarget);
 
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodes);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep, Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerComparingNodes);
         }
 
         #endregion

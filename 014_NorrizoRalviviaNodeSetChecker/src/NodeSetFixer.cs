@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Communication;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Tools.Common;
@@ -63,33 +62,33 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         public void Fix()
         {
             // Correction de la structure
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Internationalization.Properties.Resources.CheckerFixingStructure);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Internationalization.Properties.Resources.CheckerFixingStructure);
             // The order matters. The structure is fixed first so that the ranks, columns and later
             // steps read corrected kinds and properties. Each step is wrapped in a Begin/End pair
             // for the progress display.
             this.fixStructure();
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Internationalization.Properties.Resources.CheckerFixingRanks);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Internationalization.Properties.Resources.CheckerFixingRanks);
             this.fixRanks();
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Internationalization.Properties.Resources.CheckerFixingColumns);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Internationalization.Properties.Resources.CheckerFixingColumns);
             this.fixColumns();
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Internationalization.Properties.Resources.CheckerFixingIcons);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Internationalization.Properties.Resources.CheckerFixingIcons);
             this.fixIcons();
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Internationalization.Properties.Resources.CheckerFixingServiceName);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Internationalization.Properties.Resources.CheckerFixingServiceName);
             this.fixServiceName();
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Internationalization.Properties.Resources.CheckerFixingAccessUpperCaseLogins);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Internationalization.Properties.Resources.CheckerFixingAccessUpperCaseLogins);
             this.fixAccessUpperCaseLogins();
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Internationalization.Properties.Resources.CheckerFixingBadNodes);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Internationalization.Properties.Resources.CheckerFixingBadNodes);
             this.fixBadNodes();
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Begin, Internationalization.Properties.Resources.CheckerFixingDateTimes);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Internationalization.Properties.Resources.CheckerFixingDateTimes);
             this.fixDateTimes();
-            sendProgressionInformations(ProgressionInformationsEventArgs.Level.End);
+            sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
             sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, Internationalization.Properties.Resources.CheckerFixingDone);
             // Fin de corrections
             if (FixDone != null)
@@ -408,7 +407,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 if (!propertyNodes.Contains(propertyNode)
                     && !propertyNode.GetKind(transaction).Is(nodeSet.FindKind("GetterExpression", transaction), transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Fine, string.Format(Internationalization.Properties.Resources.CheckerFixPropertyNotInStructure,
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixPropertyNotInStructure,
                         propertyNode.ToString(transaction), kind.ToString(transaction)));
 
                     // Suppression du noeud lui même
@@ -495,19 +494,19 @@ namespace Norrizo.Ralvivia.NodeSetChecker
 
                     if (statusNode != kind.GetLazyLoading(transaction))
                     {
-                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.Fine, string.Format(Internationalization.Properties.Resources.CheckerFixKindLazyLoading, 
+                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixKindLazyLoading, 
                             kind.GetCode(transaction), kind.GetLazyLoading(transaction), statusNodeString));
                         kind.SetLazyLoading(statusNode, transaction);
                     }
                 }
                 catch (Exception)
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Fine, string.Format(Internationalization.Properties.Resources.CheckerFixKindLazyLoadingDefault,
-                        kind.GetCode(transaction), kind.GetLazyLoading(transaction), LazyLoadingStatus.Never, statusNodeString));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixKindLazyLoadingDefault,
+                        kind.GetCode(transaction), kind.GetLazyLoading(transaction), LazyLoadingStatus.AlwaysPresent, statusNodeString));
                     kindNode.SetNode(lazyLoadingState, kind.NodeSet.Root.Child(
                         lazyLoadingKind.GetParentRelation(transaction), "AlwaysPresent", transaction),
                                      transaction);
-                    kind.SetLazyLoading(LazyLoadingStatus.Never, transaction);
+                    kind.SetLazyLoading(LazyLoadingStatus.AlwaysPresent, transaction);
                 }
             }
         }
@@ -520,9 +519,9 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             TreeKind lazyLoadingKind = (TreeKind)nodeSet.FindKind("LazyLoading", transaction);
             State lazyLoadingState = ((Kind)baseKindKind).States[lazyLoadingKind, "", transaction];
 
-            // The Never node is looked up once. Every kind hanging from an invalid status node is
+            // The AlwaysPresent node is looked up once. Every kind hanging from an invalid status node is
             // moved to it.
-            Node neverNode = nodeSet.Root.Child(lazyLoadingKind.GetParentRelation(transaction), LazyLoadingStatus.Never.ToString(), transaction);
+            Node neverNode = nodeSet.Root.Child(lazyLoadingKind.GetParentRelation(transaction), LazyLoadingStatus.AlwaysPresent.ToString(), transaction);
 
             // pour détecter les bonnes valeurs 
             foreach (TreeNode statusNode in nodeSet.Root.Children(lazyLoadingKind.GetParentRelation(transaction), transaction))
@@ -542,7 +541,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     // The status node is deleted only once no kind refers to it any more.
                     if (statusNode.Children(lazyLoadingState, transaction).Count == 0)
                     {
-                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.Fine, string.Format(Internationalization.Properties.Resources.CheckerFixLazyLoadingDeleteOldNode,
+                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixLazyLoadingDeleteOldNode,
                             (string)statusNode.GetKey(transaction)));
                         nodeSet.Delete(statusNode, transaction);
                     }
@@ -760,7 +759,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 if (((AutoIncrementKey)treeKind.GetKey(transaction)).GetLastValue(transaction) !=
                     (int)treeKindNode.Child(autoIncrementTreeKeyPropertiesKind.GetParentRelation(transaction), transaction).GetValue(keyLastValue, transaction))
                 {
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Fine, string.Format(Internationalization.Properties.Resources.CheckerTreeKeyAttributeDifferentsInNodesAndStructure,
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerTreeKeyAttributeDifferentsInNodesAndStructure,
                         "KeyLastValue", ((Kind)treeKind).GetCode(transaction), ((AutoIncrementKey)treeKind.GetKey(transaction)).GetLastValue(transaction).ToString(), 
                         ((int)treeKindNode.Child(autoIncrementTreeKeyPropertiesKind.GetParentRelation(transaction), transaction).GetValue(keyLastValue, transaction)).ToString()));
                     ((AutoIncrementKey)treeKind.GetKey(transaction)).SetLastValue(

@@ -38,17 +38,17 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		/// </summary>
 		public const string NodeSetStructureName="Structure";
 		/// <summary>
-		/// Name space of WritableNodeSet. File Global::Norrizo.Dseta.WritableNodeSet.
+		/// Name space of WritableNodeSet. File Global::Norrizo.Ralvivia.WritableNodeSet.
 		/// </summary>
-		public const string WritableNodeSetNameSpacePlusDot = "global::Norrizo.Dseta.WritableNodeSet.";
+		public const string WritableNodeSetNameSpacePlusDot = "global::Norrizo.Ralvivia.WritableNodeSet.";
 		/// <summary>
-		/// Name space of WritableNodeSet without trailing "dot". File Global::Norrizo.Dseta.WritableNodeSet.
+		/// Name space of WritableNodeSet without trailing "dot". File Global::Norrizo.Ralvivia.WritableNodeSet.
 		/// </summary>
-		public const string WritableNodeSetNameSpace = "global::Norrizo.Dseta.WritableNodeSet";
+		public const string WritableNodeSetNameSpace = "global::Norrizo.Ralvivia.WritableNodeSet";
 		/// <summary>
-		/// Name space of expression with trailing "dot". File Global::Norrizo.Dseta.Expression.
+		/// Name space of expression with trailing "dot". File Global::Norrizo.Ralvivia.Expression.
 		/// </summary>
-		public const string ExpressionNameSpacePlusDot = "global::Norrizo.Dseta.Expression.";
+		public const string ExpressionNameSpacePlusDot = "global::Norrizo.Ralvivia.Expression.";
 		/// <summary>
 		/// The generated parser used to parse expressions with tokenizer.
 		/// </summary>
@@ -72,7 +72,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		/// This ends with a dot so that names can be appended directly. For example, DsetaNameSpace
 		/// + "Expression." gives the same text as ExpressionNameSpacePlusDot.
 		/// </summary>
-		public const string DsetaNameSpace="global::Norrizo.Dseta.";
+		public const string DsetaNameSpace="global::Norrizo.Ralvivia.";
 
 		/// <summary>
 		/// These are name fragments rather than whole names, so changing one renames every

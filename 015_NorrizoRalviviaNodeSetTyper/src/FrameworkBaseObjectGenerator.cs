@@ -9,6 +9,9 @@ using Norrizo.Ralvivia.RuleSetConstraints;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Data= Norrizo.Ralvivia.WritableNodeSet;
 using Data2= Norrizo.Ralvivia.Data;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using TreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
+using LinkNode = Norrizo.Ralvivia.WritableNodeSet.LinkNode;
 using Norrizo.Tools.Common;
 #endregion
 
@@ -75,11 +78,11 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			{
 				using (new ClassBlock(this, "public", "class", this.serviceName, "IDisposable"))
 				{
-					this.WriteLine("public readonly global::Norrizo.Dseta.WritableNodeSet.WritableNodeSet WritableNodeSet;");
+					this.WriteLine("public readonly global::Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet WritableNodeSet;");
 					this.WriteLine("public readonly " + this.globalNameSpacePlusDot + "Global Global;");
 					this.WriteLine("public readonly Root Root;");
-					this.WriteLine("public readonly global::Norrizo.Dseta.WritableNodeSet.HeapNode RoleNode;");
-					this.WriteLine("public readonly global::Norrizo.Dseta.Expression.ExpressionParser ExpressionParser;");
+					this.WriteLine("public readonly global::Norrizo.Ralvivia.WritableNodeSet.HeapNode RoleNode;");
+					this.WriteLine("public readonly global::Norrizo.Ralvivia.Expression.ExpressionParser ExpressionParser;");
 					this.WriteLine();
 					// Each thread has at most one buffer, keyed by that thread. Every generated
 					// access to this dictionary is done under a lock on it.
@@ -90,7 +93,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 					//Constructor A
 					using (new RegionBlock (this, "Constructor"))
 					{
-						using (new ConstructorBlock(this, "public", this.serviceName, "global::Norrizo.Dseta.WritableNodeSet.WritableNodeSet writableNodeSet, global::Norrizo.Dseta.WritableNodeSet.HeapNode roleNode"))
+						using (new ConstructorBlock(this, "public", this.serviceName, "global::Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet writableNodeSet, global::Norrizo.Ralvivia.WritableNodeSet.HeapNode roleNode"))
 						{
 							this.WriteLine("this.WritableNodeSet = writableNodeSet;");
 							this.WriteLine("this.RoleNode = roleNode;");
@@ -104,7 +107,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 							// The emitted constructor casts the parser and throws if the result is
 							// null. An entry object therefore always has an ExpressionParser once
 							// construction succeeds.
-							this.WriteLine("this.ExpressionParser = (global::Norrizo.Dseta.Expression.ExpressionParser) writableNodeSet.ExpressionParser;");
+							this.WriteLine("this.ExpressionParser = (global::Norrizo.Ralvivia.Expression.ExpressionParser) writableNodeSet.ExpressionParser;");
 							this.WriteLine("if(this.ExpressionParser == null)");
 							using (new CodeBlock(this))
 							{
@@ -261,7 +264,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		private void writeInputBufferGetter ()
 		{
 			this.WriteComment("Get the current InputBuffer. If the "+this.serviceName+" is currently in synchronized mode, return null.");
-			using (new PropertyBlock(this, "internal", "global::Norrizo.Dseta.WritableNodeSet.InputBuffer", "InputBuffer"))
+			using (new PropertyBlock(this, "internal", "global::Norrizo.Ralvivia.WritableNodeSet.InputBuffer", "InputBuffer"))
 			{
 				using (new GetterBlock(this))
 				{
@@ -318,7 +321,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 					// A null role is passed on as a HeapNode-typed null. The cast makes the
 					// compiler pick the single-role overload of SendInfo and not the list
 					// overload.
-					this.WriteLine("this.WritableNodeSet.SendInfo(message, title, (global::Norrizo.Dseta.WritableNodeSet.HeapNode)null);");
+					this.WriteLine("this.WritableNodeSet.SendInfo(message, title, (global::Norrizo.Ralvivia.WritableNodeSet.HeapNode)null);");
 				}
 			}
 			
@@ -326,7 +329,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			
 			using (new MethodBlock(this, "public", "void", "SendInfo", "string message, string title, IEnumerable<Role> roles"))
 			{
-				this.WriteLine("List<global::Norrizo.Dseta.WritableNodeSet.HeapNode> writableRoles = new List<global::Norrizo.Dseta.WritableNodeSet.HeapNode>();");
+				this.WriteLine("List<global::Norrizo.Ralvivia.WritableNodeSet.HeapNode> writableRoles = new List<global::Norrizo.Ralvivia.WritableNodeSet.HeapNode>();");
 				
 				// A null role in the list makes role.HeapNode throw. A null list makes the foreach
 				// throw.
@@ -363,7 +366,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 				{
 					// Same as for SendInfo: the HeapNode cast selects the single-node overload of
 					// SendWarning when the role is null.
-					this.WriteLine("this.WritableNodeSet.SendWarning(message, title, (global::Norrizo.Dseta.WritableNodeSet.HeapNode)null);");
+					this.WriteLine("this.WritableNodeSet.SendWarning(message, title, (global::Norrizo.Ralvivia.WritableNodeSet.HeapNode)null);");
 				}
 			}
 			
@@ -371,7 +374,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			
 			using (new MethodBlock(this, "public", "void", "SendWarning", "string message, string title, IEnumerable<Role> roles"))
 			{
-				this.WriteLine("List<global::Norrizo.Dseta.WritableNodeSet.HeapNode> writableRoles = new List<global::Norrizo.Dseta.WritableNodeSet.HeapNode>();");
+				this.WriteLine("List<global::Norrizo.Ralvivia.WritableNodeSet.HeapNode> writableRoles = new List<global::Norrizo.Ralvivia.WritableNodeSet.HeapNode>();");
 				
 				this.WriteLine("foreach (Role role in roles)");
 				
@@ -406,7 +409,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			{
 				newMethod=this.nameSpacePlusDot+kind.Key+".New";
 			}
-			string nodeType = "global::Norrizo.Dseta.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind);
+			string nodeType = "global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind);
 			this.WriteLine("return " + newMethod + "(this, (" + nodeType + ")writableNode);");
 		}
 		#endregion
@@ -440,7 +443,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		/// </summary>
 		private void writeConvertFromNodeMethod ()
 		{
-			using (new MethodBlock(this, "public", this.baseObjectName, "Convert", "global::Norrizo.Dseta.WritableNodeSet.Node writableNode"))
+			using (new MethodBlock(this, "public", this.baseObjectName, "Convert", "global::Norrizo.Ralvivia.WritableNodeSet.Node writableNode"))
 			{
 				foreach (TreeNode kind in this.Kinds)
 				{
@@ -497,7 +500,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		/// </summary>
 		private void writeKindAccessorByNode (TreeNode kind)
 		{
-			using (new MethodBlock(this, "public", kind.StringKey, kind.StringKey, "global::Norrizo.Dseta.WritableNodeSet.Node writableNode"))
+			using (new MethodBlock(this, "public", kind.StringKey, kind.StringKey, "global::Norrizo.Ralvivia.WritableNodeSet.Node writableNode"))
 			{
 				// The emitted accessor returns null for a null node. A node of the wrong kind
 				// throws ArgumentException.
@@ -536,8 +539,8 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 				int indice=0;
 				foreach (TreeNode absoluteParentKind in this.GetAbsoluteParentKindKeyList(kind, inputParameterPrefix,transaction))
 				{
-					functionParameter=functionParameter.AddComaIfNotEmpty();
-					inputParameter=inputParameter.AddComaIfNotEmpty();
+					functionParameter=StringTools.AddComaIfNotEmpty(functionParameter);
+					inputParameter=StringTools.AddComaIfNotEmpty(inputParameter);
 					// A parent kind that is neither a TreeKind nor a HeapKind leaves type and
 					// prefix empty. The parameter is then written without a type.
 					string type="";
@@ -574,7 +577,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 				if (((Node)kind).Is(this.ruleSetStructure.HeapKind))
 				{
 					//1 - writeLine: access to current wNode
-					this.WriteLine("global::Norrizo.Dseta.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind)+" "+(kind.Key+this.GetWritableNodeSetNodeType(kind)).ToLowerCaseCSharpCompliant()+" = (global::Norrizo.Dseta.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind)+")this.WritableNodeSet.ConvertToNode( " + inputParameter + ");" );
+					this.WriteLine("global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind)+" "+(kind.Key+this.GetWritableNodeSetNodeType(kind)).ToLowerCaseCSharpCompliant()+" = (global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind)+")this.WritableNodeSet.ConvertToNode( " + inputParameter + ");" );
 				}
 				else
 				{
@@ -588,7 +591,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 								?"FindLinkNodeByPK"
 								:"";
 					//1 - writeLine: access to current wNode
-					this.WriteLine("global::Norrizo.Dseta.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind)+" "+(kind.Key+this.GetWritableNodeSetNodeType(kind)).ToLowerCaseCSharpCompliant()+" = this.Structure."+kind.Key+"."+findMethod+"(new object[] { " + inputParameter + " } );" );
+					this.WriteLine("global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind)+" "+(kind.Key+this.GetWritableNodeSetNodeType(kind)).ToLowerCaseCSharpCompliant()+" = this.Structure."+kind.Key+"."+findMethod+"(new object[] { " + inputParameter + " } );" );
 				}
 				
 				//2 - new typed
@@ -677,7 +680,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			{
 				//access to current wNode
 				string nodeType = this.GetWritableNodeSetNodeType(kind);
-				string typedNodeType = "global::Norrizo.Dseta.WritableNodeSet."+nodeType;
+				string typedNodeType = "global::Norrizo.Ralvivia.WritableNodeSet."+nodeType;
 				string typedWritableObject = (kind.Key+nodeType).ToLowerCaseCSharpCompliant();
 				string uniqueInKindAttribute="";
 				string attributeInputParameter="";
@@ -721,7 +724,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		{
 			using (new RegionBlock(this, "Direct HeapKind list access"))
 			{
-				foreach (Data.TreeNode kind in this.Kinds)
+				foreach (TreeNode kind in this.Kinds)
 				{
 					if (((Node)kind).Is(this.ruleSetStructure.HeapKind))
 					{
@@ -732,22 +735,22 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 							{
 								// The emitted reading transaction is disposed when GetAll returns.
 								// The conversion is done with a List, so it finishes before that.
-								using (new UsingBlock(this, "global::Norrizo.Dseta.Data.ReadableUsableTransaction readingTransaction = new global::Norrizo.Dseta.Data.ReadableUsableTransaction(this.WritableNodeSet.NodeSet)"))
+								using (new UsingBlock(this, "global::Norrizo.Ralvivia.Data.ReadableUsableTransaction readingTransaction = new global::Norrizo.Ralvivia.Data.ReadableUsableTransaction(this.WritableNodeSet.NodeSet)"))
 								{
 									this.WriteLine("return new "+this.GetPlural( kind)+"(this, this."+this.GetPlural( kind)+"_Convert(this.Structure."+kind.Key+".GetAllHeapNodes(readingTransaction)));");
 								}
 							}
 							this.WriteLine();
-							using (new MethodBlock(this, "private", "List<"+kind.Key+"> ", this.GetPlural( kind)+"_Convert", "IEnumerable<global::Norrizo.Dseta.WritableNodeSet.Node> kindNodes"))
+							using (new MethodBlock(this, "private", "List<"+kind.Key+"> ", this.GetPlural( kind)+"_Convert", "IEnumerable<global::Norrizo.Ralvivia.WritableNodeSet.Node> kindNodes"))
 							{
 								this.WriteLine("List<"+kind.Key+"> returned = new List<"+kind.Key+">();");
-								this.WriteLine("foreach (global::Norrizo.Dseta.WritableNodeSet.Node node in kindNodes)");
+								this.WriteLine("foreach (global::Norrizo.Ralvivia.WritableNodeSet.Node node in kindNodes)");
 								using (new CodeBlock(this))
 								{
 									// This always calls Kind.New directly, even for kinds listed
 									// in interfaces, unlike the other accessors, which go through
 									// _InterfaceManager.
-									this.WriteLine("returned.Add("+this.nameSpacePlusDot+kind.Key+".New(this, (global::Norrizo.Dseta.WritableNodeSet.HeapNode)node));");
+									this.WriteLine("returned.Add("+this.nameSpacePlusDot+kind.Key+".New(this, (global::Norrizo.Ralvivia.WritableNodeSet.HeapNode)node));");
 								}
 								this.WriteLine("return returned;");
 							}
@@ -767,7 +770,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		{
 			using (new RegionBlock(this, "Get typed objects from Guids"))
 			{
-				foreach(Data.TreeNode kind in this.Kinds)
+				foreach(TreeNode kind in this.Kinds)
 				{
 					if (!this.IsRoot(kind))
 					{
@@ -779,11 +782,11 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		}
 		#endregion
 
-		#region writeTypedFromGuidsMethods(Data.TreeNode kind)
+		#region writeTypedFromGuidsMethods(TreeNode kind)
 		/// <summary>
-		/// function writeTypedFromGuidsMethods(Data.TreeNode kind).
+		/// function writeTypedFromGuidsMethods(TreeNode kind).
 		/// </summary>
-		private void writeTypedFromGuidsMethods (Data.TreeNode kind)
+		private void writeTypedFromGuidsMethods (TreeNode kind)
 		{
 			string methodReturnedType = this.GetPlural(kind);
 			string internalReturnedType = "List<" + kind.StringKey + ">";
@@ -793,8 +796,8 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 				this.WriteLine("{0} returned = new {0}();", internalReturnedType);
 				// The kind is passed to FindNodes as its string key. Each node found is typed
 				// through the by-node accessor, which throws if the node is of another kind.
-				this.WriteLine("List<{0}.Node> wNodes = this.WritableNodeSet.FindNodes(\"{1}\", guids);", "global::Norrizo.Dseta.WritableNodeSet", kind.StringKey);
-				this.WriteLine("foreach ({0}.Node wNode in wNodes)", "global::Norrizo.Dseta.WritableNodeSet");
+				this.WriteLine("List<{0}.Node> wNodes = this.WritableNodeSet.FindNodes(\"{1}\", guids);", "global::Norrizo.Ralvivia.WritableNodeSet", kind.StringKey);
+				this.WriteLine("foreach ({0}.Node wNode in wNodes)", "global::Norrizo.Ralvivia.WritableNodeSet");
 				
 				using (new CodeBlock(this))
 				{
@@ -809,14 +812,14 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		/// <summary>
 		/// function writeTypedFromSingleGuidMethods.
 		/// </summary>
-		private void writeTypedFromSingleGuidMethods (Data.TreeNode kind)
+		private void writeTypedFromSingleGuidMethods (TreeNode kind)
 		{
 			string methodReturnedType = kind.StringKey;
 			string internalReturnedType = "List<" + kind.StringKey + ">";
 			string methodname = kind.StringKey;
 			using (new MethodBlock(this, "public", methodReturnedType, methodname, "Guid guid"))
 			{
-				this.WriteLine("List<{0}.Node> wNodes = this.WritableNodeSet.FindNodes(\"{1}\", new List<Guid>(new Guid[] {2} guid {3}));", "global::Norrizo.Dseta.WritableNodeSet", kind.StringKey, "{", "}");
+				this.WriteLine("List<{0}.Node> wNodes = this.WritableNodeSet.FindNodes(\"{1}\", new List<Guid>(new Guid[] {2} guid {3}));", "global::Norrizo.Ralvivia.WritableNodeSet", kind.StringKey, "{", "}");
 				// When nothing is found for the guid, the emitted method returns null. When
 				// several nodes come back, only the first is used.
 				using (new IfBlock(this, "wNodes.Count > 0"))
@@ -850,7 +853,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 					this.WriteComment("The thread this buffer was created in.");
 					this.WriteLine("internal readonly System.Threading.Thread CreationThread;");
 					this.WriteComment("The wrapped writable buffer. Null if this does not handle buffer.");
-					this.WriteLine("internal readonly {0}.InputBuffer InputBuffer;", "global::Norrizo.Dseta.WritableNodeSet");
+					this.WriteLine("internal readonly {0}.InputBuffer InputBuffer;", "global::Norrizo.Ralvivia.WritableNodeSet");
 					this.WriteComment("False if the {0} already had a buffer.", this.serviceNameAttribute);
 					this.WriteLine("private readonly bool handlesBuffer;");
 					this.WriteLine();
@@ -870,7 +873,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 							this.WriteLine("this.CreationThread = System.Threading.Thread.CurrentThread;");
 							using (new IfBlock(this, "this.handlesBuffer"))
 							{
-								this.WriteLine("this.InputBuffer = new {0}.InputBuffer({1}.WritableNodeSet);", "global::Norrizo.Dseta.WritableNodeSet", this.serviceNameAttribute);
+								this.WriteLine("this.InputBuffer = new {0}.InputBuffer({1}.WritableNodeSet);", "global::Norrizo.Ralvivia.WritableNodeSet", this.serviceNameAttribute);
 								this.WriteLine("{0}.RegisterBuffer(this);", this.serviceNameAttribute);
 							}
 							using (new ElseBlock(this))
@@ -883,7 +886,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 					using (new RegionBlock(this, "Send"))
 					{
 						this.WriteComment("Send the InputBuffer's content and restore the synchronized mode.");
-						using (new MethodBlock(this, "public", "void", "Send", "global::Norrizo.Dseta.WritableNodeSet.HeapNode roleNode"))
+						using (new MethodBlock(this, "public", "void", "Send", "global::Norrizo.Ralvivia.WritableNodeSet.HeapNode roleNode"))
 						{
 							using (new IfBlock(this, "this.handlesBuffer"))
 							{
@@ -950,18 +953,18 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		{
 			using (new RegionBlock(this, "Attributes"))
 			{
-				foreach (Data.TreeNode kind in this.Kinds)
+				foreach (TreeNode kind in this.Kinds)
 				{
-					string type = "global::Norrizo.Dseta.WritableNodeSet."+this.GetWritableNodeSetKind(kind);
+					string type = "global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetKind(kind);
 					// Every kind gets a Structure field named after its key. The members for key
 					// kinds, fields, states and triggers are named Kind__Member. The constructor
 					// writer must use exactly the same names.
 					this. WriteLine("public readonly " + type + " " + kind.Key + ";");
 					if (((Node)kind).Is(this.ruleSetStructure.BaseLinkKind))
 					{
-						foreach (Data.TreeNode keyKind in ((Node)kind).Children(this.ruleSetStructure.KeyKind))
+						foreach (TreeNode keyKind in ((Node)kind).Children(this.ruleSetStructure.KeyKind))
 						{
-							string type2="global::Norrizo.Dseta.WritableNodeSet."+this.GetTOLH(((Node)keyKind)[this.ruleSetStructure.KeyKind.KeyParentKind_State])+"KeyKind";
+							string type2="global::Norrizo.Ralvivia.WritableNodeSet."+this.GetTOLH(((Node)keyKind)[this.ruleSetStructure.KeyKind.KeyParentKind_State])+"KeyKind";
 							// The field is named with GetKeyKindName, but the constructor assigns
 							// kind.Key + "__" + keyKind.Key. The two only line up when both
 							// produce the same name.
@@ -970,16 +973,16 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 						}
 					}
 					
-					foreach (Data.TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
+					foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
 					{
 						if (((Node)attribute).Is(this.ruleSetStructure.Field))
 						{
-							string type2 = "global::Norrizo.Dseta.WritableNodeSet."+this.GetWritableNodeSetField(attribute);
+							string type2 = "global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetField(attribute);
 							string returnedObjectName = kind.Key + "__" + attribute.Key;
 							this.WriteLine("public readonly "+type2+" "+returnedObjectName+";");
 						}
 					}
-					foreach (Data.TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
+					foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
 					{
 						if (((Node)attribute).Is(this.ruleSetStructure.State))
 						{
@@ -988,17 +991,17 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 							// declared and assigned members stay in step.
 							if (this.Kinds.Contains(((Node)attribute)[this.ruleSetStructure.State.StateParentKind_State]))
 							{
-								string type2="global::Norrizo.Dseta.WritableNodeSet."+this.GetWritableNodeSetState(attribute);
+								string type2="global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetState(attribute);
 								string returnedObjectName = kind.Key + "__" + attribute.StringKey;
 								this.WriteLine("public readonly "+type2+" "+returnedObjectName+";");
 							}
 						}
 					}
-					foreach (Data.TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
+					foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
 					{
 						if (((Node)attribute).Is(this.ruleSetStructure.Trigger))
 						{
-							string type2 = "global::Norrizo.Dseta.WritableNodeSet."+this.GetWritableNodeSetTrigger(attribute);
+							string type2 = "global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetTrigger(attribute);
 							string returnedObjectName = kind.Key + "__" + attribute.Key;
 							this.WriteLine("public readonly "+type2+" "+returnedObjectName+";");
 						}
@@ -1016,11 +1019,11 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		{
 			using (new RegionBlock(this, "Constructor"))
 			{
-				using (new ConstructorBlock(this, "internal", "Structure", "global::Norrizo.Dseta.WritableNodeSet.NodeSetStructure nodeSetStructure"))
+				using (new ConstructorBlock(this, "internal", "Structure", "global::Norrizo.Ralvivia.WritableNodeSet.NodeSetStructure nodeSetStructure"))
 				{
 					using (new RegionBlock (this, "Kind"))
 					{
-						foreach (Data.TreeNode kind in this.Kinds)
+						foreach (TreeNode kind in this.Kinds)
 						{
 							if (this.IsRoot(kind))
 							{
@@ -1031,18 +1034,18 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 							}
 							else
 							{
-								this.WriteLine("this."+kind.Key+" = ("+"global::Norrizo.Dseta.WritableNodeSet."+this.GetWritableNodeSetKind(kind)+")nodeSetStructure."+this.GetWritableNodeSetKind(kind)+"(\""+kind.Key+"\");");
+								this.WriteLine("this."+kind.Key+" = ("+"global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetKind(kind)+")nodeSetStructure."+this.GetWritableNodeSetKind(kind)+"(\""+kind.Key+"\");");
 							}
 						}
 					}
 					this.WriteLine("");
 					using (new RegionBlock (this, "Fields, states..."))
 					{
-						foreach (Data.TreeNode kind in this.Kinds)
+						foreach (TreeNode kind in this.Kinds)
 						{
 							if (((Node)kind).Is(this.ruleSetStructure.BaseLinkKind))
 							{
-								foreach (Data.TreeNode keyKind in ((Node)kind).Children(this.ruleSetStructure.KeyKind))
+								foreach (TreeNode keyKind in ((Node)kind).Children(this.ruleSetStructure.KeyKind))
 								{
 									// The version is written into a string literal with no
 									// escaping. A version that contains a quote would produce
@@ -1056,7 +1059,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 								}
 							}
 							
-							foreach (Data.TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
+							foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
 							{
 								if (((Node)attribute).Is(this.ruleSetStructure.Field))
 								{
@@ -1066,7 +1069,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 										attribute.Key + "\");");
 								}
 							}
-							foreach (Data.TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
+							foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
 							{
 								if (((Node)attribute).Is(this.ruleSetStructure.State))
 								{
@@ -1080,7 +1083,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 								}
 							}
 							
-							foreach (Data.TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
+							foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
 							{
 								if (((Node)attribute).Is(this.ruleSetStructure.Trigger))
 								{
@@ -1146,7 +1149,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 					{
 						if (((Node)kind).Is(this.ruleSetStructure.BaseKind) && this.interfaces.Contains(kind))
 						{
-							string parameter1=this.serviceName+" "+this.serviceName.ToLowerCaseCSharpCompliant()+", global::Norrizo.Dseta.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind)+" "+(kind.Key+this.GetWritableNodeSetNodeType(kind)).ToLowerCaseCSharpCompliant();
+							string parameter1=this.serviceName+" "+this.serviceName.ToLowerCaseCSharpCompliant()+", global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind)+" "+(kind.Key+this.GetWritableNodeSetNodeType(kind)).ToLowerCaseCSharpCompliant();
 							using (new MethodBlock(this, "public static", kind.Key.ToString(), this.GetInterfaceManagerNewMethod(kind), parameter1))
 							{
 								this.WriteLine("if ("+(kind.Key+this.GetWritableNodeSetNodeType(kind)).ToLowerCaseCSharpCompliant()+" == null)");
@@ -1221,17 +1224,17 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 				{
 					using (new GetterBlock(this))
 					{
-						this.WriteLine("return this."+this.serviceName.LowerCaseFirstLetter()+";");
+						this.WriteLine("return this."+this.serviceName.ToLowerCaseCSharpCompliant()+";");
 					}
 				}
 			}
 			using (new RegionBlock(this, "Writable Node"))
 			{
-				this.WriteLine("private {0}.Node node;", "global::Norrizo.Dseta.WritableNodeSet");
-				this.WriteLine("private {0}.Node bufferedNode;", "global::Norrizo.Dseta.WritableNodeSet");
+				this.WriteLine("private {0}.Node node;", "global::Norrizo.Ralvivia.WritableNodeSet");
+				this.WriteLine("private {0}.Node bufferedNode;", "global::Norrizo.Ralvivia.WritableNodeSet");
 				this.WriteLine();
 				this.WriteTagNotBrowsable();
-				using (new PropertyBlock(this, "public", "global::Norrizo.Dseta.WritableNodeSet.Node", "Node"))
+				using (new PropertyBlock(this, "public", "global::Norrizo.Ralvivia.WritableNodeSet.Node", "Node"))
 				{
 					this.WriteTagNotDebuggable();
 					using (new GetterBlock(this))
@@ -1239,7 +1242,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 						// The InputBuffer is read per thread, so the same typed object gives the
 						// plain node to unbuffered threads and a buffered copy to a buffered
 						// thread.
-						this.WriteLine("global::Norrizo.Dseta.WritableNodeSet.InputBuffer inputBuffer = this."+serviceName.ToLowerCaseCSharpCompliant()+".InputBuffer;");
+						this.WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.InputBuffer inputBuffer = this."+serviceName.ToLowerCaseCSharpCompliant()+".InputBuffer;");
 						this.WriteLine("if (inputBuffer == null)");
 						using (new CodeBlock(this))
 						{
@@ -1275,7 +1278,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 				}
 				this.WriteLine();
 				this.WriteComment("If "+serviceName.ToLowerCaseCSharpCompliant()+" uses buffer, return this.Node."+Environment.NewLine+"Else create a new InputBuffer and return a node of it.");
-				using (new MethodBlock (this, "public", "global::Norrizo.Dseta.WritableNodeSet.Node", "GetBufferedNode", ""))
+				using (new MethodBlock (this, "public", "global::Norrizo.Ralvivia.WritableNodeSet.Node", "GetBufferedNode", ""))
 				{
 					this.WriteLine("if(this."+serviceName.ToLowerCaseCSharpCompliant()+".InputBuffer == null)");
 					using (new CodeBlock (this))
@@ -1304,7 +1307,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			this.WriteLine();
 			using (new RegionBlock(this, "Constructor"))
 			{
-				using (new ConstructorBlock(this, "internal", this.baseObjectName, this.serviceName + " " + this.serviceName.ToLowerCaseCSharpCompliant()+", global::Norrizo.Dseta.WritableNodeSet.Node node"))
+				using (new ConstructorBlock(this, "internal", this.baseObjectName, this.serviceName + " " + this.serviceName.ToLowerCaseCSharpCompliant()+", global::Norrizo.Ralvivia.WritableNodeSet.Node node"))
 				{
 					this.WriteLine("this."+this.serviceName.ToLowerCaseCSharpCompliant()+" = "+this.serviceName.ToLowerCaseCSharpCompliant()+";");
 					this.WriteLine("this.node = node;");
@@ -1379,10 +1382,10 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 						// The first constructor leaves enumerator null. In a list built with it,
 						// enumeration, Count, the indexer and Sort would throw.
 						using(new ConstructorBlock(this, "protected", this.baseObjectListName, this.serviceName+" "+this.serviceName.ToLowerCaseCSharpCompliant())){this.WriteLine("this."+this.serviceNameAttribute+" = "+this.serviceName.ToLowerCaseCSharpCompliant()+";");}
-						using(new ConstructorBlock(this, "protected", this.baseObjectListName, this.serviceName+" "+this.serviceName.ToLowerCaseCSharpCompliant()+", List<T> enumerator", this.serviceName.ToLowerCaseCSharpCompliant())){this.WriteLine("this.enumerator = enumerator;");}
+						using(new ConstructorBlock(this, "protected", this.baseObjectListName, this.serviceName+" "+this.serviceName.ToLowerCaseCSharpCompliant()+", List<T> enumerator", this.serviceName.ToLowerCaseCSharpCompliant(), null)){this.WriteLine("this.enumerator = enumerator;");}
 						// The UniqueLinkedList is copied into a new List<T>, so later changes to
 						// the source are not seen.
-						using(new ConstructorBlock(this, "protected", this.baseObjectListName, this.serviceName+" "+this.serviceName.ToLowerCaseCSharpCompliant()+", global::Norrizo.Tools.Common.UniqueLinkedList<T> enumerator", this.serviceName.ToLowerCaseCSharpCompliant())){this.WriteLine("this.enumerator = new List<T>(enumerator);");}
+						using(new ConstructorBlock(this, "protected", this.baseObjectListName, this.serviceName+" "+this.serviceName.ToLowerCaseCSharpCompliant()+", global::Norrizo.Tools.Common.UniqueLinkedList<T> enumerator", this.serviceName.ToLowerCaseCSharpCompliant(), null)){this.WriteLine("this.enumerator = new List<T>(enumerator);");}
 					}
 					this.WriteLine();
 					using (new RegionBlock (this, "IEnumerable<T> implementation"))
@@ -1501,7 +1504,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		{
 			this.BeginWriting(Path.Combine(this.globalFileFolder, "EventContextArgs.cs"));
 			this.writeGenerationComments();
-			this.writeUsings("global::Norrizo.Dseta.WritableNodeSet");
+			this.writeUsings("global::Norrizo.Ralvivia.WritableNodeSet");
 			
 			using (new NamespaceBlock (this, this.NameSpace))
 			{
@@ -1518,7 +1521,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 					}
 					this.WriteLine(	"public readonly Role Role;");
 					this.WriteLine();
-					string arguments = "global::Norrizo.Dseta.WritableNodeSet.HeapNode RoleHeapNode, "+this.serviceName+" "+this.serviceName.ToLowerCaseCSharpCompliant();
+					string arguments = "global::Norrizo.Ralvivia.WritableNodeSet.HeapNode RoleHeapNode, "+this.serviceName+" "+this.serviceName.ToLowerCaseCSharpCompliant();
 					using (new MethodBlock(this, "private", this.nameSpacePlusDot+"Role", "SetNullableRole", arguments))
 					{
 						// Events without a role node give a null Role instead of a wrapper around

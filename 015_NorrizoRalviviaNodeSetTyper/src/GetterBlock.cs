@@ -1,5 +1,4 @@
 using Norrizo.Ralvivia.RuleSetConstraints;
-using Norrizo.Ralvivia.RuleSetConstraints.Consistency;
 using Norrizo.Tools.Common;
 
 namespace Norrizo.Ralvivia.NodeSetTyper

@@ -255,7 +255,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			using (new CodeBlock(this)) {
 				WriteLine("add");
 				using (new CodeBlock(this)) {
-					WriteLine(writableKind + "." + writableEventName + " += new global::Norrizo.Dseta.WritableNodeSet." + BeforeAfter + "NodeActionDelegate");
+					WriteLine(writableKind + "." + writableEventName + " += new global::Norrizo.Ralvivia.WritableNodeSet." + BeforeAfter + "NodeActionDelegate");
 					// The remove accessor builds a fresh convertor from the same service and the
 					// same caller handler as the add accessor. Keep both accessors in step so that
 					// removal names the same pair that add subscribed.
@@ -263,7 +263,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 				}
 				WriteLine("remove");
 				using (new CodeBlock(this)) {
-					WriteLine(writableKind + "." + writableEventName + " -= new global::Norrizo.Dseta.WritableNodeSet." + BeforeAfter + "NodeActionDelegate");
+					WriteLine(writableKind + "." + writableEventName + " -= new global::Norrizo.Ralvivia.WritableNodeSet." + BeforeAfter + "NodeActionDelegate");
 					WriteLine(1, "( new _EventConvertor(this." + serviceNameAttribute + ", value).Perform );");
 				}
 			}
@@ -278,12 +278,12 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			using (new CodeBlock(this)) {
 				WriteLine("add");
 				using (new CodeBlock(this)) {
-					WriteLine(writableKind + "." + writableEventName + " += new global::Norrizo.Dseta.WritableNodeSet." + BeforeAfter + "NodeActionDelegate");
+					WriteLine(writableKind + "." + writableEventName + " += new global::Norrizo.Ralvivia.WritableNodeSet." + BeforeAfter + "NodeActionDelegate");
 					WriteLine(1, "( new _EventWithParametersConvertor(this." + serviceNameAttribute + ", value).Perform );");
 				}
 				WriteLine("remove");
 				using (new CodeBlock(this)) {
-					WriteLine(writableKind + "." + writableEventName + " -= new global::Norrizo.Dseta.WritableNodeSet." + BeforeAfter + "NodeActionDelegate");
+					WriteLine(writableKind + "." + writableEventName + " -= new global::Norrizo.Ralvivia.WritableNodeSet." + BeforeAfter + "NodeActionDelegate");
 					WriteLine(1, "( new _EventWithParametersConvertor(this." + serviceNameAttribute + ", value).Perform );");
 				}
 			}
@@ -441,14 +441,14 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 						WriteLine("this.function = function;");
 					}
 					WriteLine();
-					using (new MethodBlock(this, "public", "void", "Perform", "global::Norrizo.Dseta.WritableNodeSet.Node updatedNode, global::Norrizo.Dseta.WritableNodeSet.NodeSetEventArgs args")) {
+					using (new MethodBlock(this, "public", "void", "Perform", "global::Norrizo.Ralvivia.WritableNodeSet.Node updatedNode, global::Norrizo.Ralvivia.WritableNodeSet.NodeSetEventArgs args")) {
 						// Interface kinds have no own New factory. Their record is built through
 						// _InterfaceManager and then cast back to the kind's type.
 						if (interfaces.Contains(kind)) {
-							WriteLine("this.function((" + kind.Key + ")_InterfaceManager." + GetInterfaceManagerNewMethod(kind) + "(this." + serviceNameAttribute + ", (global::Norrizo.Dseta.WritableNodeSet." + GetWritableNodeSetNodeType(kind) + ")updatedNode), new " + nameSpacePlusDot + "EventContextArgs(args, this." + serviceNameAttribute + "));");
+							WriteLine("this.function((" + kind.Key + ")_InterfaceManager." + GetInterfaceManagerNewMethod(kind) + "(this." + serviceNameAttribute + ", (global::Norrizo.Ralvivia.WritableNodeSet." + GetWritableNodeSetNodeType(kind) + ")updatedNode), new " + nameSpacePlusDot + "EventContextArgs(args, this." + serviceNameAttribute + "));");
 						}
 						else {
-							WriteLine("this.function(" + nameSpacePlusDot + kind.Key + ".New(this." + serviceNameAttribute + ", (global::Norrizo.Dseta.WritableNodeSet." + GetWritableNodeSetNodeType(kind) + ")updatedNode), new " + NameSpace + ".EventContextArgs(args, this." + serviceNameAttribute + "));");
+							WriteLine("this.function(" + nameSpacePlusDot + kind.Key + ".New(this." + serviceNameAttribute + ", (global::Norrizo.Ralvivia.WritableNodeSet." + GetWritableNodeSetNodeType(kind) + ")updatedNode), new " + NameSpace + ".EventContextArgs(args, this." + serviceNameAttribute + "));");
 						}
 					}
 				}
@@ -462,14 +462,14 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 						WriteLine("this.function = function;");
 					}
 					WriteLine();
-					using (new MethodBlock(this, "public", "void", "Perform", "global::Norrizo.Dseta.WritableNodeSet.Node updatedNode, global::Norrizo.Dseta.WritableNodeSet.NodeSetEventArgs args")) {
+					using (new MethodBlock(this, "public", "void", "Perform", "global::Norrizo.Ralvivia.WritableNodeSet.Node updatedNode, global::Norrizo.Ralvivia.WritableNodeSet.NodeSetEventArgs args")) {
 						if (interfaces.Contains(kind)) {
 							// Trigger events also pass args.Parameters between the record and the
 							// context, in the order declared by EventWithParametersDelegate.
-							WriteLine("this.function((" + kind.Key + ")_InterfaceManager." + GetInterfaceManagerNewMethod(kind) + "(this." + serviceNameAttribute + ", (global::Norrizo.Dseta.WritableNodeSet." + GetWritableNodeSetNodeType(kind) + ")updatedNode), args.Parameters, new " + nameSpacePlusDot + "EventContextArgs(args, this." + serviceNameAttribute + "));");
+							WriteLine("this.function((" + kind.Key + ")_InterfaceManager." + GetInterfaceManagerNewMethod(kind) + "(this." + serviceNameAttribute + ", (global::Norrizo.Ralvivia.WritableNodeSet." + GetWritableNodeSetNodeType(kind) + ")updatedNode), args.Parameters, new " + nameSpacePlusDot + "EventContextArgs(args, this." + serviceNameAttribute + "));");
 						}
 						else {
-							WriteLine("this.function(" + nameSpacePlusDot + kind.Key + ".New(this." + serviceNameAttribute + ", (global::Norrizo.Dseta.WritableNodeSet." + GetWritableNodeSetNodeType(kind) + ")updatedNode), args.Parameters, new " + NameSpace + ".EventContextArgs(args, this." + serviceNameAttribute + "));");
+							WriteLine("this.function(" + nameSpacePlusDot + kind.Key + ".New(this." + serviceNameAttribute + ", (global::Norrizo.Ralvivia.WritableNodeSet." + GetWritableNodeSetNodeType(kind) + ")updatedNode), args.Parameters, new " + NameSpace + ".EventContextArgs(args, this." + serviceNameAttribute + "));");
 						}
 					}
 				}
@@ -478,4 +478,4 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 
 	} // class GlobalClassGenerator
 
-} // namespace Norrizo.Dseta.NodeSetTyper
+} // namespace Norrizo.Ralvivia.NodeSetTyper

@@ -9,6 +9,9 @@ using Norrizo.Ralvivia.RuleSetConstraints;
 using Norrizo.Tools.Common;
 
 using Kind = Norrizo.Ralvivia.RuleSetConstraints.Kind;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using TreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
+using LinkNode = Norrizo.Ralvivia.WritableNodeSet.LinkNode;
 
 namespace Norrizo.Ralvivia.NodeSetTyper
 {
@@ -105,7 +108,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             // The service property is declared with its full namespace-qualified type and named
             // after the service itself.
             WriteLine(nameSpacePlusDot + serviceName + " " + serviceName + " { get; }");
-            WriteLine("global::Norrizo.Dseta.WritableNodeSet.Node Node{get;}");
+            WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.Node Node{get;}");
             WriteLine("void Delete();");
             WriteLine("bool Equals(object obj);");
             WriteLine("int GetHashCode();");
@@ -242,7 +245,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             WriteLine("{}");
             WriteLine("");
 
-            using (new MethodBlock(this, "internal static", "Root", "New", serviceName + "  " + serviceInstanceVariable +", global::Norrizo.Dseta.WritableNodeSet.Node RootNode"))
+            using (new MethodBlock(this, "internal static", "Root", "New", serviceName + "  " + serviceInstanceVariable +", global::Norrizo.Ralvivia.WritableNodeSet.Node RootNode"))
             {
                 WriteLine("return new Root(" + serviceInstanceVariable + ");");
             }
@@ -421,7 +424,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                     // The generated getter reads the contributor from this.HeapNode, so it only
                     // compiles in classes that have a HeapNode member. That is why only heap kinds
                     // call this method.
-                    WriteLine("global::Norrizo.Dseta.WritableNodeSet.Node contributorNode = this.HeapNode.Contributor;");
+                    WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.Node contributorNode = this.HeapNode.Contributor;");
                     foreach (TypedContributor contributor in heapKind.Parents)
                     {
                         // Every contributor line is emitted before the fallback return below, so
@@ -562,7 +565,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 
                                 // The collection holds the kind that owns the property group
                                 // containing the state, not the state's parent kind.
-                                TreeNode keyKind = ((Node)rootProperty).ParentLinkNode.KeyNode(ruleSetStructure.PropertyGroup.PropertyGroup_Kind);
+                                TreeNode keyKind = rootProperty.ParentLinkNode.KeyNode(ruleSetStructure.PropertyGroup.PropertyGroup_Kind);
                                 string returnTypeName = GetPlural(keyKind);
                                 // The same composed name is used for the property and for its
                                 // _Convert helper, so the generated getter calls the helper it was
@@ -590,8 +593,8 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                         WriteLine("");
 
                                         string returnList = "List<" + keyKind.StringKey + ">";
-                                        string attributKeyKinds = "IEnumerable<global::Norrizo.Dseta.WritableNodeSet.Node> kindNodes";
-                                        string kindName = "(global::Norrizo.Dseta.WritableNodeSet." + GetWritableNodeSetNodeType(childKind) + ")node";
+                                        string attributKeyKinds = "IEnumerable<global::Norrizo.Ralvivia.WritableNodeSet.Node> kindNodes";
+                                        string kindName = "(global::Norrizo.Ralvivia.WritableNodeSet." + GetWritableNodeSetNodeType(childKind) + ")node";
 
                                         using (new MethodBlock(this, "private",
                                                returnList,
@@ -599,7 +602,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                                attributKeyKinds))
                                         {
                                             WriteLine(returnList + " returned = new List<" + keyKind.StringKey + ">();");
-                                            WriteLine("foreach (global::Norrizo.Dseta.WritableNodeSet.Node node in kindNodes)");
+                                            WriteLine("foreach (global::Norrizo.Ralvivia.WritableNodeSet.Node node in kindNodes)");
                                             using (new CodeBlock(this))
                                             {
                                                 // Interface kinds are built through
@@ -846,7 +849,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                     {
                         using (new GetterBlock(this))
                         {
-                            WriteLine("global::Norrizo.Dseta.WritableNodeSet.HeapNode " + StringTools.ToLowerCaseCSharpCompliant(((object)childKind.Key).ToString()) + "HeapNode = this.Node.Child(this." + serviceNameAttribute + ".Structure." + childKind.Key + ");");
+                            WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.HeapNode " + StringTools.ToLowerCaseCSharpCompliant(((object)childKind.Key).ToString()) + "HeapNode = this.Node.Child(this." + serviceNameAttribute + ".Structure." + childKind.Key + ");");
                             WriteLine(nameSpacePlusDot + childKind.Key + " " + StringTools.ToLowerCaseCSharpCompliant(((object)childKind.Key).ToString()) + " = " + nameSpacePlusDot + childKind.Key + ".New(this." + serviceNameAttribute + ", " + StringTools.ToLowerCaseCSharpCompliant(((object)childKind.Key).ToString()) + "HeapNode);");
                             WriteLine("return " + StringTools.ToLowerCaseCSharpCompliant(((object)childKind.Key).ToString()) + ";");
                         }
@@ -878,7 +881,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 
                         // Children are looked up under the base kind's structure member, so a mode
                         // kind still finds children stored under its base.
-                        WriteLine("global::Norrizo.Dseta.WritableNodeSet.TreeNode node = this.Node.Child(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ", " + StringTools.ToLowerCaseCSharpCompliant(keyName) + ");");
+                        WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.TreeNode node = this.Node.Child(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ", " + StringTools.ToLowerCaseCSharpCompliant(keyName) + ");");
 
                         // For mode kinds the node found may be a sibling mode, so the generated
                         // code returns the wrapper only if the node is of this mode and null
@@ -951,7 +954,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                         // FindChild searches under the base kind with the
                                         // structure member "<kind>__<property>", the same naming
                                         // the state collections use.
-                                        WriteLine("global::Norrizo.Dseta.WritableNodeSet.TreeNode node = this.Node.FindChild(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ", this." + serviceNameAttribute + ".Structure." + childKind.Key + "__" + rootProperty.Key + ", " + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + ");");
+                                        WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.TreeNode node = this.Node.FindChild(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ", this." + serviceNameAttribute + ".Structure." + childKind.Key + "__" + rootProperty.Key + ", " + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + ");");
 
 
                                         if (((Node)childKind).Is(ruleSetStructure.ModeKind))
@@ -992,7 +995,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                     using (new MethodBlock(this, "public", ((object)childKind.Key).ToString(), "Find" + childKind.Key + "By" + rootProperty.Key,
                                                             ((Node)rootProperty)[ruleSetStructure.State.StateParentKind_State].Key + " " + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString())))
                                     {
-                                        WriteLine("global::Norrizo.Dseta.WritableNodeSet.TreeNode node = this.Node.FindChild(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ", this." + serviceNameAttribute + ".Structure." + childKind.Key + "__" + ((object)rootProperty.Key).ToString() + ", " + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + ");");
+                                        WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.TreeNode node = this.Node.FindChild(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ", this." + serviceNameAttribute + ".Structure." + childKind.Key + "__" + ((object)rootProperty.Key).ToString() + ", " + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + ");");
 
                                         if (((Node)childKind).Is(ruleSetStructure.ModeKind))
                                         {
@@ -1041,7 +1044,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                         {
                             // An only kind has at most one child of its base kind, so the lookup
                             // passes no key.
-                            WriteLine("global::Norrizo.Dseta.WritableNodeSet.OnlyNode node = this.Node.Child(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ");");
+                            WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.OnlyNode node = this.Node.Child(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ");");
                             if (((Node)childKind).Is(ruleSetStructure.ModeKind))
                             {
                                 WriteLine("if (node != null && node.Is(this." + serviceNameAttribute + ".Structure." + childKind.Key + "))");
@@ -1200,7 +1203,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                 {
                     // The link is found through the structure member "<baseKind>__<keyKind>", with
                     // the other parents' nodes passed as the key.
-                    WriteLine("global::Norrizo.Dseta.WritableNodeSet.LinkNode linkNode = (global::Norrizo.Dseta.WritableNodeSet.LinkNode)this.Node.Child(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).StringKey + "__" + keyKindName + ", " + attributReturn + ");"); //key kind
+                    WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.LinkNode linkNode = (global::Norrizo.Ralvivia.WritableNodeSet.LinkNode)this.Node.Child(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).StringKey + "__" + keyKindName + ", " + attributReturn + ");"); //key kind
 
                     // Whether the result is an interface is read from the typed node set here,
                     // where other accessors use the interfaces list. Both must agree for the
@@ -1286,7 +1289,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                 // curKeyKind is looked up independently of the check above, so a
                                 // mode link kind with no key kind related to this parent leaves it
                                 // null at this point.
-                                WriteLine("foreach (global::Norrizo.Dseta.WritableNodeSet." + GetWritableNodeSetNodeType(childKind) + " " + StringTools.ToLowerCaseCSharpCompliant(GetWritableNodeSetNodeType(childKind)) + " in this.Node.Children(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + "__" + curKeyKind.Key + "))");
+                                WriteLine("foreach (global::Norrizo.Ralvivia.WritableNodeSet." + GetWritableNodeSetNodeType(childKind) + " " + StringTools.ToLowerCaseCSharpCompliant(GetWritableNodeSetNodeType(childKind)) + " in this.Node.Children(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + "__" + curKeyKind.Key + "))");
                                 using (new CodeBlock(this))
                                 {
                                     if (((Node)childKind).Is(ruleSetStructure.ModeKind))
@@ -1337,7 +1340,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                 using (new GetterBlock(this))
                                 {
                                     WriteLine("List<" + childKind.Key + "> list" + childKind.Key + " = new List<" + childKind.Key + ">();");
-                                    WriteLine("foreach (global::Norrizo.Dseta.WritableNodeSet." + GetWritableNodeSetNodeType(childKind) + " " + StringTools.ToLowerCaseCSharpCompliant(GetWritableNodeSetNodeType(childKind)) + " in this.Node.Children(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + "))");
+                                    WriteLine("foreach (global::Norrizo.Ralvivia.WritableNodeSet." + GetWritableNodeSetNodeType(childKind) + " " + StringTools.ToLowerCaseCSharpCompliant(GetWritableNodeSetNodeType(childKind)) + " in this.Node.Children(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + "))");
                                     using (new CodeBlock(this))
                                     {
                                         if (((Node)childKind).Is(ruleSetStructure.ModeKind))
@@ -1759,7 +1762,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 
                       if (buffered == true)
                       {
-                          WriteLine("global::Norrizo.Dseta.WritableNodeSet.Node bufferedParentNode = this.GetBufferedNode();");
+                          WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.Node bufferedParentNode = this.GetBufferedNode();");
                           WriteLine();
                           
                           bufferedParentNodeVariable = "bufferedParentNode";

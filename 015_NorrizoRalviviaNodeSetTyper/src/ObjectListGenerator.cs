@@ -11,6 +11,9 @@ using System.IO;
 using System.CodeDom;
 using System.Collections;
 using System.CodeDom.Compiler;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using TreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
+using LinkNode = Norrizo.Ralvivia.WritableNodeSet.LinkNode;
 
 namespace Norrizo.Ralvivia.NodeSetTyper {
     internal class ObjectListGenerator : TypedNodeGenerator {
@@ -467,7 +470,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
                                 if ((this.interfaces.Contains(parent) == true)) {
                                     // The structure member for a versioned link child is named
                                     // baseKind + "__" + parentVersionKey.
-                                    this.WriteLine(StringTools.CreateStringWithParameters("foreach (global::Norrizo.Dseta.WritableNodeSet.{0} {1} in (({2}){3}).Node.Children(this.{4}.Structure.{5}__{6}))", new string[] {
+                                    this.WriteLine(StringTools.CreateStringWithParameters("foreach (global::Norrizo.Ralvivia.WritableNodeSet.{0} {1} in (({2}){3}).Node.Children(this.{4}.Structure.{5}__{6}))", new string[] {
                                                 this.GetWritableNodeSetNodeType(kind),
                                                 StringTools.ToLowerCaseCSharpCompliant(this.GetWritableNodeSetNodeType(kind)),
                                                 this.GetBaseNode(parent).Key.ToString(),
@@ -477,7 +480,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
                                                 parentVersion.Key.ToString()}));
                                 }
                                 else {
-                                    this.WriteLine(StringTools.CreateStringWithParameters("foreach (global::Norrizo.Dseta.WritableNodeSet.{0} {1} in {2}.Node.Children(this.{3}.Structure.{4}__{5}))", new string[] {
+                                    this.WriteLine(StringTools.CreateStringWithParameters("foreach (global::Norrizo.Ralvivia.WritableNodeSet.{0} {1} in {2}.Node.Children(this.{3}.Structure.{4}__{5}))", new string[] {
                                                 this.GetWritableNodeSetNodeType(kind),
                                                 StringTools.ToLowerCaseCSharpCompliant(this.GetWritableNodeSetNodeType(kind)),
                                                 StringTools.ToLowerCaseCSharpCompliant(parent.Key.ToString()),
@@ -531,7 +534,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
                             // have no such child.
                             if ((((WritableNodeSet.Node)(kind)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.OnlyKind))) 
                                         || ((WritableNodeSet.Node)(kind)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.HeapKind))))) {
-                                this.WriteLine(StringTools.CreateStringWithParameters("global::Norrizo.Dseta.WritableNodeSet.{0} node = {1}.Node.Child(this.{2}.Structure.{3});", new string[] {
+                                this.WriteLine(StringTools.CreateStringWithParameters("global::Norrizo.Ralvivia.WritableNodeSet.{0} node = {1}.Node.Child(this.{2}.Structure.{3});", new string[] {
                                             this.GetWritableNodeSetNodeType(kind),
                                             StringTools.ToLowerCaseCSharpCompliant(parent.Key.ToString()),
                                             this.serviceNameAttribute,
@@ -559,7 +562,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
                                 // Any other kind may have many children per parent, so all of them
                                 // are enumerated.
                                 if ((this.interfaces.Contains(parent) == true)) {
-                                    this.WriteLine(StringTools.CreateStringWithParameters("foreach (global::Norrizo.Dseta.WritableNodeSet.{0} {1} in (({2}){3}).Node.Children(this.{4}.Structure.{5}))", new string[] {
+                                    this.WriteLine(StringTools.CreateStringWithParameters("foreach (global::Norrizo.Ralvivia.WritableNodeSet.{0} {1} in (({2}){3}).Node.Children(this.{4}.Structure.{5}))", new string[] {
                                                 this.GetWritableNodeSetNodeType(kind),
                                                 StringTools.ToLowerCaseCSharpCompliant(this.GetWritableNodeSetNodeType(kind)),
                                                 this.GetBaseNode(parent).Key.ToString(),
@@ -568,7 +571,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
                                                 kind.Key.ToString()}));
                                 }
                                 else {
-                                    this.WriteLine(StringTools.CreateStringWithParameters("foreach (global::Norrizo.Dseta.WritableNodeSet.{0} {1} in {2}.Node.Children(this.{3}.Structure.{4}))", new string[] {
+                                    this.WriteLine(StringTools.CreateStringWithParameters("foreach (global::Norrizo.Ralvivia.WritableNodeSet.{0} {1} in {2}.Node.Children(this.{3}.Structure.{4}))", new string[] {
                                                 this.GetWritableNodeSetNodeType(kind),
                                                 StringTools.ToLowerCaseCSharpCompliant(this.GetWritableNodeSetNodeType(kind)),
                                                 StringTools.ToLowerCaseCSharpCompliant(parent.Key.ToString()),

@@ -1,6 +1,5 @@
 using System;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.TypingDSE;
 using Norrizo.Ralvivia.RuleSetConstraints;
 using Norrizo.Ralvivia.WritableNodeSet;
 

@@ -30,7 +30,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
         /// </summary>
         public static TypedKind GetReturnedKind(TreeNode getterExpressionNode, TypedNodeSet nodeSet)
         {
-            TreeNode returnedNode = getterExpressionNode[getterExpressionNode.Kind.State(nodeSet.RuleSet.Kind.Kind_, "Returned")];
+            TreeNode returnedNode = (TreeNode)getterExpressionNode[getterExpressionNode.Kind.State(nodeSet.RuleSet.Kind.Kind_, "Returned")];
             if (returnedNode != null)
             {
                 return nodeSet.GetTypedKind(returnedNode);
@@ -100,7 +100,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             else
             {
                 // NodeList getter
-                return TypedKind.GetPlural(ruleSet.Root.WritableNodeSet.Convert(returnedNode), ruleSet);
+                return TypedKind.GetPlural((TreeNode)ruleSet.Root.WritableNodeSet.Convert(returnedNode), ruleSet);
             }
         }
 
@@ -224,6 +224,10 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                     writer.WriteLine("return (" + DataType + ")" + getterExpressionGetEvaluator + ".Evaluate("+argument+");");
                 }
             }
+        }
+
+        protected override void writePropertySetter(Norrizo.Tools.Common.FileWriter writer)
+        {
         }
 
         public override bool NeedsGetter

@@ -71,7 +71,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 
             foreach (LinkNode node in treeNode.Children(RuleSet.ContributionLink.ContributionLink_BaseHeapKind))
             {
-                HeapNode contributorHeapNode = node.KeyNode(RuleSet.ContributionLink.ContributionLink_ContributorRalviviaClass);
+                HeapNode contributorHeapNode = node.KeyNode(RuleSet.ContributionLink.ContributionLink_ContributorDsetaClass);
                 // InheritanceLayer contributors are left out both here and in GetSummary, so the
                 // two lists stay the same.
                 if (!contributorHeapNode.Contributor.Is(RuleSet.InheritanceLayer))

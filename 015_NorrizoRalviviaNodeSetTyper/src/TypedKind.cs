@@ -630,7 +630,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             string terminalModesInfo = "";
             foreach (TreeNode terminalMode in GetTerminalModes(treeNode, RuleSet))
             {
-                terminalModesInfo = terminalModesInfo.AddComaIfNotEmpty();
+                terminalModesInfo = StringTools.AddComaIfNotEmpty(terminalModesInfo);
                 terminalModesInfo += terminalMode.StringKey;
             }
 
@@ -832,7 +832,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             string fileName = Code + ".cs";
             if (IsInterface)
             {
-                return Path.Combine(outFolder, @"Object\Interfaces\" + fileName);
+                return Path.Combine(outFolder, "Object", "Interfaces", fileName);
             }
             else if (IsRootKind)
             {
@@ -840,7 +840,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             }
             else
             {
-                return Path.Combine(outFolder, @"Object\" + fileName);
+                return Path.Combine(outFolder, "Object", fileName);
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.TypingDSE;
 using Norrizo.Ralvivia.RuleSetConstraints;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
@@ -80,7 +79,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			// their core.
 			foreach (TreeNode keyKindNode in baseKindTreeNode.Children(RuleSet.KeyKind))
 			{
-				parentKinds = parentKinds.AddComaIfNotEmpty();
+				parentKinds = StringTools.AddComaIfNotEmpty(parentKinds);
 				parentKinds += TypedKeyKind.GetKeyKindParentKind(keyKindNode, RuleSet).StringKey;
 				string version = TypedKeyKind.GetKeyKindVersion(keyKindNode, RuleSet);
 				if (!string.IsNullOrEmpty(version))

@@ -679,27 +679,27 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                 Data.TreeNode dataType = (Data.TreeNode)getterExpressionNode.GetNode(getterExpressionNode.GetKind(transaction).States[ruleSetStructure.DataType.Kind_, "Returned", transaction], transaction);
                 if ((string)dataType.GetKey(transaction) == "Int")
                 {
-                    return "global::Norrizo.Dseta.Expression.Int" + expressionType + "Expression";
+                    return "global::Norrizo.Ralvivia.Expression.Int" + expressionType + "Expression";
                 }
                 if ((string)dataType.GetKey(transaction) == "Double")
                 {
-                    return "global::Norrizo.Dseta.Expression.Double" + expressionType + "Expression";
+                    return "global::Norrizo.Ralvivia.Expression.Double" + expressionType + "Expression";
                 }
                 if ((string)dataType.GetKey(transaction) == "Decimal")
                 {
-                    return "global::Norrizo.Dseta.Expression.Decimal" + expressionType + "Expression";
+                    return "global::Norrizo.Ralvivia.Expression.Decimal" + expressionType + "Expression";
                 }
                 if ((string)dataType.GetKey(transaction) == "Bool")
                 {
-                    return "global::Norrizo.Dseta.Expression.Bool" + expressionType + "Expression";
+                    return "global::Norrizo.Ralvivia.Expression.Bool" + expressionType + "Expression";
                 }
                 if ((string)dataType.GetKey(transaction) == "String")
                 {
-                    return "global::Norrizo.Dseta.Expression.String" + expressionType + "Expression";
+                    return "global::Norrizo.Ralvivia.Expression.String" + expressionType + "Expression";
                 }
                 if ((string)dataType.GetKey(transaction) == "DateTime")
                 {
-                    return "global::Norrizo.Dseta.Expression.DateTime" + expressionType + "Expression";
+                    return "global::Norrizo.Ralvivia.Expression.DateTime" + expressionType + "Expression";
                 }
 
 
@@ -713,8 +713,8 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                 // For node getters, the out value is C# source text that finds the returned kind
                 // at run time through the service's writable node set.
                 returnedKindForParser = "this." + StringTools.ToLowerCaseCSharpCompliant(serviceName) + ".WritableNodeSet.FindKind(\"" + kind.GetKey(transaction) + "\")";
-                if (getterExpressionNode.GetKind(transaction) == ruleSetStructure.SingleNodeGetter.Kind_) return "global::Norrizo.Dseta.Expression.Node" + expressionType + "Expression";
-                else return "global::Norrizo.Dseta.Expression.NodeList" + expressionType + "Expression";
+                if (getterExpressionNode.GetKind(transaction) == ruleSetStructure.SingleNodeGetter.Kind_) return "global::Norrizo.Ralvivia.Expression.Node" + expressionType + "Expression";
+                else return "global::Norrizo.Ralvivia.Expression.NodeList" + expressionType + "Expression";
             }
         }
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.TypingDSE;
 using Norrizo.Ralvivia.RuleSetConstraints;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.Multithreading;
 
 namespace Norrizo.Ralvivia.NodeSetTyper

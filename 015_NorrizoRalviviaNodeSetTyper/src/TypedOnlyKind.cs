@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.TypingDSE;
 using Norrizo.Ralvivia.RuleSetConstraints;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;

@@ -1,5 +1,4 @@
 using Norrizo.Tools.Common;
-using Norrizo.Tools.TypingDSE;
 
 namespace Norrizo.Ralvivia.NodeSetTyper
 {

@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.RuleSetConstraints;
 using Norrizo.Tools.Common;
-using RuleSet = Norrizo.Ralvivia.RuleSetConstraints.RuleSet;
+using RuleSet = Norrizo.Ralvivia.RuleSetConstraints.WritableRuleSet;
 using Kind = Norrizo.Ralvivia.RuleSetConstraints.Kind;
 
 namespace Norrizo.Ralvivia.NodeSetTyper

@@ -6,7 +6,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
     /// Emits an action method that fires a named trigger with string parameters; it has no returned
     /// kind and returns void.
     /// </summary>
-    class TypedTrigger : TypedProperty
+    class TypedTrigger : TypedKindFeature
     {
         public TypedTrigger(TypedKind kind, string name, string plural, string description)
             : base(kind, null,"void", name, plural, description)
