@@ -122,11 +122,11 @@ namespace Norrizo.Ralvivia.Data
                 {
                     throw new ApplicationErrorException("HasNullVersion", state.ToString(transaction));
                 }
-                // An empty version is allowed only when the owning kind and the state's target
-                // kind share a mode kind, meaning one is a specialisation related to the other.
+                // An empty version is refused when the owning kind and the state's target kind
+                // share a mode kind, where the version tells the related states apart.
                 if (nodeVersion == "")
                 {
-                    if (!state.Kind.HasCommonModeKindWith(state.GetStateKind(transaction), transaction))
+                    if (state.Kind.HasCommonModeKindWith(state.GetStateKind(transaction), transaction))
                     {
                         throw new ApplicationErrorException("HasEmptyVersion", state.ToString(transaction));
                     }

@@ -5,7 +5,6 @@ using Norrizo.Tools.Common;
 using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.RuleSetInitializer
 {

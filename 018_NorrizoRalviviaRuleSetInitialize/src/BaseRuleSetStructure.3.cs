@@ -182,7 +182,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 				NodeSet,
 				transaction,
 				code,
-				KindType.Concept
+				KindType.Base
 				);
 			// The parent kind is set first, and the plural, description and reference data flag
 			// follow.
@@ -206,7 +206,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 				NodeSet,
 				transaction,
 				code,
-				KindType.Concept
+				KindType.Base
 				);
 
 			result.SetParentKind(parent, transaction);
@@ -240,7 +240,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 				nodeSet,
 				transaction,
 				code,
-				KindType.Concept
+				KindType.Base
 				);
 			linkKind.SetPlural(groupingNodeCode, transaction);
 			linkKind.SetDescription(description, transaction);
@@ -278,7 +278,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 				nodeSet,
 				transaction,
 				code,
-				KindType.Concept
+				KindType.Base
 				);
 			onlyKind.SetParentKind(parent, transaction);
 			onlyKind.SetPlural(groupingNodeCode, transaction);
@@ -296,7 +296,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 				NodeSet,
 				transaction,
 				code,
-				KindType.Concept
+				KindType.Base
 				);
 			heapKind.SetPlural(groupingNodeCode, transaction);
 			heapKind.SetDescription(description, transaction);
@@ -697,8 +697,8 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 				code,
 				defaultValue,
 				allowNull,
-				DateTimeField.MinValue,
-				DateTimeField.MaxValue,
+				Norrizo.Ralvivia.Data.DateTimeField.MinValue,
+				Norrizo.Ralvivia.Data.DateTimeField.MaxValue,
 				description
 				);
 		}

@@ -1,21 +1,14 @@
 using System;
 using System.Windows.Forms;
-using NodeSetWriter;
 using System.Threading;
 
-using CST = Norrizo.Ralvivia.RuleSetInitializer.CompilationSpecificaties.CompilationColorSpecifications;
-using PCST = Norrizo.Ralvivia.RuleSetInitializer.CompilationSpecificaties.CompilationPanelColorSpecifications;
-using PDST = Norrizo.Ralvivia.RuleSetInitializer.CompilationSpecificaties.CompilationPanelDimensionSpecifications;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Parsing;
-using Norrizo.Ralvivia.Data.HeapData;
-using Norrizo.Ralvivia.Data.Monitoring;
 using Norrizo.Ralvivia.RuleSetConstraints;
-using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Expression.Type;
-using Norrizo.Ralvivia.Expression.ComputingArea;
+using Kind = Norrizo.Ralvivia.Data.Kind;
+using TreeNode = Norrizo.Ralvivia.Data.TreeNode;
 
 namespace Norrizo.Ralvivia.RuleSetInitializer
 {
@@ -139,7 +132,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
         /// <summary>
         /// This returns null for a null kind and for a kind that has no node yet.
         /// </summary>
-        protected TreeNode findNodeCorrespondingToRalviviaClass(Kind kind)
+        protected TreeNode findNodeCorrespondingToDsetaClass(Kind kind)
         {
             if (kind == null)
                 return null;
@@ -186,7 +179,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 
         /// <summary>
         /// The three passes must stay separate and in this order. Updating and filtering look up
-        /// other kinds' nodes through findNodeCorrespondingToRalviviaClass, so every kind's node has
+        /// other kinds' nodes through findNodeCorrespondingToDsetaClass, so every kind's node has
         /// to exist before any of them runs.
         /// </summary>
         protected void fillRuleSetFromStructure()
@@ -213,7 +206,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
             foreach (Kind ralviviaClass in this.NodeSet.GetKinds(this.transaction))
             {
                 Thread.Sleep(0);
-                this.addRalviviaClassFilterings(ralviviaClass);
+                this.addDsetaClassFilterings(ralviviaClass);
             }
         }
 
@@ -237,7 +230,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
         private void createKindNode(Kind kind)
         {
             // Create the node
-            TreeNode kindNode = findNodeCorrespondingToRalviviaClass(kind);
+            TreeNode kindNode = findNodeCorrespondingToDsetaClass(kind);
             // Creation is idempotent. A kind that already has a node is left unchanged, so the
             // structure can be filled again without making duplicates.
             if (kindNode != null)
@@ -310,7 +303,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 
         private void updateKindNode(Kind kind)
         {
-            TreeNode kindNode = findNodeCorrespondingToRalviviaClass(kind);
+            TreeNode kindNode = findNodeCorrespondingToDsetaClass(kind);
             // Layer kinds only record their parent layer. They skip the mode, inheritance, key,
             // attribute and property steps that ordinary kinds go through.
             if (isInheritanceLayerKind(kind))
@@ -320,7 +313,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
                     // The parent kind's node is found by code under the config root. For a layer
                     // root with no parent kind the lookup yields null, and that null is what gets
                     // stored.
-                    TreeNode parentNode = findNodeCorrespondingToRalviviaClass(((TreeKind)kind).GetParentKind(this.transaction));
+                    TreeNode parentNode = findNodeCorrespondingToDsetaClass(((TreeKind)kind).GetParentKind(this.transaction));
                     kindNode.SetNode(InheritanceLayer_ParentInheritanceLayer, parentNode, this.transaction);
                 }
                 return;
@@ -393,7 +386,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
                 Boolean baseKind = (Boolean)kind.IsBaseKind;
                 if (baseKind)
                 {
-                    Node p = this.findNodeCorrespondingToRalviviaClass(kind.GetParentKind(this.transaction));
+                    Node p = this.findNodeCorrespondingToDsetaClass(kind.GetParentKind(this.transaction));
                     kindNode.SetNode(MonoParentKind_ParentKind, p, this.transaction);
                     kindNode.SetNode(BaseKind_LazyLoading, LazyLoading_AlwaysPresent, this.transaction);
                     kindNode.SetNode(BaseKind_MigrationBehaviour, MigrationBehaviour_KeepDataAndKeepStructure, this.transaction);
@@ -401,7 +394,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
                 }
                 else
                 {
-                    Node p = this.findNodeCorrespondingToRalviviaClass(kind.GetBaseKind(this.transaction));
+                    Node p = this.findNodeCorrespondingToDsetaClass(kind.GetBaseKind(this.transaction));
                     kindNode.SetNode(ModeMonoParentKind_BaseMonoParentKind, p, transaction);
                 }
             }            
@@ -412,7 +405,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
             Boolean baseKind = (Boolean)kind.IsBaseKind;
             if (baseKind)
             {                
-                TreeNode p = this.findNodeCorrespondingToRalviviaClass(kind.GetParentKind(this.transaction));
+                TreeNode p = this.findNodeCorrespondingToDsetaClass(kind.GetParentKind(this.transaction));
                 kindNode.SetNode(MonoParentKind_ParentKind, p, this.transaction);
                 kindNode.SetValue(BaseTreeKind_KeyDescription, kind.GetKey(this.transaction).GetDescription(this.transaction), this.transaction);
                 kindNode.SetValue(BaseTreeKind_KeyCode, kind.GetKey(this.transaction).GetCode(this.transaction), this.transaction);
@@ -451,14 +444,14 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
             }
             else
             {
-                Node parentNode = this.findNodeCorrespondingToRalviviaClass(kind.GetBaseKind(this.transaction));
+                Node parentNode = this.findNodeCorrespondingToDsetaClass(kind.GetBaseKind(this.transaction));
                 kindNode.SetNode(ModeMonoParentKind_BaseMonoParentKind, parentNode, this.transaction);
             }
         }
 
         private TreeNode findKeyKindNode(KeyKind keyKind, TreeNode kindNode)
         {
-            TreeNode keyParentKindNode = this.findNodeCorrespondingToRalviviaClass(keyKind.ParenthoodKind);
+            TreeNode keyParentKindNode = this.findNodeCorrespondingToDsetaClass(keyKind.ParenthoodKind);
             // A key-kind node matches only when both its parent-kind node and its version equal
             // the model's. A node whose version changed is not found and a new one is created.
             foreach (TreeNode keyKindNode in kindNode.Children(KeyKind.GetParentRelation(transaction), transaction))
@@ -483,13 +476,13 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
             }
             else
             {
-                Node parentNode = this.findNodeCorrespondingToRalviviaClass(kind.GetBaseKind(this.transaction));
+                Node parentNode = this.findNodeCorrespondingToDsetaClass(kind.GetBaseKind(this.transaction));
                 kindNode.SetNode(ModeLinkKind_BaseLinkKind, parentNode, this.transaction);
             }                
             foreach (KeyKind keyKind in kind.KeyKinds[transaction])
                 if (keyKind.LinkKind == kind)
                 {
-                    Node keyParentKindNode = this.findNodeCorrespondingToRalviviaClass(keyKind.ParenthoodKind);
+                    Node keyParentKindNode = this.findNodeCorrespondingToDsetaClass(keyKind.ParenthoodKind);
                     string keyParentKindCode = keyKind.ParenthoodKind.GetCode(transaction);
                     TreeNode keyKindNode = this.findKeyKindNode(keyKind, kindNode);
                     string keyVersion = keyKind.GetVersion(transaction);

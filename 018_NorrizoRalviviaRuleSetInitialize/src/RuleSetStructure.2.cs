@@ -2,11 +2,6 @@ using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Networking;
-using Norrizo.Ralvivia.RuleSetScripting;
-using Norrizo.Ralvivia.Security;
-using Norrizo.Ralvivia.Server.Machinery;
-using Norrizo.Ralvivia.Server.Machinery.CoreProcessors;
 using Norrizo.Tools.Common;
 using System.Reflection;
 using System.Resources;
@@ -15,7 +10,7 @@ using System.Drawing.Imaging;
 // Disables warning CS1591 : the documentation is automatically filled by the Generic Editor
 #pragma warning disable 1591
 namespace Norrizo.Ralvivia.RuleSetInitializer {
-	public class RuleSetStructure: BaseRuleSetStructure {
+	public partial class RuleSetStructure: BaseRuleSetStructure {
 		// Constructors
 		public RuleSetStructure(NodeSet nodeSet, BaseTransaction transaction): base(nodeSet, transaction) {
 			// Constraint checking is switched on before any Kind or Node is created, so every
@@ -3863,7 +3858,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			// ColorIcons management
 			////////////////////////////////////////////////////////////////////
 			colorIconResourceManager =
-				new ResourceManager(
+				new System.Resources.ResourceManager(
 				typeof(Resource).FullName,
 				Assembly.GetExecutingAssembly()
 			);

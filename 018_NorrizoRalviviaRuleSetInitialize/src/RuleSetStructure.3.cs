@@ -5,6 +5,7 @@ using System.Resources;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.RuleSetConstraints;
+using Kind = Norrizo.Ralvivia.Data.Kind;
 using Norrizo.Ralvivia.Multithreading;
 
 namespace Norrizo.Ralvivia.RuleSetInitializer

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -52,7 +52,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
     public ServerAddOn ServerAddOn(int rank)
     {
       Norrizo.Ralvivia.WritableNodeSet.TreeNode serverAddOnTreeNode = Node.Child(typedRuleSet.Structure.ServerAddOn, rank);
-      return Dseta.TypedRuleSet.ServerAddOn.New(typedRuleSet, serverAddOnTreeNode);
+      return Ralvivia.TypedRuleSet.ServerAddOn.New(typedRuleSet, serverAddOnTreeNode);
     }
 
     public ServerAddOns ServerAddOns
@@ -62,9 +62,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         // A fresh list is built on every read, so the returned ServerAddOns is a snapshot that
         // later inserts do not change.
         List<ServerAddOn> addProductionCounterGroupEnumerator = new List<ServerAddOn>();
-        foreach (Dseta.WritableNodeSet.TreeNode serverAddOnTreeNode in Node.Children(typedRuleSet.Structure.ServerAddOn))
+        foreach (Ralvivia.WritableNodeSet.TreeNode serverAddOnTreeNode in Node.Children(typedRuleSet.Structure.ServerAddOn))
         {
-          addProductionCounterGroupEnumerator.Add(Dseta.TypedRuleSet.ServerAddOn.New(typedRuleSet, serverAddOnTreeNode));
+          addProductionCounterGroupEnumerator.Add(Ralvivia.TypedRuleSet.ServerAddOn.New(typedRuleSet, serverAddOnTreeNode));
         }
         return new ServerAddOns(typedRuleSet, addProductionCounterGroupEnumerator);
       }
@@ -81,14 +81,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         new FieldValue(TypedRuleSet.Structure.ServerAddOn__Name, name),
         new FieldValue(TypedRuleSet.Structure.ServerAddOn__FileName, fileName),
         new FieldValue(TypedRuleSet.Structure.ServerAddOn__Description, description));
-      return Dseta.TypedRuleSet.ServerAddOn.New(typedRuleSet, childServerAddOnTreeNode);
+      return Ralvivia.TypedRuleSet.ServerAddOn.New(typedRuleSet, childServerAddOnTreeNode);
     }
 
     public ClientAddOn ClientAddOn(int rank)
     {
       // rank counts only ClientAddOn children, not server add-ons.
       Norrizo.Ralvivia.WritableNodeSet.TreeNode clientAddOnTreeNode = Node.Child(typedRuleSet.Structure.ClientAddOn, rank);
-      return Dseta.TypedRuleSet.ClientAddOn.New(typedRuleSet, clientAddOnTreeNode);
+      return Ralvivia.TypedRuleSet.ClientAddOn.New(typedRuleSet, clientAddOnTreeNode);
     }
 
     public ClientAddOns ClientAddOns
@@ -97,9 +97,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       {
         // Same snapshot rule as ServerAddOns: each read builds a new list.
         List<ClientAddOn> clientAddOnEnumerator = new List<ClientAddOn>();
-        foreach (Dseta.WritableNodeSet.TreeNode clientAddOnTreeNode in Node.Children(typedRuleSet.Structure.ClientAddOn))
+        foreach (Ralvivia.WritableNodeSet.TreeNode clientAddOnTreeNode in Node.Children(typedRuleSet.Structure.ClientAddOn))
         {
-          clientAddOnEnumerator.Add(Dseta.TypedRuleSet.ClientAddOn.New(typedRuleSet, clientAddOnTreeNode));
+          clientAddOnEnumerator.Add(Ralvivia.TypedRuleSet.ClientAddOn.New(typedRuleSet, clientAddOnTreeNode));
         }
         return new ClientAddOns(typedRuleSet, clientAddOnEnumerator);
       }
@@ -112,7 +112,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         new FieldValue(TypedRuleSet.Structure.ClientAddOn__Name, name),
         new FieldValue(TypedRuleSet.Structure.ClientAddOn__FileName, fileName),
         new FieldValue(TypedRuleSet.Structure.ClientAddOn__Description, description));
-      return Dseta.TypedRuleSet.ClientAddOn.New(typedRuleSet, childClientAddOnTreeNode);
+      return Ralvivia.TypedRuleSet.ClientAddOn.New(typedRuleSet, childClientAddOnTreeNode);
     }
   }
 }

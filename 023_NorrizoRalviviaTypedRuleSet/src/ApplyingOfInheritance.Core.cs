@@ -30,22 +30,22 @@ namespace Norrizo.Ralvivia.TypedRuleSet
             {
                 return null;
             }
-            else if (((Node)applyingOfInheritanceLinkNode).Is((Kind)typedRuleSet.Structure.ApplyingOfInheritance_Tree))
+            else if (((Node)applyingOfInheritanceLinkNode).Is((Norrizo.Ralvivia.WritableNodeSet.Kind)typedRuleSet.Structure.ApplyingOfInheritance_Tree))
             {
                 // Subkinds are tested before the base kind, so a node of a derived kind gets its
                 // derived wrapper. Testing the base kind first would match every subkind and
                 // return the plain wrapper.
                 return ApplyingOfInheritance_Tree.New(typedRuleSet, (LinkNode)applyingOfInheritanceLinkNode);
             }
-            else if (((Node)applyingOfInheritanceLinkNode).Is((Kind)typedRuleSet.Structure.ApplyingOfInheritance_MandatoryOnly))
+            else if (((Node)applyingOfInheritanceLinkNode).Is((Norrizo.Ralvivia.WritableNodeSet.Kind)typedRuleSet.Structure.ApplyingOfInheritance_MandatoryOnly))
             {
                 return ApplyingOfInheritance_MandatoryOnly.New(typedRuleSet, (LinkNode)applyingOfInheritanceLinkNode);
             }
-            else if (((Node)applyingOfInheritanceLinkNode).Is((Kind)typedRuleSet.Structure.ApplyingOfInheritance_OptionalOnly))
+            else if (((Node)applyingOfInheritanceLinkNode).Is((Norrizo.Ralvivia.WritableNodeSet.Kind)typedRuleSet.Structure.ApplyingOfInheritance_OptionalOnly))
             {
                 return ApplyingOfInheritance_OptionalOnly.New(typedRuleSet, (LinkNode)applyingOfInheritanceLinkNode);
             }
-            else if (((Node)applyingOfInheritanceLinkNode).Is((Kind)typedRuleSet.Structure.ApplyingOfInheritance))
+            else if (((Node)applyingOfInheritanceLinkNode).Is((Norrizo.Ralvivia.WritableNodeSet.Kind)typedRuleSet.Structure.ApplyingOfInheritance))
             {
                 // Reached only when the node is of the base kind and of none of the three
                 // subkinds.
@@ -154,7 +154,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
                 , new Node[] { modeMonoParentKind.Node }
                 , new PropertyObject[]
                 {
-                    new StateNode((State)this.TypedRuleSet.Structure.ModeGenesis__ModePrefix, (__TypedRuleSetObject)modePrefix == null ? null : ((__TypedRuleSetObject)modePrefix).Node)
+                    new StateNode((Norrizo.Ralvivia.WritableNodeSet.State)this.TypedRuleSet.Structure.ModeGenesis__ModePrefix, (__TypedRuleSetObject)modePrefix == null ? null : ((__TypedRuleSetObject)modePrefix).Node)
                 }
                 );
             var result = global::Norrizo.Ralvivia.TypedRuleSet.ModeGenesis.New(typedRuleSet, linkNode);

@@ -1,10 +1,7 @@
 namespace Norrizo.Ralvivia.TypedRuleSet {
     using System.Collections.Generic;
-    using Norrizo.Tools.Multithreading;
     using Norrizo.Ralvivia.Expression;
-    using Norrizo.Ralvivia.AbstractNodeSet;
     using Norrizo.Ralvivia.WritableNodeSet;
-    using static Norrizo.Ralvivia.Expression.Instructions;
 
 /// <summary>
 /// One list of objects

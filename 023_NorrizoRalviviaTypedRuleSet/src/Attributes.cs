@@ -1,16 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Context = Norrizo.Tools.Common.Expressions.Context;
 using Norrizo.Ralvivia.WritableNodeSet;
-using FrameworkCs;
-using Norrizo.Ralvivia.Common;
-using Expression = Norrizo.Tools.Common.Expressions.Expression;
-using NodeSet = Norrizo.Ralvivia.WritableNodeSet.NodeSet;
-using Product = Norrizo.Tools.Common.Expressions.Product;
-using Sum = Norrizo.Tools.Common.Expressions.Sum;
 using StringList = System.Collections.Generic.List<string>;
-using Logger = Norrizo.Tools.Common.Logger;
-using Norrizo.Tools.Multithreading;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

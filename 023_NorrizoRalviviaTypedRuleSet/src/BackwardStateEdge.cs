@@ -35,7 +35,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			get
 			{
 				TreeNode state = OnlyNode[typedRuleSet.Structure.StateEdge__State];
-				return TypedRuleSet.State.New(typedRuleSet, state);
+				return Norrizo.Ralvivia.TypedRuleSet.State.New(typedRuleSet, state);
 			}
 
 			// Writes through the rule set's role node; a null value clears the link instead of
@@ -60,7 +60,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				// The owning edge is the parent link node, so this has no setter: moving it means
 				// re-parenting the node.
 				LinkNode backwardEdge = OnlyNode.ParentLinkNode;
-				Edge edge = TypedRuleSet.Edge.New(typedRuleSet, backwardEdge);
+				Edge edge = Norrizo.Ralvivia.TypedRuleSet.Edge.New(typedRuleSet, backwardEdge);
 				return edge;
 			}
 		}

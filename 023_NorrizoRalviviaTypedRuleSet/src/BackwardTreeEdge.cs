@@ -1,5 +1,4 @@
 using System;
-using Norrizo.Ralvivia.Mapping;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Expression;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Data;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 
@@ -1512,14 +1512,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 
 		/// <summary>
-		/// Gets RalviviaClass
+		/// Gets DsetaClass
 		/// </summary>
-		public RalviviaClass RalviviaClass
+		public DsetaClass DsetaClass
 		{
 			get
 			{
-				HeapNode result = Node.Child(TypedRuleSet.Structure.RalviviaClass);
-				RalviviaClass resultRalviviaObject = Norrizo.Ralvivia.TypedRuleSet.RalviviaClass.New(TypedRuleSet, result);
+				HeapNode result = Node.Child(TypedRuleSet.Structure.DsetaClass);
+				DsetaClass resultRalviviaObject = Norrizo.Ralvivia.TypedRuleSet.DsetaClass.New(TypedRuleSet, result);
 				return resultRalviviaObject;
 			}
 		}

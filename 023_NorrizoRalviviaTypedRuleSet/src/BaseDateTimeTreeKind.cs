@@ -1585,15 +1585,15 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         }
 
         /// <summary>
-        /// The single RalviviaClass child, wrapped by its own factory. A missing child is passed to
+        /// The single DsetaClass child, wrapped by its own factory. A missing child is passed to
         /// New as read.
         /// </summary>
-        public RalviviaClass RalviviaClass
+        public DsetaClass DsetaClass
         {
             get
             {
-                Norrizo.Ralvivia.WritableNodeSet.HeapNode childNode = Node.Child(typedRuleSet.Structure.RalviviaClass);
-                Norrizo.Ralvivia.TypedRuleSet.RalviviaClass result = Norrizo.Ralvivia.TypedRuleSet.RalviviaClass.New(typedRuleSet, childNode);
+                Norrizo.Ralvivia.WritableNodeSet.HeapNode childNode = Node.Child(typedRuleSet.Structure.DsetaClass);
+                Norrizo.Ralvivia.TypedRuleSet.DsetaClass result = Norrizo.Ralvivia.TypedRuleSet.DsetaClass.New(typedRuleSet, childNode);
                 return result;
             }
         }
@@ -2101,8 +2101,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         {
             Norrizo.Ralvivia.WritableNodeSet.TreeNode childNode = Node.InsertChild(typedRuleSet.Structure.Printing,
             name,
-            new Norrizo.Ralvivia.WritableNodeSet.InformativeValue(this.TypedRuleSet.Structure.Printing__GeneratedFileSuffix, generatedFileSuffix),
-            new Norrizo.Ralvivia.WritableNodeSet.InformativeValue(this.TypedRuleSet.Structure.Printing__FileName, fileName));
+            new Norrizo.Ralvivia.WritableNodeSet.FieldValue(this.TypedRuleSet.Structure.Printing__GeneratedFileSuffix, generatedFileSuffix),
+            new Norrizo.Ralvivia.WritableNodeSet.FieldValue(this.TypedRuleSet.Structure.Printing__FileName, fileName));
             return Norrizo.Ralvivia.TypedRuleSet.Printing.New(typedRuleSet, childNode);
         }
 

@@ -1,7 +1,6 @@
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
   using Norrizo.Tools.Common;
-  using Norrizo.Ralvivia.ComputerRepresentation.ExpressionSet;
   using Norrizo.Ralvivia.WritableNodeSet;
   using System.Collections.Generic;
 

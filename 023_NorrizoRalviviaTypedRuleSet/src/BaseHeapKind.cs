@@ -25,15 +25,15 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		#region Property accessors
 		#endregion
 		#region Link accessors
-		public ContributionLink ContributionLink( RalviviaClass contributorRalviviaClass )
+		public ContributionLink ContributionLink( DsetaClass contributorDsetaClass )
 		{
 #region contracts
 #if ContractChecking_
-			if( contributorRalviviaClass == null ) throw new ArgumentNullException( "contributorRalviviaClass" );
+			if( contributorDsetaClass == null ) throw new ArgumentNullException( "contributorDsetaClass" );
 #endif
 #endregion Contracts
-			wn.LinkNode node = Node.Child( typedRuleSet.Structure.ContributionLink__BaseHeapKind, contributorRalviviaClass.Node );
-			ContributionLink ret = TypedRuleSet.ContributionLink.New( typedRuleSet, node );
+			wn.LinkNode node = Node.Child( typedRuleSet.Structure.ContributionLink__BaseHeapKind, contributorDsetaClass.Node );
+			ContributionLink ret = Norrizo.Ralvivia.TypedRuleSet.ContributionLink.New( typedRuleSet, node );
 			return ret;
 		}
 		public ContributionLinks ContributionLinks
@@ -43,20 +43,20 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<ContributionLink> list = new List<ContributionLink>();
 				foreach( wn.LinkNode linkNode in Node.Children( typedRuleSet.Structure.ContributionLink__BaseHeapKind ) )
 				{
-					list.Add( TypedRuleSet.ContributionLink.New( typedRuleSet, linkNode ) );
+					list.Add( Norrizo.Ralvivia.TypedRuleSet.ContributionLink.New( typedRuleSet, linkNode ) );
 				}
 				return new ContributionLinks( typedRuleSet, list );
 			}
 		}
-		public ContributionLink InsertContributionLink( RalviviaClass contributorRalviviaClass )
+		public ContributionLink InsertContributionLink( DsetaClass contributorDsetaClass )
 		{
 #region contracts
 #if ContractChecking_
-			if( contributorRalviviaClass == null ) throw new ArgumentNullException( "contributorRalviviaClass" );
+			if( contributorDsetaClass == null ) throw new ArgumentNullException( "contributorDsetaClass" );
 #endif
 #endregion Contracts
-			wn.LinkNode node = Node.InsertChild( typedRuleSet.Structure.ContributionLink, typedRuleSet.Structure.ContributionLink__BaseHeapKind, new wn.Node[] { contributorRalviviaClass.Node } );
-			return TypedRuleSet.ContributionLink.New( typedRuleSet, node );
+			wn.LinkNode node = Node.InsertChild( typedRuleSet.Structure.ContributionLink, typedRuleSet.Structure.ContributionLink__BaseHeapKind, new wn.Node[] { contributorDsetaClass.Node } );
+			return Norrizo.Ralvivia.TypedRuleSet.ContributionLink.New( typedRuleSet, node );
 		}
 		#endregion
 		#region State accessors
@@ -65,7 +65,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			get
 			{
 				wn.TreeNode treeNode = TreeNode[ typedRuleSet.Structure.BaseKind__LazyLoading ];
-				return TypedRuleSet.LazyLoading.New( typedRuleSet, treeNode );
+				return Norrizo.Ralvivia.TypedRuleSet.LazyLoading.New( typedRuleSet, treeNode );
 			}
 			set
 			{
@@ -78,7 +78,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			get
 			{
 				wn.TreeNode treeNode = TreeNode[ typedRuleSet.Structure.BaseKind__MigrationBehaviour ];
-				return TypedRuleSet.MigrationBehaviour.New( typedRuleSet, treeNode );
+				return Norrizo.Ralvivia.TypedRuleSet.MigrationBehaviour.New( typedRuleSet, treeNode );
 			}
 			set
 			{
@@ -109,7 +109,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			get
 			{
 				wn.HeapNode heapNode = TreeNode.ParentHeapNode;
-				Config ret = TypedRuleSet.Config.New( typedRuleSet, heapNode );
+				Config ret = Norrizo.Ralvivia.TypedRuleSet.Config.New( typedRuleSet, heapNode );
 				return ret;
 			}
 		}
@@ -318,7 +318,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			get
 			{
 				wn.TreeNode treeNode = TreeNode[ typedRuleSet.Structure.Kind__StorageMode ];
-				return TypedRuleSet.StorageMode.New( typedRuleSet, treeNode );
+				return Norrizo.Ralvivia.TypedRuleSet.StorageMode.New( typedRuleSet, treeNode );
 			}
 			set
 			{
@@ -986,12 +986,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 		#endregion
 		#region Children accessors
-		public RalviviaClass RalviviaClass
+		public DsetaClass DsetaClass
 		{
 			get
 			{
-				wn.HeapNode node = Node.Child( typedRuleSet.Structure.RalviviaClass );
-				RalviviaClass ret = TypedRuleSet.RalviviaClass.New( typedRuleSet, node );
+				wn.HeapNode node = Node.Child( typedRuleSet.Structure.DsetaClass );
+				DsetaClass ret = Norrizo.Ralvivia.TypedRuleSet.DsetaClass.New( typedRuleSet, node );
 				return ret;
 			}
 		}
@@ -1036,7 +1036,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.Child( typedRuleSet.Structure.PropertyGroup__Kind, config.Node );
-			PropertyGroup ret = TypedRuleSet.PropertyGroup.New( typedRuleSet, node );
+			PropertyGroup ret = Norrizo.Ralvivia.TypedRuleSet.PropertyGroup.New( typedRuleSet, node );
 			return ret;
 		}
 		public PropertyGroups PropertyGroups
@@ -1046,7 +1046,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<PropertyGroup> list = new List<PropertyGroup>();
 				foreach( wn.LinkNode linkNode in Node.Children( typedRuleSet.Structure.PropertyGroup__Kind ) )
 				{
-					list.Add( TypedRuleSet.PropertyGroup.New( typedRuleSet, linkNode ) );
+					list.Add( Norrizo.Ralvivia.TypedRuleSet.PropertyGroup.New( typedRuleSet, linkNode ) );
 				}
 				return new PropertyGroups( typedRuleSet, list );
 			}
@@ -1059,7 +1059,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.InsertChild( typedRuleSet.Structure.PropertyGroup, typedRuleSet.Structure.PropertyGroup__Kind, new wn.Node[] { config.Node } );
-			return TypedRuleSet.PropertyGroup.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.PropertyGroup.New( typedRuleSet, node );
 		}
 		public ClientAddOnRoleKind ClientAddOnRoleKind( ClientAddOn clientAddOn )
 		{
@@ -1069,7 +1069,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.Child( typedRuleSet.Structure.ClientAddOnRoleKind__Kind, clientAddOn.Node );
-			ClientAddOnRoleKind ret = TypedRuleSet.ClientAddOnRoleKind.New( typedRuleSet, node );
+			ClientAddOnRoleKind ret = Norrizo.Ralvivia.TypedRuleSet.ClientAddOnRoleKind.New( typedRuleSet, node );
 			return ret;
 		}
 		public ClientAddOnRoleKinds ClientAddOnRoleKinds
@@ -1079,7 +1079,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<ClientAddOnRoleKind> list = new List<ClientAddOnRoleKind>();
 				foreach( wn.LinkNode linkNode in Node.Children( typedRuleSet.Structure.ClientAddOnRoleKind__Kind ) )
 				{
-					list.Add( TypedRuleSet.ClientAddOnRoleKind.New( typedRuleSet, linkNode ) );
+					list.Add( Norrizo.Ralvivia.TypedRuleSet.ClientAddOnRoleKind.New( typedRuleSet, linkNode ) );
 				}
 				return new ClientAddOnRoleKinds( typedRuleSet, list );
 			}
@@ -1092,7 +1092,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.InsertChild( typedRuleSet.Structure.ClientAddOnRoleKind, typedRuleSet.Structure.ClientAddOnRoleKind__Kind, new wn.Node[] { clientAddOn.Node } );
-			return TypedRuleSet.ClientAddOnRoleKind.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.ClientAddOnRoleKind.New( typedRuleSet, node );
 		}
 		public PlugInRoleKind PlugInRoleKind( PlugIn plugIn )
 		{
@@ -1102,7 +1102,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.Child( typedRuleSet.Structure.PlugInRoleKind__Kind, plugIn.Node );
-			PlugInRoleKind ret = TypedRuleSet.PlugInRoleKind.New( typedRuleSet, node );
+			PlugInRoleKind ret = Norrizo.Ralvivia.TypedRuleSet.PlugInRoleKind.New( typedRuleSet, node );
 			return ret;
 		}
 		public PlugInRoleKinds PlugInRoleKinds
@@ -1112,7 +1112,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<PlugInRoleKind> list = new List<PlugInRoleKind>();
 				foreach( wn.LinkNode linkNode in Node.Children( typedRuleSet.Structure.PlugInRoleKind__Kind ) )
 				{
-					list.Add( TypedRuleSet.PlugInRoleKind.New( typedRuleSet, linkNode ) );
+					list.Add( Norrizo.Ralvivia.TypedRuleSet.PlugInRoleKind.New( typedRuleSet, linkNode ) );
 				}
 				return new PlugInRoleKinds( typedRuleSet, list );
 			}
@@ -1125,7 +1125,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.InsertChild( typedRuleSet.Structure.PlugInRoleKind, typedRuleSet.Structure.PlugInRoleKind__Kind, new wn.Node[] { plugIn.Node } );
-			return TypedRuleSet.PlugInRoleKind.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.PlugInRoleKind.New( typedRuleSet, node );
 		}
 		public PublicRoleKind PublicRoleKind( Root root )
 		{
@@ -1135,7 +1135,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.Child( typedRuleSet.Structure.PublicRoleKind__Kind, root.Node );
-			PublicRoleKind ret = TypedRuleSet.PublicRoleKind.New( typedRuleSet, node );
+			PublicRoleKind ret = Norrizo.Ralvivia.TypedRuleSet.PublicRoleKind.New( typedRuleSet, node );
 			return ret;
 		}
 		public PublicRoleKinds PublicRoleKinds
@@ -1145,7 +1145,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<PublicRoleKind> list = new List<PublicRoleKind>();
 				foreach( wn.LinkNode linkNode in Node.Children( typedRuleSet.Structure.PublicRoleKind__Kind ) )
 				{
-					list.Add( TypedRuleSet.PublicRoleKind.New( typedRuleSet, linkNode ) );
+					list.Add( Norrizo.Ralvivia.TypedRuleSet.PublicRoleKind.New( typedRuleSet, linkNode ) );
 				}
 				return new PublicRoleKinds( typedRuleSet, list );
 			}
@@ -1158,12 +1158,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.InsertChild( typedRuleSet.Structure.PublicRoleKind, typedRuleSet.Structure.PublicRoleKind__Kind, new wn.Node[] { root.Node } );
-			return TypedRuleSet.PublicRoleKind.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.PublicRoleKind.New( typedRuleSet, node );
 		}
 		public ConditionalNodeIcon ConditionalNodeIcon( int evaluationOrder )
 		{
 			wn.TreeNode node = Node.Child( typedRuleSet.Structure.ConditionalNodeIcon, evaluationOrder );
-			return TypedRuleSet.ConditionalNodeIcon.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.ConditionalNodeIcon.New( typedRuleSet, node );
 		}
 		public ConditionalNodeIcons ConditionalNodeIcons
 		{
@@ -1172,7 +1172,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<ConditionalNodeIcon> list = new List<ConditionalNodeIcon>();
 				foreach( wn.TreeNode treeNode in Node.Children( typedRuleSet.Structure.ConditionalNodeIcon ) )
 				{
-					list.Add( TypedRuleSet.ConditionalNodeIcon.New( typedRuleSet, treeNode ) );
+					list.Add( Norrizo.Ralvivia.TypedRuleSet.ConditionalNodeIcon.New( typedRuleSet, treeNode ) );
 				}
 				return new ConditionalNodeIcons( typedRuleSet, list );
 			}
@@ -1181,12 +1181,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		{
 			wn.TreeNode node = Node.InsertChild( typedRuleSet.Structure.ConditionalNodeIcon, null,
 				new wn.StateNode( typedRuleSet.Structure.ConditionalNodeIcon__Icon, icon == null ? null : icon.Node ) );
-			return TypedRuleSet.ConditionalNodeIcon.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.ConditionalNodeIcon.New( typedRuleSet, node );
 		}
 		public ConditionalNodeLabelStyle ConditionalNodeLabelStyle( int evaluationOrder )
 		{
 			wn.TreeNode node = Node.Child( typedRuleSet.Structure.ConditionalNodeLabelStyle, evaluationOrder );
-			return TypedRuleSet.ConditionalNodeLabelStyle.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.ConditionalNodeLabelStyle.New( typedRuleSet, node );
 		}
 		public ConditionalNodeLabelStyles ConditionalNodeLabelStyles
 		{
@@ -1195,7 +1195,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<ConditionalNodeLabelStyle> list = new List<ConditionalNodeLabelStyle>();
 				foreach( wn.TreeNode treeNode in Node.Children( typedRuleSet.Structure.ConditionalNodeLabelStyle ) )
 				{
-					list.Add( TypedRuleSet.ConditionalNodeLabelStyle.New( typedRuleSet, treeNode ) );
+					list.Add( Norrizo.Ralvivia.TypedRuleSet.ConditionalNodeLabelStyle.New( typedRuleSet, treeNode ) );
 				}
 				return new ConditionalNodeLabelStyles( typedRuleSet, list );
 			}
@@ -1203,7 +1203,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		public ConditionalNodeLabelStyle InsertConditionalNodeLabelStyle()
 		{
 			wn.TreeNode node = Node.InsertChild( typedRuleSet.Structure.ConditionalNodeLabelStyle, null );
-			return TypedRuleSet.ConditionalNodeLabelStyle.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.ConditionalNodeLabelStyle.New( typedRuleSet, node );
 		}
 		public Vertex Vertex( string path )
 		{
@@ -1299,7 +1299,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.Child( typedRuleSet.Structure.View__Kind, wayVertex.Node );
-			View ret = TypedRuleSet.View.New( typedRuleSet, node );
+			View ret = Norrizo.Ralvivia.TypedRuleSet.View.New( typedRuleSet, node );
 			return ret;
 		}
 		public Views Views
@@ -1309,7 +1309,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<View> list = new List<View>();
 				foreach( wn.LinkNode linkNode in Node.Children( typedRuleSet.Structure.View__Kind ) )
 				{
-					list.Add( TypedRuleSet.View.New( typedRuleSet, linkNode ) );
+					list.Add( Norrizo.Ralvivia.TypedRuleSet.View.New( typedRuleSet, linkNode ) );
 				}
 				return new Views( typedRuleSet, list );
 			}
@@ -1322,49 +1322,49 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.InsertChild( typedRuleSet.Structure.View, typedRuleSet.Structure.View__Kind, new wn.Node[] { wayVertex.Node } );
-			return TypedRuleSet.View.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.View.New( typedRuleSet, node );
 		}
 		public InsertingIncomingEvent InsertingIncomingEvent
 		{
 			get
 			{
 				wn.OnlyNode node = Node.Child( typedRuleSet.Structure.InsertingIncomingEvent );
-				InsertingIncomingEvent ret = TypedRuleSet.InsertingIncomingEvent.New( typedRuleSet, node );
+				InsertingIncomingEvent ret = Norrizo.Ralvivia.TypedRuleSet.InsertingIncomingEvent.New( typedRuleSet, node );
 				return ret;
 			}
 		}
 		public InsertingIncomingEvent InsertInsertingIncomingEvent()
 		{
 			wn.OnlyNode node = Node.InsertChild( typedRuleSet.Structure.InsertingIncomingEvent );
-			return TypedRuleSet.InsertingIncomingEvent.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.InsertingIncomingEvent.New( typedRuleSet, node );
 		}
 		public DeletingIncomingEvent DeletingIncomingEvent
 		{
 			get
 			{
 				wn.OnlyNode node = Node.Child( typedRuleSet.Structure.DeletingIncomingEvent );
-				DeletingIncomingEvent ret = TypedRuleSet.DeletingIncomingEvent.New( typedRuleSet, node );
+				DeletingIncomingEvent ret = Norrizo.Ralvivia.TypedRuleSet.DeletingIncomingEvent.New( typedRuleSet, node );
 				return ret;
 			}
 		}
 		public DeletingIncomingEvent InsertDeletingIncomingEvent()
 		{
 			wn.OnlyNode node = Node.InsertChild( typedRuleSet.Structure.DeletingIncomingEvent );
-			return TypedRuleSet.DeletingIncomingEvent.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.DeletingIncomingEvent.New( typedRuleSet, node );
 		}
 		public UpdatingIncomingEvent UpdatingIncomingEvent
 		{
 			get
 			{
 				wn.OnlyNode node = Node.Child( typedRuleSet.Structure.UpdatingIncomingEvent );
-				UpdatingIncomingEvent ret = TypedRuleSet.UpdatingIncomingEvent.New( typedRuleSet, node );
+				UpdatingIncomingEvent ret = Norrizo.Ralvivia.TypedRuleSet.UpdatingIncomingEvent.New( typedRuleSet, node );
 				return ret;
 			}
 		}
 		public UpdatingIncomingEvent InsertUpdatingIncomingEvent()
 		{
 			wn.OnlyNode node = Node.InsertChild( typedRuleSet.Structure.UpdatingIncomingEvent );
-			return TypedRuleSet.UpdatingIncomingEvent.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.UpdatingIncomingEvent.New( typedRuleSet, node );
 		}
 		public OneToOneEvaluator OneToOneEvaluator( InsertingUpdatingOutgoingNodeAction insertingUpdatingOutgoingNodeAction )
 		{
@@ -1374,7 +1374,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.Child( typedRuleSet.Structure.OneToOneEvaluator__Kind, insertingUpdatingOutgoingNodeAction.Node );
-			OneToOneEvaluator ret = TypedRuleSet.OneToOneEvaluator.New( typedRuleSet, node );
+			OneToOneEvaluator ret = Norrizo.Ralvivia.TypedRuleSet.OneToOneEvaluator.New( typedRuleSet, node );
 			return ret;
 		}
 		public OneToOneEvaluators OneToOneEvaluators
@@ -1384,7 +1384,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<OneToOneEvaluator> list = new List<OneToOneEvaluator>();
 				foreach( wn.LinkNode linkNode in Node.Children( typedRuleSet.Structure.OneToOneEvaluator__Kind ) )
 				{
-					list.Add( TypedRuleSet.OneToOneEvaluator.New( typedRuleSet, linkNode ) );
+					list.Add( Norrizo.Ralvivia.TypedRuleSet.OneToOneEvaluator.New( typedRuleSet, linkNode ) );
 				}
 				return new OneToOneEvaluators( typedRuleSet, list );
 			}
@@ -1397,7 +1397,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.InsertChild( typedRuleSet.Structure.OneToOneEvaluator, typedRuleSet.Structure.OneToOneEvaluator__Kind, new wn.Node[] { insertingUpdatingOutgoingNodeAction.Node } );
-			return TypedRuleSet.OneToOneEvaluator.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.OneToOneEvaluator.New( typedRuleSet, node );
 		}
 		public Printing Printing( string name )
 		{
@@ -1407,7 +1407,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.TreeNode node = Node.Child( typedRuleSet.Structure.Printing, name );
-			return TypedRuleSet.Printing.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.Printing.New( typedRuleSet, node );
 		}
 		public Printings Printings
 		{
@@ -1416,7 +1416,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<Printing> list = new List<Printing>();
 				foreach( wn.TreeNode treeNode in Node.Children( typedRuleSet.Structure.Printing ) )
 				{
-					list.Add( TypedRuleSet.Printing.New( typedRuleSet, treeNode ) );
+					list.Add( Norrizo.Ralvivia.TypedRuleSet.Printing.New( typedRuleSet, treeNode ) );
 				}
 				return new Printings( typedRuleSet, list );
 			}
@@ -1433,7 +1433,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			wn.TreeNode node = Node.InsertChild( typedRuleSet.Structure.Printing, name,
 				new wn.FieldValue( typedRuleSet.Structure.Printing__GeneratedFileSuffix, generatedFileSuffix ),
 				new wn.FieldValue( typedRuleSet.Structure.Printing__FileName, fileName ) );
-			return TypedRuleSet.Printing.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.Printing.New( typedRuleSet, node );
 		}
 		#endregion
 		#region Referring nodes
@@ -1591,7 +1591,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.TreeNode node = Node.Child( typedRuleSet.Structure.Vertex, path );
-			if( node != null && node.Is( typedRuleSet.Structure.HeapWayVertex ) ) return TypedRuleSet.HeapWayVertex.New( typedRuleSet, node );
+			if( node != null && node.Is( typedRuleSet.Structure.HeapWayVertex ) ) return Norrizo.Ralvivia.TypedRuleSet.HeapWayVertex.New( typedRuleSet, node );
 			else return null;
 		}
 		public HeapWayVertices HeapWayVertices
@@ -1601,7 +1601,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<HeapWayVertex> list = new List<HeapWayVertex>();
 				foreach( wn.TreeNode treeNode in Node.Children( typedRuleSet.Structure.Vertex ) )
 				{
-					if( treeNode.Is( typedRuleSet.Structure.HeapWayVertex ) ) list.Add( TypedRuleSet.HeapWayVertex.New( typedRuleSet, treeNode ) );
+					if( treeNode.Is( typedRuleSet.Structure.HeapWayVertex ) ) list.Add( Norrizo.Ralvivia.TypedRuleSet.HeapWayVertex.New( typedRuleSet, treeNode ) );
 				}
 				return new HeapWayVertices( typedRuleSet, list );
 			}
@@ -1614,7 +1614,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.TreeNode node = Node.InsertChild( typedRuleSet.Structure.HeapWayVertex, path );
-			return TypedRuleSet.HeapWayVertex.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.HeapWayVertex.New( typedRuleSet, node );
 		}
 		public HeapGuiVertex HeapGuiVertex( string path )
 		{
@@ -1624,7 +1624,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.TreeNode node = Node.Child( typedRuleSet.Structure.Vertex, path );
-			if( node != null && node.Is( typedRuleSet.Structure.HeapGuiVertex ) ) return TypedRuleSet.HeapGuiVertex.New( typedRuleSet, node );
+			if( node != null && node.Is( typedRuleSet.Structure.HeapGuiVertex ) ) return Norrizo.Ralvivia.TypedRuleSet.HeapGuiVertex.New( typedRuleSet, node );
 			else return null;
 		}
 		public HeapGuiVertices HeapGuiVertices
@@ -1634,7 +1634,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<HeapGuiVertex> list = new List<HeapGuiVertex>();
 				foreach( wn.TreeNode treeNode in Node.Children( typedRuleSet.Structure.Vertex ) )
 				{
-					if( treeNode.Is( typedRuleSet.Structure.HeapGuiVertex ) ) list.Add( TypedRuleSet.HeapGuiVertex.New( typedRuleSet, treeNode ) );
+					if( treeNode.Is( typedRuleSet.Structure.HeapGuiVertex ) ) list.Add( Norrizo.Ralvivia.TypedRuleSet.HeapGuiVertex.New( typedRuleSet, treeNode ) );
 				}
 				return new HeapGuiVertices( typedRuleSet, list );
 			}
@@ -1648,7 +1648,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endregion Contracts
 			wn.TreeNode node = Node.InsertChild( typedRuleSet.Structure.HeapGuiVertex, path,
 				new wn.StateNode( typedRuleSet.Structure.GuiVertex__ReferencedWayVertex, referencedWayVertex == null ? null : referencedWayVertex.Node ) );
-			return TypedRuleSet.HeapGuiVertex.New( typedRuleSet, node );
+			return Norrizo.Ralvivia.TypedRuleSet.HeapGuiVertex.New( typedRuleSet, node );
 		}
 		public HeapVertex HeapVertex( string path )
 		{
@@ -1681,7 +1681,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.Child( typedRuleSet.Structure.View__Kind, heapWayVertex.Node );
-			HeapView ret = TypedRuleSet.HeapView.New( typedRuleSet, node );
+			HeapView ret = Norrizo.Ralvivia.TypedRuleSet.HeapView.New( typedRuleSet, node );
 			return ret;
 		}
 		public HeapViews HeapViews
@@ -1691,7 +1691,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<HeapView> list = new List<HeapView>();
 				foreach( wn.LinkNode linkNode in Node.Children( typedRuleSet.Structure.View__Kind ) )
 				{
-					if( linkNode.Is( typedRuleSet.Structure.HeapView ) ) list.Add( TypedRuleSet.HeapView.New( typedRuleSet, linkNode ) );
+					if( linkNode.Is( typedRuleSet.Structure.HeapView ) ) list.Add( Norrizo.Ralvivia.TypedRuleSet.HeapView.New( typedRuleSet, linkNode ) );
 				}
 				return new HeapViews( typedRuleSet, list );
 			}
@@ -1704,7 +1704,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 #endif
 #endregion Contracts
 			wn.LinkNode node = Node.Child( typedRuleSet.Structure.OneToOneEvaluator__Kind, insertingUpdatingOutgoingNodeAction.Node );
-			HeapEvaluator ret = TypedRuleSet.HeapEvaluator.New( typedRuleSet, node );
+			HeapEvaluator ret = Norrizo.Ralvivia.TypedRuleSet.HeapEvaluator.New( typedRuleSet, node );
 			return ret;
 		}
 		public HeapEvaluators HeapEvaluators
@@ -1714,7 +1714,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				List<HeapEvaluator> list = new List<HeapEvaluator>();
 				foreach( wn.LinkNode linkNode in Node.Children( typedRuleSet.Structure.OneToOneEvaluator__Kind ) )
 				{
-					if( linkNode.Is( typedRuleSet.Structure.HeapEvaluator ) ) list.Add( TypedRuleSet.HeapEvaluator.New( typedRuleSet, linkNode ) );
+					if( linkNode.Is( typedRuleSet.Structure.HeapEvaluator ) ) list.Add( Norrizo.Ralvivia.TypedRuleSet.HeapEvaluator.New( typedRuleSet, linkNode ) );
 				}
 				return new HeapEvaluators( typedRuleSet, list );
 			}

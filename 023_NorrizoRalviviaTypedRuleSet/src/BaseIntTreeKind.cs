@@ -3,7 +3,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 	using System.Collections.Generic;
 	using System.ComponentModel;
 	using Norrizo.Ralvivia.WritableNodeSet;
-	using Norrizo.Ralvivia.Data;
+	using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+	using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 	using Norrizo.Ralvivia.Expression;
 
 	/// <summary>
@@ -881,7 +882,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 					tmpResultOfExpression = this.typedRuleSet.Global.Kind.NeighborhoodKindsExpression.Evaluate(this.Node, completed);
 				}
 				foreach (TreeNode treeNodeResultOfExpression in tmpResultOfExpression) {
-					resultOfExpression.Add((Kind)this._InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
+					resultOfExpression.Add((Kind)_InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
 				}
 				return new Kinds(this.TypedRuleSet, resultOfExpression);
 			}
@@ -917,7 +918,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 					tmpResultOfExpression = this.typedRuleSet.Global.Kind.GetChildOnlyMandatoryKindsExpression.Evaluate(this.Node, completed);
 				}
 				foreach (TreeNode treeNodeResultOfExpression in tmpResultOfExpression) {
-					resultOfExpression.Add((MandatoryOnlyKind)this._InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
+					resultOfExpression.Add((MandatoryOnlyKind)_InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
 				}
 				return new MandatoryOnlyKinds(this.TypedRuleSet, resultOfExpression);
 			}
@@ -931,7 +932,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 					tmpResultOfExpression = this.typedRuleSet.Global.Kind.GetChildMandatoryKindsExpression.Evaluate(this.Node, completed);
 				}
 				foreach (TreeNode treeNodeResultOfExpression in tmpResultOfExpression) {
-					resultOfExpression.Add((Kind)this._InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
+					resultOfExpression.Add((Kind)_InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
 				}
 				return new Kinds(this.TypedRuleSet, resultOfExpression);
 			}
@@ -945,7 +946,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 					tmpResultOfExpression = this.typedRuleSet.Global.Kind.GetMandatoryChildhoodExpression.Evaluate(this.Node, completed);
 				}
 				foreach (TreeNode treeNodeResultOfExpression in tmpResultOfExpression) {
-					resultOfExpression.Add((Kind)this._InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
+					resultOfExpression.Add((Kind)_InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
 				}
 				return new Kinds(this.TypedRuleSet, resultOfExpression);
 			}
@@ -962,7 +963,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 					tmpResultOfExpression = this.typedRuleSet.Global.Kind.GetOnlyChildhoodExpression.Evaluate(this.Node, completed);
 				}
 				foreach (TreeNode treeNodeResultOfExpression in tmpResultOfExpression) {
-					resultOfExpression.Add((OnlyKind)this._InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
+					resultOfExpression.Add((OnlyKind)_InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
 				}
 				return new OnlyKinds(this.TypedRuleSet, resultOfExpression);
 			}
@@ -979,7 +980,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 					tmpResultOfExpression = this.typedRuleSet.Global.Kind.GetHeapChildhoodExpression.Evaluate(this.Node, completed);
 				}
 				foreach (TreeNode treeNodeResultOfExpression in tmpResultOfExpression) {
-					resultOfExpression.Add((HeapKind)this._InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
+					resultOfExpression.Add((HeapKind)_InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
 				}
 				return new HeapKinds(this.TypedRuleSet, resultOfExpression);
 			}
@@ -993,7 +994,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 					tmpResultOfExpression = this.typedRuleSet.Global.Kind.GetCoreKindsExpression.Evaluate(this.Node, completed);
 				}
 				foreach (TreeNode treeNodeResultOfExpression in tmpResultOfExpression) {
-					resultOfExpression.Add((Kind)this._InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
+					resultOfExpression.Add((Kind)_InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
 				}
 				return new Kinds(this.TypedRuleSet, resultOfExpression);
 			}
@@ -1007,7 +1008,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 					tmpResultOfExpression = this.typedRuleSet.Global.Kind.GetAllCoreKindsExpression.Evaluate(this.Node, completed);
 				}
 				foreach (TreeNode treeNodeResultOfExpression in tmpResultOfExpression) {
-					resultOfExpression.Add((Kind)this._InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
+					resultOfExpression.Add((Kind)_InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
 				}
 				return new Kinds(this.TypedRuleSet, resultOfExpression);
 			}
@@ -1042,7 +1043,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 					tmpResultOfExpression = this.typedRuleSet.Global.Kind.GetModeKindsExpression.Evaluate(this.Node, completed);
 				}
 				foreach (TreeNode treeNodeResultOfExpression in tmpResultOfExpression) {
-					resultOfExpression.Add((ModeKind)this._InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
+					resultOfExpression.Add((ModeKind)_InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
 				}
 				return new ModeKinds(this.TypedRuleSet, resultOfExpression);
 			}
@@ -1056,7 +1057,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 					tmpResultOfExpression = this.typedRuleSet.Global.Kind.GetAllModeKindsExpression.Evaluate(this.Node, completed);
 				}
 				foreach (TreeNode treeNodeResultOfExpression in tmpResultOfExpression) {
-					resultOfExpression.Add((Kind)this._InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
+					resultOfExpression.Add((Kind)_InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
 				}
 				return new Kinds(this.TypedRuleSet, resultOfExpression);
 			}
@@ -1072,7 +1073,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 				using (ReadableUsableTransaction completed = new ReadableUsableTransaction(typedRuleSet.WritableNodeSet.NodeSet)) {
 					resultOfExpression = (TreeNode)this.typedRuleSet.Global.Kind.GetBaseKindExpression.Evaluate(this.Node, completed);
 				}
-				return (BaseKind)this._InterfaceManager.KindNew(base.TypedRuleSet, resultOfExpression);
+				return (BaseKind)_InterfaceManager.KindNew(base.TypedRuleSet, resultOfExpression);
 			}
 		}
 
@@ -1084,7 +1085,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 					tmpResultOfExpression = this.typedRuleSet.Global.Kind.GetOnlyAndHeapKindsExpression.Evaluate(this.Node, completed);
 				}
 				foreach (TreeNode treeNodeResultOfExpression in tmpResultOfExpression) {
-					resultOfExpression.Add((Kind)this._InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
+					resultOfExpression.Add((Kind)_InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
 				}
 				return new Kinds(this.TypedRuleSet, resultOfExpression);
 			}
@@ -1098,7 +1099,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 					tmpResultOfExpression = this.typedRuleSet.Global.Kind.GetOneToOneKindsExpression.Evaluate(this.Node, completed);
 				}
 				foreach (TreeNode treeNodeResultOfExpression in tmpResultOfExpression) {
-					resultOfExpression.Add((Kind)this._InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
+					resultOfExpression.Add((Kind)_InterfaceManager.KindNew(base.TypedRuleSet, treeNodeResultOfExpression));
 				}
 				return new Kinds(this.TypedRuleSet, resultOfExpression);
 			}
@@ -1111,7 +1112,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		public Kind ParentKind {
 			get {
 				TreeNode resultOfExpression = (TreeNode)(this.TreeNode[this.typedRuleSet.Structure.MonoParentKind__ParentKind]);
-				return this._InterfaceManager.KindNew(this.typedRuleSet, resultOfExpression);
+				return _InterfaceManager.KindNew(this.typedRuleSet, resultOfExpression);
 			}
 
 			set {
@@ -1194,7 +1195,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		private List<ModeMonoParentKind> ModeMonoParentKinds_Convert(IEnumerable<Node> kindNodes) {
 			List<ModeMonoParentKind> returnedList = new List<ModeMonoParentKind>();
 			foreach (Node kindNode in kindNodes) {
-				returnedList.Add((ModeMonoParentKind)this._InterfaceManager.KindNew(this.typedRuleSet, (TreeNode)kindNode));
+				returnedList.Add((ModeMonoParentKind)_InterfaceManager.KindNew(this.typedRuleSet, (TreeNode)kindNode));
 			}
 			return returnedList;
 		}
@@ -1388,14 +1389,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		/// </summary>
 		public Vertex Vertex(string path) {
 			TreeNode vertexChildKeyKind = this.Node.Child(this.typedRuleSet.Structure.Vertex, path);
-			return this._InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
+			return _InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
 		}
 
 		public Vertices Vertices {
 			get {
 				List<Vertex> returnedValue = new List<Vertex>();
 				foreach (TreeNode vertexTreeNode in this.Node.Children(this.typedRuleSet.Structure.Vertex)) {
-					returnedValue.Add(this._InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
+					returnedValue.Add(_InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
 				}
 				return new Vertices(this.typedRuleSet, returnedValue);
 			}
@@ -1419,7 +1420,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		public WayVertex WayVertex(string path) {
 			TreeNode vertexChildKeyKind = this.Node.Child(this.typedRuleSet.Structure.Vertex, path);
 			if (vertexChildKeyKind != null && vertexChildKeyKind.Is(this.typedRuleSet.Structure.WayVertex)) {
-				return (WayVertex)this._InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
+				return (WayVertex)_InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
 			} else {
 				return null;
 			}
@@ -1430,7 +1431,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 				List<WayVertex> returnedValue = new List<WayVertex>();
 				foreach (TreeNode vertexTreeNode in this.Node.Children(this.typedRuleSet.Structure.Vertex)) {
 					if (vertexTreeNode.Is(this.typedRuleSet.Structure.WayVertex)) {
-						returnedValue.Add((WayVertex)this._InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
+						returnedValue.Add((WayVertex)_InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
 					}
 				}
 				return new WayVertices(this.typedRuleSet, returnedValue);
@@ -1440,7 +1441,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		public GuiVertex GuiVertex(string path) {
 			TreeNode vertexChildKeyKind = this.Node.Child(this.typedRuleSet.Structure.Vertex, path);
 			if (vertexChildKeyKind != null && vertexChildKeyKind.Is(this.typedRuleSet.Structure.GuiVertex)) {
-				return (GuiVertex)this._InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
+				return (GuiVertex)_InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
 			} else {
 				return null;
 			}
@@ -1451,7 +1452,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 				List<GuiVertex> returnedValue = new List<GuiVertex>();
 				foreach (TreeNode vertexTreeNode in this.Node.Children(this.typedRuleSet.Structure.Vertex)) {
 					if (vertexTreeNode.Is(this.typedRuleSet.Structure.GuiVertex)) {
-						returnedValue.Add((GuiVertex)this._InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
+						returnedValue.Add((GuiVertex)_InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
 					}
 				}
 				return new GuiVertices(this.typedRuleSet, returnedValue);
@@ -1605,7 +1606,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		private List<MonoParentKind> ChildMonoParentKinds_Convert(IEnumerable<Node> kindNodes) {
 			List<MonoParentKind> returnedList = new List<MonoParentKind>();
 			foreach (Node kindNode in kindNodes) {
-				returnedList.Add((MonoParentKind)this._InterfaceManager.KindNew(this.typedRuleSet, (TreeNode)kindNode));
+				returnedList.Add((MonoParentKind)_InterfaceManager.KindNew(this.typedRuleSet, (TreeNode)kindNode));
 			}
 			return returnedList;
 		}
@@ -1718,7 +1719,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		public MonoParentWayVertex MonoParentWayVertex(string path) {
 			TreeNode vertexChildKeyKind = this.Node.Child(this.typedRuleSet.Structure.Vertex, path);
 			if (vertexChildKeyKind != null && vertexChildKeyKind.Is(this.typedRuleSet.Structure.MonoParentWayVertex)) {
-				return (MonoParentWayVertex)this._InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
+				return (MonoParentWayVertex)_InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
 			} else {
 				return null;
 			}
@@ -1729,7 +1730,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 				List<MonoParentWayVertex> returnedValue = new List<MonoParentWayVertex>();
 				foreach (TreeNode vertexTreeNode in this.Node.Children(this.typedRuleSet.Structure.Vertex)) {
 					if (vertexTreeNode.Is(this.typedRuleSet.Structure.MonoParentWayVertex)) {
-						returnedValue.Add((MonoParentWayVertex)this._InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
+						returnedValue.Add((MonoParentWayVertex)_InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
 					}
 				}
 				return new MonoParentWayVertices(this.typedRuleSet, returnedValue);
@@ -1746,7 +1747,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		public MonoParentGuiVertex MonoParentGuiVertex(string path) {
 			TreeNode vertexChildKeyKind = this.Node.Child(this.typedRuleSet.Structure.Vertex, path);
 			if (vertexChildKeyKind != null && vertexChildKeyKind.Is(this.typedRuleSet.Structure.MonoParentGuiVertex)) {
-				return (MonoParentGuiVertex)this._InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
+				return (MonoParentGuiVertex)_InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
 			} else {
 				return null;
 			}
@@ -1757,7 +1758,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 				List<MonoParentGuiVertex> returnedValue = new List<MonoParentGuiVertex>();
 				foreach (TreeNode vertexTreeNode in this.Node.Children(this.typedRuleSet.Structure.Vertex)) {
 					if (vertexTreeNode.Is(this.typedRuleSet.Structure.MonoParentGuiVertex)) {
-						returnedValue.Add((MonoParentGuiVertex)this._InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
+						returnedValue.Add((MonoParentGuiVertex)_InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
 					}
 				}
 				return new MonoParentGuiVertices(this.typedRuleSet, returnedValue);
@@ -1773,7 +1774,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		public MonoParentVertex MonoParentVertex(string path) {
 			TreeNode vertexChildKeyKind = this.Node.Child(this.typedRuleSet.Structure.Vertex, path);
 			if (vertexChildKeyKind != null && vertexChildKeyKind.Is(this.typedRuleSet.Structure.MonoParentVertex)) {
-				return (MonoParentVertex)this._InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
+				return (MonoParentVertex)_InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
 			} else {
 				return null;
 			}
@@ -1784,7 +1785,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 				List<MonoParentVertex> returnedValue = new List<MonoParentVertex>();
 				foreach (TreeNode vertexTreeNode in this.Node.Children(this.typedRuleSet.Structure.Vertex)) {
 					if (vertexTreeNode.Is(this.typedRuleSet.Structure.MonoParentVertex)) {
-						returnedValue.Add((MonoParentVertex)this._InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
+						returnedValue.Add((MonoParentVertex)_InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
 					}
 				}
 				return new MonoParentVertices(this.typedRuleSet, returnedValue);
@@ -1889,7 +1890,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		public TreeVertex TreeVertex(string path) {
 			TreeNode vertexChildKeyKind = this.Node.Child(this.typedRuleSet.Structure.Vertex, path);
 			if (vertexChildKeyKind != null && vertexChildKeyKind.Is(this.typedRuleSet.Structure.TreeVertex)) {
-				return (TreeVertex)this._InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
+				return (TreeVertex)_InterfaceManager.VertexNew(this.typedRuleSet, vertexChildKeyKind);
 			} else {
 				return null;
 			}
@@ -1900,7 +1901,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 				List<TreeVertex> returnedValue = new List<TreeVertex>();
 				foreach (TreeNode vertexTreeNode in this.Node.Children(this.typedRuleSet.Structure.Vertex)) {
 					if (vertexTreeNode.Is(this.typedRuleSet.Structure.TreeVertex)) {
-						returnedValue.Add((TreeVertex)this._InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
+						returnedValue.Add((TreeVertex)_InterfaceManager.VertexNew(this.typedRuleSet, vertexTreeNode));
 					}
 				}
 				return new TreeVertices(this.typedRuleSet, returnedValue);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Data;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 
@@ -1195,14 +1196,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         }
         
         /// <summary>
-        /// The single RalviviaClass heap child of this node.
+        /// The single DsetaClass heap child of this node.
         /// </summary>
-        public RalviviaClass RalviviaClass
+        public DsetaClass DsetaClass
         {
             get
             {
-                HeapNode heap = Node.Child(typedRuleSet.Structure.RalviviaClass);
-                RalviviaClass result = Norrizo.Ralvivia.TypedRuleSet.RalviviaClass.New(typedRuleSet, heap);
+                HeapNode heap = Node.Child(typedRuleSet.Structure.DsetaClass);
+                DsetaClass result = Norrizo.Ralvivia.TypedRuleSet.DsetaClass.New(typedRuleSet, heap);
                 return result;
             }
         }

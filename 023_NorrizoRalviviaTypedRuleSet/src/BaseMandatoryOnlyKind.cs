@@ -1,5 +1,5 @@
 using System;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 namespace Norrizo.Ralvivia.TypedRuleSet
@@ -1647,13 +1647,13 @@ public class BaseMandatoryOnlyKind: __TypedRuleSetObject, BaseOnlyKind, BaseMono
 		return list;
 		}
 
-	public Norrizo.Ralvivia.TypedRuleSet.RalviviaClass RalviviaClass
+	public Norrizo.Ralvivia.TypedRuleSet.DsetaClass DsetaClass
 		{
 		get
 			{
 			// From Order = -1 in Kind of type Kind
-			HeapNode heapNode = this.Node.Child(typedRuleSet.Structure.RalviviaClass);
-			RalviviaClass ralviviaObject = Norrizo.Ralvivia.TypedRuleSet.RalviviaClass.New(typedRuleSet, heapNode);	
+			HeapNode heapNode = this.Node.Child(typedRuleSet.Structure.DsetaClass);
+			DsetaClass ralviviaObject = Norrizo.Ralvivia.TypedRuleSet.DsetaClass.New(typedRuleSet, heapNode);	
 			return ralviviaObject;
 			}
 		}

@@ -1,6 +1,5 @@
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Expression;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Tools.Common;
 using System.Collections.Generic;
@@ -632,24 +631,24 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 
 
-		public RalviviaClasses RalviviaClasses
+		public DsetaClasses DsetaClasses
 		{
 			get
 			{
-				UniqueLinkedList<RalviviaClass> v_SelectedNodes = new UniqueLinkedList<RalviviaClass>();
+				UniqueLinkedList<DsetaClass> v_SelectedNodes = new UniqueLinkedList<DsetaClass>();
 				HeapNode HeapNode;
 				foreach ( BaseMonoParentKind BaseMonoParentKind in this )
 				{
 					// Child yields at most one node and null when it is absent. Items without that
 					// child add nothing, so the result can be shorter than this list and is not
 					// index-aligned with it.
-					HeapNode = BaseMonoParentKind.Node.Child(this.typedRuleSet.Structure.RalviviaClass);
+					HeapNode = BaseMonoParentKind.Node.Child(this.typedRuleSet.Structure.DsetaClass);
 					if ( HeapNode != null )
 					{
-						v_SelectedNodes.Add(RalviviaClass.New(this.typedRuleSet, HeapNode));
+						v_SelectedNodes.Add(DsetaClass.New(this.typedRuleSet, HeapNode));
 					}
 				}
-				return new RalviviaClasses(typedRuleSet, v_SelectedNodes);
+				return new DsetaClasses(typedRuleSet, v_SelectedNodes);
 			}
 		}
 
@@ -756,7 +755,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				foreach ( BaseMonoParentKind BaseMonoParentKind in this )
 				{
 					// A missing event node gives null and is skipped, so the count can be lower
-					// than the item count, as in RalviviaClasses.
+					// than the item count, as in DsetaClasses.
 					OnlyNode = BaseMonoParentKind.Node.Child(this.typedRuleSet.Structure.InsertingIncomingEvent);
 					if ( OnlyNode != null )
 					{

@@ -1,7 +1,8 @@
 #pragma warning disable 0108, 0114
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Data;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.WritableNodeSet;
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
@@ -1076,10 +1077,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         /// <summary>
         /// The heap child for the class settings. It is null if the child has not been created.
         /// </summary>
-        public RalviviaClass RalviviaClass {
+        public DsetaClass DsetaClass {
             get {
-                Norrizo.Ralvivia.WritableNodeSet.HeapNode ralviviaClassHeapNode = Node.Child(typedRuleSet.Structure.RalviviaClass);
-                RalviviaClass ralviviaClass = Norrizo.Ralvivia.TypedRuleSet.RalviviaClass.New(typedRuleSet, ralviviaClassHeapNode);
+                Norrizo.Ralvivia.WritableNodeSet.HeapNode ralviviaClassHeapNode = Node.Child(typedRuleSet.Structure.DsetaClass);
+                DsetaClass ralviviaClass = Norrizo.Ralvivia.TypedRuleSet.DsetaClass.New(typedRuleSet, ralviviaClassHeapNode);
                 return ralviviaClass;
             }
         }

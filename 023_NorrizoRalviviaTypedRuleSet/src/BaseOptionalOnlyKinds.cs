@@ -1,25 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.Expression.Expression;
-using _Real = Norrizo.Ralvivia.Expression.Expression._Real;
-using _Integer = Norrizo.Ralvivia.Expression.Expression._Integer;
-using _Boolean = Norrizo.Ralvivia.Expression.Expression._Boolean;
-using _Object = Norrizo.Ralvivia.Expression.Expression._Object;
-using _String = Norrizo.Ralvivia.Expression.Expression._String;
 using TreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
 using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 using OnlyNode = Norrizo.Ralvivia.WritableNodeSet.OnlyNode;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 using NodeList = Norrizo.Ralvivia.WritableNodeSet.NodeList;
-using Variant = Norrizo.Ralvivia.WritableNodeSet.Variant;
-using WritableVariant = Norrizo.Ralvivia.WritableNodeSet.WritableVariant;
-using UpdatingProcessor = Norrizo.Ralvivia.WritableNodeSet.UpdatingProcessor;
-using UpdatingNodeSet = Norrizo.Ralvivia.WritableNodeSet.UpdatingNodeSet;
-using ImportingProcessor = Norrizo.Ralvivia.WritableNodeSet.ImportingProcessor;
-using ImportingNodeSet = Norrizo.Ralvivia.WritableNodeSet.ImportingNodeSet;
-using ExportingProcessor = Norrizo.Ralvivia.WritableNodeSet.ExportingProcessor;
-using ExportingNodeSet = Norrizo.Ralvivia.WritableNodeSet.ExportingNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

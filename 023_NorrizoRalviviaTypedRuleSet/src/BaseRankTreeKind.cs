@@ -3,7 +3,8 @@ using System.Collections.Generic;
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
     using System;
-    using Norrizo.Ralvivia.Data;
+    using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+    using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
     using Norrizo.Ralvivia.WritableNodeSet;
 
     /// <summary>
@@ -1236,12 +1237,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         /// <summary>
         /// Singleton child with no key. Returns null through New when it is absent.
         /// </summary>
-        public RalviviaClass RalviviaClass
+        public DsetaClass DsetaClass
         {
             get
             {
-                var node = Node.Child(typedRuleSet.Structure.RalviviaClass);
-                var result = Norrizo.Ralvivia.TypedRuleSet.RalviviaClass.New(typedRuleSet, node);
+                var node = Node.Child(typedRuleSet.Structure.DsetaClass);
+                var result = Norrizo.Ralvivia.TypedRuleSet.DsetaClass.New(typedRuleSet, node);
                 return result;
             }
         }

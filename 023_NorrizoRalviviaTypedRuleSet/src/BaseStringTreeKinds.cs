@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Norrizo.Tools.Common;
 using System.Drawing;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

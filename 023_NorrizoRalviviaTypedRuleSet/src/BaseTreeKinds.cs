@@ -4,7 +4,6 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 	using System.Collections.Generic;
 	
 	using Norrizo.Tools.Common;
-	using Norrizo.Ralvivia.Common;
 	using Norrizo.Ralvivia.WritableNodeSet;
 	using Norrizo.Ralvivia.Multithreading;
 	
@@ -837,22 +836,22 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		
 		/// <summary>
 		/// Same optional-child pattern as the incoming events, but Child here yields a HeapNode
-		/// rather than an OnlyNode. Members without a RalviviaClass child are skipped.
+		/// rather than an OnlyNode. Members without a DsetaClass child are skipped.
 		/// </summary>
-		public RalviviaClasses RalviviaClasses
+		public DsetaClasses DsetaClasses
 		{
 			get
 			{
-				UniqueLinkedList<RalviviaClass> container = new UniqueLinkedList<RalviviaClass>();
+				UniqueLinkedList<DsetaClass> container = new UniqueLinkedList<DsetaClass>();
 				foreach (BaseTreeKind baseTreeKind in this)
 				{
-					HeapNode node = baseTreeKind.Node.Child(this.typedRuleSet.Structure.RalviviaClass);
+					HeapNode node = baseTreeKind.Node.Child(this.typedRuleSet.Structure.DsetaClass);
 					if (node != null)
 					{
-						container.Add(RalviviaClass.New(this.typedRuleSet, node));
+						container.Add(DsetaClass.New(this.typedRuleSet, node));
 					}
 				}
-				return new RalviviaClasses(this.typedRuleSet, container);
+				return new DsetaClasses(this.typedRuleSet, container);
 			}
 		}
 		

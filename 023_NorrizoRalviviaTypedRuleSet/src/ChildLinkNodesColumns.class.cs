@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Expression;
-using Norrizo.Tools.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.TypedRuleSet;
 //AutoCodeStart:Usings;End
 

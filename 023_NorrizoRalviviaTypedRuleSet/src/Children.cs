@@ -6,7 +6,6 @@ namespace Norrizo.Ralvivia.TypedRuleSet
     using Norrizo.Ralvivia.WritableNodeSet;
     using Norrizo.Ralvivia.Expression;
     using Norrizo.Ralvivia.Multithreading;
-    using Norrizo.Ralvivia.Data;
 
     public partial class TypedRuleSet
     {

@@ -6,7 +6,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet
     using Norrizo.Ralvivia.WritableNodeSet;
     using Norrizo.Ralvivia.Expression;
     using Norrizo.Ralvivia.Multithreading;
-    using Norrizo.Ralvivia.Data;
+    using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+    using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 
     public partial class TypedRuleSet
     {

@@ -196,7 +196,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         {
           // Role kinds are found through a KeyKind-keyed link. The key must convert to KeyKind,
           // and each child must be a LinkNode, or the casts throw.
-          foreach (Node child in item.Node.Children((KeyKind)this.typedRuleSet.Structure.ClientAddOnRoleKind__ClientAddOn))
+          foreach (Node child in item.Node.Children((Norrizo.Ralvivia.WritableNodeSet.KeyKind)this.typedRuleSet.Structure.ClientAddOnRoleKind__ClientAddOn))
           {
             linkNode = (LinkNode)child;
             // An add-on can add zero or many role kinds, so the result size need not match this

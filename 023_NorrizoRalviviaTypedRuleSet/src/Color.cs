@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using Norrizo.Ralvivia;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Common;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
 
 namespace Norrizo.Ralvivia.TypedRuleSet {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.CoreMetaCore;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.WritableNodeSet;
 

@@ -1196,33 +1196,33 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			return Norrizo.Ralvivia.TypedRuleSet.InheritanceLayer.New(typedRuleSet,node);
 		}
 		/// <summary>
-		/// Returns the RalviviaClassFilter with the specified code.
+		/// Returns the DsetaClassFilter with the specified code.
 		/// </summary>
-		public RalviviaClassFilter RalviviaClassFilter(string code)
+		public DsetaClassFilter DsetaClassFilter(string code)
 		{
-			TreeNode node=this.Node.Child(typedRuleSet.Structure.RalviviaClassFilter,code);
-			return Norrizo.Ralvivia.TypedRuleSet.RalviviaClassFilter.New(typedRuleSet,node);
+			TreeNode node=this.Node.Child(typedRuleSet.Structure.DsetaClassFilter,code);
+			return Norrizo.Ralvivia.TypedRuleSet.DsetaClassFilter.New(typedRuleSet,node);
 		}
 		/// <summary>
-		/// Gets the RalviviaClassFilters instance based on the current Config.
+		/// Gets the DsetaClassFilters instance based on the current Config.
 		/// </summary>
-		public RalviviaClassFilters RalviviaClassFilters
+		public DsetaClassFilters DsetaClassFilters
 		{
 			get 
 			{
-				List<RalviviaClassFilter> resultList=new List<RalviviaClassFilter>();
-				foreach(TreeNode node in this.Node.Children(typedRuleSet.Structure.RalviviaClassFilter))
-					resultList.Add(Norrizo.Ralvivia.TypedRuleSet.RalviviaClassFilter.New(typedRuleSet,node));
-				return new RalviviaClassFilters(typedRuleSet,resultList);
+				List<DsetaClassFilter> resultList=new List<DsetaClassFilter>();
+				foreach(TreeNode node in this.Node.Children(typedRuleSet.Structure.DsetaClassFilter))
+					resultList.Add(Norrizo.Ralvivia.TypedRuleSet.DsetaClassFilter.New(typedRuleSet,node));
+				return new DsetaClassFilters(typedRuleSet,resultList);
 			}
 		}
 		/// <summary>
-		/// Inserts a new RalviviaClassFilter in the current Config.
+		/// Inserts a new DsetaClassFilter in the current Config.
 		/// </summary>
-		public RalviviaClassFilter InsertRalviviaClassFilter(string code)
+		public DsetaClassFilter InsertDsetaClassFilter(string code)
 		{
-			TreeNode node=this.Node.InsertChild(typedRuleSet.Structure.RalviviaClassFilter,code);
-			return Norrizo.Ralvivia.TypedRuleSet.RalviviaClassFilter.New(typedRuleSet,node);
+			TreeNode node=this.Node.InsertChild(typedRuleSet.Structure.DsetaClassFilter,code);
+			return Norrizo.Ralvivia.TypedRuleSet.DsetaClassFilter.New(typedRuleSet,node);
 		}
 		/// <summary>
 		/// Returns the PropertyGroup with the specified kind.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Expresion;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 

@@ -91,7 +91,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         {
           // Children here is keyed by a KeyKind, so the Structure member must convert to KeyKind.
           // A failing reference conversion throws InvalidCastException.
-          foreach (Node child in item.Node.Children((KeyKind)this.typedRuleSet.Structure.ContributorNodeColumnContributor__ContributionLink))
+          foreach (Node child in item.Node.Children((Norrizo.Ralvivia.WritableNodeSet.KeyKind)this.typedRuleSet.Structure.ContributorNodeColumnContributor__ContributionLink))
           {
             // Every child under this key must be a LinkNode, or the cast throws. Each link can add
             // any number of contributors.

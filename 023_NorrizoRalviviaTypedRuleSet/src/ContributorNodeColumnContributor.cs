@@ -2,14 +2,8 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Norrizo.Ralvivia.Exceptions;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.NodeSet.FlatStructure;
-using Norrizo.Ralvivia.NodeSet.InboundDelta;
-using Norrizo.Ralvivia.Storage;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.TypedRuleSet.TypedRuleSetStructure;
 using ContributorNodeColumnContributorLinkNode = Norrizo.Ralvivia.WritableNodeSet.LinkNode;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Tools.Common;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Base;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.WritableNodeSet;
-using Norrizo.Tools.NodeSet;
-using Norrizo.Expression.Evaluation;
-using Norrizo.Expression.Schema;
-using Norrizo.Tools.Multithreading;
 using Norrizo.Ralvivia.TypedRuleSet;
 #pragma warning disable 649
 namespace Norrizo.Ralvivia.TypedRuleSet

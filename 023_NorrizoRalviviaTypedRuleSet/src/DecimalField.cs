@@ -1,6 +1,5 @@
 using System;
 using System.Drawing.Design;
-using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

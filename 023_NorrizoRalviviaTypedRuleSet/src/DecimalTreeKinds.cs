@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Multithreading;
 using Norrizo.Ralvivia;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Expression;

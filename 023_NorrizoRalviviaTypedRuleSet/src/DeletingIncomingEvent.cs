@@ -1,7 +1,6 @@
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
 	using System;
-	using Norrizo.Ralvivia.Data;
 	
 	using OnlyNode = Norrizo.Ralvivia.WritableNodeSet.OnlyNode;
 	using TreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;

@@ -1,4 +1,3 @@
-using static Norrizo.Ralvivia.TypedRuleSet.RulesWritableNodeSetHelper;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

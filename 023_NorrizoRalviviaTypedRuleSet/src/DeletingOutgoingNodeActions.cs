@@ -3,8 +3,6 @@ namespace Norrizo.Ralvivia.TypedRuleSet
   using System;
   using System.Collections.Generic;
   using Norrizo.Tools.Common;
-  using Norrizo.Tools.Multithreading;
-  using Norrizo.Analysis.Expression;
 
   /// <summary>
   /// Rule set writing node actions enumerator for kind DeletingOutgoingNodeAction .

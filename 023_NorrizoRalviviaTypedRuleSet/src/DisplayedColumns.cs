@@ -1,12 +1,7 @@
 using System.Collections.Generic;
-using Norrizo.Tools.Common.Multithreading;
 using Norrizo.Tools.Common;
 using System.Runtime.CompilerServices;
-using Norrizo.Ralvivia.NodeSetCommon;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Tools.Expression.ExpressionRoot;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Tools.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

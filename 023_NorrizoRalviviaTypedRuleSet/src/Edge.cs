@@ -1,6 +1,6 @@
 using System;
-using Norrizo.Ralvivia.Data;
-using static Norrizo.Ralvivia.TypedRuleSet.RulesWritableNodeSetHelper;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -1,6 +1,6 @@
 #region Using directives
 using System.Collections.Generic; using System;
-using Norrizo.Tools.Common; using Norrizo.Ralvivia.NodeSet; using Norrizo.Ralvivia.Expression;
+using Norrizo.Tools.Common;  using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.WritableNodeSet;
 #endregion
 namespace Norrizo.Ralvivia.TypedRuleSet

@@ -2,7 +2,6 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
     using System.Collections.Generic;
 
     using Norrizo.Ralvivia.Expression;
-    using Norrizo.NodeSet;
     using Norrizo.Tools.Common;
 
     public class ExternalFunctions: __TypedRuleSetObjectList<ExternalFunction> {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

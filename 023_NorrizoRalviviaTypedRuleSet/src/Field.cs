@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Base;
-using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 

@@ -1,7 +1,7 @@
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
 	using System;
-	using Norrizo.Ralvivia.Data;
+	using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 	
 	using TreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
 	using State = Norrizo.Ralvivia.WritableNodeSet.State;

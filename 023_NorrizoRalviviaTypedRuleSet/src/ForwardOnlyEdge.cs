@@ -1,6 +1,5 @@
 using System;
 
-using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 

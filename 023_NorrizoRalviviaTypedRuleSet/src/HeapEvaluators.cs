@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Expression.Internal;
-using Norrizo.Ralvivia.Expression.Languages;
-using Norrizo.Ralvivia.Common;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -1,7 +1,8 @@
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
 	using System;
-	using Norrizo.Ralvivia.Data;
+	using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+	using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 	
 	using TreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
 	using State = Norrizo.Ralvivia.WritableNodeSet.State;
@@ -320,7 +321,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		{
 			// Inserts an Edge child whose Edge__PreviousVertex link points at nextVertex and
 			// stores the version field on it.
-			var edgeLinkNode = this.Node.InsertChild(this.TypedRuleSet.Structure.Edge, this.TypedRuleSet.Structure.Edge__PreviousVertex, nextVertex.Node, this.TypedRuleSet.Structure.Edge__Version.Field(version));
+			var edgeLinkNode = this.Node.InsertChild(this.TypedRuleSet.Structure.Edge, this.TypedRuleSet.Structure.Edge__PreviousVertex, nextVertex.Node, new Norrizo.Ralvivia.WritableNodeSet.FieldValue(this.TypedRuleSet.Structure.Edge__Version, version));
 			return Edge.New(this.typedRuleSet, edgeLinkNode);
 		}
 		
@@ -352,7 +353,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		public Edge InsertPreviousEdge(Vertex previousVertex, string version)
 		{
 			// Mirror of InsertNextEdge: it links through Edge__NextVertex to previousVertex.
-			var edgeLinkNode = this.Node.InsertChild(this.TypedRuleSet.Structure.Edge, this.TypedRuleSet.Structure.Edge__NextVertex, previousVertex.Node, this.TypedRuleSet.Structure.Edge__Version.Field(version));
+			var edgeLinkNode = this.Node.InsertChild(this.TypedRuleSet.Structure.Edge, this.TypedRuleSet.Structure.Edge__NextVertex, previousVertex.Node, new Norrizo.Ralvivia.WritableNodeSet.FieldValue(this.TypedRuleSet.Structure.Edge__Version, version));
 			return Edge.New(this.typedRuleSet, edgeLinkNode);
 		}
 		#endregion Vertex__Members

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Expression;
 using Norrizo.Tools.Common;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

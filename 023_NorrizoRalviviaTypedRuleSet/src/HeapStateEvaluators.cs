@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.WritableNodeSet.Buffer;
-using Norrizo.Ralvivia.Expression.Node;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -1,12 +1,7 @@
-using Norrizo.Utility;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Xml;
 
-using Norrizo.Ralvivia.TypedNodeSet;
-using Norrizo.Ralvivia.TypedNodeSet.Reflection;
 using Norrizo.Ralvivia.TypedRuleSet.Global;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

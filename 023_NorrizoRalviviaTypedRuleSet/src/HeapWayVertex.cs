@@ -2,7 +2,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 
   using System.Collections.Generic;
   using Norrizo.Ralvivia.WritableNodeSet;
-  using Norrizo.Ralvivia.Data;
+  using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+  using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
   using Norrizo.Ralvivia.Multithreading;
 
   public class HeapWayVertex : __TypedRuleSetObject, WayVertex, HeapVertex, Vertex { // Norrizo.Ralvivia.TypedRuleSet.HeapWayVertex

@@ -1,5 +1,5 @@
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

@@ -1,28 +1,11 @@
 using System;
-using Norrizo.Ralvivia.Kernel;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.WritableNodeSet.VersionStandardTransaction;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.MultithreadingPower;
-using Norrizo.Ralvivia.MultithreadingPower.NodeVersionList;
-using Norrizo.Ralvivia.MultithreadingPower.WaitingVersionList;
-using Norrizo.Ralvivia.WritableNodeSetPower;
-using Norrizo.Ralvivia.Metamodel;
-using Norrizo.Ralvivia.Exception;
 using Name = System.String;
 using NativeId = System.Guid;
 using NativeName = System.String;
-using Norrizo.Ralvivia.Log;
-using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Kernel.NodeSet;
-using Norrizo.Ralvivia.Metamodel.Common;
-using Norrizo.Ralvivia.Common.Cloning;
-using Norrizo.Ralvivia.MultithreadingPower.Activities;
-using Norrizo.Ralvivia.MultithreadingPower.Pools;
-using Norrizo.Ralvivia.MultithreadingPower.Lanes;
-using Norrizo.Ralvivia.MultithreadingPower.Params;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
 namespace Norrizo.Ralvivia.TypedRuleSet {
 	public partial class Icon:__TypedRuleSetObject {

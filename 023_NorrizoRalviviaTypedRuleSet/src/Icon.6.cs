@@ -1,5 +1,5 @@
 using Norrizo.Ralvivia;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -1,12 +1,10 @@
 #region Using directives
 
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.NodeSet;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Application;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Implementation;
 using Norrizo.Ralvivia.TypedRuleSet;
 
 #endregion

@@ -1,6 +1,5 @@
 namespace Norrizo.Ralvivia.TypedRuleSet {
   using Norrizo.Ralvivia.WritableNodeSet;
-  using Norrizo.Ralvivia.Data;
   public partial class Icon : __TypedRuleSetObject {
     /// <summary>
     /// Node is typed as the base node, but the factory only builds an Icon from a TreeNode, so this

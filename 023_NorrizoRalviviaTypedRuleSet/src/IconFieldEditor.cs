@@ -1,5 +1,4 @@
 using System;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

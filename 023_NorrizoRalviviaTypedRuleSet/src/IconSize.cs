@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 

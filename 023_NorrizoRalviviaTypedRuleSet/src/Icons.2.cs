@@ -101,7 +101,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         foreach (Icon item in this) {
           // Every child link node of the filtering kind becomes one item, and an icon with no such
           // child adds nothing.
-          foreach (LinkNode iconFilteringNode in item.Node.Children((KeyKind) typedRuleSet.Structure.IconFiltering__Icon)) {
+          foreach (LinkNode iconFilteringNode in item.Node.Children((Norrizo.Ralvivia.WritableNodeSet.KeyKind) typedRuleSet.Structure.IconFiltering__Icon)) {
             setIconFiltering.Add(IconFiltering.New(typedRuleSet, iconFilteringNode));
           }
         }

@@ -1,10 +1,6 @@
-using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Binary;
-using Norrizo.Ralvivia.TreeDse;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Exchange;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Cache;
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
 		public partial class Icon : __TypedRuleSetObject

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.WritableNodeSet.Path;
 using Norrizo.Tools.Common;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Common;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 namespace Norrizo.Ralvivia.TypedRuleSet
 {    
     /// <summary>

@@ -3,13 +3,8 @@
 
 namespace Norrizo.Ralvivia.TypedRuleSet { 
 using System;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Collection;
-using Norrizo.Ralvivia.SubstitutionLanguage;
-using Norrizo.Ralvivia.Expression.SubstitutionLanguage;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 
 // Instance class InsertingIncomingEvent.
 public class InsertingIncomingEvent : __TypedRuleSetObject {

@@ -53,7 +53,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
           // Every child link node of the evaluator kind becomes one item, and an action with no
           // such child adds nothing. The structure member is cast to KeyKind to select those
           // children.
-          foreach (LinkNode keyKindEvaluatorNode in item.Node.Children((KeyKind) typedRuleSet.Structure.KeyKindEvaluator__InsertingLinkNodeAction)) {
+          foreach (LinkNode keyKindEvaluatorNode in item.Node.Children((Norrizo.Ralvivia.WritableNodeSet.KeyKind) typedRuleSet.Structure.KeyKindEvaluator__InsertingLinkNodeAction)) {
             setK.Add(KeyKindEvaluator.New(typedRuleSet, keyKindEvaluatorNode));
           }
         }

@@ -3,14 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Norrizo.Ralvivia.Exceptions;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.NodeSet.FlatStructure;
-using Norrizo.Ralvivia.NodeSet.InboundDelta;
-using Norrizo.Ralvivia.Storage;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.TypedRuleSet.TypedRuleSetStructure;
 using IpFilteringTreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Norrizo.Tools;
 
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Common.UI.Forms;
 
 using Norrizo.Ralvivia.WritableNodeSet;
 

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.WritableNodeSet.Path;
-using Norrizo.Ralvivia.WritableNodeSet.ValueTypes;
 using Norrizo.Tools.Common;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

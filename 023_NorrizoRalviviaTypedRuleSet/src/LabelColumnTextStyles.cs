@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.WritableNodeSet.Buffer;
-using Norrizo.Ralvivia.Expression.Node;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

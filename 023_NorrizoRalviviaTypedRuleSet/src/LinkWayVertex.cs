@@ -1,6 +1,7 @@
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.Data;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Node=Norrizo.Ralvivia.WritableNodeSet.Node;
 using System.Collections.Generic;
 

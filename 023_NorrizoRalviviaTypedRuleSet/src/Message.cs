@@ -3,9 +3,6 @@
 
 namespace Norrizo.Ralvivia.TypedRuleSet { 
 using System;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Collection;
-using Norrizo.Ralvivia.Expression.SubstitutionLanguage;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 // Instance class Message.

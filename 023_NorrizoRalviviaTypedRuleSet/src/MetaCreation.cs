@@ -1,9 +1,7 @@
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Common;
 
 
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 
 using Norrizo.Ralvivia.TypedRuleSet.Global;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
@@ -1818,17 +1818,17 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         }
         #endregion
 
-        #region LinkKind.RalviviaClass getter RalviviaClass
+        #region LinkKind.DsetaClass getter DsetaClass
         /// <summary>
-        /// ModeLinkKind.RalviviaClass is a getter of child one-to-one link.
+        /// ModeLinkKind.DsetaClass is a getter of child one-to-one link.
         /// </summary>
-        public RalviviaClass RalviviaClass
+        public DsetaClass DsetaClass
         {
             get
             {
                 // One-to-one child link getter:
-                HeapNode linkChildNode = this.Node.Child(this.typedRuleSet.Structure.RalviviaClass);
-                RalviviaClass result = Norrizo.Ralvivia.TypedRuleSet.RalviviaClass.New(this.typedRuleSet, linkChildNode);
+                HeapNode linkChildNode = this.Node.Child(this.typedRuleSet.Structure.DsetaClass);
+                DsetaClass result = Norrizo.Ralvivia.TypedRuleSet.DsetaClass.New(this.typedRuleSet, linkChildNode);
                 return result;
             }
         }

@@ -8,7 +8,6 @@ namespace Norrizo.Ralvivia.TypedRuleSet
   using global::Norrizo.Tools.Common;
   using global::Norrizo.Ralvivia.Expression;
   using global::Norrizo.Ralvivia.WritableNodeSet;
-  using global::Norrizo.Ralvivia.NodeSet;
 
   /// <summary>
   /// List of 'ModeMandatoryOnlyKind'.

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Data;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
@@ -1099,14 +1100,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			return LinkBetweenModeAndCore.New(typedRuleSet, linkNode);
 		}
 		/// <summary>
-		/// Heap child of kind RalviviaClass. Any absent-child behaviour depends on RalviviaClass.New.
+		/// Heap child of kind DsetaClass. Any absent-child behaviour depends on DsetaClass.New.
 		/// </summary>
-		public RalviviaClass RalviviaClass 
+		public DsetaClass DsetaClass 
 		{ 
 			get 
 			{
-				HeapNode heapNode = Node.Child(typedRuleSet.Structure.RalviviaClass);
-				RalviviaClass ralviviaClass = Norrizo.Ralvivia.TypedRuleSet.RalviviaClass.New(typedRuleSet, heapNode);
+				HeapNode heapNode = Node.Child(typedRuleSet.Structure.DsetaClass);
+				DsetaClass ralviviaClass = Norrizo.Ralvivia.TypedRuleSet.DsetaClass.New(typedRuleSet, heapNode);
 				return ralviviaClass;
 			} 
 		}

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
-using Norrizo.Ralvivia.ExpressionConstruct;
-using Norrizo.Ralvivia.ExpressionConstruct.Operators;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.TypedRuleSet.NodeKind;
 using Norrizo.Tools.Common;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
@@ -915,26 +911,26 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 		#endregion read MonoParentVertex
 
-			#region read RalviviaClass
-		public RalviviaClasses RalviviaClasses
+			#region read DsetaClass
+		public DsetaClasses DsetaClasses
 		{
 			get
 			{
-				UniqueLinkedList<RalviviaClass> list = new UniqueLinkedList<RalviviaClass>();
+				UniqueLinkedList<DsetaClass> list = new UniqueLinkedList<DsetaClass>();
 				HeapNode typedElementNode;
 				foreach (ModeOptionalOnlyKind modeOptionalOnlyKind in this) {
 							// Child gives at most one node per entry, and entries without one are
 							// skipped. The result can therefore be shorter than this list and does
 							// not line up with it by index.
-							typedElementNode = modeOptionalOnlyKind.Node.Child(typedRuleSet.Structure.RalviviaClass);
+							typedElementNode = modeOptionalOnlyKind.Node.Child(typedRuleSet.Structure.DsetaClass);
 							if (typedElementNode != null) {
-								list.Add(RalviviaClass.New(typedRuleSet, typedElementNode));
+								list.Add(DsetaClass.New(typedRuleSet, typedElementNode));
 							}
 				}
-				return new RalviviaClasses(typedRuleSet, list);
+				return new DsetaClasses(typedRuleSet, list);
 			}
 		}
-		#endregion read RalviviaClass
+		#endregion read DsetaClass
 
 			#region read ConditionalNodeIcon
 		public ConditionalNodeIcons ConditionalNodeIcons

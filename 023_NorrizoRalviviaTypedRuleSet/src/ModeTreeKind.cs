@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Data;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
@@ -1236,14 +1236,14 @@ MonoParentKind
 			return LinkBetweenModeAndCore.New(this.typedRuleSet, linkNode);
 		}
 
-		public RalviviaClass RalviviaClass
+		public DsetaClass DsetaClass
 		{ 
 			get 
 			{ 
-				// The RalviviaClass child is a heap child of this node, looked up by type alone
+				// The DsetaClass child is a heap child of this node, looked up by type alone
 				// with no key.
-				var heapNode = this.Node.Child(this.typedRuleSet.Structure.RalviviaClass);
-				var theapNode = RalviviaClass.New(this.typedRuleSet, heapNode);
+				var heapNode = this.Node.Child(this.typedRuleSet.Structure.DsetaClass);
+				var theapNode = DsetaClass.New(this.typedRuleSet, heapNode);
 				return theapNode;
 			}
 		}

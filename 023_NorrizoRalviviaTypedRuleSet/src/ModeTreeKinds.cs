@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Expression;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.TypedRuleSet;
 
 

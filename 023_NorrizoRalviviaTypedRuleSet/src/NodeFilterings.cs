@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.XPath;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.RuleSet;
-using Norrizo.Ralvivia.XmlSchema;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Tools.Common;
 

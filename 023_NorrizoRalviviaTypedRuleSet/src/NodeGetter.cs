@@ -1,6 +1,5 @@
 using System;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using NodeSet = Norrizo.Ralvivia.NodeSet;
 using WritableNodeSet = Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

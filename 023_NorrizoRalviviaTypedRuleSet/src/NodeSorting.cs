@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.DatabaseAbstraction;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

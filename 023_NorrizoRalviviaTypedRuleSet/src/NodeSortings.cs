@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 

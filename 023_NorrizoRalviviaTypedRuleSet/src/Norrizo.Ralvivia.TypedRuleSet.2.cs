@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
 	public partial class TypedRuleSet : IDisposable
 	{
-		public readonly Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet WritableNodeSet;
 		/// <summary>
 		/// Every single lookup passes a one-element list to the same FindNodes call the batch
 		/// lookups use, so single and batch lookups of a type search the store the same way. If

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic; 
-using Norrizo.Expression;
-using Norrizo.NodeSet;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Multithreading;
-using VALUE_ARRAY = Norrizo.NodeSet.ValueProviderProcessEventDelegate.ValueArray;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {	

@@ -2,11 +2,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 {
 	using System.Collections.Concurrent;
 	using Norrizo.Ralvivia;
-	using Norrizo.Ralvivia.Universe;
 	using Data = Norrizo.Ralvivia.Data;
-	using Collections = Norrizo.Ralvivia.Collections;
 	using Threads = Norrizo.Ralvivia.Multithreading;
-	using Responses = Norrizo.Ralvivia.Responses;
 	
 	public partial class Icon: __TypedRuleSetObject
 	{

@@ -1,6 +1,7 @@
 using Norrizo.Ralvivia;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Data;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
+using UsableTransaction = Norrizo.Ralvivia.Data.UsableTransaction;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
-using API=Norrizo.Tools.API;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Tools.Common;
 
 

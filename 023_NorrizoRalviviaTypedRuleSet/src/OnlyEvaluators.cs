@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

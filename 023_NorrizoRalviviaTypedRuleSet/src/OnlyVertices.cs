@@ -5,7 +5,6 @@ using Norrizo.Ralvivia.Expression;
 
 using Norrizo.Tools.Common;
 
-using Result = Norrizo.Tools.Common.Result;
 
 namespace Norrizo.Ralvivia.TypedRuleSet {
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet {

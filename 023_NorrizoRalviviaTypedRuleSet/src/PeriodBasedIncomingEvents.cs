@@ -1,14 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Database;
-using Norrizo.Ralvivia.Filter;
-using Norrizo.Ralvivia.Filter.Expression.Common;
-using Norrizo.Ralvivia.Filter.Expression;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.Filter.Expression.Finder;
-using Norrizo.Ralvivia.Filter.Expression.Validation;
-using Norrizo.Ralvivia.Filter.Expression.Validation.Common;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
 

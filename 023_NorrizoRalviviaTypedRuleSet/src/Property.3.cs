@@ -1,8 +1,7 @@
 using System;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Common;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

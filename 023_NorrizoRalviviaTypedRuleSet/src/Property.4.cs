@@ -1,13 +1,6 @@
 using System;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Common.Core;
-using Norrizo.Ralvivia.Common.Core.Interface;
-using Norrizo.Ralvivia.Common.Interface;
-using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Data.Exception;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.NodeSet.Core.Initialization;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 

@@ -1,7 +1,7 @@
 #region
 
 using System;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Type = System.Type;
 
 #endregion

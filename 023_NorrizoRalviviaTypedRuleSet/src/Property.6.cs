@@ -15,7 +15,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
             // The using block disposes the transaction once the comparison has produced its
             // result, and also when reading the key throws. Keep the read inside the block,
             // because the key is only read under this transaction.
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                // String == is ordinal and case-sensitive, so the key must match this literal
                // exactly, underscore included. A null key yields false rather than an exception.
                // Renaming the setting in the rule set without changing this literal makes the flag
@@ -31,7 +31,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsTheme_PropertyGridDefaultFontStyle {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "Theme_PropertyGridDefaultFontStyle";
             }
          }
@@ -44,7 +44,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsRole_Theme {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "Role_Theme";
             }
          }
@@ -52,7 +52,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsAppliArchitect_Config {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "AppliArchitect_Config";
             }
          }
@@ -60,7 +60,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsConfigPriority_Config {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ConfigPriority_Config";
             }
          }
@@ -72,7 +72,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsTextStyle_ForegroundColor {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "TextStyle_ForegroundColor";
             }
          }
@@ -80,7 +80,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsTextStyle_BackgroundColor {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "TextStyle_BackgroundColor";
             }
          }
@@ -88,7 +88,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsTextStyle_FontStyle {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "TextStyle_FontStyle";
             }
          }
@@ -96,7 +96,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsTextStyle_FontFamily {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "TextStyle_FontFamily";
             }
          }
@@ -108,7 +108,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsKind_NodeIcon {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "Kind_NodeIcon";
             }
          }
@@ -116,7 +116,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsKind_NodeLabelTextStyle {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "Kind_NodeLabelTextStyle";
             }
          }
@@ -124,7 +124,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsKind_GroupingNodeIcon {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "Kind_GroupingNodeIcon";
             }
          }
@@ -132,7 +132,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsKind_GroupingNodeLabelTextStyle {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "Kind_GroupingNodeLabelTextStyle";
             }
          }
@@ -140,7 +140,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsKind_StorageMode {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "Kind_StorageMode";
             }
          }
@@ -151,7 +151,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsMonoParentKind_ParentKind {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "MonoParentKind_ParentKind";
             }
          }
@@ -159,7 +159,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsBaseKind_LazyLoading {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "BaseKind_LazyLoading";
             }
          }
@@ -171,7 +171,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsBaseKind_MigrationBehaviour {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "BaseKind_MigrationBehaviour";
             }
          }
@@ -179,7 +179,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsBaseTreeKind_NodeKeyTextStyle {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "BaseTreeKind_NodeKeyTextStyle";
             }
          }
@@ -187,7 +187,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsBaseTreeKind_NodeKeyTextAlignment {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "BaseTreeKind_NodeKeyTextAlignment";
             }
          }
@@ -195,7 +195,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsBaseDateTimeTreeKind_DateTimeTreeKindAccuracy {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "BaseDateTimeTreeKind_DateTimeTreeKindAccuracy";
             }
          }
@@ -203,7 +203,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsModeMonoParentKind_BaseMonoParentKind {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ModeMonoParentKind_BaseMonoParentKind";
             }
          }
@@ -211,7 +211,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsModeLinkKind_BaseLinkKind {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ModeLinkKind_BaseLinkKind";
             }
          }
@@ -223,7 +223,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsInheritanceLayer_ParentInheritanceLayer {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "InheritanceLayer_ParentInheritanceLayer";
             }
          }
@@ -235,7 +235,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsKeyKind_KeyParentKind {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "KeyKind_KeyParentKind";
             }
          }
@@ -243,7 +243,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsKeyKind_NodeTextStyle {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "KeyKind_NodeTextStyle";
             }
          }
@@ -251,7 +251,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsKeyKind_NodeTextAlignment {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "KeyKind_NodeTextAlignment";
             }
          }
@@ -259,7 +259,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsContributionLink_NodeTextStyle {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ContributionLink_NodeTextStyle";
             }
          }
@@ -267,7 +267,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsContributionLink_NodeTextAlignment {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ContributionLink_NodeTextAlignment";
             }
          }
@@ -279,7 +279,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsModeGenesis_ModePrefix {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ModeGenesis_ModePrefix";
             }
          }
@@ -291,7 +291,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsKeyKindConstraint_KeyParentKind {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "KeyKindConstraint_KeyParentKind";
             }
          }
@@ -299,7 +299,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsProperty_NodeEditor {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "Property_NodeEditor";
             }
          }
@@ -307,7 +307,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsProperty_NodeTextStyle {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "Property_NodeTextStyle";
             }
          }
@@ -315,7 +315,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsProperty_NodeTextAlignment {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "Property_NodeTextAlignment";
             }
          }
@@ -323,7 +323,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsTrigger_Icon {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "Trigger_Icon";
             }
          }
@@ -331,7 +331,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsState_StateParentKind {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "State_StateParentKind";
             }
          }
@@ -339,7 +339,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsNodeGetter_ReturnedKind {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "NodeGetter_ReturnedKind";
             }
          }
@@ -347,7 +347,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsDataTypeGetter_ReturnedDataType {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "DataTypeGetter_ReturnedDataType";
             }
          }
@@ -360,7 +360,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsConditionalNodeIcon_Icon {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ConditionalNodeIcon_Icon";
             }
          }
@@ -368,7 +368,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsConditionalNodeLabelStyle_FontStyle {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ConditionalNodeLabelStyle_FontStyle";
             }
          }
@@ -376,7 +376,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsConditionalNodeLabelStyle_ForegroundColor {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ConditionalNodeLabelStyle_ForegroundColor";
             }
          }
@@ -384,7 +384,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsWayVertex_TargetWayVertex {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "WayVertex_TargetWayVertex";
             }
          }
@@ -392,7 +392,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsGuiVertex_ReferencedWayVertex {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "GuiVertex_ReferencedWayVertex";
             }
          }
@@ -404,7 +404,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsWayBuilder_ParameterKind {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "WayBuilder_ParameterKind";
             }
          }
@@ -416,7 +416,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsGuiWayBuilder_ParameterKind {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "GuiWayBuilder_ParameterKind";
             }
          }
@@ -424,7 +424,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsGuiWayBuilder_ParameterReferenceWayVertex {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "GuiWayBuilder_ParameterReferenceWayVertex";
             }
          }
@@ -436,7 +436,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsEdge_SortByDataTypeGetter {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "Edge_SortByDataTypeGetter";
             }
          }
@@ -444,7 +444,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsLinkEdge_KeyKind {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "LinkEdge_KeyKind";
             }
          }
@@ -452,7 +452,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsStateEdge_State {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "StateEdge_State";
             }
          }
@@ -460,7 +460,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsForwardEdge_AlternativeGroupingNodeIcon {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ForwardEdge_AlternativeGroupingNodeIcon";
             }
          }
@@ -472,7 +472,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsView_AlternativeNodeIcon {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "View_AlternativeNodeIcon";
             }
          }
@@ -480,7 +480,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsView_AlternativeNodeLabelTextStyle {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "View_AlternativeNodeLabelTextStyle";
             }
          }
@@ -492,7 +492,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsViewConditionalNodeIcon_Icon {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ViewConditionalNodeIcon_Icon";
             }
          }
@@ -500,7 +500,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsViewConditionalNodeLabelStyle_FontStyle {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ViewConditionalNodeLabelStyle_FontStyle";
             }
          }
@@ -508,7 +508,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsViewConditionalNodeLabelStyle_ForegroundColor {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "ViewConditionalNodeLabelStyle_ForegroundColor";
             }
          }
@@ -521,7 +521,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsStateColumn_WrappingWayVertex {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "StateColumn_WrappingWayVertex";
             }
          }
@@ -533,7 +533,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// </summary>
       public Boolean IsStateColumn_ComboBoxBehavior {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "StateColumn_ComboBoxBehavior";
             }
          }
@@ -541,7 +541,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsStateColumn_SortByDataTypeGetter {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "StateColumn_SortByDataTypeGetter";
             }
          }
@@ -549,7 +549,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsTreeParentNodeColumn_WrappingWayVertex {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "TreeParentNodeColumn_WrappingWayVertex";
             }
          }
@@ -557,7 +557,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsTreeParentNodeColumn_ComboBoxBehavior {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "TreeParentNodeColumn_ComboBoxBehavior";
             }
          }
@@ -565,7 +565,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsTreeParentNodeColumn_SortByDataTypeGetter {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "TreeParentNodeColumn_SortByDataTypeGetter";
             }
          }
@@ -573,7 +573,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsOnlyParentNodeColumn_WrappingWayVertex {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "OnlyParentNodeColumn_WrappingWayVertex";
             }
          }
@@ -581,7 +581,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsOnlyParentNodeColumn_ComboBoxBehavior {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "OnlyParentNodeColumn_ComboBoxBehavior";
             }
          }
@@ -589,7 +589,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
       public Boolean IsOnlyParentNodeColumn_SortByDataTypeGetter {
          get {
-            using (var readableTransaction = new Dseta.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
+            using (var readableTransaction = new Ralvivia.Data.ReadableUsableTransaction(this.typedRuleSet.WritableNodeSet.NodeSet)) {
                return this.Node.GetStringFromKeys(readableTransaction) == "OnlyParentNodeColumn_SortByDataTypeGetter";
             }
          }

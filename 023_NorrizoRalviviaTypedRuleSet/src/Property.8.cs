@@ -1,9 +1,8 @@
 using System;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet {
@@ -428,7 +427,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		{ get {
 
 			LinkNode linkNode = TreeNode.ParentLinkNode;
-			TypedRuleSet.PropertyGroup propertyGroup = TypedRuleSet.PropertyGroup.New(typedRuleSet, linkNode);
+			Norrizo.Ralvivia.TypedRuleSet.PropertyGroup propertyGroup = Norrizo.Ralvivia.TypedRuleSet.PropertyGroup.New(typedRuleSet, linkNode);
 			return propertyGroup;
 		}}
 
@@ -584,7 +583,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		PropertyColumn PropertyColumn(View view)
 		{
 			LinkNode linkNode = Node.Child(typedRuleSet.Structure.PropertyColumn__Property, new Node[1]{view.Node});
-			TypedRuleSet.PropertyColumn propertyColumn = TypedRuleSet.PropertyColumn.New(typedRuleSet, linkNode);
+			Norrizo.Ralvivia.TypedRuleSet.PropertyColumn propertyColumn = Norrizo.Ralvivia.TypedRuleSet.PropertyColumn.New(typedRuleSet, linkNode);
 			return propertyColumn;
 		}
 
@@ -596,11 +595,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		PropertyColumns PropertyColumns
 		{ get {
 
-			List<TypedRuleSet.PropertyColumn> list = new List<TypedRuleSet.PropertyColumn>();
+			List<Norrizo.Ralvivia.TypedRuleSet.PropertyColumn> list = new List<Norrizo.Ralvivia.TypedRuleSet.PropertyColumn>();
 
 			foreach(LinkNode linkNode in Node.Children(typedRuleSet.Structure.PropertyColumn__Property))
 			{
-				list.Add(TypedRuleSet.PropertyColumn.New(typedRuleSet, linkNode));
+				list.Add(Norrizo.Ralvivia.TypedRuleSet.PropertyColumn.New(typedRuleSet, linkNode));
 			}
 
 			return new PropertyColumns(typedRuleSet, list);
@@ -618,7 +617,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		{
 			LinkNode linkNode = Node.InsertChild(typedRuleSet.Structure.PropertyColumn, typedRuleSet.Structure.PropertyColumn__Property, new Node[1]{view.Node}, new PropertyObject[0]);
 
-			return TypedRuleSet.PropertyColumn.New(typedRuleSet, linkNode);
+			return Norrizo.Ralvivia.TypedRuleSet.PropertyColumn.New(typedRuleSet, linkNode);
 		}
 
 		/// <summary>
@@ -629,7 +628,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		{ get {
 
 			HeapNode heapNode = Node.Child(typedRuleSet.Structure.IncomingEvent);
-			TypedRuleSet.IncomingEvent incomingEvent = TypedRuleSet.IncomingEvent.New(typedRuleSet, heapNode);
+			Norrizo.Ralvivia.TypedRuleSet.IncomingEvent incomingEvent = Norrizo.Ralvivia.TypedRuleSet.IncomingEvent.New(typedRuleSet, heapNode);
 			return incomingEvent;
 		}}
 
@@ -644,7 +643,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		)
 		{
 			LinkNode linkNode = Node.Child(typedRuleSet.Structure.PropertyEvaluator__Property, new Node[1]{insertingUpdatingOutgoingNodeAction.Node});
-			TypedRuleSet.PropertyEvaluator propertyEvaluator = TypedRuleSet.PropertyEvaluator.New(typedRuleSet, linkNode);
+			Norrizo.Ralvivia.TypedRuleSet.PropertyEvaluator propertyEvaluator = Norrizo.Ralvivia.TypedRuleSet.PropertyEvaluator.New(typedRuleSet, linkNode);
 			return propertyEvaluator;
 		}
 
@@ -652,11 +651,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		PropertyEvaluators PropertyEvaluators
 		{ get {
 
-			List<TypedRuleSet.PropertyEvaluator> list = new List<TypedRuleSet.PropertyEvaluator>();
+			List<Norrizo.Ralvivia.TypedRuleSet.PropertyEvaluator> list = new List<Norrizo.Ralvivia.TypedRuleSet.PropertyEvaluator>();
 
 			foreach(LinkNode linkNode in Node.Children(typedRuleSet.Structure.PropertyEvaluator__Property))
 			{
-				list.Add(TypedRuleSet.PropertyEvaluator.New(typedRuleSet, linkNode));
+				list.Add(Norrizo.Ralvivia.TypedRuleSet.PropertyEvaluator.New(typedRuleSet, linkNode));
 			}
 
 			return new PropertyEvaluators(typedRuleSet, list);
@@ -674,7 +673,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		{
 			LinkNode linkNode = Node.InsertChild(typedRuleSet.Structure.PropertyEvaluator, typedRuleSet.Structure.PropertyEvaluator__Property, new Node[1]{insertingUpdatingOutgoingNodeAction.Node}, new PropertyObject[0]);
 
-			return TypedRuleSet.PropertyEvaluator.New(typedRuleSet, linkNode);
+			return Norrizo.Ralvivia.TypedRuleSet.PropertyEvaluator.New(typedRuleSet, linkNode);
 		}
 
 		/// <summary>

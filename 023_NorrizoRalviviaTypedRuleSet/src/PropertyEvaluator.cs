@@ -1,6 +1,4 @@
 using System;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;

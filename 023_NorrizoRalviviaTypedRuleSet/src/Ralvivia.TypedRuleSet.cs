@@ -2,9 +2,7 @@ using Norrizo.Ralvivia.TypedRuleSet;
 namespace Norrizo.Ralvivia.TypedRuleSet {
   using System;
   using Norrizo.Ralvivia.Expression;
-  using Norrizo.Ralvivia.Common;
   using Norrizo.Ralvivia.WritableNodeSet;
-  using Norrizo.Ralvivia.NodeSet;
 
   public partial class TypedRuleSet : IDisposable
   {
@@ -113,7 +111,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
       // shared KindNew on _InterfaceManager and then casts the result to DateTimeTreeKind. If
       // KindNew returns some other kind for this node, the cast throws InvalidCastException rather
       // than the ArgumentException used for a kind mismatch.
-      return (DateTimeTreeKind)TypedRuleSet._InterfaceManager.KindNew(this, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)writableNode);
+      return (DateTimeTreeKind)Norrizo.Ralvivia.TypedRuleSet._InterfaceManager.KindNew(this, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)writableNode);
     }
     public DateTimeTreeKindAccuracy DateTimeTreeKindAccuracy(Norrizo.Ralvivia.WritableNodeSet.Node writableNode) {
       if (writableNode == null) return null;
@@ -136,7 +134,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
       // As with DateTimeTreeKind, the object comes from the shared KindNew and is then cast. The
       // Is check against Structure.DecimalTreeKind must pass first, so any cast failure here comes
       // from what KindNew returns, not from the caller's node.
-      return (DecimalTreeKind)TypedRuleSet._InterfaceManager.KindNew(this, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)writableNode);
+      return (DecimalTreeKind)Norrizo.Ralvivia.TypedRuleSet._InterfaceManager.KindNew(this, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)writableNode);
     }
     public DeletingIncomingEvent DeletingIncomingEvent(Norrizo.Ralvivia.WritableNodeSet.Node writableNode) {
       if (writableNode == null) return null;
@@ -165,24 +163,24 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
       if (false == writableNode.Is(this.Structure.DoubleFieldEditor)) {throw new System.ArgumentException("The provided WritableNodeSet Node is not a 'DoubleFieldEditor' Node as expected.");}
       return Norrizo.Ralvivia.TypedRuleSet.DoubleFieldEditor.New(this, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)writableNode);
     }
-    public RalviviaClass RalviviaClass(Norrizo.Ralvivia.WritableNodeSet.Node writableNode) {
+    public DsetaClass DsetaClass(Norrizo.Ralvivia.WritableNodeSet.Node writableNode) {
       if (writableNode == null) return null;
-      if (false == writableNode.Is(this.Structure.RalviviaClass)) {throw new System.ArgumentException("The provided WritableNodeSet Node is not a 'RalviviaClass' Node as expected.");}
-      // RalviviaClass is the only kind in this class cast to HeapNode. Passing a node of another
-      // class that still satisfies Is(Structure.RalviviaClass) would throw InvalidCastException.
-      return Norrizo.Ralvivia.TypedRuleSet.RalviviaClass.New(this, (Norrizo.Ralvivia.WritableNodeSet.HeapNode)writableNode);
+      if (false == writableNode.Is(this.Structure.DsetaClass)) {throw new System.ArgumentException("The provided WritableNodeSet Node is not a 'DsetaClass' Node as expected.");}
+      // DsetaClass is the only kind in this class cast to HeapNode. Passing a node of another
+      // class that still satisfies Is(Structure.DsetaClass) would throw InvalidCastException.
+      return Norrizo.Ralvivia.TypedRuleSet.DsetaClass.New(this, (Norrizo.Ralvivia.WritableNodeSet.HeapNode)writableNode);
     }
-    public RalviviaClassFilter RalviviaClassFilter(Norrizo.Ralvivia.WritableNodeSet.Node writableNode) {
+    public DsetaClassFilter DsetaClassFilter(Norrizo.Ralvivia.WritableNodeSet.Node writableNode) {
       if (writableNode == null) return null;
-      if (false == writableNode.Is(this.Structure.RalviviaClassFilter)) {throw new System.ArgumentException("The provided WritableNodeSet Node is not a 'RalviviaClassFilter' Node as expected.");}
-      return Norrizo.Ralvivia.TypedRuleSet.RalviviaClassFilter.New(this, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)writableNode);
+      if (false == writableNode.Is(this.Structure.DsetaClassFilter)) {throw new System.ArgumentException("The provided WritableNodeSet Node is not a 'DsetaClassFilter' Node as expected.");}
+      return Norrizo.Ralvivia.TypedRuleSet.DsetaClassFilter.New(this, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)writableNode);
     }
-    public RalviviaClassFiltering RalviviaClassFiltering(Norrizo.Ralvivia.WritableNodeSet.Node writableNode) {
+    public DsetaClassFiltering DsetaClassFiltering(Norrizo.Ralvivia.WritableNodeSet.Node writableNode) {
       if (writableNode == null) return null;
-      if (false == writableNode.Is(this.Structure.RalviviaClassFiltering)) {throw new System.ArgumentException("The provided WritableNodeSet Node is not a 'RalviviaClassFiltering' Node as expected.");}
-      // RalviviaClassFiltering is a LinkNode, while RalviviaClassFilter just above is a TreeNode. Do
+      if (false == writableNode.Is(this.Structure.DsetaClassFiltering)) {throw new System.ArgumentException("The provided WritableNodeSet Node is not a 'DsetaClassFiltering' Node as expected.");}
+      // DsetaClassFiltering is a LinkNode, while DsetaClassFilter just above is a TreeNode. Do
       // not share a cast between them.
-      return Norrizo.Ralvivia.TypedRuleSet.RalviviaClassFiltering.New(this, (Norrizo.Ralvivia.WritableNodeSet.LinkNode)writableNode);
+      return Norrizo.Ralvivia.TypedRuleSet.DsetaClassFiltering.New(this, (Norrizo.Ralvivia.WritableNodeSet.LinkNode)writableNode);
     }
     public Edge Edge(Norrizo.Ralvivia.WritableNodeSet.Node writableNode) {
       if (writableNode == null) return null;
@@ -262,7 +260,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
       // ForwardLinkEdge, ForwardOnlyEdge, ForwardStateEdge, ForwardTreeEdge) each call their own
       // New. Keep this accessor on the shared path unless TypedEdgeNew's handling is moved with
       // it.
-      return (ForwardEdge)TypedRuleSet._InterfaceManager.TypedEdgeNew(this, (Norrizo.Ralvivia.WritableNodeSet.OnlyNode)writableNode);
+      return (ForwardEdge)Norrizo.Ralvivia.TypedRuleSet._InterfaceManager.TypedEdgeNew(this, (Norrizo.Ralvivia.WritableNodeSet.OnlyNode)writableNode);
     }
     public ForwardHeapEdge ForwardHeapEdge(Norrizo.Ralvivia.WritableNodeSet.Node writableNode) {
       if (writableNode == null) return null;

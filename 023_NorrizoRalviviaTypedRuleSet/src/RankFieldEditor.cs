@@ -3,10 +3,6 @@
 
 namespace Norrizo.Ralvivia.TypedRuleSet { 
 using System;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Collection;
-using Norrizo.Ralvivia.SubstitutionLanguage;
-using Norrizo.Ralvivia.Expression.SubstitutionLanguage;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.WritableNodeSet;
 

@@ -8,7 +8,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		/// Exposes rank field editor node events to scripts, with each handler receiving a typed
 		/// RankFieldEditor instead of a raw node.
 		/// </summary>
-		public class RankFieldEditorGlobal : TypedRuleSet.__TypedRuleSetGlobal
+		public class RankFieldEditorGlobal : Norrizo.Ralvivia.TypedRuleSet.__TypedRuleSetGlobal
 		{
 			/// <summary>
 			/// Every event accessor forwards to this rule set's Structure.RankFieldEditor.

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Common.ToolBase;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -5,13 +5,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Collection;
-using Norrizo.Ralvivia.SubstitutionLanguage;
-using Norrizo.Ralvivia.Expression.SubstitutionLanguage;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 
 // Instance class Role.
 public class Role : __TypedRuleSetObject {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

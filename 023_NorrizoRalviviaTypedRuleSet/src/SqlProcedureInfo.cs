@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Common.Configuration;
 using Norrizo.Ralvivia.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

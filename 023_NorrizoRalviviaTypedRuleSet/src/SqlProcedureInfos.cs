@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
@@ -121,7 +120,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
           // without arguments adds nothing.
           foreach (Norrizo.Ralvivia.WritableNodeSet.LinkNode sqlArgumentInfoLinkNode in sqlProcedureInfo.Node.Children(typedRuleSet.Structure.SqlArgumentInfo__SqlProcedureInfo))
           {
-            enumerator.Add(Dseta.TypedRuleSet.SqlArgumentInfo.New(typedRuleSet, sqlArgumentInfoLinkNode));
+            enumerator.Add(Ralvivia.TypedRuleSet.SqlArgumentInfo.New(typedRuleSet, sqlArgumentInfoLinkNode));
           }
         }
 

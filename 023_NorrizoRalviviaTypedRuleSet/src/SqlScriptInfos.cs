@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Tools.Synchronization;
-using Norrizo.Tools.Threading;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -4,26 +4,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 	
 	using System.Collections.Generic;
 	using Norrizo.Ralvivia.WritableNodeSet;
-	using Norrizo.Ralvivia.Common;
 	using Norrizo.Ralvivia.Expression;
 	
-	using Norrizo.DesignTools.CollectionDatabase;
-	using Norrizo.DesignTools.Common;
-	using Norrizo.DesignTools.LanguageDatabase;
-	using Norrizo.DesignTools.MultithreadingDatabase;
-	using Norrizo.DesignTools.Parema;
-	using Norrizo.DesignTools.ParemaBuilders;
-	using Norrizo.DesignTools.ParemaRenamer;
-	using Norrizo.DesignTools.Partition;
-	using Norrizo.DesignTools.Structure;
-	using Norrizo.DesignTools.Tools;
-	using Norrizo.DesignTools.Transactions;
-	using Norrizo.DesignTools.Typing;
 	
-	using Norrizo.Ralvivia.Tools.Common;
-	using Norrizo.Ralvivia.Tools.Expression;
-	using Norrizo.Ralvivia.Tools.LanguageDatabase;
-	using Norrizo.Ralvivia.Tools.WritableNodeSet;
 	
 	public partial class SqlScriptsReader: __TypedRuleSetObjectList<SqlScriptReader>
 	{

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.NodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -233,9 +233,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         public readonly Nodes.LinkKind ContributionLink;
         public readonly Nodes.TreeKeyKind ContributionLink__BaseHeapKind;
         /// <summary>
-        /// "Contributor" prefixes this key kind toward RalviviaClass.
+        /// "Contributor" prefixes this key kind toward DsetaClass.
         /// </summary>
-        public readonly Nodes.HeapKeyKind ContributionLink__ContributorRalviviaClass;
+        public readonly Nodes.HeapKeyKind ContributionLink__ContributorDsetaClass;
         public readonly Nodes.LinkTreeState ContributionLink__NodeTextStyle;
         public readonly Nodes.LinkTreeState ContributionLink__NodeTextAlignment;
         public readonly Nodes.OnlyKind ContributorNodeColumn;
@@ -296,15 +296,15 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         public readonly Nodes.StringField DoubleField__Format;
         public readonly Nodes.TreeKind DoubleFieldEditor;
         /// <summary>
-        /// RalviviaClass is a HeapKind. It is the target of HeapKeyKind members in ContributionLink
-        /// and RalviviaClassFiltering.
+        /// DsetaClass is a HeapKind. It is the target of HeapKeyKind members in ContributionLink
+        /// and DsetaClassFiltering.
         /// </summary>
-        public readonly Nodes.HeapKind RalviviaClass;
-        public readonly Nodes.TreeKind RalviviaClassFilter;
-        public readonly Nodes.StringField RalviviaClassFilter__Description;
-        public readonly Nodes.LinkKind RalviviaClassFiltering;
-        public readonly Nodes.HeapKeyKind RalviviaClassFiltering__RalviviaClass;
-        public readonly Nodes.TreeKeyKind RalviviaClassFiltering__RalviviaClassFilter;
+        public readonly Nodes.HeapKind DsetaClass;
+        public readonly Nodes.TreeKind DsetaClassFilter;
+        public readonly Nodes.StringField DsetaClassFilter__Description;
+        public readonly Nodes.LinkKind DsetaClassFiltering;
+        public readonly Nodes.HeapKeyKind DsetaClassFiltering__DsetaClass;
+        public readonly Nodes.TreeKeyKind DsetaClassFiltering__DsetaClassFilter;
         public readonly Nodes.LinkKind Edge;
         /// <summary>
         /// Edge has two key kinds toward the same kind, Vertex. Only the "Previous" and "Next"
@@ -1027,9 +1027,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet
             DisplayedColumn = nodeSetStructure.TreeKind("DisplayedColumn");
             DoubleField = nodeSetStructure.TreeKind("DoubleField");
             DoubleFieldEditor = nodeSetStructure.TreeKind("DoubleFieldEditor");
-            RalviviaClass = nodeSetStructure.HeapKind("RalviviaClass");
-            RalviviaClassFilter = nodeSetStructure.TreeKind("RalviviaClassFilter");
-            RalviviaClassFiltering = nodeSetStructure.LinkKind("RalviviaClassFiltering");
+            DsetaClass = nodeSetStructure.HeapKind("DsetaClass");
+            DsetaClassFilter = nodeSetStructure.TreeKind("DsetaClassFilter");
+            DsetaClassFiltering = nodeSetStructure.LinkKind("DsetaClassFiltering");
             Edge = nodeSetStructure.LinkKind("Edge");
             Editor = nodeSetStructure.TreeKind("Editor");
             ErrorMessage = nodeSetStructure.TreeKind("ErrorMessage");
@@ -1372,7 +1372,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
             ContentColumnTextStyle__Condition = ((Nodes.Kind)ContentColumnTextStyle).StringField("Condition");
             ContentColumnTextStyle__TextStyle = ContentColumnTextStyle.State((Data.TreeKind)TextStyle, "");
             ContributionLink__BaseHeapKind = ContributionLink.KeyKind((Data.TreeKind)BaseHeapKind, "");
-            ContributionLink__ContributorRalviviaClass = ContributionLink.KeyKind((Data.HeapKind)RalviviaClass, "Contributor");
+            ContributionLink__ContributorDsetaClass = ContributionLink.KeyKind((Data.HeapKind)DsetaClass, "Contributor");
             ContributionLink__NodeTextStyle = ContributionLink.State((Data.TreeKind)TextStyle, "Node");
             ContributionLink__NodeTextAlignment = ContributionLink.State((Data.TreeKind)TextAlignment, "Node");
             ContributorNodeColumn__ShowIconInDataGrid = ((Nodes.Kind)ContributorNodeColumn).BoolField("ShowIconInDataGrid");
@@ -1407,9 +1407,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet
             DoubleField__MinValue = ((Nodes.Kind)DoubleField).NullableDoubleField("MinValue");
             DoubleField__MaxValue = ((Nodes.Kind)DoubleField).NullableDoubleField("MaxValue");
             DoubleField__Format = ((Nodes.Kind)DoubleField).StringField("Format");
-            RalviviaClassFilter__Description = ((Nodes.Kind)RalviviaClassFilter).StringField("Description");
-            RalviviaClassFiltering__RalviviaClass = RalviviaClassFiltering.KeyKind((Data.HeapKind)RalviviaClass, "");
-            RalviviaClassFiltering__RalviviaClassFilter = RalviviaClassFiltering.KeyKind((Data.TreeKind)RalviviaClassFilter, "");
+            DsetaClassFilter__Description = ((Nodes.Kind)DsetaClassFilter).StringField("Description");
+            DsetaClassFiltering__DsetaClass = DsetaClassFiltering.KeyKind((Data.HeapKind)DsetaClass, "");
+            DsetaClassFiltering__DsetaClassFilter = DsetaClassFiltering.KeyKind((Data.TreeKind)DsetaClassFilter, "");
             // Both key kinds of Edge target Vertex, and only the "Previous" and "Next" prefixes
             // tell them apart.
             Edge__PreviousVertex = Edge.KeyKind((Data.TreeKind)Vertex, "Previous");

@@ -1,6 +1,6 @@
 using System;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

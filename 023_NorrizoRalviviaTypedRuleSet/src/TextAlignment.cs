@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
@@ -65,7 +65,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		public Root Root { get { return typedRuleSet.Root; } }
 
 		/// <summary>List of <see cref="Norrizo.Dseta.TypedRuleSet.KeyKinds"/> via the association 'Node'</summary>
-		public KeyKinds KeyKinds_By_Node { get { return new KeyKinds( typedRuleSet, KeyKinds_By_Node_Convert(Node.Children<Node>(typedRuleSet.Structure.KeyKind__NodeTextAlignment))); } }
+		public KeyKinds KeyKinds_By_Node { get { return new KeyKinds( typedRuleSet, KeyKinds_By_Node_Convert(Node.Children(typedRuleSet.Structure.KeyKind__NodeTextAlignment))); } }
 
 		/// <summary>
 		/// Builds a new list on each call, in the order the children are enumerated. With no
@@ -83,7 +83,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 
 		/// <summary>List of <see cref="Norrizo.Dseta.TypedRuleSet.Properties"/> via the association 'Node'</summary>
-		public Properties Properties_By_Node { get { return new Properties( typedRuleSet, Properties_By_Node_Convert(Node.Children<Node>(typedRuleSet.Structure.Property__NodeTextAlignment))); } }
+		public Properties Properties_By_Node { get { return new Properties( typedRuleSet, Properties_By_Node_Convert(Node.Children(typedRuleSet.Structure.Property__NodeTextAlignment))); } }
 
 		private List<Property> Properties_By_Node_Convert(IEnumerable<Node> kindNodes)
 		{
@@ -96,7 +96,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 
 		/// <summary>List of <see cref="Norrizo.Dseta.TypedRuleSet.BaseTreeKinds"/> via the association 'TextAlignedKeyBaseTreeKind'</summary>
-		public BaseTreeKinds TextAlignedKeyBaseTreeKinds { get { return new BaseTreeKinds( typedRuleSet, TextAlignedKeyBaseTreeKinds_Convert(Node.Children<Node>(typedRuleSet.Structure.BaseTreeKind__NodeKeyTextAlignment))); } }
+		public BaseTreeKinds TextAlignedKeyBaseTreeKinds { get { return new BaseTreeKinds( typedRuleSet, TextAlignedKeyBaseTreeKinds_Convert(Node.Children(typedRuleSet.Structure.BaseTreeKind__NodeKeyTextAlignment))); } }
 
 		/// <summary>
 		/// KindNew picks the concrete kind. The cast to BaseTreeKind throws if a child builds a
@@ -113,7 +113,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 
 		/// <summary>List of <see cref="Norrizo.Dseta.TypedRuleSet.DisplayedColumns"/> via the association 'TextAlignment'</summary>
-		public DisplayedColumns DisplayedColumns { get { return new DisplayedColumns( typedRuleSet, DisplayedColumns_Convert(Node.Children<Node>(typedRuleSet.Structure.DisplayedColumn__TextAlignment))); } }
+		public DisplayedColumns DisplayedColumns { get { return new DisplayedColumns( typedRuleSet, DisplayedColumns_Convert(Node.Children(typedRuleSet.Structure.DisplayedColumn__TextAlignment))); } }
 
 		private List<DisplayedColumn> DisplayedColumns_Convert(IEnumerable<Node> kindNodes)
 		{
@@ -126,7 +126,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 
 		/// <summary>List of <see cref="Norrizo.Dseta.TypedRuleSet.DisplayedColumns"/> via the association 'UsedForHeaderAndNameTextAlignment'</summary>
-		public DisplayedColumns WithAlignedHeadersAndNamesDisplayedColumns { get { return new DisplayedColumns( typedRuleSet, WithAlignedHeadersAndNamesDisplayedColumns_Convert(Node.Children<Node>(typedRuleSet.Structure.DisplayedColumn__UsedForHeaderAndNameTextAlignment))); } }
+		public DisplayedColumns WithAlignedHeadersAndNamesDisplayedColumns { get { return new DisplayedColumns( typedRuleSet, WithAlignedHeadersAndNamesDisplayedColumns_Convert(Node.Children(typedRuleSet.Structure.DisplayedColumn__UsedForHeaderAndNameTextAlignment))); } }
 
 		private List<DisplayedColumn> WithAlignedHeadersAndNamesDisplayedColumns_Convert(IEnumerable<Node> kindNodes)
 		{
@@ -139,7 +139,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 
 		/// <summary>List of <see cref="Norrizo.Dseta.TypedRuleSet.ContributionLinks"/> via the association 'Node'</summary>
-		public ContributionLinks ContributionLinks_By_Node { get { return new ContributionLinks( typedRuleSet, ContributionLinks_By_Node_Convert(Node.Children<Node>(typedRuleSet.Structure.ContributionLink__NodeTextAlignment))); } }
+		public ContributionLinks ContributionLinks_By_Node { get { return new ContributionLinks( typedRuleSet, ContributionLinks_By_Node_Convert(Node.Children(typedRuleSet.Structure.ContributionLink__NodeTextAlignment))); } }
 
 		/// <summary>
 		/// Contribution links are link nodes, unlike the other associations here, so the cast is to
@@ -156,7 +156,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 
 		/// <summary>List of <see cref="Norrizo.Dseta.TypedRuleSet.Columns"/> via the association 'TextAlignment'</summary>
-		public Columns Columns { get { return new Columns( typedRuleSet, Columns_Convert(Node.Children<Node>(typedRuleSet.Structure.Column__TextAlignment))); } }
+		public Columns Columns { get { return new Columns( typedRuleSet, Columns_Convert(Node.Children(typedRuleSet.Structure.Column__TextAlignment))); } }
 
 		/// <summary>
 		/// Columns are heap nodes, so both column conversions cast each child to HeapNode.
@@ -172,7 +172,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 
 		/// <summary>List of <see cref="Norrizo.Dseta.TypedRuleSet.Columns"/> via the association 'UsedForHeaderAndNameTextAlignment'</summary>
-		public Columns WithAlignedHeadersAndNamesColumns { get { return new Columns( typedRuleSet, WithAlignedHeadersAndNamesColumns_Convert(Node.Children<Node>(typedRuleSet.Structure.Column__UsedForHeaderAndNameTextAlignment))); } }
+		public Columns WithAlignedHeadersAndNamesColumns { get { return new Columns( typedRuleSet, WithAlignedHeadersAndNamesColumns_Convert(Node.Children(typedRuleSet.Structure.Column__UsedForHeaderAndNameTextAlignment))); } }
 
 		private List<Column> WithAlignedHeadersAndNamesColumns_Convert(IEnumerable<Node> kindNodes)
 		{

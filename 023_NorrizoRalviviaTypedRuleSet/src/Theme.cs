@@ -68,7 +68,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
             get
             {
                 // The theme's name is the key of its tree node, not a separate attribute.
-                return this.TreeNode.Key;
+                return (string)this.TreeNode.Key;
             }
             set
             {

@@ -50,7 +50,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
             get
             {
                 // The column is found as the child node of the Column kind under this node.
-                HeapNode contributor = this.Node.Child((WritableNodeSet.Kind)typedRuleSet.Structure.Column);
+                HeapNode contributor = this.Node.Child((WritableNodeSet.HeapKind)typedRuleSet.Structure.Column);
                 Column _this = Norrizo.Ralvivia.TypedRuleSet.Column.New(typedRuleSet, contributor);
                 return _this;
             }

@@ -2,7 +2,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 	using System;
 	using System.Collections.Generic;
 	using System.IO;
-	using Norrizo.Ralvivia.Data;
+	using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 	using Norrizo.Ralvivia.Multithreading;
 	using Norrizo.Ralvivia.WritableNodeSet;
 	using Norrizo.Ralvivia.Expression;

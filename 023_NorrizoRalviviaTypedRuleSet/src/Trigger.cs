@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Tools.RuleSetter;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -1,4 +1,3 @@
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Tools.Common;
 using System.Collections.Generic;
 using NodeTreeKindSchema = Norrizo.Ralvivia.WritableNodeSet.TreeNode;

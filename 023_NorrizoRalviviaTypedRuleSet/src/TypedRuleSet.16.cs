@@ -6,11 +6,6 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
     
     public partial class TypedRuleSet : IDisposable {
         
-        /// <summary>
-        /// Every lookup in this class goes through this node set. Each call passes a fixed kind
-        /// string, so a typed method can only return nodes stored under that exact kind.
-        /// </summary>
-        public readonly WritableNodeSet WritableNodeSet;
         
         /// <summary>
         /// Fetches several vertices in one call. The result holds one entry per node the store

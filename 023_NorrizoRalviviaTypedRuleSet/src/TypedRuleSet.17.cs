@@ -4,12 +4,6 @@ using Norrizo.Ralvivia.WritableNodeSet;
 namespace Norrizo.Ralvivia.TypedRuleSet {
 	public partial class TypedRuleSet:IDisposable {
 		/// <summary>
-		/// The node graph every lookup reads from. It is readonly, so it stays the same instance
-		/// for the life of this object. The wrappers built below are views over its nodes, so they
-		/// depend on it staying usable while they are held.
-		/// </summary>
-		public readonly Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet WritableNodeSet;
-		/// <summary>
 		/// Batch lookup of SqlCallProcedureNonQuery nodes. A collection object is always returned
 		/// here, even when no node matches; absence shows up as an empty row list, never as null.
 		/// Each method pair below repeats this pattern for one node kind: a plural method for a

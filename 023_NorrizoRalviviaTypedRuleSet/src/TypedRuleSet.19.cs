@@ -3,23 +3,11 @@ using System.Collections.Generic;
 
 using Norrizo.Ralvivia;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.GuidReservation;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
 	public partial class TypedRuleSet : IDisposable
 	{
-		/// <summary>
-		/// This store is set once per instance and never replaced here. Every lookup below reads
-		/// from it, so each typed object is a view over entries held in this set.
-		/// </summary>
-		public readonly global::Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet WritableNodeSet;
-		/// <summary>
-		/// Supplies the per-entity key indexes used by the key-based finders below. Those finders
-		/// never touch WritableNodeSet directly, apart from the unique-attribute search.
-		/// </summary>
-		public readonly Structure Structure; 
 
 		public UpdatingOnlyNodeAction UpdatingOnlyNodeAction(Guid guid)
 		{

@@ -4,8 +4,6 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 {
 	public partial class TypedRuleSet : IDisposable
 	{ 
-		public readonly WritableNodeSet.WritableNodeSet WritableNodeSet;		
-		public readonly Structure Structure;
 
 		/// <summary>
 		/// Each lookup passes its keys to the finder in the order they are declared, and the

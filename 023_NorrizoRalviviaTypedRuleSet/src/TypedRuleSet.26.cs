@@ -3,9 +3,9 @@ using System.Collections.Generic;
 
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Data;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Expression;
-using Exp = Norrizo.Ralvivia.Expression.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -1,6 +1,5 @@
 #pragma warning disable 0169 // don't report unused internal private method
 #pragma warning disable 1591 // don't ask for XML comments on public members
-using _DorreRen.System;
 using System;                       // Needed for IDisposable
 using System.Collections.Generic;   // Needed for IEnumerable
 using Norrizo.Ralvivia.WritableNodeSet;
@@ -16,12 +15,6 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 
 		#region // Writable New                                                                          // version="0.0.3" type="block"
 
-		public readonly Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet WritableNodeSet;
-		/// <summary>
-		/// This is the kind catalogue used by every accessor for its Is check. It is readonly, so
-		/// the checks always compare against the same Structure for the life of this object.
-		/// </summary>
-		public readonly Structure Structure;
 
 		#region // Access Writable                                                                       // version="0.0.3"
 

@@ -5,17 +5,6 @@ namespace Norrizo.Ralvivia.TypedRuleSet
     public partial class TypedRuleSet : IDisposable
     {
         /// <summary>
-        /// This is the underlying editable node set. Every typed object made here wraps one of its
-        /// nodes, and the reference can't be swapped out after construction.
-        /// </summary>
-        public readonly Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet WritableNodeSet;
-        /// <summary>
-        /// This holds the kind descriptors used by every Is check below. Each factory compares the
-        /// incoming node against the matching member here, so a kind that is missing from Structure
-        /// can't be wrapped.
-        /// </summary>
-        public readonly Structure Structure;
-        /// <summary>
         /// Every factory in this file follows one contract. A null node returns null, a node of the
         /// wrong kind throws ArgumentException, and any other node is wrapped in the typed object
         /// for it. Each call builds a new wrapper, so two calls on one node are not guaranteed to

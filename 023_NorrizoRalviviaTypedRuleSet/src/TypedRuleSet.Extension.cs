@@ -1,7 +1,6 @@
 using System;
 
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Common;
 
 using Norrizo.Ralvivia.TypedRuleSet.Global;
 
@@ -57,9 +56,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 				// Null clears the reference. Otherwise the wrapped node is stored, never the
 				// wrapper object itself.
 				if (value == null) {
-					OnlyNode[(State)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex, typedRuleSet.RoleNode] = null;
+					OnlyNode[(Norrizo.Ralvivia.WritableNodeSet.State)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex, typedRuleSet.RoleNode] = null;
 				} else {
-					OnlyNode[(State)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex, typedRuleSet.RoleNode] = value.Node;
+					OnlyNode[(Norrizo.Ralvivia.WritableNodeSet.State)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex, typedRuleSet.RoleNode] = value.Node;
 				}
 			}
 		}
@@ -69,19 +68,19 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 			get { return OnlyNode[typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue]; }
 			// Field writes also carry the role node, so reads and writes of plain values are not
 			// symmetric.
-			set { OnlyNode[(Field)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue, typedRuleSet.RoleNode] = value; }
+			set { OnlyNode[(Norrizo.Ralvivia.WritableNodeSet.Field)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue, typedRuleSet.RoleNode] = value; }
 		}
 
 		/// <summary>Get or set the FilteringCondition.</summary>
 		public string FilteringCondition {
 			get { return OnlyNode[typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition]; }
-			set { OnlyNode[(Field)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition, typedRuleSet.RoleNode] = value; }
+			set { OnlyNode[(Norrizo.Ralvivia.WritableNodeSet.Field)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition, typedRuleSet.RoleNode] = value; }
 		}
 
 		/// <summary>Get or set the SelectableNodes.</summary>
 		public string SelectableNodes {
 			get { return OnlyNode[typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes]; }
-			set { OnlyNode[(Field)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes, typedRuleSet.RoleNode] = value; }
+			set { OnlyNode[(Norrizo.Ralvivia.WritableNodeSet.Field)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes, typedRuleSet.RoleNode] = value; }
 		}
 
 		/// <summary>Get or set the ComboBoxBehavior.</summary>
@@ -92,9 +91,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 			}
 			set {
 				if (value == null) {
-					OnlyNode[(State)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior, typedRuleSet.RoleNode] = null;
+					OnlyNode[(Norrizo.Ralvivia.WritableNodeSet.State)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior, typedRuleSet.RoleNode] = null;
 				} else {
-					OnlyNode[(State)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior, typedRuleSet.RoleNode] = value.Node;
+					OnlyNode[(Norrizo.Ralvivia.WritableNodeSet.State)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior, typedRuleSet.RoleNode] = value.Node;
 				}
 			}
 		}
@@ -102,13 +101,13 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		/// <summary>Get or set the ShowIconInDataGrid.</summary>
 		public bool ShowIconInDataGrid {
 			get { return OnlyNode[typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid]; }
-			set { OnlyNode[(Field)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid, typedRuleSet.RoleNode] = value; }
+			set { OnlyNode[(Norrizo.Ralvivia.WritableNodeSet.Field)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid, typedRuleSet.RoleNode] = value; }
 		}
 
 		/// <summary>Get or set the AlternativeNodeLabel.</summary>
 		public string AlternativeNodeLabel {
 			get { return OnlyNode[typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel]; }
-			set { OnlyNode[(Field)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel, typedRuleSet.RoleNode] = value; }
+			set { OnlyNode[(Norrizo.Ralvivia.WritableNodeSet.Field)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel, typedRuleSet.RoleNode] = value; }
 		}
 
 		/// <summary>Get or set the SortByDataTypeGetter.</summary>
@@ -119,9 +118,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 			}
 			set {
 				if (value == null) {
-					OnlyNode[(State)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter, typedRuleSet.RoleNode] = null;
+					OnlyNode[(Norrizo.Ralvivia.WritableNodeSet.State)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter, typedRuleSet.RoleNode] = null;
 				} else {
-					OnlyNode[(State)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter, typedRuleSet.RoleNode] = value.Node;
+					OnlyNode[(Norrizo.Ralvivia.WritableNodeSet.State)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter, typedRuleSet.RoleNode] = value.Node;
 				}
 			}
 		}
@@ -251,9 +250,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 				// Null clears the target field reference; any other value stores the wrapped node
 				// under the current role node.
 				if (value == null) {
-					HeapNode[(State)typedRuleSet.Structure.SqlFunctionNonQuery__TargetIntField, typedRuleSet.RoleNode] = null;
+					HeapNode[(Norrizo.Ralvivia.WritableNodeSet.State)typedRuleSet.Structure.SqlFunctionNonQuery__TargetIntField, typedRuleSet.RoleNode] = null;
 				} else {
-					HeapNode[(State)typedRuleSet.Structure.SqlFunctionNonQuery__TargetIntField, typedRuleSet.RoleNode] = value.Node;
+					HeapNode[(Norrizo.Ralvivia.WritableNodeSet.State)typedRuleSet.Structure.SqlFunctionNonQuery__TargetIntField, typedRuleSet.RoleNode] = value.Node;
 				}
 			}
 		}

@@ -1,11 +1,9 @@
 using System;
 
 using Norrizo.Ralvivia;
-using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Exceptions;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.NodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
@@ -160,46 +158,46 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// The four class filter flags follow the same four-way pattern as the icon filters and are
       /// mutually exclusive.
       /// </summary>
-      public bool IsRoot_RuleSetRalviviaClassFilter 
+      public bool IsRoot_RuleSetDsetaClassFilter 
       {
         get
         {
           using ( ReadableUsableTransaction transaction = new ReadableUsableTransaction ( typedRuleSet.WritableNodeSet.NodeSet ))
           {
-            return Node.GetStringFromKeys ( transaction ) == "Root_RuleSetRalviviaClassFilter" ;
+            return Node.GetStringFromKeys ( transaction ) == "Root_RuleSetDsetaClassFilter" ;
           }
         }
       }
 
-      public bool IsRoot_AccessingRalviviaClassFilter 
+      public bool IsRoot_AccessingDsetaClassFilter 
       {
         get
         {
           using ( ReadableUsableTransaction transaction = new ReadableUsableTransaction ( typedRuleSet.WritableNodeSet.NodeSet ))
           {
-            return Node.GetStringFromKeys ( transaction ) == "Root_AccessingRalviviaClassFilter" ;
+            return Node.GetStringFromKeys ( transaction ) == "Root_AccessingDsetaClassFilter" ;
           }
         }
       }
 
-      public bool IsRoot_DualRalviviaClassFilter 
+      public bool IsRoot_DualDsetaClassFilter 
       {
         get
         {
           using ( ReadableUsableTransaction transaction = new ReadableUsableTransaction ( typedRuleSet.WritableNodeSet.NodeSet ))
           {
-            return Node.GetStringFromKeys ( transaction ) == "Root_DualRalviviaClassFilter" ;
+            return Node.GetStringFromKeys ( transaction ) == "Root_DualDsetaClassFilter" ;
           }
         }
       }
 
-      public bool IsRoot_ApplicationRalviviaClassFilter 
+      public bool IsRoot_ApplicationDsetaClassFilter 
       {
         get
         {
           using ( ReadableUsableTransaction transaction = new ReadableUsableTransaction ( typedRuleSet.WritableNodeSet.NodeSet ))
           {
-            return Node.GetStringFromKeys ( transaction ) == "Root_ApplicationRalviviaClassFilter" ;
+            return Node.GetStringFromKeys ( transaction ) == "Root_ApplicationDsetaClassFilter" ;
           }
         }
       }
@@ -389,46 +387,46 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// <summary>
       /// The four class flags follow the same four-way split as the kinds flags above.
       /// </summary>
-      public bool IsRoot_RuleSetRalviviaClasses 
+      public bool IsRoot_RuleSetDsetaClasses 
       {
         get
         {
           using ( ReadableUsableTransaction transaction = new ReadableUsableTransaction ( typedRuleSet.WritableNodeSet.NodeSet ))
           {
-            return Node.GetStringFromKeys ( transaction ) == "Root_RuleSetRalviviaClasses" ;
+            return Node.GetStringFromKeys ( transaction ) == "Root_RuleSetDsetaClasses" ;
           }
         }
       }
 
-      public bool IsRoot_AccessingRalviviaClasses 
+      public bool IsRoot_AccessingDsetaClasses 
       {
         get
         {
           using ( ReadableUsableTransaction transaction = new ReadableUsableTransaction ( typedRuleSet.WritableNodeSet.NodeSet ))
           {
-            return Node.GetStringFromKeys ( transaction ) == "Root_AccessingRalviviaClasses" ;
+            return Node.GetStringFromKeys ( transaction ) == "Root_AccessingDsetaClasses" ;
           }
         }
       }
 
-      public bool IsRoot_DualRalviviaClasses 
+      public bool IsRoot_DualDsetaClasses 
       {
         get
         {
           using ( ReadableUsableTransaction transaction = new ReadableUsableTransaction ( typedRuleSet.WritableNodeSet.NodeSet ))
           {
-            return Node.GetStringFromKeys ( transaction ) == "Root_DualRalviviaClasses" ;
+            return Node.GetStringFromKeys ( transaction ) == "Root_DualDsetaClasses" ;
           }
         }
       }
 
-      public bool IsRoot_ApplicationRalviviaClasses 
+      public bool IsRoot_ApplicationDsetaClasses 
       {
         get
         {
           using ( ReadableUsableTransaction transaction = new ReadableUsableTransaction ( typedRuleSet.WritableNodeSet.NodeSet ))
           {
-            return Node.GetStringFromKeys ( transaction ) == "Root_ApplicationRalviviaClasses" ;
+            return Node.GetStringFromKeys ( transaction ) == "Root_ApplicationDsetaClasses" ;
           }
         }
       }
@@ -746,46 +744,46 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       /// <summary>
       /// Same four-way split as the icon membership flags, for classes.
       /// </summary>
-      public bool IsRalviviaClass_IsRuleSetRalviviaClass 
+      public bool IsDsetaClass_IsRuleSetDsetaClass 
       {
         get
         {
           using ( ReadableUsableTransaction transaction = new ReadableUsableTransaction ( typedRuleSet.WritableNodeSet.NodeSet ))
           {
-            return Node.GetStringFromKeys ( transaction ) == "RalviviaClass_IsRuleSetRalviviaClass" ;
+            return Node.GetStringFromKeys ( transaction ) == "DsetaClass_IsRuleSetDsetaClass" ;
           }
         }
       }
 
-      public bool IsRalviviaClass_IsAccessingRalviviaClass 
+      public bool IsDsetaClass_IsAccessingDsetaClass 
       {
         get
         {
           using ( ReadableUsableTransaction transaction = new ReadableUsableTransaction ( typedRuleSet.WritableNodeSet.NodeSet ))
           {
-            return Node.GetStringFromKeys ( transaction ) == "RalviviaClass_IsAccessingRalviviaClass" ;
+            return Node.GetStringFromKeys ( transaction ) == "DsetaClass_IsAccessingDsetaClass" ;
           }
         }
       }
 
-      public bool IsRalviviaClass_IsDualRalviviaClass 
+      public bool IsDsetaClass_IsDualDsetaClass 
       {
         get
         {
           using ( ReadableUsableTransaction transaction = new ReadableUsableTransaction ( typedRuleSet.WritableNodeSet.NodeSet ))
           {
-            return Node.GetStringFromKeys ( transaction ) == "RalviviaClass_IsDualRalviviaClass" ;
+            return Node.GetStringFromKeys ( transaction ) == "DsetaClass_IsDualDsetaClass" ;
           }
         }
       }
 
-      public bool IsRalviviaClass_IsApplicationRalviviaClass 
+      public bool IsDsetaClass_IsApplicationDsetaClass 
       {
         get
         {
           using ( ReadableUsableTransaction transaction = new ReadableUsableTransaction ( typedRuleSet.WritableNodeSet.NodeSet ))
           {
-            return Node.GetStringFromKeys ( transaction ) == "RalviviaClass_IsApplicationRalviviaClass" ;
+            return Node.GetStringFromKeys ( transaction ) == "DsetaClass_IsApplicationDsetaClass" ;
           }
         }
       }

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Tools.Expression;
 using Norrizo.Ralvivia.TypedRuleSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

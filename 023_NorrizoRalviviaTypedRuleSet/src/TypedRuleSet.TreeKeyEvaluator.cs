@@ -48,7 +48,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			get
 			{
 				OnlyNode parentOnlyNode = this.OnlyNode.ParentOnlyNode;
-				UpdatingTreeNodeAction updatingTreeNodeAction = TypedRuleSet.UpdatingTreeNodeAction.New( this.typedRuleSet, parentOnlyNode );
+				UpdatingTreeNodeAction updatingTreeNodeAction = Norrizo.Ralvivia.TypedRuleSet.UpdatingTreeNodeAction.New( this.typedRuleSet, parentOnlyNode );
 
 				return updatingTreeNodeAction;
 			}

@@ -5,22 +5,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet
   using System.IO.Compression;
 
   using Norrizo.Tools.Common;
-  using Norrizo.Tools.Common.Xml;
-  using Norrizo.Tools.Expression;
-  using Norrizo.Ralvivia.Data;
-  using Norrizo.Ralvivia.Transaction;
-  using Norrizo.Ralvivia.HistoryNodeSet;
-  using Norrizo.Ralvivia.HistoryNodeSet.Xml;
+  using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
   using Norrizo.Ralvivia.WritableNodeSet;
-  using Norrizo.Ralvivia.WritableNodeSet.Xml;
-  using Norrizo.Ralvivia.DataSetConnection;
-  using Norrizo.Ralvivia.DataTable;
-  using Norrizo.Ralvivia.Caches;
-  using Norrizo.Ralvivia.NodeExpression;
-  using Norrizo.Ralvivia.NodeExpressionAnalyse;
-  using Norrizo.Ralvivia.NodeSet;
   using Norrizo.Ralvivia.Multithreading;
-  using Norrizo.Ralvivia.Multithreading.History;
 
   public class SingleNodeGetter : Norrizo.Ralvivia.TypedRuleSet.NodeGetter
   {

@@ -212,8 +212,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			// The parent node and key value are handed to InsertChild together with the kind, so
 			// the new child already carries both properties when it is created.
 			OnlyNode v = Node.InsertChild(typedRuleSet.Structure.InsertingTreeNodeAction
-				, new PropertyObject(this.TypedRuleSet.Structure.InsertingTreeNodeAction__ParentNode, parentNode)
-				, new PropertyObject(this.TypedRuleSet.Structure.InsertingTreeNodeAction__KeyValue, keyValue)
+				, new FieldValue(this.TypedRuleSet.Structure.InsertingTreeNodeAction__ParentNode, parentNode)
+				, new FieldValue(this.TypedRuleSet.Structure.InsertingTreeNodeAction__KeyValue, keyValue)
 				);
 			// New re-checks the kind of the freshly inserted child, so a mismatch between the
 			// inserted kind and the wrapper would throw ArgumentException rather than return a
@@ -237,7 +237,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		public InsertingOnlyNodeAction InsertInsertingOnlyNodeAction(string parentNode)
 		{
 			OnlyNode v = Node.InsertChild(typedRuleSet.Structure.InsertingOnlyNodeAction
-				, new PropertyObject(this.TypedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode, parentNode)
+				, new FieldValue(this.TypedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode, parentNode)
 				);
 			return Norrizo.Ralvivia.TypedRuleSet.InsertingOnlyNodeAction.New(typedRuleSet, v);
 		}
@@ -281,7 +281,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			// The contributor node is stored as a property of the new heap node action when it is
 			// inserted.
 			OnlyNode v = Node.InsertChild(typedRuleSet.Structure.InsertingHeapNodeAction
-				, new PropertyObject(this.TypedRuleSet.Structure.InsertingHeapNodeAction__ContributorNode, contributorNode)
+				, new FieldValue(this.TypedRuleSet.Structure.InsertingHeapNodeAction__ContributorNode, contributorNode)
 				);
 			return Norrizo.Ralvivia.TypedRuleSet.InsertingHeapNodeAction.New(typedRuleSet, v);
 		}

@@ -9,9 +9,6 @@ using System.Diagnostics.CodeAnalysis;
 
 using Norrizo.Ralvivia;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Common.BitMaps;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Expression;
 

@@ -1,8 +1,6 @@
 using System;
-using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

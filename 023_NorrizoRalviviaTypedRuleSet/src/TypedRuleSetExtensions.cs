@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.Common;
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
   /// <summary>

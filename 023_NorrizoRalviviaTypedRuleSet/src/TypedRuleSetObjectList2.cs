@@ -1,8 +1,6 @@
 using Norrizo.Ralvivia.WritableNodeSet;
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Common.Expression;
-using Norrizo.Tools.Common.Multithreading;
 
 namespace Norrizo.Ralvivia.TypedRuleSet {
 	#region public class HeapWayVertices : __TypedRuleSetObjectList<HeapWayVertex>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Expression;
 
 namespace
 Norrizo.Ralvivia.TypedRuleSet

@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Data;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 
@@ -411,16 +412,16 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 		
 		/// <summary>
-		/// Performing the navigation pathToInheritanceLayer: RalviviaClass
+		/// Performing the navigation pathToInheritanceLayer: DsetaClass
 		/// </summary>
-		public RalviviaClass RalviviaClass
+		public DsetaClass DsetaClass
 		{
 			get
 			{
 				// The class is reached as a direct heap child of this layer's node.
-				// RalviviaClass.New is given the node as found.
-				HeapNode node = Node.Child(typedRuleSet.Structure.RalviviaClass);
-				RalviviaClass ralviviaClass = RalviviaClass.New(typedRuleSet, node);
+				// DsetaClass.New is given the node as found.
+				HeapNode node = Node.Child(typedRuleSet.Structure.DsetaClass);
+				DsetaClass ralviviaClass = DsetaClass.New(typedRuleSet, node);
 				return ralviviaClass;
 			}
 		}

@@ -2,13 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using Norrizo.Ralvivia.RuleSet;
-using ExpressionSet;
-using ExpressionSet.Primitives;
 using Norrizo.Ralvivia.WritableNodeSet;
 using System.Collections.Concurrent;
 
-using Norrizo.Tools.HeterogeneousConverter;
 using Common = Norrizo.Tools.Common;
 
 namespace Norrizo.Ralvivia.TypedRuleSet{ 

@@ -1,6 +1,5 @@
 using System;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.DatabaseAbstraction;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -1,10 +1,7 @@
 using System;
-using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.NodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Tools.Expression;
 using Norrizo.Tools.Common;
 
 namespace Norrizo.Ralvivia.TypedRuleSet

@@ -8,7 +8,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		/// Exposes warning message node events to scripts, with each handler receiving a typed
 		/// WarningMessage instead of a raw node.
 		/// </summary>
-		public class WarningMessageGlobal : TypedRuleSet.__TypedRuleSetGlobal
+		public class WarningMessageGlobal : Norrizo.Ralvivia.TypedRuleSet.__TypedRuleSetGlobal
 		{
 			/// <summary>
 			/// Every event accessor forwards to this rule set's Structure.WarningMessage.

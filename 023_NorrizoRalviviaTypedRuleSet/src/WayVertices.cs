@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {
@@ -276,7 +275,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
           // this list and its positions do not match the vertices.
           if (wayBuilderOnlyNode != null)
           {
-            enumerator.Add(Dseta.TypedRuleSet.WayBuilder.New(typedRuleSet, wayBuilderOnlyNode));
+            enumerator.Add(Ralvivia.TypedRuleSet.WayBuilder.New(typedRuleSet, wayBuilderOnlyNode));
           }
         }
 
@@ -300,7 +299,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
           // Same skipping rule for vertices without a GuiWayBuilder child.
           if (guiWayBuilderOnlyNode != null)
           {
-            enumerator.Add(Dseta.TypedRuleSet.GuiWayBuilder.New(typedRuleSet, guiWayBuilderOnlyNode));
+            enumerator.Add(Ralvivia.TypedRuleSet.GuiWayBuilder.New(typedRuleSet, guiWayBuilderOnlyNode));
           }
         }
 
@@ -323,7 +322,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
           // one with several adds each of them.
           foreach (Norrizo.Ralvivia.WritableNodeSet.LinkNode viewLinkNode in wayVertex.Node.Children(typedRuleSet.Structure.View__WayVertex))
           {
-            enumerator.Add(Dseta.TypedRuleSet.View.New(typedRuleSet, viewLinkNode));
+            enumerator.Add(Ralvivia.TypedRuleSet.View.New(typedRuleSet, viewLinkNode));
           }
         }
 

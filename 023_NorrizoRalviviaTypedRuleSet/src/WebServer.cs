@@ -1,6 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Common.Configuration;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

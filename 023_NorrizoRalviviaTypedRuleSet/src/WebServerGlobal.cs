@@ -8,7 +8,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		/// Exposes web server node events to scripts, with each handler receiving a typed WebServer
 		/// instead of a raw node.
 		/// </summary>
-		public class WebServerGlobal : TypedRuleSet.__TypedRuleSetGlobal
+		public class WebServerGlobal : Norrizo.Ralvivia.TypedRuleSet.__TypedRuleSetGlobal
 		{
 			/// <summary>
 			/// Every event accessor forwards to this rule set's Structure.WebServer, so each

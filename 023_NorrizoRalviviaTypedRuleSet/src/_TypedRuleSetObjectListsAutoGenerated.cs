@@ -7,11 +7,8 @@ using Norrizo.Tools.Common;
 
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 
-using tct = Norrizo.Tools.Common.TextController;
-using enm = Norrizo.Ralvivia.Expression.__MethodParameterType;
 
 namespace Norrizo.Ralvivia.TypedRuleSet
 {

@@ -2126,6 +2126,11 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 			}
 		}
 
+		public LinkNode InsertChild(LinkKind linkKind, KeyKind keyKind, Node otherKeyNode, params PropertyObject[] propertyObjects)
+		{
+			return InsertChild(null, linkKind, keyKind, new Node[] { otherKeyNode }, propertyObjects);
+		}
+
 		public LinkNode InsertChild(LinkKind linkKind, KeyKind keyKind, Node[] otherKeyNodes, params PropertyObject[] propertyObjects)
 		{
 			return InsertChild(null, linkKind, keyKind, otherKeyNodes, propertyObjects);

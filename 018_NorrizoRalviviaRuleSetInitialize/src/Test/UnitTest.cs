@@ -40,11 +40,11 @@ namespace Norrizo.Ralvivia.RuleSetInitializer.Test
 		public void SetUp()
 		{
 			PerfWatcher pw = new PerfWatcher();
-			nodeSet = new NodeSet("Test", ConstraintsMode.empty);
+			nodeSet = new NodeSet("Test", ConstraintsMode.Full);
 			pw.Trace("Create a NodeSet");
 		}
 		
-		[Test]
+		[NUnit.Framework.Test]
 		public void TestBaseRuleSetStructure()
 		{
 			// The transaction is created with a null heap node; disposing it after Commit ends it.
@@ -60,7 +60,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer.Test
 			}
 		}
 		
-		[Test]
+		[NUnit.Framework.Test]
 		public void TestRuleSetStructure()
 		{
 			PerfWatcher pw = new PerfWatcher();

@@ -41,7 +41,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).BeforeChange += 
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).BeforeChange += 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
@@ -50,7 +50,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			// Unsubscribing relies on this wrapper matching the one made in add.
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).BeforeChange -= 
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).BeforeChange -= 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -60,14 +60,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).BeforeDelete += 
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).BeforeDelete += 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).BeforeDelete -= 
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).BeforeDelete -= 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -81,14 +81,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Property)_typedRuleSet.Structure.AddOnManager__URL).BeforeChange += 
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.AddOnManager__URL).BeforeChange += 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Property)_typedRuleSet.Structure.AddOnManager__URL).BeforeChange -= 
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.AddOnManager__URL).BeforeChange -= 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -98,14 +98,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Property)_typedRuleSet.Structure.AddOnManager__PublicKey).BeforeChange += 
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.AddOnManager__PublicKey).BeforeChange += 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Property)_typedRuleSet.Structure.AddOnManager__PublicKey).BeforeChange -= 
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.AddOnManager__PublicKey).BeforeChange -= 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -115,14 +115,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).AfterChange +=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).AfterChange +=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).AfterChange -=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).AfterChange -=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -132,14 +132,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).AfterInsert +=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).AfterInsert +=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).AfterInsert -=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).AfterInsert -=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -149,14 +149,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).AfterDelete +=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).AfterDelete +=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).AfterDelete -=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).AfterDelete -=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -170,14 +170,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Property)_typedRuleSet.Structure.AddOnManager__URL).OnChange +=
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.AddOnManager__URL).OnChange +=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Property)_typedRuleSet.Structure.AddOnManager__URL).OnChange -=
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.AddOnManager__URL).OnChange -=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -187,14 +187,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Property)_typedRuleSet.Structure.AddOnManager__PublicKey).OnChange +=
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.AddOnManager__PublicKey).OnChange +=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Property)_typedRuleSet.Structure.AddOnManager__PublicKey).OnChange -=
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.AddOnManager__PublicKey).OnChange -=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -208,14 +208,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).JustAfterChange +=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).JustAfterChange +=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).JustAfterChange -=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).JustAfterChange -=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -225,14 +225,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).JustAfterInsert +=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).JustAfterInsert +=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).JustAfterInsert -=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).JustAfterInsert -=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -242,14 +242,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).JustAfterDelete +=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).JustAfterDelete +=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.AddOnManager).JustAfterDelete -=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.AddOnManager).JustAfterDelete -=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -259,14 +259,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Property)_typedRuleSet.Structure.AddOnManager__URL).JustAfterChange +=
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.AddOnManager__URL).JustAfterChange +=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Property)_typedRuleSet.Structure.AddOnManager__URL).JustAfterChange -=
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.AddOnManager__URL).JustAfterChange -=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -276,14 +276,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Property)_typedRuleSet.Structure.AddOnManager__PublicKey).JustAfterChange +=
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.AddOnManager__PublicKey).JustAfterChange +=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Property)_typedRuleSet.Structure.AddOnManager__PublicKey).JustAfterChange -=
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.AddOnManager__PublicKey).JustAfterChange -=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}

@@ -1,10 +1,7 @@
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {
-	using Norrizo.Calbeto.Common;
-	using Norrizo.Ralvivia.Core;
 	using Norrizo.Ralvivia.Expression;
 	using WritableNodeSet = Norrizo.Ralvivia.WritableNodeSet;
-	using NodeSet = Norrizo.Ralvivia.NodeSet;
 	
 	/// <summary>
 	/// Typed front for administrator entries. Unlike the accuracy global it has no cached named

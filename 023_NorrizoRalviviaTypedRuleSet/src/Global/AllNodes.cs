@@ -26,60 +26,60 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			// node-set event treats this new wrapper as equal to the one added at subscription. If
 			// it does not, the handler stays attached. The same applies to every remove accessor
 			// in both classes.
-			add		{	((Kind)typedRuleSet.Structure.ContributionLink)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.ContributionLink)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		BeforeDelete
 		{
-			add		{	((Kind)typedRuleSet.Structure.ContributionLink)	.BeforeDelete	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.ContributionLink)	.BeforeDelete	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.BeforeDelete	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.BeforeDelete	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		BeforeUpdateNodeTextStyle
 		{
 			// Property-level "before" hooks use the property's BeforeChange event, so they fire
 			// only when this one property is about to change, not for other edits to the node.
-			add		{	((Property)typedRuleSet.Structure.ContributionLink__NodeTextStyle)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.ContributionLink__NodeTextStyle)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContributionLink__NodeTextStyle)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContributionLink__NodeTextStyle)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		BeforeUpdateNodeTextAlignment
 		{
-			add		{	((Property)typedRuleSet.Structure.ContributionLink__NodeTextAlignment)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.ContributionLink__NodeTextAlignment)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContributionLink__NodeTextAlignment)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContributionLink__NodeTextAlignment)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		AfterChange
 		{
-			add		{	((Kind)typedRuleSet.Structure.ContributionLink)	.AfterChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.ContributionLink)	.AfterChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.AfterChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.AfterChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		AfterInsert
 		{
-			add		{	((Kind)typedRuleSet.Structure.ContributionLink)	.AfterInsert	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.ContributionLink)	.AfterInsert	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.AfterInsert	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.AfterInsert	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		AfterDelete
 		{
-			add		{	((Kind)typedRuleSet.Structure.ContributionLink)	.AfterDelete	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.ContributionLink)	.AfterDelete	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.AfterDelete	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.AfterDelete	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		AfterUpdateNodeTextStyle
 		{
 			// For properties the "after" notification is the OnChange event, whereas kind-level
 			// hooks use AfterChange. Keep this mapping when adding a property.
-			add		{	((Property)typedRuleSet.Structure.ContributionLink__NodeTextStyle)	.OnChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.ContributionLink__NodeTextStyle)	.OnChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContributionLink__NodeTextStyle)	.OnChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContributionLink__NodeTextStyle)	.OnChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		AfterUpdateNodeTextAlignment
 		{
-			add		{	((Property)typedRuleSet.Structure.ContributionLink__NodeTextAlignment)	.OnChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.ContributionLink__NodeTextAlignment)	.OnChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContributionLink__NodeTextAlignment)	.OnChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContributionLink__NodeTextAlignment)	.OnChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		JustAfterChange
@@ -87,32 +87,32 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			// The JustAfter hooks bind to a separate delegate type (JustAfterNodeActionDelegate),
 			// but the same Perform method serves all three phases because they share one
 			// signature.
-			add		{	((Kind)typedRuleSet.Structure.ContributionLink)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.ContributionLink)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		JustAfterInsert
 		{
-			add		{	((Kind)typedRuleSet.Structure.ContributionLink)	.JustAfterInsert	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.ContributionLink)	.JustAfterInsert	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.JustAfterInsert	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.JustAfterInsert	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		JustAfterDelete
 		{
-			add		{	((Kind)typedRuleSet.Structure.ContributionLink)	.JustAfterDelete	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.ContributionLink)	.JustAfterDelete	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.JustAfterDelete	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.ContributionLink)	.JustAfterDelete	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		JustAfterUpdateNodeTextStyle
 		{
-			add		{	((Property)typedRuleSet.Structure.ContributionLink__NodeTextStyle)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.ContributionLink__NodeTextStyle)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContributionLink__NodeTextStyle)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContributionLink__NodeTextStyle)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		JustAfterUpdateNodeTextAlignment
 		{
-			add		{	((Property)typedRuleSet.Structure.ContributionLink__NodeTextAlignment)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.ContributionLink__NodeTextAlignment)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContributionLink__NodeTextAlignment)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContributionLink__NodeTextAlignment)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		/// <summary>
@@ -141,108 +141,108 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			// Kind-level hook, so it fires for any change to a decimal-field node, including
 			// changes to MinValue, MaxValue and Format.
-			add		{	((Kind)typedRuleSet.Structure.DecimalField)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.DecimalField)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		BeforeDelete
 		{
-			add		{	((Kind)typedRuleSet.Structure.DecimalField)	.BeforeDelete	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.DecimalField)	.BeforeDelete	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.BeforeDelete	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.BeforeDelete	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		BeforeUpdateMinValue
 		{
 			// Fires only before MinValue changes. The new value is reachable through the context
 			// args, not through the wrapped node.
-			add		{	((Property)typedRuleSet.Structure.DecimalField__MinValue)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.DecimalField__MinValue)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__MinValue)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__MinValue)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		BeforeUpdateMaxValue
 		{
-			add		{	((Property)typedRuleSet.Structure.DecimalField__MaxValue)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.DecimalField__MaxValue)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__MaxValue)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__MaxValue)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		BeforeUpdateFormat
 		{
-			add		{	((Property)typedRuleSet.Structure.DecimalField__Format)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.DecimalField__Format)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__Format)	.BeforeChange	+= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__Format)	.BeforeChange	-= new BeforeNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		AfterChange
 		{
-			add		{	((Kind)typedRuleSet.Structure.DecimalField)	.AfterChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.DecimalField)	.AfterChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.AfterChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.AfterChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		AfterInsert
 		{
-			add		{	((Kind)typedRuleSet.Structure.DecimalField)	.AfterInsert	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.DecimalField)	.AfterInsert	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.AfterInsert	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.AfterInsert	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		AfterDelete
 		{
-			add		{	((Kind)typedRuleSet.Structure.DecimalField)	.AfterDelete	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.DecimalField)	.AfterDelete	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.AfterDelete	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.AfterDelete	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		AfterUpdateMinValue
 		{
 			// This uses OnChange, the property-level "after" event, matching the contribution-link
 			// property hooks.
-			add		{	((Property)typedRuleSet.Structure.DecimalField__MinValue)	.OnChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.DecimalField__MinValue)	.OnChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__MinValue)	.OnChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__MinValue)	.OnChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		AfterUpdateMaxValue
 		{
-			add		{	((Property)typedRuleSet.Structure.DecimalField__MaxValue)	.OnChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.DecimalField__MaxValue)	.OnChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__MaxValue)	.OnChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__MaxValue)	.OnChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		AfterUpdateFormat
 		{
-			add		{	((Property)typedRuleSet.Structure.DecimalField__Format)	.OnChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.DecimalField__Format)	.OnChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__Format)	.OnChange	+= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__Format)	.OnChange	-= new AfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		JustAfterChange
 		{
-			add		{	((Kind)typedRuleSet.Structure.DecimalField)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.DecimalField)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		JustAfterInsert
 		{
-			add		{	((Kind)typedRuleSet.Structure.DecimalField)	.JustAfterInsert	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.DecimalField)	.JustAfterInsert	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.JustAfterInsert	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.JustAfterInsert	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		JustAfterDelete
 		{
-			add		{	((Kind)typedRuleSet.Structure.DecimalField)	.JustAfterDelete	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Kind)typedRuleSet.Structure.DecimalField)	.JustAfterDelete	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.JustAfterDelete	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((WritableNodeSet.Kind)typedRuleSet.Structure.DecimalField)	.JustAfterDelete	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		JustAfterUpdateMinValue
 		{
-			add		{	((Property)typedRuleSet.Structure.DecimalField__MinValue)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.DecimalField__MinValue)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__MinValue)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__MinValue)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		JustAfterUpdateMaxValue
 		{
-			add		{	((Property)typedRuleSet.Structure.DecimalField__MaxValue)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.DecimalField__MaxValue)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__MaxValue)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__MaxValue)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		public event EventDelegate		JustAfterUpdateFormat
 		{
-			add		{	((Property)typedRuleSet.Structure.DecimalField__Format)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
-			remove	{	((Property)typedRuleSet.Structure.DecimalField__Format)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			add		{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__Format)	.JustAfterChange	+= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
+			remove	{	((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.DecimalField__Format)	.JustAfterChange	-= new JustAfterNodeActionDelegate	(new _EventConvertor (typedRuleSet, value).Perform);	}
 		}
 		
 		/// <summary>

@@ -42,7 +42,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).BeforeChange += 
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).BeforeChange += 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
@@ -51,7 +51,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			// Unsubscribing relies on this wrapper matching the one made in add.
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).BeforeChange -= 
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).BeforeChange -= 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -61,14 +61,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).BeforeDelete += 
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).BeforeDelete += 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).BeforeDelete -= 
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).BeforeDelete -= 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -82,14 +82,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Property)_typedRuleSet.Structure.ApplyingOfInheritance__Rank).BeforeChange += 
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.ApplyingOfInheritance__Rank).BeforeChange += 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Property)_typedRuleSet.Structure.ApplyingOfInheritance__Rank).BeforeChange -= 
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.ApplyingOfInheritance__Rank).BeforeChange -= 
 					new BeforeNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -99,14 +99,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).AfterChange +=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).AfterChange +=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).AfterChange -=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).AfterChange -=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -116,14 +116,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).AfterInsert +=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).AfterInsert +=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).AfterInsert -=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).AfterInsert -=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -133,14 +133,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).AfterDelete +=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).AfterDelete +=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).AfterDelete -=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).AfterDelete -=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -154,14 +154,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Property)_typedRuleSet.Structure.ApplyingOfInheritance__Rank).OnChange +=
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.ApplyingOfInheritance__Rank).OnChange +=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Property)_typedRuleSet.Structure.ApplyingOfInheritance__Rank).OnChange -=
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.ApplyingOfInheritance__Rank).OnChange -=
 					new AfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -175,14 +175,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).JustAfterChange +=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).JustAfterChange +=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).JustAfterChange -=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).JustAfterChange -=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -192,14 +192,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).JustAfterInsert +=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).JustAfterInsert +=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).JustAfterInsert -=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).JustAfterInsert -=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -209,14 +209,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).JustAfterDelete +=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).JustAfterDelete +=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Kind)_typedRuleSet.Structure.ApplyingOfInheritance).JustAfterDelete -=
+				((WritableNodeSet.Kind)_typedRuleSet.Structure.ApplyingOfInheritance).JustAfterDelete -=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}
@@ -226,14 +226,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Property)_typedRuleSet.Structure.ApplyingOfInheritance__Rank).JustAfterChange +=
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.ApplyingOfInheritance__Rank).JustAfterChange +=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 
 
 			remove
 			{
-				((Property)_typedRuleSet.Structure.ApplyingOfInheritance__Rank).JustAfterChange -=
+				((Norrizo.Ralvivia.WritableNodeSet.Property)_typedRuleSet.Structure.ApplyingOfInheritance__Rank).JustAfterChange -=
 					new JustAfterNodeActionDelegate(new _EventConvertor(_typedRuleSet, value).Perform);
 			}
 		}

@@ -1,8 +1,5 @@
-using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.NodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {

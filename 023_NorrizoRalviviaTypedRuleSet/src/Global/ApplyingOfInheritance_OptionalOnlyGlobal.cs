@@ -1,5 +1,3 @@
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
 

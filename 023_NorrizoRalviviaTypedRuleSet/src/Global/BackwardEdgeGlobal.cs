@@ -28,11 +28,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -41,11 +41,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -54,11 +54,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -67,11 +67,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -80,11 +80,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -94,11 +94,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -108,11 +108,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -122,11 +122,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.BackwardEdge).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.BackwardEdge).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  

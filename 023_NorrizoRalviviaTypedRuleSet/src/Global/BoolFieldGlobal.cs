@@ -1,5 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
 

@@ -233,12 +233,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			}
 
 
-			public void Perform( WritableNodeSet.Node updatedNode, NodeSetEventArgs args )
+			public void Perform( Norrizo.Ralvivia.WritableNodeSet.Node updatedNode, NodeSetEventArgs args )
 			{
 				// The node is cast to TreeNode and the VertexNew result to GuiVertex. If a raw
 				// event ever carries another node type, the cast throws InvalidCastException
 				// inside the event raise, not in the caller's handler.
-				function( (GuiVertex)_InterfaceManager.VertexNew( typedRuleSet, (WritableNodeSet.TreeNode)updatedNode ), new EventContextArgs( args, typedRuleSet ) );
+				function( (GuiVertex)_InterfaceManager.VertexNew( typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)updatedNode ), new EventContextArgs( args, typedRuleSet ) );
 			}
 		}
 		
@@ -258,11 +258,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			}
 
 
-			public void Perform( WritableNodeSet.Node updatedNode, NodeSetEventArgs args )
+			public void Perform( Norrizo.Ralvivia.WritableNodeSet.Node updatedNode, NodeSetEventArgs args )
 			{
 				// args.Parameters is handed over as it stands, so the handler sees whatever array
 				// the source supplied, including null if the source sets none.
-				function( (GuiVertex)_InterfaceManager.VertexNew( typedRuleSet, (WritableNodeSet.TreeNode)updatedNode ), args.Parameters, new EventContextArgs( args, typedRuleSet ) );
+				function( (GuiVertex)_InterfaceManager.VertexNew( typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)updatedNode ), args.Parameters, new EventContextArgs( args, typedRuleSet ) );
 			}
 		}
 		#endregion
@@ -401,9 +401,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			}
 
 
-			public void Perform( WritableNodeSet.Node updatedNode, NodeSetEventArgs args )
+			public void Perform( Norrizo.Ralvivia.WritableNodeSet.Node updatedNode, NodeSetEventArgs args )
 			{
-				function( ExternalCall.New( typedRuleSet, (WritableNodeSet.TreeNode)updatedNode ), new EventContextArgs( args, typedRuleSet ) );
+				function( ExternalCall.New( typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)updatedNode ), new EventContextArgs( args, typedRuleSet ) );
 			}
 		}
 		
@@ -423,9 +423,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			}
 
 
-			public void Perform( WritableNodeSet.Node updatedNode, NodeSetEventArgs args )
+			public void Perform( Norrizo.Ralvivia.WritableNodeSet.Node updatedNode, NodeSetEventArgs args )
 			{
-				function( ExternalCall.New( typedRuleSet, (WritableNodeSet.TreeNode)updatedNode ), args.Parameters, new EventContextArgs( args, typedRuleSet ) );
+				function( ExternalCall.New( typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)updatedNode ), args.Parameters, new EventContextArgs( args, typedRuleSet ) );
 			}
 		}
 		#endregion

@@ -1,7 +1,5 @@
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
   using nss = Norrizo.Ralvivia.WritableNodeSet;
-  using XPath = Norrizo.Ralvivia.XPath;
-  using __TypedRuleSetNamespace;
 
   /// <summary>
   /// Typed view over the ComboBoxBehavior part of the rule set. It gives named, cached access to

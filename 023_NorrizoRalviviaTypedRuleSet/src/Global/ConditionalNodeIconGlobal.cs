@@ -1,11 +1,8 @@
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.TypedNodeSet;
 
 using Norrizo.Ralvivia;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.TypedRuleSet.Kind;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 	/// <summary>

@@ -1,7 +1,5 @@
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
   using nss = Norrizo.Ralvivia.WritableNodeSet;
-  using XPath = Norrizo.Ralvivia.XPath;
-  using __TypedRuleSetNamespace;
 
   /// <summary>
   /// Typed view over the ContributorNodeColumnContributor part of the rule-set structure. Every

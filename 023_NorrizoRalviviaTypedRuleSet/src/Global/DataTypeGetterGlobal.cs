@@ -28,11 +28,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -41,11 +41,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -54,11 +54,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Property) typedRuleSet.Structure.DataTypeGetter__Format).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.DataTypeGetter__Format).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Property) typedRuleSet.Structure.DataTypeGetter__Format).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.DataTypeGetter__Format).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -67,11 +67,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Property) typedRuleSet.Structure.DataTypeGetter__ReturnedDataType).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.DataTypeGetter__ReturnedDataType).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Property) typedRuleSet.Structure.DataTypeGetter__ReturnedDataType).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.DataTypeGetter__ReturnedDataType).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -80,11 +80,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -93,11 +93,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -106,11 +106,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
 
@@ -119,11 +119,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Property) typedRuleSet.Structure.DataTypeGetter__Format).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.DataTypeGetter__Format).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Property) typedRuleSet.Structure.DataTypeGetter__Format).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.DataTypeGetter__Format).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
 
@@ -132,11 +132,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Property) typedRuleSet.Structure.DataTypeGetter__ReturnedDataType).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.DataTypeGetter__ReturnedDataType).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Property) typedRuleSet.Structure.DataTypeGetter__ReturnedDataType).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.DataTypeGetter__ReturnedDataType).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
 
@@ -146,11 +146,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -160,11 +160,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
  
@@ -174,11 +174,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Kind) typedRuleSet.Structure.DataTypeGetter).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((WritableNodeSet.Kind) typedRuleSet.Structure.DataTypeGetter).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
 
@@ -188,11 +188,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Property) typedRuleSet.Structure.DataTypeGetter__Format).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.DataTypeGetter__Format).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Property) typedRuleSet.Structure.DataTypeGetter__Format).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.DataTypeGetter__Format).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
 
@@ -202,11 +202,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       add
       {
-        ((Property) typedRuleSet.Structure.DataTypeGetter__ReturnedDataType).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.DataTypeGetter__ReturnedDataType).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
       remove
       {
-        ((Property) typedRuleSet.Structure.DataTypeGetter__ReturnedDataType).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+        ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.DataTypeGetter__ReturnedDataType).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
       }
     }
 

@@ -1,9 +1,6 @@
 using System.CodeDom;
 using System.CodeDom.Compiler;
 
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.DetaXPath;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 

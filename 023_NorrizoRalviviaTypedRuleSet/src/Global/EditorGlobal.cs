@@ -1,6 +1,4 @@
 using System.Linq;
-using Norrizo.Ralvivia.Common;
-using Server = Norrizo.Ralvivia.NodeSet.Server;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;

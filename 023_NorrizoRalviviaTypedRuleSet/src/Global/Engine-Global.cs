@@ -18,12 +18,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global{
 		/// not a Kind.
 		/// </summary>
 		public event EventDelegate BeforeChange {
-			add { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate BeforeDelete {
-			add { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		/// <summary>
 		/// The modal events are raised by the BaseOptionalOnlyKind__Modal property, not by the kind
@@ -31,42 +31,42 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global{
 		/// </summary>
 		public event EventDelegate BeforeUpdateModal {
 			// BeforeUpdateModal is backed by the property's BeforeChange.
-			add { ((Property)typedRuleSet.Structure.BaseOptionalOnlyKind__Modal).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.BaseOptionalOnlyKind__Modal).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseOptionalOnlyKind__Modal).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseOptionalOnlyKind__Modal).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterChange {
-			add { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterInsert {
-			add { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterDelete {
-			add { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterUpdateModal {
 			// AfterUpdateModal is backed by OnChange, not by an event named AfterChange.
-			add { ((Property)typedRuleSet.Structure.BaseOptionalOnlyKind__Modal).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.BaseOptionalOnlyKind__Modal).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseOptionalOnlyKind__Modal).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseOptionalOnlyKind__Modal).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterChange {
-			add { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterInsert {
-			add { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterDelete {
-			add { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOptionalOnlyKind).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterUpdateModal {
 			// JustAfterUpdateModal is backed by the property's JustAfterChange.
-			add { ((Property)typedRuleSet.Structure.BaseOptionalOnlyKind__Modal).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.BaseOptionalOnlyKind__Modal).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseOptionalOnlyKind__Modal).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseOptionalOnlyKind__Modal).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		/// <summary>
@@ -129,36 +129,36 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global{
 		/// The cast to Kind throws InvalidCastException if Structure.BaseOnlyKind is not a Kind.
 		/// </summary>
 		public event EventDelegate BeforeChange {
-			add { ((Kind)typedRuleSet.Structure.BaseOnlyKind).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOnlyKind).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate BeforeDelete {
-			add { ((Kind)typedRuleSet.Structure.BaseOnlyKind).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOnlyKind).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterChange {
-			add { ((Kind)typedRuleSet.Structure.BaseOnlyKind).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOnlyKind).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterInsert {
-			add { ((Kind)typedRuleSet.Structure.BaseOnlyKind).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOnlyKind).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterDelete {
-			add { ((Kind)typedRuleSet.Structure.BaseOnlyKind).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOnlyKind).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterChange {
-			add { ((Kind)typedRuleSet.Structure.BaseOnlyKind).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOnlyKind).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterInsert {
-			add { ((Kind)typedRuleSet.Structure.BaseOnlyKind).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOnlyKind).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterDelete {
-			add { ((Kind)typedRuleSet.Structure.BaseOnlyKind).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.BaseOnlyKind).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseOnlyKind).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public delegate void EventDelegate(BaseOnlyKind baseOnlyKind, EventContextArgs advancedDetails);

@@ -25,31 +25,31 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       // The Kind is looked up from Structure on every add and remove, not cached. A handler is
       // attached to whatever Kind Structure returns at that moment.
-      add { ((Kind)typedRuleSet.Structure.OnlyView).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
       // Remove builds a fresh converter around the handler. Whether this detaches the earlier
       // subscription depends on how the Kind's event compares the new delegate with the one that
       // was added.
-      remove { ((Kind)typedRuleSet.Structure.OnlyView).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate BeforeDelete
 		{
-      add { ((Kind)typedRuleSet.Structure.OnlyView).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.OnlyView).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
   }
     public event EventDelegate AfterChange
     {
-      add { ((Kind)typedRuleSet.Structure.OnlyView).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.OnlyView).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate AfterInsert
     {
-      add { ((Kind)typedRuleSet.Structure.OnlyView).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.OnlyView).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate AfterDelete
 		{
-      add { ((Kind)typedRuleSet.Structure.OnlyView).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.OnlyView).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
     /// <summary>
     /// The JustAfter events are separate from the After events on the same Kind. A handler on one
@@ -57,18 +57,18 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate JustAfterChange
     {
-      add { ((Kind)typedRuleSet.Structure.OnlyView).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.OnlyView).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate JustAfterInsert
     {
-      add { ((Kind)typedRuleSet.Structure.OnlyView).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.OnlyView).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate JustAfterDelete
     {
-      add { ((Kind)typedRuleSet.Structure.OnlyView).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.OnlyView).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyView).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
 		#endregion
 		#region delegates
@@ -142,43 +142,43 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       // Structure.ModeMandatoryOnlyKind is resolved on each call and cast to Kind to reach the raw
       // node events.
-      add { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate BeforeDelete
 		{
-      add { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
   }
     public event EventDelegate AfterChange
     {
-      add { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate AfterInsert
     {
-      add { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate AfterDelete
 		{
-      add { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
     public event EventDelegate JustAfterChange
     {
-      add { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate JustAfterInsert
     {
-      add { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate JustAfterDelete
     {
-      add { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeMandatoryOnlyKind).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
 		#endregion
 		#region delegates
@@ -243,43 +243,43 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       // Structure.LinkWayVertex is resolved on each add and cast to Kind. Each add wraps the
       // handler in a new converter.
-      add { ((Kind)typedRuleSet.Structure.LinkWayVertex).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.LinkWayVertex).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate BeforeDelete
 		{
-      add { ((Kind)typedRuleSet.Structure.LinkWayVertex).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.LinkWayVertex).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
   }
     public event EventDelegate AfterChange
     {
-      add { ((Kind)typedRuleSet.Structure.LinkWayVertex).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.LinkWayVertex).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate AfterInsert
     {
-      add { ((Kind)typedRuleSet.Structure.LinkWayVertex).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.LinkWayVertex).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate AfterDelete
 		{
-      add { ((Kind)typedRuleSet.Structure.LinkWayVertex).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.LinkWayVertex).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
     public event EventDelegate JustAfterChange
     {
-      add { ((Kind)typedRuleSet.Structure.LinkWayVertex).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.LinkWayVertex).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate JustAfterInsert
     {
-      add { ((Kind)typedRuleSet.Structure.LinkWayVertex).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.LinkWayVertex).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
     public event EventDelegate JustAfterDelete
     {
-      add { ((Kind)typedRuleSet.Structure.LinkWayVertex).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-      remove { ((Kind)typedRuleSet.Structure.LinkWayVertex).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkWayVertex).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
     }
 		#endregion
 		#region delegates

@@ -1,5 +1,4 @@
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.TypedRuleSet.UI;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {

@@ -1,4 +1,3 @@
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global

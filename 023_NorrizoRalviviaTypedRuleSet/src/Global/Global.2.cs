@@ -1,12 +1,6 @@
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {
 	using System;
-	using Norrizo.Ralvivia.CommonNodeSets;
-	using Norrizo.Ralvivia.Common;
-	using Norrizo.Ralvivia.CommonTypedMultiSets;
-	using Norrizo.Ralvivia.CommonTypedMultiSets.Actions;
-	using Norrizo.Ralvivia.CommonTypedMultiSets.PredefinedSets;
-	using Norrizo.Ralvivia.CommonTypedMultiSets.QueryHelper;
 	using Norrizo.Ralvivia.WritableNodeSet;
 	
 	
@@ -322,8 +316,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// The first argument is built anew from the raised node on every call. advancedDetails
 		/// carries the raw event arguments and the rule set.
 		/// </summary>
-		public delegate void EventDelegate(Attribute attribute, EventContextArgs advancedDetails);
-		public delegate void EventWithParametersDelegate(Attribute attribute, string[] parameters, EventContextArgs advancedDetails);
+		public delegate void EventDelegate(Norrizo.Ralvivia.TypedRuleSet.Attribute attribute, EventContextArgs advancedDetails);
+		public delegate void EventWithParametersDelegate(Norrizo.Ralvivia.TypedRuleSet.Attribute attribute, string[] parameters, EventContextArgs advancedDetails);
 		
 		/// <summary>
 		/// Structure is read on each add and remove, not cached at construction.
@@ -573,7 +567,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			/// </summary>
 			public void Perform(Node updatedNode, NodeSetEventArgs args)
 			{
-				function(Attribute.New(typedRuleSet, (TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet));
+				function(Norrizo.Ralvivia.TypedRuleSet.Attribute.New(typedRuleSet, (TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet));
 			}
 		}
 		
@@ -594,7 +588,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			public void Perform(Node updatedNode, NodeSetEventArgs args)
 			{
 				// The parameters array is forwarded by reference, not copied.
-				function(Attribute.New(typedRuleSet, (TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));
+				function(Norrizo.Ralvivia.TypedRuleSet.Attribute.New(typedRuleSet, (TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));
 			}
 		}
 		#endregion

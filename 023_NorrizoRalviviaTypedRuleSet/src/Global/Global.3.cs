@@ -94,9 +94,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
         /// This group sits under D rather than T. Keep it in this position in both the field list
         /// and the constructor so the two lists still line up.
         /// </summary>
-        public readonly RalviviaClassGlobal RalviviaClass;
-        public readonly RalviviaClassFilterGlobal RalviviaClassFilter;
-        public readonly RalviviaClassFilteringGlobal RalviviaClassFiltering;
+        public readonly DsetaClassGlobal DsetaClass;
+        public readonly DsetaClassFilterGlobal DsetaClassFilter;
+        public readonly DsetaClassFilteringGlobal DsetaClassFiltering;
         public readonly EdgeGlobal Edge;
         public readonly EditorGlobal Editor;
         public readonly ErrorMessageGlobal ErrorMessage;
@@ -405,9 +405,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
             this.DoubleFieldEditor = new DoubleFieldEditorGlobal(typedRuleSet);
             // These three assignments are in the same out-of-alphabet position as their field
             // declarations, so the two lists can be compared one to one.
-            this.RalviviaClass = new RalviviaClassGlobal(typedRuleSet);
-            this.RalviviaClassFilter = new RalviviaClassFilterGlobal(typedRuleSet);
-            this.RalviviaClassFiltering = new RalviviaClassFilteringGlobal(typedRuleSet);
+            this.DsetaClass = new DsetaClassGlobal(typedRuleSet);
+            this.DsetaClassFilter = new DsetaClassFilterGlobal(typedRuleSet);
+            this.DsetaClassFiltering = new DsetaClassFilteringGlobal(typedRuleSet);
             this.Edge = new EdgeGlobal(typedRuleSet);
             this.Editor = new EditorGlobal(typedRuleSet);
             this.ErrorMessage = new ErrorMessageGlobal(typedRuleSet);

@@ -1,10 +1,5 @@
-using Norrizo.Ralvivia.WritableLocationTable;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.NodeSetStructure;
-using Multithreading.Synchronization;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {

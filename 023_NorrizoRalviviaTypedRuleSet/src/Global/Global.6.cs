@@ -1,7 +1,6 @@
 using Norrizo.Ralvivia;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.TypedRuleSet.Global;
 using Norrizo.Ralvivia.WritableNodeSet;
@@ -39,8 +38,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
       // Whole-item events hook the kind, cast to Kind. Field events below hook the ParentNode
       // property, cast to Property. If the cast does not match, it throws when the handler is
       // added or removed, not when the event is raised.
-      add { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -48,8 +47,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate BeforeDelete
     {
-      add { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -59,8 +58,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       // This fires only for a change to the ParentNode field. A change to the item as a whole is
       // raised through BeforeChange instead.
-      add { ((Property)typedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Property)typedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -68,8 +67,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate AfterChange
     {
-      add { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -77,8 +76,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate AfterInsert
     {
-      add { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -86,8 +85,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate AfterDelete
     {
-      add { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -97,8 +96,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       // For a property, the after-commit notification is named OnChange rather than AfterChange.
       // This accessor maps it to AfterUpdateParentNode.
-      add { ((Property)typedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Property)typedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -108,8 +107,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       // JustAfter events come after the After events, once dependent values have been
       // recalculated. Handlers that read derived values should subscribe here.
-      add { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -117,8 +116,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate JustAfterInsert
     {
-      add { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -126,8 +125,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate JustAfterDelete
     {
-      add { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingOnlyNodeAction).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -137,8 +136,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       // Field-level counterpart of JustAfterChange. It fires only for ParentNode updates, after
       // recalculation.
-      add { ((Property)typedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Property)typedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingOnlyNodeAction__ParentNode).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -229,8 +228,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
       // Follows the same Kind-cast pattern as the node-action global. Every subscription to this
       // event goes to the single GetterExpression kind, so it covers all expressions in the
       // ruleset.
-      add { ((Kind)typedRuleSet.Structure.GetterExpression).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.GetterExpression).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -238,8 +237,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate BeforeDelete
     {
-      add { ((Kind)typedRuleSet.Structure.GetterExpression).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.GetterExpression).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -249,8 +248,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       // This fires only for a change to the Formula field. BeforeUpdateShowInViews covers the
       // other field, and BeforeChange covers the item as a whole.
-      add { ((Property)typedRuleSet.Structure.GetterExpression__Formula).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Property)typedRuleSet.Structure.GetterExpression__Formula).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.GetterExpression__Formula).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.GetterExpression__Formula).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -258,8 +257,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate BeforeUpdateShowInViews
     {
-      add { ((Property)typedRuleSet.Structure.GetterExpression__ShowInViews).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Property)typedRuleSet.Structure.GetterExpression__ShowInViews).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.GetterExpression__ShowInViews).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.GetterExpression__ShowInViews).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -267,8 +266,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate AfterChange
     {
-      add { ((Kind)typedRuleSet.Structure.GetterExpression).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.GetterExpression).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -276,8 +275,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate AfterInsert
     {
-      add { ((Kind)typedRuleSet.Structure.GetterExpression).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.GetterExpression).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -285,8 +284,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate AfterDelete
     {
-      add { ((Kind)typedRuleSet.Structure.GetterExpression).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.GetterExpression).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -296,8 +295,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       // Property after-commit notifications are named OnChange. This accessor exposes the one for
       // Formula as AfterUpdateFormula.
-      add { ((Property)typedRuleSet.Structure.GetterExpression__Formula).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Property)typedRuleSet.Structure.GetterExpression__Formula).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.GetterExpression__Formula).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.GetterExpression__Formula).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -306,8 +305,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     public event EventDelegate AfterUpdateShowInViews
     {
       // Same mapping for ShowInViews: the property's OnChange becomes AfterUpdateShowInViews.
-      add { ((Property)typedRuleSet.Structure.GetterExpression__ShowInViews).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Property)typedRuleSet.Structure.GetterExpression__ShowInViews).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.GetterExpression__ShowInViews).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.GetterExpression__ShowInViews).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -315,8 +314,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate JustAfterChange
     {
-      add { ((Kind)typedRuleSet.Structure.GetterExpression).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.GetterExpression).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -324,8 +323,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate JustAfterInsert
     {
-      add { ((Kind)typedRuleSet.Structure.GetterExpression).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.GetterExpression).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -333,8 +332,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate JustAfterDelete
     {
-      add { ((Kind)typedRuleSet.Structure.GetterExpression).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Kind)typedRuleSet.Structure.GetterExpression).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.GetterExpression).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -344,8 +343,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     {
       // Raised after recalculation, so values that depend on the new formula are already current
       // when the handler runs.
-      add { ((Property)typedRuleSet.Structure.GetterExpression__Formula).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Property)typedRuleSet.Structure.GetterExpression__Formula).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.GetterExpression__Formula).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.GetterExpression__Formula).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>
@@ -353,8 +352,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     /// </summary>
     public event EventDelegate JustAfterUpdateShowInViews
     {
-      add { ((Property)typedRuleSet.Structure.GetterExpression__ShowInViews).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-      remove { ((Property)typedRuleSet.Structure.GetterExpression__ShowInViews).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.GetterExpression__ShowInViews).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+      remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.GetterExpression__ShowInViews).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
     }
 
     /// <summary>

@@ -4,14 +4,6 @@ using _Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {
   /// <summary>
-  /// Common base for the per-type global adapters. These adapters expose notifications for every
-  /// node of one type, rather than for a single item.
-  /// </summary>
-  public class __TypedRuleSetGlobal
-  {
-  }
-
-  /// <summary>
   /// Hooks the notifications that the rule set's structure raises for all UpdatingNodeAction nodes.
   /// It passes them on with the untyped node wrapped as an UpdatingNodeAction and the arguments
   /// wrapped in EventContextArgs. Nothing is stored in the adapter itself: each add and remove goes

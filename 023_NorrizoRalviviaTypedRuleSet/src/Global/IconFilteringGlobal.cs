@@ -1,9 +1,6 @@
 using Norrizo.Ralvivia;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.EnumerationMultithreadingTools;
-using Norrizo.Ralvivia.RuleProcessing;
 
 
  namespace Norrizo.Ralvivia.TypedRuleSet.Global {

@@ -1,7 +1,3 @@
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.OcXpr;
-using Norrizo.Ralvivia.NodeSet.Global;
-using Norrizo.Ralvivia.OcXpr.Global;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {

@@ -16,7 +16,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
                     // The string must match the icon name in the rule set, not just the property.
                     // Renaming the property alone changes nothing, but changing this literal makes
                     // the lookup find a different icon or none.
-                    this._KeyKindOutDse = base.typedRuleSet.Icon("KeyKindOutDse");
+                    this._KeyKindOutDse = this.typedRuleSet.Icon("KeyKindOutDse");
                 }
                 return this._KeyKindOutDse;
             }
@@ -30,7 +30,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
                 if ((this._KeyKindParentColumn == null)) {
                     // The literal repeats the property name character for character. Keep the two
                     // together when editing.
-                    this._KeyKindParentColumn = base.typedRuleSet.Icon("KeyKindParentColumn");
+                    this._KeyKindParentColumn = this.typedRuleSet.Icon("KeyKindParentColumn");
                 }
                 return this._KeyKindParentColumn;
             }
@@ -43,7 +43,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon KeyKindsOfLinkKinds {
             get {
                 if ((this._KeyKindsOfLinkKinds == null)) {
-                    this._KeyKindsOfLinkKinds = base.typedRuleSet.Icon("KeyKindsOfLinkKinds");
+                    this._KeyKindsOfLinkKinds = this.typedRuleSet.Icon("KeyKindsOfLinkKinds");
                 }
                 return this._KeyKindsOfLinkKinds;
             }
@@ -56,7 +56,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon KeyParentNodeColumn {
             get {
                 if ((this._KeyParentNodeColumn == null)) {
-                    this._KeyParentNodeColumn = base.typedRuleSet.Icon("KeyParentNodeColumn");
+                    this._KeyParentNodeColumn = this.typedRuleSet.Icon("KeyParentNodeColumn");
                 }
                 return this._KeyParentNodeColumn;
             }
@@ -68,7 +68,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon KeyUpdatingIncomingEvent {
             get {
                 if ((this._KeyUpdatingIncomingEvent == null)) {
-                    this._KeyUpdatingIncomingEvent = base.typedRuleSet.Icon("KeyUpdatingIncomingEvent");
+                    this._KeyUpdatingIncomingEvent = this.typedRuleSet.Icon("KeyUpdatingIncomingEvent");
                 }
                 return this._KeyUpdatingIncomingEvent;
             }
@@ -81,7 +81,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon KeyUpdatingInDse {
             get {
                 if ((this._KeyUpdatingInDse == null)) {
-                    this._KeyUpdatingInDse = base.typedRuleSet.Icon("KeyUpdatingInDse");
+                    this._KeyUpdatingInDse = this.typedRuleSet.Icon("KeyUpdatingInDse");
                 }
                 return this._KeyUpdatingInDse;
             }
@@ -94,7 +94,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkBetweenCoreAndMode {
             get {
                 if ((this._LinkBetweenCoreAndMode == null)) {
-                    this._LinkBetweenCoreAndMode = base.typedRuleSet.Icon("LinkBetweenCoreAndMode");
+                    this._LinkBetweenCoreAndMode = this.typedRuleSet.Icon("LinkBetweenCoreAndMode");
                 }
                 return this._LinkBetweenCoreAndMode;
             }
@@ -103,7 +103,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkBetweenLoginAndAccess {
             get {
                 if ((this._LinkBetweenLoginAndAccess == null)) {
-                    this._LinkBetweenLoginAndAccess = base.typedRuleSet.Icon("LinkBetweenLoginAndAccess");
+                    this._LinkBetweenLoginAndAccess = this.typedRuleSet.Icon("LinkBetweenLoginAndAccess");
                 }
                 return this._LinkBetweenLoginAndAccess;
             }
@@ -116,7 +116,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkBetweenModeAndCore {
             get {
                 if ((this._LinkBetweenModeAndCore == null)) {
-                    this._LinkBetweenModeAndCore = base.typedRuleSet.Icon("LinkBetweenModeAndCore");
+                    this._LinkBetweenModeAndCore = this.typedRuleSet.Icon("LinkBetweenModeAndCore");
                 }
                 return this._LinkBetweenModeAndCore;
             }
@@ -129,7 +129,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkBetweenModeAndCore_MonoParent {
             get {
                 if ((this._LinkBetweenModeAndCore_MonoParent == null)) {
-                    this._LinkBetweenModeAndCore_MonoParent = base.typedRuleSet.Icon("LinkBetweenModeAndCore_MonoParent");
+                    this._LinkBetweenModeAndCore_MonoParent = this.typedRuleSet.Icon("LinkBetweenModeAndCore_MonoParent");
                 }
                 return this._LinkBetweenModeAndCore_MonoParent;
             }
@@ -138,7 +138,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkGuiVertex {
             get {
                 if ((this._LinkGuiVertex == null)) {
-                    this._LinkGuiVertex = base.typedRuleSet.Icon("LinkGuiVertex");
+                    this._LinkGuiVertex = this.typedRuleSet.Icon("LinkGuiVertex");
                 }
                 return this._LinkGuiVertex;
             }
@@ -147,7 +147,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkInsertingOutDse {
             get {
                 if ((this._LinkInsertingOutDse == null)) {
-                    this._LinkInsertingOutDse = base.typedRuleSet.Icon("LinkInsertingOutDse");
+                    this._LinkInsertingOutDse = this.typedRuleSet.Icon("LinkInsertingOutDse");
                 }
                 return this._LinkInsertingOutDse;
             }
@@ -160,7 +160,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkKind {
             get {
                 if ((this._LinkKind == null)) {
-                    this._LinkKind = base.typedRuleSet.Icon("LinkKind");
+                    this._LinkKind = this.typedRuleSet.Icon("LinkKind");
                 }
                 return this._LinkKind;
             }
@@ -173,7 +173,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkKind_Constrained {
             get {
                 if ((this._LinkKind_Constrained == null)) {
-                    this._LinkKind_Constrained = base.typedRuleSet.Icon("LinkKind_Constrained");
+                    this._LinkKind_Constrained = this.typedRuleSet.Icon("LinkKind_Constrained");
                 }
                 return this._LinkKind_Constrained;
             }
@@ -186,7 +186,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkKind_Constrained_dis {
             get {
                 if ((this._LinkKind_Constrained_dis == null)) {
-                    this._LinkKind_Constrained_dis = base.typedRuleSet.Icon("LinkKind_Constrained_dis");
+                    this._LinkKind_Constrained_dis = this.typedRuleSet.Icon("LinkKind_Constrained_dis");
                 }
                 return this._LinkKind_Constrained_dis;
             }
@@ -199,7 +199,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkKind_dis {
             get {
                 if ((this._LinkKind_dis == null)) {
-                    this._LinkKind_dis = base.typedRuleSet.Icon("LinkKind_dis");
+                    this._LinkKind_dis = this.typedRuleSet.Icon("LinkKind_dis");
                 }
                 return this._LinkKind_dis;
             }
@@ -212,7 +212,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkKind_KeyKind {
             get {
                 if ((this._LinkKind_KeyKind == null)) {
-                    this._LinkKind_KeyKind = base.typedRuleSet.Icon("LinkKind_KeyKind");
+                    this._LinkKind_KeyKind = this.typedRuleSet.Icon("LinkKind_KeyKind");
                 }
                 return this._LinkKind_KeyKind;
             }
@@ -224,7 +224,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkKindConstraint {
             get {
                 if ((this._LinkKindConstraint == null)) {
-                    this._LinkKindConstraint = base.typedRuleSet.Icon("LinkKindConstraint");
+                    this._LinkKindConstraint = this.typedRuleSet.Icon("LinkKindConstraint");
                 }
                 return this._LinkKindConstraint;
             }
@@ -236,7 +236,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkKindKeyKinds {
             get {
                 if ((this._LinkKindKeyKinds == null)) {
-                    this._LinkKindKeyKinds = base.typedRuleSet.Icon("LinkKindKeyKinds");
+                    this._LinkKindKeyKinds = this.typedRuleSet.Icon("LinkKindKeyKinds");
                 }
                 return this._LinkKindKeyKinds;
             }
@@ -245,7 +245,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkModeCores {
             get {
                 if ((this._LinkModeCores == null)) {
-                    this._LinkModeCores = base.typedRuleSet.Icon("LinkModeCores");
+                    this._LinkModeCores = this.typedRuleSet.Icon("LinkModeCores");
                 }
                 return this._LinkModeCores;
             }
@@ -258,7 +258,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkOutDse {
             get {
                 if ((this._LinkOutDse == null)) {
-                    this._LinkOutDse = base.typedRuleSet.Icon("LinkOutDse");
+                    this._LinkOutDse = this.typedRuleSet.Icon("LinkOutDse");
                 }
                 return this._LinkOutDse;
             }
@@ -267,7 +267,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkUpdatingOutDse {
             get {
                 if ((this._LinkUpdatingOutDse == null)) {
-                    this._LinkUpdatingOutDse = base.typedRuleSet.Icon("LinkUpdatingOutDse");
+                    this._LinkUpdatingOutDse = this.typedRuleSet.Icon("LinkUpdatingOutDse");
                 }
                 return this._LinkUpdatingOutDse;
             }
@@ -276,7 +276,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkView {
             get {
                 if ((this._LinkView == null)) {
-                    this._LinkView = base.typedRuleSet.Icon("LinkView");
+                    this._LinkView = this.typedRuleSet.Icon("LinkView");
                 }
                 return this._LinkView;
             }
@@ -285,7 +285,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon LinkWayVertex {
             get {
                 if ((this._LinkWayVertex == null)) {
-                    this._LinkWayVertex = base.typedRuleSet.Icon("LinkWayVertex");
+                    this._LinkWayVertex = this.typedRuleSet.Icon("LinkWayVertex");
                 }
                 return this._LinkWayVertex;
             }
@@ -298,7 +298,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon Login {
             get {
                 if ((this._Login == null)) {
-                    this._Login = base.typedRuleSet.Icon("Login");
+                    this._Login = this.typedRuleSet.Icon("Login");
                 }
                 return this._Login;
             }
@@ -311,7 +311,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon Login_Logged {
             get {
                 if ((this._Login_Logged == null)) {
-                    this._Login_Logged = base.typedRuleSet.Icon("Login_Logged");
+                    this._Login_Logged = this.typedRuleSet.Icon("Login_Logged");
                 }
                 return this._Login_Logged;
             }
@@ -320,7 +320,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon Login_WithoutAccess {
             get {
                 if ((this._Login_WithoutAccess == null)) {
-                    this._Login_WithoutAccess = base.typedRuleSet.Icon("Login_WithoutAccess");
+                    this._Login_WithoutAccess = this.typedRuleSet.Icon("Login_WithoutAccess");
                 }
                 return this._Login_WithoutAccess;
             }
@@ -333,7 +333,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon MailGroup {
             get {
                 if ((this._MailGroup == null)) {
-                    this._MailGroup = base.typedRuleSet.Icon("MailGroup");
+                    this._MailGroup = this.typedRuleSet.Icon("MailGroup");
                 }
                 return this._MailGroup;
             }
@@ -342,7 +342,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon MailHeader {
             get {
                 if ((this._MailHeader == null)) {
-                    this._MailHeader = base.typedRuleSet.Icon("MailHeader");
+                    this._MailHeader = this.typedRuleSet.Icon("MailHeader");
                 }
                 return this._MailHeader;
             }
@@ -351,7 +351,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon MailPerson {
             get {
                 if ((this._MailPerson == null)) {
-                    this._MailPerson = base.typedRuleSet.Icon("MailPerson");
+                    this._MailPerson = this.typedRuleSet.Icon("MailPerson");
                 }
                 return this._MailPerson;
             }
@@ -360,7 +360,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon Mails {
             get {
                 if ((this._Mails == null)) {
-                    this._Mails = base.typedRuleSet.Icon("Mails");
+                    this._Mails = this.typedRuleSet.Icon("Mails");
                 }
                 return this._Mails;
             }
@@ -373,7 +373,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon MandatoryOnlyKind {
             get {
                 if ((this._MandatoryOnlyKind == null)) {
-                    this._MandatoryOnlyKind = base.typedRuleSet.Icon("MandatoryOnlyKind");
+                    this._MandatoryOnlyKind = this.typedRuleSet.Icon("MandatoryOnlyKind");
                 }
                 return this._MandatoryOnlyKind;
             }
@@ -385,7 +385,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon MandatoryOnlyKind_dis {
             get {
                 if ((this._MandatoryOnlyKind_dis == null)) {
-                    this._MandatoryOnlyKind_dis = base.typedRuleSet.Icon("MandatoryOnlyKind_dis");
+                    this._MandatoryOnlyKind_dis = this.typedRuleSet.Icon("MandatoryOnlyKind_dis");
                 }
                 return this._MandatoryOnlyKind_dis;
             }
@@ -394,7 +394,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon MessageOutDse {
             get {
                 if ((this._MessageOutDse == null)) {
-                    this._MessageOutDse = base.typedRuleSet.Icon("MessageOutDse");
+                    this._MessageOutDse = this.typedRuleSet.Icon("MessageOutDse");
                 }
                 return this._MessageOutDse;
             }
@@ -407,7 +407,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon Modal_OnlyKind_dis {
             get {
                 if ((this._Modal_OnlyKind_dis == null)) {
-                    this._Modal_OnlyKind_dis = base.typedRuleSet.Icon("Modal_OnlyKind_dis");
+                    this._Modal_OnlyKind_dis = this.typedRuleSet.Icon("Modal_OnlyKind_dis");
                 }
                 return this._Modal_OnlyKind_dis;
             }
@@ -419,7 +419,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon ModalOnlyKind {
             get {
                 if ((this._ModalOnlyKind == null)) {
-                    this._ModalOnlyKind = base.typedRuleSet.Icon("ModalOnlyKind");
+                    this._ModalOnlyKind = this.typedRuleSet.Icon("ModalOnlyKind");
                 }
                 return this._ModalOnlyKind;
             }
@@ -428,7 +428,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon ModeGenesis {
             get {
                 if ((this._ModeGenesis == null)) {
-                    this._ModeGenesis = base.typedRuleSet.Icon("ModeGenesis");
+                    this._ModeGenesis = this.typedRuleSet.Icon("ModeGenesis");
                 }
                 return this._ModeGenesis;
             }
@@ -437,7 +437,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon ModePrefix {
             get {
                 if ((this._ModePrefix == null)) {
-                    this._ModePrefix = base.typedRuleSet.Icon("ModePrefix");
+                    this._ModePrefix = this.typedRuleSet.Icon("ModePrefix");
                 }
                 return this._ModePrefix;
             }
@@ -449,7 +449,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon MonoParentKind {
             get {
                 if ((this._MonoParentKind == null)) {
-                    this._MonoParentKind = base.typedRuleSet.Icon("MonoParentKind");
+                    this._MonoParentKind = this.typedRuleSet.Icon("MonoParentKind");
                 }
                 return this._MonoParentKind;
             }
@@ -458,7 +458,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon MonoParentKind_dis {
             get {
                 if ((this._MonoParentKind_dis == null)) {
-                    this._MonoParentKind_dis = base.typedRuleSet.Icon("MonoParentKind_dis");
+                    this._MonoParentKind_dis = this.typedRuleSet.Icon("MonoParentKind_dis");
                 }
                 return this._MonoParentKind_dis;
             }
@@ -467,7 +467,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OneShotInDse {
             get {
                 if ((this._OneShotInDse == null)) {
-                    this._OneShotInDse = base.typedRuleSet.Icon("OneShotInDse");
+                    this._OneShotInDse = this.typedRuleSet.Icon("OneShotInDse");
                 }
                 return this._OneShotInDse;
             }
@@ -476,7 +476,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyGuiVertex {
             get {
                 if ((this._OnlyGuiVertex == null)) {
-                    this._OnlyGuiVertex = base.typedRuleSet.Icon("OnlyGuiVertex");
+                    this._OnlyGuiVertex = this.typedRuleSet.Icon("OnlyGuiVertex");
                 }
                 return this._OnlyGuiVertex;
             }
@@ -491,7 +491,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind {
             get {
                 if ((this._OnlyKind == null)) {
-                    this._OnlyKind = base.typedRuleSet.Icon("OnlyKind");
+                    this._OnlyKind = this.typedRuleSet.Icon("OnlyKind");
                 }
                 return this._OnlyKind;
             }
@@ -500,7 +500,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_dis {
             get {
                 if ((this._OnlyKind_dis == null)) {
-                    this._OnlyKind_dis = base.typedRuleSet.Icon("OnlyKind_dis");
+                    this._OnlyKind_dis = this.typedRuleSet.Icon("OnlyKind_dis");
                 }
                 return this._OnlyKind_dis;
             }
@@ -512,7 +512,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_Mandatory {
             get {
                 if ((this._OnlyKind_Mandatory == null)) {
-                    this._OnlyKind_Mandatory = base.typedRuleSet.Icon("OnlyKind_Mandatory");
+                    this._OnlyKind_Mandatory = this.typedRuleSet.Icon("OnlyKind_Mandatory");
                 }
                 return this._OnlyKind_Mandatory;
             }
@@ -524,7 +524,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_Mandatory_Abstract {
             get {
                 if ((this._OnlyKind_Mandatory_Abstract == null)) {
-                    this._OnlyKind_Mandatory_Abstract = base.typedRuleSet.Icon("OnlyKind_Mandatory_Abstract");
+                    this._OnlyKind_Mandatory_Abstract = this.typedRuleSet.Icon("OnlyKind_Mandatory_Abstract");
                 }
                 return this._OnlyKind_Mandatory_Abstract;
             }
@@ -536,7 +536,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_Mandatory_Abstract_dis {
             get {
                 if ((this._OnlyKind_Mandatory_Abstract_dis == null)) {
-                    this._OnlyKind_Mandatory_Abstract_dis = base.typedRuleSet.Icon("OnlyKind_Mandatory_Abstract_dis");
+                    this._OnlyKind_Mandatory_Abstract_dis = this.typedRuleSet.Icon("OnlyKind_Mandatory_Abstract_dis");
                 }
                 return this._OnlyKind_Mandatory_Abstract_dis;
             }
@@ -548,7 +548,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_Mandatory_dis {
             get {
                 if ((this._OnlyKind_Mandatory_dis == null)) {
-                    this._OnlyKind_Mandatory_dis = base.typedRuleSet.Icon("OnlyKind_Mandatory_dis");
+                    this._OnlyKind_Mandatory_dis = this.typedRuleSet.Icon("OnlyKind_Mandatory_dis");
                 }
                 return this._OnlyKind_Mandatory_dis;
             }
@@ -560,7 +560,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_Modal {
             get {
                 if ((this._OnlyKind_Modal == null)) {
-                    this._OnlyKind_Modal = base.typedRuleSet.Icon("OnlyKind_Modal");
+                    this._OnlyKind_Modal = this.typedRuleSet.Icon("OnlyKind_Modal");
                 }
                 return this._OnlyKind_Modal;
             }
@@ -572,7 +572,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_Modal_Abstract {
             get {
                 if ((this._OnlyKind_Modal_Abstract == null)) {
-                    this._OnlyKind_Modal_Abstract = base.typedRuleSet.Icon("OnlyKind_Modal_Abstract");
+                    this._OnlyKind_Modal_Abstract = this.typedRuleSet.Icon("OnlyKind_Modal_Abstract");
                 }
                 return this._OnlyKind_Modal_Abstract;
             }
@@ -584,7 +584,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_Modal_Abstract_dis {
             get {
                 if ((this._OnlyKind_Modal_Abstract_dis == null)) {
-                    this._OnlyKind_Modal_Abstract_dis = base.typedRuleSet.Icon("OnlyKind_Modal_Abstract_dis");
+                    this._OnlyKind_Modal_Abstract_dis = this.typedRuleSet.Icon("OnlyKind_Modal_Abstract_dis");
                 }
                 return this._OnlyKind_Modal_Abstract_dis;
             }
@@ -596,7 +596,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_Modal_dis {
             get {
                 if ((this._OnlyKind_Modal_dis == null)) {
-                    this._OnlyKind_Modal_dis = base.typedRuleSet.Icon("OnlyKind_Modal_dis");
+                    this._OnlyKind_Modal_dis = this.typedRuleSet.Icon("OnlyKind_Modal_dis");
                 }
                 return this._OnlyKind_Modal_dis;
             }
@@ -608,7 +608,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_Optional {
             get {
                 if ((this._OnlyKind_Optional == null)) {
-                    this._OnlyKind_Optional = base.typedRuleSet.Icon("OnlyKind_Optional");
+                    this._OnlyKind_Optional = this.typedRuleSet.Icon("OnlyKind_Optional");
                 }
                 return this._OnlyKind_Optional;
             }
@@ -620,7 +620,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_Optional_Abstract {
             get {
                 if ((this._OnlyKind_Optional_Abstract == null)) {
-                    this._OnlyKind_Optional_Abstract = base.typedRuleSet.Icon("OnlyKind_Optional_Abstract");
+                    this._OnlyKind_Optional_Abstract = this.typedRuleSet.Icon("OnlyKind_Optional_Abstract");
                 }
                 return this._OnlyKind_Optional_Abstract;
             }
@@ -633,7 +633,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_Optionnal_Abstract_dis {
             get {
                 if ((this._OnlyKind_Optionnal_Abstract_dis == null)) {
-                    this._OnlyKind_Optionnal_Abstract_dis = base.typedRuleSet.Icon("OnlyKind_Optionnal_Abstract_dis");
+                    this._OnlyKind_Optionnal_Abstract_dis = this.typedRuleSet.Icon("OnlyKind_Optionnal_Abstract_dis");
                 }
                 return this._OnlyKind_Optionnal_Abstract_dis;
             }
@@ -646,7 +646,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyKind_Optionnal_dis {
             get {
                 if ((this._OnlyKind_Optionnal_dis == null)) {
-                    this._OnlyKind_Optionnal_dis = base.typedRuleSet.Icon("OnlyKind_Optionnal_dis");
+                    this._OnlyKind_Optionnal_dis = this.typedRuleSet.Icon("OnlyKind_Optionnal_dis");
                 }
                 return this._OnlyKind_Optionnal_dis;
             }
@@ -658,7 +658,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyOutDse {
             get {
                 if ((this._OnlyOutDse == null)) {
-                    this._OnlyOutDse = base.typedRuleSet.Icon("OnlyOutDse");
+                    this._OnlyOutDse = this.typedRuleSet.Icon("OnlyOutDse");
                 }
                 return this._OnlyOutDse;
             }
@@ -670,7 +670,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyParentNodeColumn {
             get {
                 if ((this._OnlyParentNodeColumn == null)) {
-                    this._OnlyParentNodeColumn = base.typedRuleSet.Icon("OnlyParentNodeColumn");
+                    this._OnlyParentNodeColumn = this.typedRuleSet.Icon("OnlyParentNodeColumn");
                 }
                 return this._OnlyParentNodeColumn;
             }
@@ -679,7 +679,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyUpdatingOutDse {
             get {
                 if ((this._OnlyUpdatingOutDse == null)) {
-                    this._OnlyUpdatingOutDse = base.typedRuleSet.Icon("OnlyUpdatingOutDse");
+                    this._OnlyUpdatingOutDse = this.typedRuleSet.Icon("OnlyUpdatingOutDse");
                 }
                 return this._OnlyUpdatingOutDse;
             }
@@ -688,7 +688,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyView {
             get {
                 if ((this._OnlyView == null)) {
-                    this._OnlyView = base.typedRuleSet.Icon("OnlyView");
+                    this._OnlyView = this.typedRuleSet.Icon("OnlyView");
                 }
                 return this._OnlyView;
             }
@@ -697,7 +697,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OnlyWayVertex {
             get {
                 if ((this._OnlyWayVertex == null)) {
-                    this._OnlyWayVertex = base.typedRuleSet.Icon("OnlyWayVertex");
+                    this._OnlyWayVertex = this.typedRuleSet.Icon("OnlyWayVertex");
                 }
                 return this._OnlyWayVertex;
             }
@@ -710,7 +710,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OptionalOnlyKinButtonds {
             get {
                 if ((this._OptionalOnlyKinButtonds == null)) {
-                    this._OptionalOnlyKinButtonds = base.typedRuleSet.Icon("OptionalOnlyKinButtonds");
+                    this._OptionalOnlyKinButtonds = this.typedRuleSet.Icon("OptionalOnlyKinButtonds");
                 }
                 return this._OptionalOnlyKinButtonds;
             }
@@ -723,7 +723,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OptionalOnlyKind {
             get {
                 if ((this._OptionalOnlyKind == null)) {
-                    this._OptionalOnlyKind = base.typedRuleSet.Icon("OptionalOnlyKind");
+                    this._OptionalOnlyKind = this.typedRuleSet.Icon("OptionalOnlyKind");
                 }
                 return this._OptionalOnlyKind;
             }
@@ -735,7 +735,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OptionalOnlyKind1 {
             get {
                 if ((this._OptionalOnlyKind1 == null)) {
-                    this._OptionalOnlyKind1 = base.typedRuleSet.Icon("OptionalOnlyKind1");
+                    this._OptionalOnlyKind1 = this.typedRuleSet.Icon("OptionalOnlyKind1");
                 }
                 return this._OptionalOnlyKind1;
             }
@@ -747,7 +747,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OutDse {
             get {
                 if ((this._OutDse == null)) {
-                    this._OutDse = base.typedRuleSet.Icon("OutDse");
+                    this._OutDse = this.typedRuleSet.Icon("OutDse");
                 }
                 return this._OutDse;
             }
@@ -756,7 +756,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon OutgoingAction {
             get {
                 if ((this._OutgoingAction == null)) {
-                    this._OutgoingAction = base.typedRuleSet.Icon("OutgoingAction");
+                    this._OutgoingAction = this.typedRuleSet.Icon("OutgoingAction");
                 }
                 return this._OutgoingAction;
             }
@@ -769,7 +769,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon Printing {
             get {
                 if ((this._Printing == null)) {
-                    this._Printing = base.typedRuleSet.Icon("Printing");
+                    this._Printing = this.typedRuleSet.Icon("Printing");
                 }
                 return this._Printing;
             }
@@ -778,7 +778,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon PrintingPageTable {
             get {
                 if ((this._PrintingPageTable == null)) {
-                    this._PrintingPageTable = base.typedRuleSet.Icon("PrintingPageTable");
+                    this._PrintingPageTable = this.typedRuleSet.Icon("PrintingPageTable");
                 }
                 return this._PrintingPageTable;
             }
@@ -790,7 +790,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon PrintingPageTableColumn {
             get {
                 if ((this._PrintingPageTableColumn == null)) {
-                    this._PrintingPageTableColumn = base.typedRuleSet.Icon("PrintingPageTableColumn");
+                    this._PrintingPageTableColumn = this.typedRuleSet.Icon("PrintingPageTableColumn");
                 }
                 return this._PrintingPageTableColumn;
             }
@@ -799,7 +799,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon PrintingPageText {
             get {
                 if ((this._PrintingPageText == null)) {
-                    this._PrintingPageText = base.typedRuleSet.Icon("PrintingPageText");
+                    this._PrintingPageText = this.typedRuleSet.Icon("PrintingPageText");
                 }
                 return this._PrintingPageText;
             }
@@ -812,7 +812,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon Property {
             get {
                 if ((this._Property == null)) {
-                    this._Property = base.typedRuleSet.Icon("Property");
+                    this._Property = this.typedRuleSet.Icon("Property");
                 }
                 return this._Property;
             }
@@ -821,7 +821,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon PropertyColumn {
             get {
                 if ((this._PropertyColumn == null)) {
-                    this._PropertyColumn = base.typedRuleSet.Icon("PropertyColumn");
+                    this._PropertyColumn = this.typedRuleSet.Icon("PropertyColumn");
                 }
                 return this._PropertyColumn;
             }
@@ -830,7 +830,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon PropertyEvaluator {
             get {
                 if ((this._PropertyEvaluator == null)) {
-                    this._PropertyEvaluator = base.typedRuleSet.Icon("PropertyEvaluator");
+                    this._PropertyEvaluator = this.typedRuleSet.Icon("PropertyEvaluator");
                 }
                 return this._PropertyEvaluator;
             }
@@ -839,7 +839,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon PropertyGroup {
             get {
                 if ((this._PropertyGroup == null)) {
-                    this._PropertyGroup = base.typedRuleSet.Icon("PropertyGroup");
+                    this._PropertyGroup = this.typedRuleSet.Icon("PropertyGroup");
                 }
                 return this._PropertyGroup;
             }
@@ -848,7 +848,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon PropertyOutDse {
             get {
                 if ((this._PropertyOutDse == null)) {
-                    this._PropertyOutDse = base.typedRuleSet.Icon("PropertyOutDse");
+                    this._PropertyOutDse = this.typedRuleSet.Icon("PropertyOutDse");
                 }
                 return this._PropertyOutDse;
             }
@@ -860,7 +860,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon PropertyUpdatingIncomingEvent {
             get {
                 if ((this._PropertyUpdatingIncomingEvent == null)) {
-                    this._PropertyUpdatingIncomingEvent = base.typedRuleSet.Icon("PropertyUpdatingIncomingEvent");
+                    this._PropertyUpdatingIncomingEvent = this.typedRuleSet.Icon("PropertyUpdatingIncomingEvent");
                 }
                 return this._PropertyUpdatingIncomingEvent;
             }
@@ -869,7 +869,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon PropertyUpdatingInDse {
             get {
                 if ((this._PropertyUpdatingInDse == null)) {
-                    this._PropertyUpdatingInDse = base.typedRuleSet.Icon("PropertyUpdatingInDse");
+                    this._PropertyUpdatingInDse = this.typedRuleSet.Icon("PropertyUpdatingInDse");
                 }
                 return this._PropertyUpdatingInDse;
             }
@@ -881,7 +881,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon RankedConfig {
             get {
                 if ((this._RankedConfig == null)) {
-                    this._RankedConfig = base.typedRuleSet.Icon("RankedConfig");
+                    this._RankedConfig = this.typedRuleSet.Icon("RankedConfig");
                 }
                 return this._RankedConfig;
             }
@@ -890,7 +890,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon RankField {
             get {
                 if ((this._RankField == null)) {
-                    this._RankField = base.typedRuleSet.Icon("RankField");
+                    this._RankField = this.typedRuleSet.Icon("RankField");
                 }
                 return this._RankField;
             }
@@ -902,7 +902,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon Role {
             get {
                 if ((this._Role == null)) {
-                    this._Role = base.typedRuleSet.Icon("Role");
+                    this._Role = this.typedRuleSet.Icon("Role");
                 }
                 return this._Role;
             }
@@ -911,7 +911,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon RoleContributor {
             get {
                 if ((this._RoleContributor == null)) {
-                    this._RoleContributor = base.typedRuleSet.Icon("RoleContributor");
+                    this._RoleContributor = this.typedRuleSet.Icon("RoleContributor");
                 }
                 return this._RoleContributor;
             }
@@ -920,7 +920,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon Service {
             get {
                 if ((this._Service == null)) {
-                    this._Service = base.typedRuleSet.Icon("Service");
+                    this._Service = this.typedRuleSet.Icon("Service");
                 }
                 return this._Service;
             }
@@ -932,7 +932,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon SortColumn {
             get {
                 if ((this._SortColumn == null)) {
-                    this._SortColumn = base.typedRuleSet.Icon("SortColumn");
+                    this._SortColumn = this.typedRuleSet.Icon("SortColumn");
                 }
                 return this._SortColumn;
             }
@@ -941,7 +941,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon Sorting {
             get {
                 if ((this._Sorting == null)) {
-                    this._Sorting = base.typedRuleSet.Icon("Sorting");
+                    this._Sorting = this.typedRuleSet.Icon("Sorting");
                 }
                 return this._Sorting;
             }
@@ -950,7 +950,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon SortingFiltering {
             get {
                 if ((this._SortingFiltering == null)) {
-                    this._SortingFiltering = base.typedRuleSet.Icon("SortingFiltering");
+                    this._SortingFiltering = this.typedRuleSet.Icon("SortingFiltering");
                 }
                 return this._SortingFiltering;
             }
@@ -963,7 +963,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon SqlProcedureNonQuery {
             get {
                 if ((this._SqlProcedureNonQuery == null)) {
-                    this._SqlProcedureNonQuery = base.typedRuleSet.Icon("SqlProcedureNonQuery");
+                    this._SqlProcedureNonQuery = this.typedRuleSet.Icon("SqlProcedureNonQuery");
                 }
                 return this._SqlProcedureNonQuery;
             }
@@ -972,7 +972,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon SqlProcedureReader {
             get {
                 if ((this._SqlProcedureReader == null)) {
-                    this._SqlProcedureReader = base.typedRuleSet.Icon("SqlProcedureReader");
+                    this._SqlProcedureReader = this.typedRuleSet.Icon("SqlProcedureReader");
                 }
                 return this._SqlProcedureReader;
             }
@@ -981,7 +981,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon SqlScriptNonQuery {
             get {
                 if ((this._SqlScriptNonQuery == null)) {
-                    this._SqlScriptNonQuery = base.typedRuleSet.Icon("SqlScriptNonQuery");
+                    this._SqlScriptNonQuery = this.typedRuleSet.Icon("SqlScriptNonQuery");
                 }
                 return this._SqlScriptNonQuery;
             }
@@ -990,7 +990,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon SqlScriptReader {
             get {
                 if ((this._SqlScriptReader == null)) {
-                    this._SqlScriptReader = base.typedRuleSet.Icon("SqlScriptReader");
+                    this._SqlScriptReader = this.typedRuleSet.Icon("SqlScriptReader");
                 }
                 return this._SqlScriptReader;
             }
@@ -1002,7 +1002,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon SqlService {
             get {
                 if ((this._SqlService == null)) {
-                    this._SqlService = base.typedRuleSet.Icon("SqlService");
+                    this._SqlService = this.typedRuleSet.Icon("SqlService");
                 }
                 return this._SqlService;
             }
@@ -1014,7 +1014,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon State {
             get {
                 if ((this._State == null)) {
-                    this._State = base.typedRuleSet.Icon("State");
+                    this._State = this.typedRuleSet.Icon("State");
                 }
                 return this._State;
             }
@@ -1023,7 +1023,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon StateColumn {
             get {
                 if ((this._StateColumn == null)) {
-                    this._StateColumn = base.typedRuleSet.Icon("StateColumn");
+                    this._StateColumn = this.typedRuleSet.Icon("StateColumn");
                 }
                 return this._StateColumn;
             }
@@ -1032,7 +1032,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon StateEvaluator {
             get {
                 if ((this._StateEvaluator == null)) {
-                    this._StateEvaluator = base.typedRuleSet.Icon("StateEvaluator");
+                    this._StateEvaluator = this.typedRuleSet.Icon("StateEvaluator");
                 }
                 return this._StateEvaluator;
             }
@@ -1044,7 +1044,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon StringField {
             get {
                 if ((this._StringField == null)) {
-                    this._StringField = base.typedRuleSet.Icon("StringField");
+                    this._StringField = this.typedRuleSet.Icon("StringField");
                 }
                 return this._StringField;
             }
@@ -1053,7 +1053,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon Synthesis {
             get {
                 if ((this._Synthesis == null)) {
-                    this._Synthesis = base.typedRuleSet.Icon("Synthesis");
+                    this._Synthesis = this.typedRuleSet.Icon("Synthesis");
                 }
                 return this._Synthesis;
             }
@@ -1062,7 +1062,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon SystemIncomingEvent {
             get {
                 if ((this._SystemIncomingEvent == null)) {
-                    this._SystemIncomingEvent = base.typedRuleSet.Icon("SystemIncomingEvent");
+                    this._SystemIncomingEvent = this.typedRuleSet.Icon("SystemIncomingEvent");
                 }
                 return this._SystemIncomingEvent;
             }
@@ -1074,7 +1074,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon TextStyle {
             get {
                 if ((this._TextStyle == null)) {
-                    this._TextStyle = base.typedRuleSet.Icon("TextStyle");
+                    this._TextStyle = this.typedRuleSet.Icon("TextStyle");
                 }
                 return this._TextStyle;
             }
@@ -1083,7 +1083,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon Theme {
             get {
                 if ((this._Theme == null)) {
-                    this._Theme = base.typedRuleSet.Icon("Theme");
+                    this._Theme = this.typedRuleSet.Icon("Theme");
                 }
                 return this._Theme;
             }
@@ -1096,7 +1096,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon TreeGuiVertex {
             get {
                 if ((this._TreeGuiVertex == null)) {
-                    this._TreeGuiVertex = base.typedRuleSet.Icon("TreeGuiVertex");
+                    this._TreeGuiVertex = this.typedRuleSet.Icon("TreeGuiVertex");
                 }
                 return this._TreeGuiVertex;
             }
@@ -1109,7 +1109,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon TreeKey {
             get {
                 if ((this._TreeKey == null)) {
-                    this._TreeKey = base.typedRuleSet.Icon("TreeKey");
+                    this._TreeKey = this.typedRuleSet.Icon("TreeKey");
                 }
                 return this._TreeKey;
             }
@@ -1118,7 +1118,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon TreeKeyColumn {
             get {
                 if ((this._TreeKeyColumn == null)) {
-                    this._TreeKeyColumn = base.typedRuleSet.Icon("TreeKeyColumn");
+                    this._TreeKeyColumn = this.typedRuleSet.Icon("TreeKeyColumn");
                 }
                 return this._TreeKeyColumn;
             }
@@ -1127,7 +1127,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon TreeKeyEvaluator {
             get {
                 if ((this._TreeKeyEvaluator == null)) {
-                    this._TreeKeyEvaluator = base.typedRuleSet.Icon("TreeKeyEvaluator");
+                    this._TreeKeyEvaluator = this.typedRuleSet.Icon("TreeKeyEvaluator");
                 }
                 return this._TreeKeyEvaluator;
             }
@@ -1136,7 +1136,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon TreeKeyOutDse {
             get {
                 if ((this._TreeKeyOutDse == null)) {
-                    this._TreeKeyOutDse = base.typedRuleSet.Icon("TreeKeyOutDse");
+                    this._TreeKeyOutDse = this.typedRuleSet.Icon("TreeKeyOutDse");
                 }
                 return this._TreeKeyOutDse;
             }
@@ -1148,7 +1148,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon TreeKind {
             get {
                 if ((this._TreeKind == null)) {
-                    this._TreeKind = base.typedRuleSet.Icon("TreeKind");
+                    this._TreeKind = this.typedRuleSet.Icon("TreeKind");
                 }
                 return this._TreeKind;
             }
@@ -1160,7 +1160,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon TreeKind_AutoIncrementKey {
             get {
                 if ((this._TreeKind_AutoIncrementKey == null)) {
-                    this._TreeKind_AutoIncrementKey = base.typedRuleSet.Icon("TreeKind_AutoIncrementKey");
+                    this._TreeKind_AutoIncrementKey = this.typedRuleSet.Icon("TreeKind_AutoIncrementKey");
                 }
                 return this._TreeKind_AutoIncrementKey;
             }
@@ -1173,7 +1173,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public Icon TreeKind_AutoIncrementKey_Abstract {
             get {
                 if ((this._TreeKind_AutoIncrementKey_Abstract == null)) {
-                    this._TreeKind_AutoIncrementKey_Abstract = base.typedRuleSet.Icon("TreeKind_AutoIncrementKey_Abstract");
+                    this._TreeKind_AutoIncrementKey_Abstract = this.typedRuleSet.Icon("TreeKind_AutoIncrementKey_Abstract");
                 }
                 return this._TreeKind_AutoIncrementKey_Abstract;
             }

@@ -1,6 +1,5 @@
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.Expression;
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {
@@ -68,8 +67,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// "UpdateCode" events map to the key-change events, and "UpdateImage" events map to the
 		/// Icon__Image property.
 		/// </summary>
-		public event EventDelegate BeforeChange { add { ((Kind)typedRuleSet.Structure.Icon).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((Kind)typedRuleSet.Structure.Icon).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
-		public event EventDelegate BeforeDelete { add { ((Kind)typedRuleSet.Structure.Icon).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((Kind)typedRuleSet.Structure.Icon).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
+		public event EventDelegate BeforeChange { add { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
+		public event EventDelegate BeforeDelete { add { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
 		/// <summary>
 		/// "Code" here is the icon's key: this subscribes to BeforeKeyChange with no Kind cast,
 		/// unlike the change, insert and delete events.
@@ -84,9 +83,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// After events use AfterNodeActionDelegate. The Before, After and JustAfter groups each
 		/// hook a different delegate type on the same sources.
 		/// </summary>
-		public event EventDelegate AfterChange { add { ((Kind)typedRuleSet.Structure.Icon).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((Kind)typedRuleSet.Structure.Icon).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
-		public event EventDelegate AfterInsert { add { ((Kind)typedRuleSet.Structure.Icon).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((Kind)typedRuleSet.Structure.Icon).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
-		public event EventDelegate AfterDelete { add { ((Kind)typedRuleSet.Structure.Icon).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((Kind)typedRuleSet.Structure.Icon).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
+		public event EventDelegate AfterChange { add { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
+		public event EventDelegate AfterInsert { add { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
+		public event EventDelegate AfterDelete { add { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
 		/// <summary>
 		/// The after-key-change event is named OnKeyChange on the structure member, not
 		/// AfterKeyChange.
@@ -100,9 +99,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// The JustAfter family uses JustAfterNodeActionDelegate on the same Kind as the Before and
 		/// After events.
 		/// </summary>
-		public event EventDelegate JustAfterChange { add { ((Kind)typedRuleSet.Structure.Icon).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((Kind)typedRuleSet.Structure.Icon).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
-		public event EventDelegate JustAfterInsert { add { ((Kind)typedRuleSet.Structure.Icon).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((Kind)typedRuleSet.Structure.Icon).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
-		public event EventDelegate JustAfterDelete { add { ((Kind)typedRuleSet.Structure.Icon).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((Kind)typedRuleSet.Structure.Icon).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
+		public event EventDelegate JustAfterChange { add { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
+		public event EventDelegate JustAfterInsert { add { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
+		public event EventDelegate JustAfterDelete { add { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.Icon).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); } }
 		/// <summary>
 		/// Key-change counterpart of JustAfterChange, hooked on JustAfterKeyChange.
 		/// </summary>

@@ -1,10 +1,5 @@
 using System.Drawing;
 using Norrizo.Ralvivia;
-using Norrizo.Ralvivia.Features;
-using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Data.Members;
-using Norrizo.Ralvivia.Data.MetaData;
-using Norrizo.Ralvivia.Data.SqlCompilers;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
 using _Dseta=Norrizo.Ralvivia;

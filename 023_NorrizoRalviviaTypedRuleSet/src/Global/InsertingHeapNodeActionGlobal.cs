@@ -1,5 +1,3 @@
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Expression;
 

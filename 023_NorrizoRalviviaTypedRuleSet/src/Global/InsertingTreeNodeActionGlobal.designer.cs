@@ -1,5 +1,4 @@
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Tools;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
@@ -24,8 +23,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate BeforeChange
 		{
-			add { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -33,8 +32,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate BeforeDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -42,8 +41,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate BeforeUpdateParentNode
 		{
-			add { ((Property)typedRuleSet.Structure.InsertingTreeNodeAction__ParentNode).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Property)typedRuleSet.Structure.InsertingTreeNodeAction__ParentNode).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingTreeNodeAction__ParentNode).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingTreeNodeAction__ParentNode).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -51,8 +50,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate BeforeUpdateKeyValue
 		{
-			add { ((Property)typedRuleSet.Structure.InsertingTreeNodeAction__KeyValue).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Property)typedRuleSet.Structure.InsertingTreeNodeAction__KeyValue).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingTreeNodeAction__KeyValue).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingTreeNodeAction__KeyValue).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -60,8 +59,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate AfterChange
 		{
-			add { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -69,8 +68,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate AfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -78,8 +77,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate AfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -87,8 +86,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate AfterUpdateParentNode
 		{
-			add { ((Property)typedRuleSet.Structure.InsertingTreeNodeAction__ParentNode).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Property)typedRuleSet.Structure.InsertingTreeNodeAction__ParentNode).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingTreeNodeAction__ParentNode).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingTreeNodeAction__ParentNode).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -96,8 +95,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate AfterUpdateKeyValue
 		{
-			add { ((Property)typedRuleSet.Structure.InsertingTreeNodeAction__KeyValue).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Property)typedRuleSet.Structure.InsertingTreeNodeAction__KeyValue).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingTreeNodeAction__KeyValue).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingTreeNodeAction__KeyValue).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 	
 		/// <summary>
@@ -105,8 +104,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate JustAfterChange
 		{
-			add { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -114,8 +113,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate JustAfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -123,8 +122,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate JustAfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.InsertingTreeNodeAction).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.InsertingTreeNodeAction).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -132,8 +131,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate JustAfterUpdateParentNode
 		{
-			add { ((Property)typedRuleSet.Structure.InsertingTreeNodeAction__ParentNode).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Property)typedRuleSet.Structure.InsertingTreeNodeAction__ParentNode).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingTreeNodeAction__ParentNode).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingTreeNodeAction__ParentNode).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -141,8 +140,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate JustAfterUpdateKeyValue
 		{
-			add { ((Property)typedRuleSet.Structure.InsertingTreeNodeAction__KeyValue).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Property)typedRuleSet.Structure.InsertingTreeNodeAction__KeyValue).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingTreeNodeAction__KeyValue).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.InsertingTreeNodeAction__KeyValue).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>

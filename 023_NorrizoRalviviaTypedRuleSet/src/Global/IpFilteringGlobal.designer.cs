@@ -1,5 +1,4 @@
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Tools;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
@@ -24,8 +23,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate BeforeChange
 		{
-			add { ((Kind)typedRuleSet.Structure.IpFiltering).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.IpFiltering).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -33,8 +32,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate BeforeDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.IpFiltering).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.IpFiltering).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -51,8 +50,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate AfterChange
 		{
-			add { ((Kind)typedRuleSet.Structure.IpFiltering).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.IpFiltering).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -60,8 +59,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate AfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.IpFiltering).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.IpFiltering).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -69,8 +68,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate AfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.IpFiltering).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.IpFiltering).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -87,8 +86,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate JustAfterChange
 		{
-			add { ((Kind)typedRuleSet.Structure.IpFiltering).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.IpFiltering).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -96,8 +95,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate JustAfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.IpFiltering).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.IpFiltering).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -105,8 +104,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate JustAfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.IpFiltering).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.IpFiltering).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.IpFiltering).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>

@@ -1,16 +1,5 @@
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Common.Base;
-using Norrizo.Ralvivia.Common.Values;
-using Norrizo.Ralvivia.Expression.Datas;
-using Norrizo.Ralvivia.Expression.Datas.Enumerable;
-using Norrizo.Ralvivia.Expression.Tokens;
-using Norrizo.Ralvivia.Expression.Types;
-using Norrizo.Ralvivia.Expression.StringExpressions;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.WritableNodeSet.Nodeabilities;
 using Norrizo.Ralvivia.Multithreading;
-using ExpressionValue = Norrizo.Ralvivia.Expression.Datas.Value;
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {
     /// <summary>

@@ -13,11 +13,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// Subscribers receive the typed link built from the raw link node, plus context wrapping
 		/// the original NodeSetEventArgs.
 		/// </summary>
-		public delegate void EventDelegate(Norrizo.Ralvivia.TypedRuleSet.Global.LinkBetweenModeAndCore_MandatoryOnly_MandatoryOnly linkBetweenModeAndCore_MandatoryOnly_MandatoryOnly, EventContextArgs advancedDetails);
+		public delegate void EventDelegate(Norrizo.Ralvivia.TypedRuleSet.LinkBetweenModeAndCore_MandatoryOnly_MandatoryOnly linkBetweenModeAndCore_MandatoryOnly_MandatoryOnly, EventContextArgs advancedDetails);
 		/// <summary>
 		/// Variant that also receives NodeSetEventArgs.Parameters as a string array.
 		/// </summary>
-		public delegate void EventWithParametersDelegate(Norrizo.Ralvivia.TypedRuleSet.Global.LinkBetweenModeAndCore_MandatoryOnly_MandatoryOnly linkBetweenModeAndCore_MandatoryOnly_MandatoryOnly, string[] parameters, EventContextArgs advancedDetails);
+		public delegate void EventWithParametersDelegate(Norrizo.Ralvivia.TypedRuleSet.LinkBetweenModeAndCore_MandatoryOnly_MandatoryOnly linkBetweenModeAndCore_MandatoryOnly_MandatoryOnly, string[] parameters, EventContextArgs advancedDetails);
 	#endregion
 		
 		/// <summary>

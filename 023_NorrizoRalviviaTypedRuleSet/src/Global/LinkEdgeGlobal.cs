@@ -1,7 +1,6 @@
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {
     using Norrizo.Ralvivia.WritableNodeSet;
-    using Norrizo.Ralvivia.NodeSet;
 
     public class LinkEdgeGlobal :
         __TypedRuleSetGlobal

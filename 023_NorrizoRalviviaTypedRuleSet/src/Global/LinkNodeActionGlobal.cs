@@ -24,8 +24,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
         {
             // The link node action kind is cast to Kind to reach its raw node events. Each
             // subscription wraps the handler in a fresh converter.
-            add    { ((Kind)typedRuleSet.Structure.LinkNodeAction).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.LinkNodeAction).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         /// <summary>
@@ -34,44 +34,44 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
         /// </summary>
         public event EventDelegate BeforeDelete
         {
-            add    { ((Kind)typedRuleSet.Structure.LinkNodeAction).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.LinkNodeAction).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         public event EventDelegate AfterChange
         {
-            add    { ((Kind)typedRuleSet.Structure.LinkNodeAction).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.LinkNodeAction).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         public event EventDelegate AfterInsert
         {
-            add    { ((Kind)typedRuleSet.Structure.LinkNodeAction).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.LinkNodeAction).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         public event EventDelegate AfterDelete
         {
-            add    { ((Kind)typedRuleSet.Structure.LinkNodeAction).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.LinkNodeAction).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         public event EventDelegate JustAfterChange
         {
-            add    { ((Kind)typedRuleSet.Structure.LinkNodeAction).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.LinkNodeAction).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         public event EventDelegate JustAfterInsert
         {
-            add    { ((Kind)typedRuleSet.Structure.LinkNodeAction).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.LinkNodeAction).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         public event EventDelegate JustAfterDelete
         {
-            add    { ((Kind)typedRuleSet.Structure.LinkNodeAction).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.LinkNodeAction).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.LinkNodeAction).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
 

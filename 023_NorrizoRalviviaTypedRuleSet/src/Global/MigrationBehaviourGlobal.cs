@@ -15,12 +15,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// Signature that subscribers to every event below must match: the typed entry that was
 		/// acted on, plus context wrapping the original NodeSetEventArgs.
 		/// </summary>
-		public delegate void EventDelegate(Norrizo.Ralvivia.TypedRuleSet.Global.MigrationBehaviour migrationBehaviour, EventContextArgs advancedDetails);
+		public delegate void EventDelegate(Norrizo.Ralvivia.TypedRuleSet.MigrationBehaviour migrationBehaviour, EventContextArgs advancedDetails);
 		/// <summary>
 		/// Same as EventDelegate, but it also carries the string parameters taken from
 		/// NodeSetEventArgs.Parameters.
 		/// </summary>
-		public delegate void EventWithParametersDelegate(Norrizo.Ralvivia.TypedRuleSet.Global.MigrationBehaviour migrationBehaviour, string[] parameters, EventContextArgs advancedDetails);
+		public delegate void EventWithParametersDelegate(Norrizo.Ralvivia.TypedRuleSet.MigrationBehaviour migrationBehaviour, string[] parameters, EventContextArgs advancedDetails);
 	#endregion
 		
 		/// <summary>
@@ -46,9 +46,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 				// literal makes the lookup fail.
 				if (_KeepDataAndKeepStructure == null)
 				{
-					// The explicit cast turns the literal into the rule set's own String type,
-					// which the MigrationBehaviour lookup takes as its key.
-					_KeepDataAndKeepStructure = this.typedRuleSet.MigrationBehaviour((Norrizo.Ralvivia.TypedRuleSet.String)"KeepDataAndKeepStructure");
+					// The literal is the behaviour's name, which the MigrationBehaviour
+					// lookup takes as its key.
+					_KeepDataAndKeepStructure = this.typedRuleSet.MigrationBehaviour((string)"KeepDataAndKeepStructure");
 				}
 				return _KeepDataAndKeepStructure;
 			}
@@ -60,7 +60,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			{
 				if (_KeepDataAndRemoveStructure == null)
 				{
-					_KeepDataAndRemoveStructure = this.typedRuleSet.MigrationBehaviour((Norrizo.Ralvivia.TypedRuleSet.String)"KeepDataAndRemoveStructure");
+					_KeepDataAndRemoveStructure = this.typedRuleSet.MigrationBehaviour((string)"KeepDataAndRemoveStructure");
 				}
 				return _KeepDataAndRemoveStructure;
 			}
@@ -72,7 +72,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			{
 				if (_RemoveDataAndKeepStructure == null)
 				{
-					_RemoveDataAndKeepStructure = this.typedRuleSet.MigrationBehaviour((Norrizo.Ralvivia.TypedRuleSet.String)"RemoveDataAndKeepStructure");
+					_RemoveDataAndKeepStructure = this.typedRuleSet.MigrationBehaviour((string)"RemoveDataAndKeepStructure");
 				}
 				return _RemoveDataAndKeepStructure;
 			}

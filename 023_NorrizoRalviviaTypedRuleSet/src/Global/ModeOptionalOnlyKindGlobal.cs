@@ -24,8 +24,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
         {
             // The kind is cast to Kind to reach its raw node events. Each subscription wraps the
             // handler in a fresh converter, so the raw event sees a different delegate per add.
-            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         /// <summary>
@@ -34,44 +34,44 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
         /// </summary>
         public event EventDelegate BeforeDelete
         {
-            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         public event EventDelegate AfterChange
         {
-            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         public event EventDelegate AfterInsert
         {
-            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         public event EventDelegate AfterDelete
         {
-            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         public event EventDelegate JustAfterChange
         {
-            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         public event EventDelegate JustAfterInsert
         {
-            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
         public event EventDelegate JustAfterDelete
         {
-            add    { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-            remove { ((Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+            add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ModeOptionalOnlyKind).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
         }
 
 

@@ -1,4 +1,3 @@
-using Norrizo.Ralvivia.GuiVertexPortal;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 	/// <summary>

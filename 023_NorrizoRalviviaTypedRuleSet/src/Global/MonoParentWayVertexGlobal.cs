@@ -1,6 +1,5 @@
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.TypedRuleSet.Global;
-using Norrizo.NodeSetExpressionEvaluator;
 using Norrizo.Ralvivia.TypedRuleSet;
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     /// <summary>

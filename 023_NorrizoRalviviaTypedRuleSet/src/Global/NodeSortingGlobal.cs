@@ -1,6 +1,4 @@
 using System;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Expression;

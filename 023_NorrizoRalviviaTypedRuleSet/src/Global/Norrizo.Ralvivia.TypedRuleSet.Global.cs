@@ -18,8 +18,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 			this.typedRuleSet = typedRuleSet;
 		}
 		
-    public delegate void EventDelegate(Norrizo.Ralvivia.TypedRuleSet.Global.BaseHeapKind baseHeapKind, EventContextArgs advancedDetails);
-    public delegate void EventWithParametersDelegate(Norrizo.Ralvivia.TypedRuleSet.Global.BaseHeapKind baseHeapKind, string[] parameters, EventContextArgs advancedDetails);
+    public delegate void EventDelegate(Norrizo.Ralvivia.TypedRuleSet.BaseHeapKind baseHeapKind, EventContextArgs advancedDetails);
+    public delegate void EventWithParametersDelegate(Norrizo.Ralvivia.TypedRuleSet.BaseHeapKind baseHeapKind, string[] parameters, EventContextArgs advancedDetails);
 			
     /// <summary>
     /// Adapts a typed rule handler to the raw node event signature. It is a struct, so two
@@ -37,7 +37,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
       /// A null node passes the cast unchanged.
       /// </summary>
       public void Perform(Norrizo.Ralvivia.WritableNodeSet.Node updatedNode, NodeSetEventArgs args) {
-        function(Norrizo.Ralvivia.TypedRuleSet.Global.BaseHeapKind.New(typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode) updatedNode), new EventContextArgs(args, typedRuleSet));  
+        function(Norrizo.Ralvivia.TypedRuleSet.BaseHeapKind.New(typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode) updatedNode), new EventContextArgs(args, typedRuleSet));  
       }
     }
     
@@ -53,7 +53,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
       }
       public void Perform(Norrizo.Ralvivia.WritableNodeSet.Node updatedNode, NodeSetEventArgs args) {
         // Hands the handler args.Parameters itself, with no copy and no null check.
-        function(Norrizo.Ralvivia.TypedRuleSet.Global.BaseHeapKind.New(typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode) updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));  
+        function(Norrizo.Ralvivia.TypedRuleSet.BaseHeapKind.New(typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode) updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));  
       }
     }
 

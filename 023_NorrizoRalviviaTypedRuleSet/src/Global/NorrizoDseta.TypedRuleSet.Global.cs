@@ -1,5 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {

@@ -1,6 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Expression.Support;
 using Norrizo.Ralvivia.Multithreading;
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {
@@ -22,18 +20,18 @@ public class OneToOneEvaluatorGlobal:__TypedRuleSetGlobal
 	}
 	public event EventDelegate BeforeChange{
 		add{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).BeforeChange+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).BeforeChange+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).BeforeChange-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).BeforeChange-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate BeforeDelete{
 		add{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).BeforeDelete+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).BeforeDelete+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).BeforeDelete-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).BeforeDelete-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	/// <summary>
@@ -42,10 +40,10 @@ public class OneToOneEvaluatorGlobal:__TypedRuleSetGlobal
 	/// </summary>
 	public event EventDelegate BeforeUpdateInsertingOrder{
 		add{
-			((Property)typedRuleSet.Structure.OneToOneEvaluator__InsertingOrder).BeforeChange+=new _EventConvertor(typedRuleSet,value).Perform;
+			((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.OneToOneEvaluator__InsertingOrder).BeforeChange+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Property)typedRuleSet.Structure.OneToOneEvaluator__InsertingOrder).BeforeChange-=new _EventConvertor(typedRuleSet,value).Perform;
+			((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.OneToOneEvaluator__InsertingOrder).BeforeChange-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	/// <summary>
@@ -54,34 +52,34 @@ public class OneToOneEvaluatorGlobal:__TypedRuleSetGlobal
 	/// </summary>
 	public event EventWithParametersDelegate BeforeUpdateGeneratePropertyEvaluators{
 		add{
-			((Property)typedRuleSet.Structure.OneToOneEvaluator__GeneratePropertyEvaluators).BeforeChange+=new _EventWithParametersConvertor(typedRuleSet,value).Perform;
+			((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.OneToOneEvaluator__GeneratePropertyEvaluators).BeforeChange+=new _EventWithParametersConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Property)typedRuleSet.Structure.OneToOneEvaluator__GeneratePropertyEvaluators).BeforeChange-=new _EventWithParametersConvertor(typedRuleSet,value).Perform;
+			((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.OneToOneEvaluator__GeneratePropertyEvaluators).BeforeChange-=new _EventWithParametersConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate AfterChange{
 		add{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).AfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).AfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).AfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).AfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate AfterInsert{
 		add{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).AfterInsert+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).AfterInsert+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).AfterInsert-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).AfterInsert-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate AfterDelete{
 		add{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).AfterDelete+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).AfterDelete+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).AfterDelete-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).AfterDelete-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	/// <summary>
@@ -90,10 +88,10 @@ public class OneToOneEvaluatorGlobal:__TypedRuleSetGlobal
 	/// </summary>
 	public event EventDelegate AfterUpdateInsertingOrder{
 		add{
-			((Property)typedRuleSet.Structure.OneToOneEvaluator__InsertingOrder).OnChange+=new _EventConvertor(typedRuleSet,value).Perform;
+			((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.OneToOneEvaluator__InsertingOrder).OnChange+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Property)typedRuleSet.Structure.OneToOneEvaluator__InsertingOrder).OnChange-=new _EventConvertor(typedRuleSet,value).Perform;
+			((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.OneToOneEvaluator__InsertingOrder).OnChange-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	/// <summary>
@@ -102,34 +100,34 @@ public class OneToOneEvaluatorGlobal:__TypedRuleSetGlobal
 	/// </summary>
 	public event EventWithParametersDelegate AfterUpdateGeneratePropertyEvaluators{
 		add{
-			((Property)typedRuleSet.Structure.OneToOneEvaluator__GeneratePropertyEvaluators).OnChange+=new _EventWithParametersConvertor(typedRuleSet,value).Perform;
+			((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.OneToOneEvaluator__GeneratePropertyEvaluators).OnChange+=new _EventWithParametersConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Property)typedRuleSet.Structure.OneToOneEvaluator__GeneratePropertyEvaluators).OnChange-=new _EventWithParametersConvertor(typedRuleSet,value).Perform;
+			((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.OneToOneEvaluator__GeneratePropertyEvaluators).OnChange-=new _EventWithParametersConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate JustAfterChange{
 		add{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).JustAfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).JustAfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).JustAfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).JustAfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate JustAfterInsert{
 		add{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).JustAfterInsert+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).JustAfterInsert+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).JustAfterInsert-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).JustAfterInsert-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate JustAfterDelete{
 		add{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).JustAfterDelete+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).JustAfterDelete+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.OneToOneEvaluator).JustAfterDelete-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.OneToOneEvaluator).JustAfterDelete-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	/// <summary>
@@ -138,18 +136,18 @@ public class OneToOneEvaluatorGlobal:__TypedRuleSetGlobal
 	/// </summary>
 	public event EventDelegate JustAfterUpdateInsertingOrder{
 		add{
-			((Property)typedRuleSet.Structure.OneToOneEvaluator__InsertingOrder).JustAfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
+			((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.OneToOneEvaluator__InsertingOrder).JustAfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Property)typedRuleSet.Structure.OneToOneEvaluator__InsertingOrder).JustAfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
+			((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.OneToOneEvaluator__InsertingOrder).JustAfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventWithParametersDelegate JustAfterUpdateGeneratePropertyEvaluators{
 		add{
-			((Property)typedRuleSet.Structure.OneToOneEvaluator__GeneratePropertyEvaluators).JustAfterChange+=new _EventWithParametersConvertor(typedRuleSet,value).Perform;
+			((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.OneToOneEvaluator__GeneratePropertyEvaluators).JustAfterChange+=new _EventWithParametersConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Property)typedRuleSet.Structure.OneToOneEvaluator__GeneratePropertyEvaluators).JustAfterChange-=new _EventWithParametersConvertor(typedRuleSet,value).Perform;
+			((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.OneToOneEvaluator__GeneratePropertyEvaluators).JustAfterChange-=new _EventWithParametersConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	/// <summary>

@@ -41,11 +41,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).BeforeChange += new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).BeforeChange += new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).BeforeChange -= new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).BeforeChange -= new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -53,11 +53,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).BeforeDelete += new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).BeforeDelete += new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).BeforeDelete -= new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).BeforeDelete -= new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -65,11 +65,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).AfterChange += new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).AfterChange += new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).AfterChange -= new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).AfterChange -= new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -77,11 +77,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).AfterInsert += new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).AfterInsert += new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).AfterInsert -= new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).AfterInsert -= new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -89,11 +89,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).AfterDelete += new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).AfterDelete += new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).AfterDelete -= new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).AfterDelete -= new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -101,11 +101,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).JustAfterChange += new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).JustAfterChange += new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).JustAfterChange -= new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).JustAfterChange -= new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -113,11 +113,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).JustAfterInsert += new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).JustAfterInsert += new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).JustAfterInsert -= new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).JustAfterInsert -= new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -125,11 +125,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).JustAfterDelete += new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).JustAfterDelete += new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.OnlyEvaluator).JustAfterDelete -= new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyEvaluator).JustAfterDelete -= new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 

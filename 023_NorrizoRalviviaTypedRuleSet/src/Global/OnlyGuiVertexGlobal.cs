@@ -1,6 +1,5 @@
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.TypedRuleSet.Global;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
@@ -41,10 +40,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			// Each subscription wraps the handler in a fresh _EventConvertor, adapting the untyped
 			// node notification to the typed OnlyGuiVertex signature. The cast to Kind throws
 			// InvalidCastException if the structure entry is not a Kind.
-			add { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).BeforeChange += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).BeforeChange += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 			// Removal constructs a new wrapper around the handler instead of reusing the one made
 			// in add.
-			remove { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).BeforeChange -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).BeforeChange -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -52,8 +51,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate BeforeDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).BeforeDelete += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).BeforeDelete -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).BeforeDelete += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).BeforeDelete -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -63,8 +62,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			// The after-events use AfterNodeActionDelegate, but the same Perform method satisfies
 			// it.
-			add { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).AfterChange += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).AfterChange -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).AfterChange += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).AfterChange -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -72,8 +71,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate AfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).AfterInsert += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).AfterInsert -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).AfterInsert += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).AfterInsert -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -81,8 +80,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate AfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).AfterDelete += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).AfterDelete -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).AfterDelete += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).AfterDelete -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -92,8 +91,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			// The JustAfter events need JustAfterNodeActionDelegate, and the same wrapper is
 			// reused for them.
-			add { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).JustAfterChange += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).JustAfterChange -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).JustAfterChange += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).JustAfterChange -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -101,8 +100,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate JustAfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).JustAfterInsert += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).JustAfterInsert -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).JustAfterInsert += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).JustAfterInsert -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -110,8 +109,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate JustAfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).JustAfterDelete += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.OnlyGuiVertex).JustAfterDelete -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).JustAfterDelete += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.OnlyGuiVertex).JustAfterDelete -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>

@@ -63,7 +63,7 @@ public class OnlyVertexGlobal : __TypedRuleSetGlobal
 		{
 			// The cast throws InvalidCastException if the raising node is not a TreeNode. A null
 			// handler is only detected here, when the event fires.
-			function.Invoke(Norrizo.Ralvivia.TypedRuleSet._InterfaceManager.VertexNew(typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet));
+			function.Invoke((OnlyVertex)Norrizo.Ralvivia.TypedRuleSet._InterfaceManager.VertexNew(typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet));
 		}
 	}
 
@@ -84,7 +84,7 @@ public class OnlyVertexGlobal : __TypedRuleSetGlobal
 
 		public void Perform(Norrizo.Ralvivia.WritableNodeSet.Node updatedNode, Norrizo.Ralvivia.WritableNodeSet.NodeSetEventArgs args)
 		{
-			function.Invoke(Norrizo.Ralvivia.TypedRuleSet._InterfaceManager.VertexNew(typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));
+			function.Invoke((OnlyVertex)Norrizo.Ralvivia.TypedRuleSet._InterfaceManager.VertexNew(typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));
 		}
 	}
 

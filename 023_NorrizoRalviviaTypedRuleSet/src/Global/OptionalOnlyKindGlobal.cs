@@ -69,7 +69,7 @@ public class OptionalOnlyKindGlobal : __TypedRuleSetGlobal
 		{
 			// The cast throws InvalidCastException if the raising node is not a TreeNode. A null
 			// handler is only detected here, when the event fires, not at subscription time.
-			function.Invoke(Norrizo.Ralvivia.TypedRuleSet._InterfaceManager.KindNew(typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet));
+			function.Invoke((OptionalOnlyKind)Norrizo.Ralvivia.TypedRuleSet._InterfaceManager.KindNew(typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet));
 		}
 	}
 
@@ -91,7 +91,7 @@ public class OptionalOnlyKindGlobal : __TypedRuleSetGlobal
 
 		public void Perform(Norrizo.Ralvivia.WritableNodeSet.Node updatedNode, Norrizo.Ralvivia.WritableNodeSet.NodeSetEventArgs args)
 		{
-			function.Invoke(Norrizo.Ralvivia.TypedRuleSet._InterfaceManager.KindNew(typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));
+			function.Invoke((OptionalOnlyKind)Norrizo.Ralvivia.TypedRuleSet._InterfaceManager.KindNew(typedRuleSet, (Norrizo.Ralvivia.WritableNodeSet.TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));
 		}
 	}
 

@@ -1,6 +1,5 @@
 #pragma warning disable 108
 
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {

@@ -22,11 +22,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // PropertyColumn kind. A member that is not a Kind makes the 'as' cast null and +=
             // throw.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).BeforeChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).BeforeChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             // Removal creates a fresh convertor from the same rule set and handler.
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).BeforeChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).BeforeChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -34,10 +34,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate BeforeDelete {
             // Same wrapping, attached to BeforeDelete on the kind.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).BeforeDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).BeforeDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).BeforeDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).BeforeDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -48,11 +48,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // that one setting. The 'as Property' cast throws on += if the member is of another
             // type.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn__AllowUpdate as Property).BeforeChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn__AllowUpdate as Norrizo.Ralvivia.WritableNodeSet.Property).BeforeChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             // Must detach from the same Property member that add used.
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn__AllowUpdate as Property).BeforeChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn__AllowUpdate as Norrizo.Ralvivia.WritableNodeSet.Property).BeforeChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -60,10 +60,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate BeforeUpdateFormula {
             // Same as BeforeUpdateAllowUpdate, but on the Formula Property.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn__Formula as Property).BeforeChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn__Formula as Norrizo.Ralvivia.WritableNodeSet.Property).BeforeChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn__Formula as Property).BeforeChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn__Formula as Norrizo.Ralvivia.WritableNodeSet.Property).BeforeChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -72,10 +72,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // Kind-level change event; it is separate from the per-setting AfterUpdate events
             // below.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).AfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).AfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -83,10 +83,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate AfterInsert {
             // Same wrapping, attached to AfterInsert.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).AfterInsert += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterInsert += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).AfterInsert -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterInsert -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -94,10 +94,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate AfterDelete {
             // Same wrapping, attached to AfterDelete.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).AfterDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).AfterDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -107,11 +107,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // The "after" setting event maps to the Property's OnChange, not to an AfterChange
             // member. Before, after and just-after use three differently named members.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn__AllowUpdate as Property).OnChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn__AllowUpdate as Norrizo.Ralvivia.WritableNodeSet.Property).OnChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             // Detaches from OnChange, matching add.
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn__AllowUpdate as Property).OnChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn__AllowUpdate as Norrizo.Ralvivia.WritableNodeSet.Property).OnChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -119,10 +119,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate AfterUpdateFormula {
             // Formula counterpart of AfterUpdateAllowUpdate, again through OnChange.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn__Formula as Property).OnChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn__Formula as Norrizo.Ralvivia.WritableNodeSet.Property).OnChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn__Formula as Property).OnChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn__Formula as Norrizo.Ralvivia.WritableNodeSet.Property).OnChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -131,10 +131,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // Fires after the database node is updated, so the column's current position can be
             // read.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).JustAfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).JustAfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -142,10 +142,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate JustAfterInsert {
             // Fires after the inserted node reaches the database node.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).JustAfterInsert += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterInsert += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).JustAfterInsert -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterInsert -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -153,10 +153,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate JustAfterDelete {
             // Fires after the deletion reaches the database node.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).JustAfterDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn as Kind).JustAfterDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -166,10 +166,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // Setting-level just-after event, hooked on the AllowUpdate Property's
             // JustAfterChange.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn__AllowUpdate as Property).JustAfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn__AllowUpdate as Norrizo.Ralvivia.WritableNodeSet.Property).JustAfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn__AllowUpdate as Property).JustAfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn__AllowUpdate as Norrizo.Ralvivia.WritableNodeSet.Property).JustAfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -177,10 +177,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate JustAfterUpdateFormula {
             // Formula counterpart, hooked on the Formula Property's JustAfterChange.
             add {
-                (this.typedRuleSet.Structure.PropertyColumn__Formula as Property).JustAfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn__Formula as Norrizo.Ralvivia.WritableNodeSet.Property).JustAfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PropertyColumn__Formula as Property).JustAfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PropertyColumn__Formula as Norrizo.Ralvivia.WritableNodeSet.Property).JustAfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 

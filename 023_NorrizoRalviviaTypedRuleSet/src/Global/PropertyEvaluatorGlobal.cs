@@ -1,6 +1,5 @@
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.TypedRuleSet.Global;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
@@ -42,10 +41,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			// Whole-element events cast the structure entry to Kind. The attribute events further
 			// down cast their entries to Property instead. A wrong type throws
 			// InvalidCastException when subscribing.
-			add { ((Kind)typedRuleSet.Structure.PropertyEvaluator).BeforeChange += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).BeforeChange += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 			// Removal wraps the handler in a new _EventConvertor instead of reusing the instance
 			// made in add.
-			remove { ((Kind)typedRuleSet.Structure.PropertyEvaluator).BeforeChange -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).BeforeChange -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -53,8 +52,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate BeforeDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.PropertyEvaluator).BeforeDelete += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.PropertyEvaluator).BeforeDelete -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).BeforeDelete += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).BeforeDelete -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -65,8 +64,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			// This attribute event hooks the BeforeChange of the ValueSettingOrder Property, not
 			// of the PropertyEvaluator Kind. Handlers still receive a PropertyEvaluator built from
 			// the notified node.
-			add { ((Property)typedRuleSet.Structure.PropertyEvaluator__ValueSettingOrder).BeforeChange += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Property)typedRuleSet.Structure.PropertyEvaluator__ValueSettingOrder).BeforeChange -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.PropertyEvaluator__ValueSettingOrder).BeforeChange += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.PropertyEvaluator__ValueSettingOrder).BeforeChange -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -76,8 +75,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			// Same pattern as the ValueSettingOrder event, bound to the SetOnlyOncePerTransaction
 			// Property's BeforeChange.
-			add { ((Property)typedRuleSet.Structure.PropertyEvaluator__SetOnlyOncePerTransaction).BeforeChange += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Property)typedRuleSet.Structure.PropertyEvaluator__SetOnlyOncePerTransaction).BeforeChange -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.PropertyEvaluator__SetOnlyOncePerTransaction).BeforeChange += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.PropertyEvaluator__SetOnlyOncePerTransaction).BeforeChange -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -87,8 +86,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			// AfterNodeActionDelegate wraps the same Perform used for before-events, since both
 			// delegate types share the node-plus-args signature.
-			add { ((Kind)typedRuleSet.Structure.PropertyEvaluator).AfterChange += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.PropertyEvaluator).AfterChange -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).AfterChange += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).AfterChange -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -96,8 +95,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate AfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.PropertyEvaluator).AfterInsert += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.PropertyEvaluator).AfterInsert -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).AfterInsert += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).AfterInsert -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -105,8 +104,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate AfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.PropertyEvaluator).AfterDelete += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.PropertyEvaluator).AfterDelete -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).AfterDelete += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).AfterDelete -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -117,8 +116,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			// The after-update attribute events subscribe to the Property's OnChange, which has no
 			// separate insert or delete counterpart here. The Kind-level after-events use
 			// AfterChange, AfterInsert and AfterDelete instead.
-			add { ((Property)typedRuleSet.Structure.PropertyEvaluator__ValueSettingOrder).OnChange += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Property)typedRuleSet.Structure.PropertyEvaluator__ValueSettingOrder).OnChange -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.PropertyEvaluator__ValueSettingOrder).OnChange += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.PropertyEvaluator__ValueSettingOrder).OnChange -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -128,8 +127,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			// Mirrors AfterUpdateValueSettingOrder, bound to the SetOnlyOncePerTransaction
 			// Property's OnChange.
-			add { ((Property)typedRuleSet.Structure.PropertyEvaluator__SetOnlyOncePerTransaction).OnChange += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Property)typedRuleSet.Structure.PropertyEvaluator__SetOnlyOncePerTransaction).OnChange -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.PropertyEvaluator__SetOnlyOncePerTransaction).OnChange += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.PropertyEvaluator__SetOnlyOncePerTransaction).OnChange -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -139,8 +138,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			// JustAfter events take JustAfterNodeActionDelegate. The wrapper's Perform fits that
 			// type as it fits the before and after types.
-			add { ((Kind)typedRuleSet.Structure.PropertyEvaluator).JustAfterChange += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.PropertyEvaluator).JustAfterChange -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).JustAfterChange += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).JustAfterChange -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -148,8 +147,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate JustAfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.PropertyEvaluator).JustAfterInsert += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.PropertyEvaluator).JustAfterInsert -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).JustAfterInsert += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).JustAfterInsert -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -157,8 +156,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate JustAfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.PropertyEvaluator).JustAfterDelete += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.PropertyEvaluator).JustAfterDelete -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).JustAfterDelete += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.PropertyEvaluator).JustAfterDelete -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -168,8 +167,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			// Attribute-level JustAfterChange on the ValueSettingOrder Property. Handlers go
 			// through the same _EventConvertor, so they receive a PropertyEvaluator.
-			add { ((Property)typedRuleSet.Structure.PropertyEvaluator__ValueSettingOrder).JustAfterChange += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Property)typedRuleSet.Structure.PropertyEvaluator__ValueSettingOrder).JustAfterChange -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.PropertyEvaluator__ValueSettingOrder).JustAfterChange += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.PropertyEvaluator__ValueSettingOrder).JustAfterChange -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -178,8 +177,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		public event EventDelegate JustAfterUpdateSetOnlyOncePerTransaction
 		{
 			// Attribute-level JustAfterChange on the SetOnlyOncePerTransaction Property.
-			add { ((Property)typedRuleSet.Structure.PropertyEvaluator__SetOnlyOncePerTransaction).JustAfterChange += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Property)typedRuleSet.Structure.PropertyEvaluator__SetOnlyOncePerTransaction).JustAfterChange -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.PropertyEvaluator__SetOnlyOncePerTransaction).JustAfterChange += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.PropertyEvaluator__SetOnlyOncePerTransaction).JustAfterChange -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>

@@ -1,6 +1,4 @@
-using ModelDomain = Norrizo.Ralvivia.WritableNodeSet.Domain;
 
-using Norrizo.Ralvivia.TypedRuleSet.Eval;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {

@@ -4,14 +4,6 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using XmlField = System.Collections.Generic.Dictionary<string, string>;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Common.Global;
-using Norrizo.SYRINX.Common;
-using Norrizo.SYRINX.Common.Global;
-using Norrizo.SYRINX.NodeSet;
-using Norrizo.SYRINX.WritableNodeSet;
-using Norrizo.SYRINX.Multithreading;
-using Norrizo.SYRINX.Expression;
 using Composite = System.String;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {

@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using WritableNodeSetModel;
-using ExpressionModel;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {

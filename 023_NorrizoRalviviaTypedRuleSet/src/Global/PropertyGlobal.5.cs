@@ -1,11 +1,7 @@
-using Norrizo.Ralvivia.Kernel;
 
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Expression.DefinedTerms;
 
-using Norrizo.Ralvivia.TypedRuleSet.PreDefinedObject;
 
-using DefinedTerm = Norrizo.Ralvivia.Expression.DefinedTerms.DefinedTerm;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 	{

@@ -1,18 +1,8 @@
-using Core = Norrizo.Ralvivia.TypedRuleSet.Core;
 using Global = Norrizo.Ralvivia.TypedRuleSet.Global;
-using Local = Norrizo.Ralvivia.TypedRuleSet.Local;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.TypedRuleSet.Global;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet.Exceptions;
-using Norrizo.Ralvivia.NodeSet.Visiting;
-using Norrizo.Ralvivia.NodeSet.Navigating;
-using Norrizo.Ralvivia.NodeSet.Events;
-using Norrizo.Ralvivia.NodeSet.Diagnostics;
-using Norrizo.Ralvivia.NodeSet.Diagnostics.TypedRuleSet;
-using Norrizo.Common.Net;
 
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global

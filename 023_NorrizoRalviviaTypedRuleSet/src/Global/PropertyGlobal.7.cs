@@ -1,4 +1,3 @@
-using Norrizo.Ralvivia.Common;
 #pragma warning disable 0219
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
@@ -8,7 +7,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// GetOneToOneKinds
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.NodeListGetter Kind_GetOneToOneKinds
+		public Norrizo.Ralvivia.TypedRuleSet.NodeListGetter Kind_GetOneToOneKinds
 		{
 			get
 			{
@@ -29,7 +28,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// KeyParentKinds
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.NodeListGetter LinkKind_KeyParentKinds
+		public Norrizo.Ralvivia.TypedRuleSet.NodeListGetter LinkKind_KeyParentKinds
 		{
 			get
 			{
@@ -46,7 +45,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// NeighborhoodVertices
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.NodeListGetter Vertex_NeighborhoodVertices
+		public Norrizo.Ralvivia.TypedRuleSet.NodeListGetter Vertex_NeighborhoodVertices
 		{
 			get
 			{
@@ -60,7 +59,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// PreviousOneToOneVertices
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.NodeListGetter WayVertex_PreviousOneToOneVertices
+		public Norrizo.Ralvivia.TypedRuleSet.NodeListGetter WayVertex_PreviousOneToOneVertices
 		{
 			get
 			{
@@ -77,7 +76,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// NextOneToOneVertices
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.NodeListGetter WayVertex_NextOneToOneVertices
+		public Norrizo.Ralvivia.TypedRuleSet.NodeListGetter WayVertex_NextOneToOneVertices
 		{
 			get
 			{
@@ -91,7 +90,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// PreviousOneToOneVertices
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.NodeListGetter GuiVertex_PreviousOneToOneVertices
+		public Norrizo.Ralvivia.TypedRuleSet.NodeListGetter GuiVertex_PreviousOneToOneVertices
 		{
 			get
 			{
@@ -105,7 +104,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// NextOneToOneVertices
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.NodeListGetter GuiVertex_NextOneToOneVertices
+		public Norrizo.Ralvivia.TypedRuleSet.NodeListGetter GuiVertex_NextOneToOneVertices
 		{
 			get
 			{
@@ -119,7 +118,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// SubTreeVertices
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.NodeListGetter Vertex_SubTreeVertices
+		public Norrizo.Ralvivia.TypedRuleSet.NodeListGetter Vertex_SubTreeVertices
 		{
 			get
 			{
@@ -133,7 +132,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsRuleSetIcon
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Icon_IsRuleSetIcon
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Icon_IsRuleSetIcon
 		{
 			get
 			{
@@ -150,7 +149,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsAccessingIcon
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Icon_IsAccessingIcon
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Icon_IsAccessingIcon
 		{
 			get
 			{
@@ -164,7 +163,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsDualIcon
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Icon_IsDualIcon
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Icon_IsDualIcon
 		{
 			get
 			{
@@ -178,7 +177,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationIcon
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Icon_IsApplicationIcon
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Icon_IsApplicationIcon
 		{
 			get
 			{
@@ -192,7 +191,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsRuleSetDsetaClass
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter DsetaClass_IsRuleSetDsetaClass
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter DsetaClass_IsRuleSetDsetaClass
 		{
 			get
 			{
@@ -206,7 +205,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsAccessingDsetaClass
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter DsetaClass_IsAccessingDsetaClass
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter DsetaClass_IsAccessingDsetaClass
 		{
 			get
 			{
@@ -220,7 +219,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsDualDsetaClass
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter DsetaClass_IsDualDsetaClass
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter DsetaClass_IsDualDsetaClass
 		{
 			get
 			{
@@ -234,7 +233,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationDsetaClass
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter DsetaClass_IsApplicationDsetaClass
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter DsetaClass_IsApplicationDsetaClass
 		{
 			get
 			{
@@ -248,7 +247,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsRuleSetKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsRuleSetKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsRuleSetKind
 		{
 			get
 			{
@@ -262,7 +261,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsAccessingKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsAccessingKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsAccessingKind
 		{
 			get
 			{
@@ -276,7 +275,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsDualKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsDualKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsDualKind
 		{
 			get
 			{
@@ -290,7 +289,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationKind
 		{
 			get
 			{
@@ -304,7 +303,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsSupervised
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsSupervised
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsSupervised
 		{
 			get
 			{
@@ -318,7 +317,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationTreeKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationTreeKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationTreeKind
 		{
 			get
 			{
@@ -332,7 +331,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationLinkKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationLinkKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationLinkKind
 		{
 			get
 			{
@@ -346,7 +345,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationOnlyKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationOnlyKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationOnlyKind
 		{
 			get
 			{
@@ -360,7 +359,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationOptionalOnlyKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationOptionalOnlyKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationOptionalOnlyKind
 		{
 			get
 			{
@@ -374,7 +373,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationStringTreeKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationStringTreeKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationStringTreeKind
 		{
 			get
 			{
@@ -388,7 +387,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationIntTreeKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationIntTreeKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationIntTreeKind
 		{
 			get
 			{
@@ -402,7 +401,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationRankTreeKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationRankTreeKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationRankTreeKind
 		{
 			get
 			{
@@ -416,7 +415,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationAutoIncrementTreeKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationAutoIncrementTreeKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationAutoIncrementTreeKind
 		{
 			get
 			{
@@ -430,7 +429,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationBaseMonoParentKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationBaseMonoParentKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationBaseMonoParentKind
 		{
 			get
 			{
@@ -444,7 +443,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationModeMonoParentKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationModeMonoParentKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationModeMonoParentKind
 		{
 			get
 			{
@@ -458,7 +457,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationBaseLinkKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationBaseLinkKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationBaseLinkKind
 		{
 			get
 			{
@@ -472,7 +471,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationModeLinkKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationModeLinkKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationModeLinkKind
 		{
 			get
 			{
@@ -486,7 +485,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationBaseStringTreeKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationBaseStringTreeKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationBaseStringTreeKind
 		{
 			get
 			{
@@ -500,7 +499,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationBaseIntTreeKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationBaseIntTreeKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationBaseIntTreeKind
 		{
 			get
 			{
@@ -514,7 +513,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationBaseRankTreeKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationBaseRankTreeKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationBaseRankTreeKind
 		{
 			get
 			{
@@ -528,7 +527,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationModeTreeKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationModeTreeKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationModeTreeKind
 		{
 			get
 			{
@@ -542,7 +541,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationBaseMandatoryOnlyKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationBaseMandatoryOnlyKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationBaseMandatoryOnlyKind
 		{
 			get
 			{
@@ -556,7 +555,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationBaseOptionalOnlyKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationBaseOptionalOnlyKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationBaseOptionalOnlyKind
 		{
 			get
 			{
@@ -570,7 +569,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationModeMandatoryOnlyKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationModeMandatoryOnlyKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationModeMandatoryOnlyKind
 		{
 			get
 			{
@@ -584,7 +583,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationModeOptionalOnlyKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationModeOptionalOnlyKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationModeOptionalOnlyKind
 		{
 			get
 			{
@@ -598,7 +597,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationBaseHeapKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsApplicationBaseHeapKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsApplicationBaseHeapKind
 		{
 			get
 			{
@@ -612,7 +611,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsBaseKindWithoutModes
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsBaseKindWithoutModes
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsBaseKindWithoutModes
 		{
 			get
 			{
@@ -629,7 +628,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsModeKind
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsModeKind
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsModeKind
 		{
 			get
 			{
@@ -643,7 +642,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsRoot
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsRoot
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsRoot
 		{
 			get
 			{
@@ -657,7 +656,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsRole
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Kind_IsRole
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Kind_IsRole
 		{
 			get
 			{
@@ -671,7 +670,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsRuleSetInheritanceLayer
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter InheritanceLayer_IsRuleSetInheritanceLayer
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter InheritanceLayer_IsRuleSetInheritanceLayer
 		{
 			get
 			{
@@ -685,7 +684,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsAccessingInheritanceLayer
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter InheritanceLayer_IsAccessingInheritanceLayer
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter InheritanceLayer_IsAccessingInheritanceLayer
 		{
 			get
 			{
@@ -699,7 +698,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsDualInheritanceLayer
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter InheritanceLayer_IsDualInheritanceLayer
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter InheritanceLayer_IsDualInheritanceLayer
 		{
 			get
 			{
@@ -713,7 +712,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationInheritanceLayer
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter InheritanceLayer_IsApplicationInheritanceLayer
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter InheritanceLayer_IsApplicationInheritanceLayer
 		{
 			get
 			{
@@ -727,7 +726,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsRootInheritanceLayer
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter InheritanceLayer_IsRootInheritanceLayer
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter InheritanceLayer_IsRootInheritanceLayer
 		{
 			get
 			{
@@ -741,7 +740,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// ModePrefixValue
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter ModeGenesis_ModePrefixValue
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter ModeGenesis_ModePrefixValue
 		{
 			get
 			{
@@ -757,7 +756,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsMessage
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter OutgoingAction_IsMessage
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter OutgoingAction_IsMessage
 		{
 			get
 			{
@@ -771,7 +770,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsOutgoingNodeAction
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter OutgoingAction_IsOutgoingNodeAction
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter OutgoingAction_IsOutgoingNodeAction
 		{
 			get
 			{
@@ -785,7 +784,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsApplicationRole
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Role_IsApplicationRole
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Role_IsApplicationRole
 		{
 			get
 			{
@@ -799,7 +798,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// IsStartVertex
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Vertex_IsStartVertex
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Vertex_IsStartVertex
 		{
 			get
 			{
@@ -813,7 +812,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// OneToOne
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Edge_OneToOne
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Edge_OneToOne
 		{
 			get
 			{
@@ -827,7 +826,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// <summary>
 		/// Name
 		/// </summary>
-		public Norrizo.Ralvivia.WritableNodeSet.DataTypeGetter Column_Name
+		public Norrizo.Ralvivia.TypedRuleSet.DataTypeGetter Column_Name
 		{
 			get
 			{

@@ -1,4 +1,3 @@
-using Norrizo.NodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 	#region PropertyGlobal

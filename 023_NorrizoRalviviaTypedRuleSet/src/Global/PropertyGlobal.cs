@@ -1,5 +1,4 @@
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
-	using Norrizo.Ralvivia.TypedRuleSet.Rules;
 public partial class PropertyGlobal : __TypedRuleSetGlobal {
 		/// <summary>
 		/// The first read looks the setting up through typedRuleSet and stores the result in the

@@ -22,12 +22,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // handler on the PublicRoleKind kind. If that member is not a Kind, the 'as' cast
             // gives null and += throws.
             add {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).BeforeChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).BeforeChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             // Removal builds a new convertor from the same rule set and handler instead of reusing
             // the one made at add time.
             remove {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).BeforeChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).BeforeChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -35,10 +35,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate BeforeDelete {
             // Same wrapping, attached to BeforeDelete.
             add {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).BeforeDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).BeforeDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).BeforeDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).BeforeDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -47,10 +47,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // Same wrapping, attached to AfterChange. It runs before the database node is updated,
             // unlike JustAfterChange.
             add {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).AfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).AfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -58,20 +58,20 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate AfterInsert {
             // Same wrapping, attached to AfterInsert.
             add {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).AfterInsert += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterInsert += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).AfterInsert -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterInsert -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
         /// <summary>Gets fired after a node is deleted</summary>
         public event EventDelegate AfterDelete {
             add {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).AfterDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).AfterDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -80,10 +80,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // Fires after the database node is updated, so the node's current position can be
             // read.
             add {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).JustAfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).JustAfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -91,10 +91,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate JustAfterInsert {
             // Fires after the inserted node reaches the database node.
             add {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).JustAfterInsert += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterInsert += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).JustAfterInsert -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterInsert -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -102,10 +102,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate JustAfterDelete {
             // Fires after the deletion reaches the database node.
             add {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).JustAfterDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.PublicRoleKind as Kind).JustAfterDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.PublicRoleKind as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 

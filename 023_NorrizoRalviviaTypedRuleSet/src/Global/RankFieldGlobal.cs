@@ -2,6 +2,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {
 	using Norrizo.Ralvivia.WritableNodeSet;
 	using Norrizo.Ralvivia.Multithreading;
+	using RankField = Norrizo.Ralvivia.TypedRuleSet.RankField;
 	
 	/// <summary>
 	/// Typed view over the untyped RankField node-set events. Handlers receive a RankField wrapper

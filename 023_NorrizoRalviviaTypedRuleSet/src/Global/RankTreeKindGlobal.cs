@@ -1,5 +1,4 @@
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 using NodeSetEventArgs = Norrizo.Ralvivia.WritableNodeSet.NodeSetEventArgs;

@@ -1,6 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.WritableNodeSet.Reading;
-using Norrizo.Ralvivia.WritableNodeSet.Writing;
 
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {

@@ -23,12 +23,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // method becomes the untyped handler on the SqlCallProcedure kind. If that member is
             // not a Kind, the 'as' cast yields null and the += throws NullReferenceException.
             add {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).BeforeChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).BeforeChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             // Removal builds a fresh convertor from the same rule set and handler, rather than
             // reusing the one built at add time.
             remove {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).BeforeChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).BeforeChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -36,10 +36,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate BeforeDelete {
             // Same wrapping as BeforeChange, attached to the kind's BeforeDelete notification.
             add {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).BeforeDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).BeforeDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).BeforeDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).BeforeDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -48,10 +48,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // Same wrapping, attached to AfterChange. The handler runs after the change but before
             // JustAfterChange.
             add {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).AfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).AfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -59,20 +59,20 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate AfterInsert {
             // Same wrapping, attached to AfterInsert on the SqlCallProcedure kind.
             add {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).AfterInsert += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterInsert += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).AfterInsert -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterInsert -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
         /// <summary>Gets fired after a node is deleted</summary>
         public event EventDelegate AfterDelete {
             add {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).AfterDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).AfterDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).AfterDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -81,10 +81,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // Unlike AfterChange, this fires once the database node is updated, so a handler can
             // read the node's current position.
             add {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).JustAfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterChange += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).JustAfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterChange -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -93,10 +93,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
             // Fires after the inserted node reaches the database node, so the new node's position
             // is known.
             add {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).JustAfterInsert += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterInsert += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).JustAfterInsert -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterInsert -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 
@@ -104,10 +104,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         public event EventDelegate JustAfterDelete {
             // Fires after the deletion reaches the database node.
             add {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).JustAfterDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterDelete += new _EventConvertor(this.typedRuleSet, value).Perform;
             }
             remove {
-                (this.typedRuleSet.Structure.SqlCallProcedure as Kind).JustAfterDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
+                (this.typedRuleSet.Structure.SqlCallProcedure as Norrizo.Ralvivia.WritableNodeSet.Kind).JustAfterDelete -= new _EventConvertor(this.typedRuleSet, value).Perform;
             }
         }
 

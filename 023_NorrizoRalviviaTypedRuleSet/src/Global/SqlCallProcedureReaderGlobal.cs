@@ -1,6 +1,5 @@
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.TypedRuleSet.Global;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
@@ -42,10 +41,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			// Each subscription wraps the handler in a fresh _EventConvertor, whose Perform
 			// matches the untyped node signature the Kind event expects. The cast to Kind throws
 			// InvalidCastException if Structure.SqlCallProcedureReader is not a Kind.
-			add { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).BeforeChange += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).BeforeChange += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 			// Removal builds a new wrapper around the same handler rather than reusing the one
 			// created in add.
-			remove { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).BeforeChange -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).BeforeChange -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -53,8 +52,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate BeforeDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).BeforeDelete += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).BeforeDelete -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).BeforeDelete += new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).BeforeDelete -= new BeforeNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -64,8 +63,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			// AfterNodeActionDelegate differs from BeforeNodeActionDelegate only in type, so the
 			// same Perform method serves both.
-			add { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).AfterChange += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).AfterChange -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).AfterChange += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).AfterChange -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -73,8 +72,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate AfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).AfterInsert += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).AfterInsert -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).AfterInsert += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).AfterInsert -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -82,8 +81,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate AfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).AfterDelete += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).AfterDelete -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).AfterDelete += new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).AfterDelete -= new AfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -93,8 +92,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			// JustAfter events take their own delegate type, but the same wrapper and Perform
 			// still fit.
-			add { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).JustAfterChange += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).JustAfterChange -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).JustAfterChange += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).JustAfterChange -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -102,8 +101,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate JustAfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).JustAfterInsert += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).JustAfterInsert -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).JustAfterInsert += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).JustAfterInsert -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>
@@ -111,8 +110,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		///</summary>
 		public event EventDelegate JustAfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).JustAfterDelete += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.SqlCallProcedureReader).JustAfterDelete -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).JustAfterDelete += new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallProcedureReader).JustAfterDelete -= new JustAfterNodeActionDelegate((new _EventConvertor(typedRuleSet, value)).Perform); }
 		}
 
 		///<summary>

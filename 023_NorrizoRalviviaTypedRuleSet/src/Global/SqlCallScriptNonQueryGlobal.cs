@@ -41,11 +41,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).BeforeChange += new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).BeforeChange += new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).BeforeChange -= new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).BeforeChange -= new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -53,11 +53,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).BeforeDelete += new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).BeforeDelete += new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).BeforeDelete -= new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).BeforeDelete -= new Norrizo.Ralvivia.WritableNodeSet.BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -65,11 +65,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).AfterChange += new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).AfterChange += new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).AfterChange -= new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).AfterChange -= new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -77,11 +77,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).AfterInsert += new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).AfterInsert += new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).AfterInsert -= new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).AfterInsert -= new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -89,11 +89,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).AfterDelete += new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).AfterDelete += new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).AfterDelete -= new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).AfterDelete -= new Norrizo.Ralvivia.WritableNodeSet.AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -105,11 +105,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).JustAfterChange += new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).JustAfterChange += new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).JustAfterChange -= new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).JustAfterChange -= new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -117,11 +117,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).JustAfterInsert += new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).JustAfterInsert += new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).JustAfterInsert -= new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).JustAfterInsert -= new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 		
@@ -129,11 +129,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			add
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).JustAfterDelete += new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).JustAfterDelete += new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 			remove
 			{
-				((Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).JustAfterDelete -= new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
+				((WritableNodeSet.Kind)typedRuleSet.Structure.SqlCallScriptNonQuery).JustAfterDelete -= new Norrizo.Ralvivia.WritableNodeSet.JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);
 			}
 		}
 

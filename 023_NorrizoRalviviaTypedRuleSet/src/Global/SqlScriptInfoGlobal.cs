@@ -1,6 +1,5 @@
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 	using global::Norrizo.Ralvivia;
-	using global::Norrizo.Ralvivia.Executor;
 	using global::Norrizo.Ralvivia.WritableNodeSet;
 	using global::Norrizo.Ralvivia.Expression;
 	

@@ -1,6 +1,4 @@
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Expression;
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {

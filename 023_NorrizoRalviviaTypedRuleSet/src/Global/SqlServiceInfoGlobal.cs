@@ -1,6 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using WNS_SchemaNotFoundException = Norrizo.Ralvivia.WritableNodeSet.SchemaNotFoundException;
-using WNS_ComponentNotFoundException = Norrizo.Ralvivia.WritableNodeSet.ComponentNotFoundException;
 
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global

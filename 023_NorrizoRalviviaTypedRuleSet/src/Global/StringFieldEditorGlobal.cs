@@ -1,6 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Expression.Support;
 using Norrizo.Ralvivia.Multithreading;
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {
@@ -22,66 +20,66 @@ public class StringFieldEditorGlobal:__TypedRuleSetGlobal
 	}
 	public event EventDelegate BeforeChange{
 		add{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).BeforeChange+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).BeforeChange+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).BeforeChange-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).BeforeChange-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate BeforeDelete{
 		add{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).BeforeDelete+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).BeforeDelete+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).BeforeDelete-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).BeforeDelete-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate AfterChange{
 		add{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).AfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).AfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).AfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).AfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate AfterInsert{
 		add{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).AfterInsert+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).AfterInsert+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).AfterInsert-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).AfterInsert-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate AfterDelete{
 		add{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).AfterDelete+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).AfterDelete+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).AfterDelete-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).AfterDelete-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate JustAfterChange{
 		add{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).JustAfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).JustAfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).JustAfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).JustAfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate JustAfterInsert{
 		add{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).JustAfterInsert+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).JustAfterInsert+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).JustAfterInsert-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).JustAfterInsert-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate JustAfterDelete{
 		add{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).JustAfterDelete+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).JustAfterDelete+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.StringFieldEditor).JustAfterDelete-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.StringFieldEditor).JustAfterDelete-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	/// <summary>

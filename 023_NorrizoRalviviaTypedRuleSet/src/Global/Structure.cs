@@ -1,7 +1,5 @@
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.WritableNodeSet.Interface;
-using Norrizo.Ralvivia.WritableNodeSet.Validation;
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 	/// <summary>
 	/// Typed facade over the node-set events of the TreeWayVertex kind. It holds no handler list of
@@ -27,36 +25,36 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 			// Each accessor reaches the underlying event through typedRuleSet.Structure at call
 			// time, so subscription and unsubscription must happen while that structure is
 			// available.
-			add { ((Kind)typedRuleSet.Structure.TreeWayVertex).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeWayVertex).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate BeforeDelete {
-			add { ((Kind)typedRuleSet.Structure.TreeWayVertex).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeWayVertex).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterChange {
-			add { ((Kind)typedRuleSet.Structure.TreeWayVertex).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeWayVertex).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterInsert {
-			add { ((Kind)typedRuleSet.Structure.TreeWayVertex).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeWayVertex).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterDelete {
-			add { ((Kind)typedRuleSet.Structure.TreeWayVertex).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeWayVertex).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterChange {
-			add { ((Kind)typedRuleSet.Structure.TreeWayVertex).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeWayVertex).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterInsert {
-			add { ((Kind)typedRuleSet.Structure.TreeWayVertex).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeWayVertex).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterDelete {
-			add { ((Kind)typedRuleSet.Structure.TreeWayVertex).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeWayVertex).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeWayVertex).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		/// <summary>
 		/// Adapts the untyped node-set callback (Node, NodeSetEventArgs) to the typed
@@ -107,12 +105,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 			this.typedRuleSet = typedRuleSet;
 		}
 		public event EventDelegate BeforeChange {
-			add { ((Kind)typedRuleSet.Structure.TextStyle).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TextStyle).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate BeforeDelete {
-			add { ((Kind)typedRuleSet.Structure.TextStyle).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TextStyle).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		/// <summary>
 		/// The name is the entry key, so the rename events forward to the key-change events of the
@@ -129,20 +127,20 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 		/// whole entry does see them.
 		/// </summary>
 		public event EventDelegate BeforeUpdateForegroundColor {
-			add { ((Property)typedRuleSet.Structure.TextStyle__ForegroundColor).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.TextStyle__ForegroundColor).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__ForegroundColor).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__ForegroundColor).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate BeforeUpdateBackgroundColor {
-			add { ((Property)typedRuleSet.Structure.TextStyle__BackgroundColor).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.TextStyle__BackgroundColor).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__BackgroundColor).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__BackgroundColor).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate BeforeUpdateFontStyle {
-			add { ((Property)typedRuleSet.Structure.TextStyle__FontStyle).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.TextStyle__FontStyle).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__FontStyle).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__FontStyle).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate BeforeUpdateFontFamily {
-			add { ((Property)typedRuleSet.Structure.TextStyle__FontFamily).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.TextStyle__FontFamily).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__FontFamily).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__FontFamily).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		/// <summary>
 		/// The Before, After and JustAfter groups map to separate underlying events: BeforeX to
@@ -151,68 +149,68 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 		/// property.
 		/// </summary>
 		public event EventDelegate AfterChange {
-			add { ((Kind)typedRuleSet.Structure.TextStyle).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TextStyle).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterInsert {
-			add { ((Kind)typedRuleSet.Structure.TextStyle).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TextStyle).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterDelete {
-			add { ((Kind)typedRuleSet.Structure.TextStyle).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TextStyle).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterUpdateName {
 			add { typedRuleSet.Structure.TextStyle.OnKeyChange += new _EventConvertor(typedRuleSet, value).Perform; }
 			remove { typedRuleSet.Structure.TextStyle.OnKeyChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterUpdateForegroundColor {
-			add { ((Property)typedRuleSet.Structure.TextStyle__ForegroundColor).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.TextStyle__ForegroundColor).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__ForegroundColor).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__ForegroundColor).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterUpdateBackgroundColor {
-			add { ((Property)typedRuleSet.Structure.TextStyle__BackgroundColor).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.TextStyle__BackgroundColor).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__BackgroundColor).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__BackgroundColor).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterUpdateFontStyle {
-			add { ((Property)typedRuleSet.Structure.TextStyle__FontStyle).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.TextStyle__FontStyle).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__FontStyle).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__FontStyle).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate AfterUpdateFontFamily {
-			add { ((Property)typedRuleSet.Structure.TextStyle__FontFamily).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.TextStyle__FontFamily).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__FontFamily).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__FontFamily).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterChange {
-			add { ((Kind)typedRuleSet.Structure.TextStyle).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TextStyle).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterInsert {
-			add { ((Kind)typedRuleSet.Structure.TextStyle).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TextStyle).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterDelete {
-			add { ((Kind)typedRuleSet.Structure.TextStyle).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TextStyle).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TextStyle).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterUpdateName {
 			add { typedRuleSet.Structure.TextStyle.JustAfterKeyChange += new _EventConvertor(typedRuleSet, value).Perform; }
 			remove { typedRuleSet.Structure.TextStyle.JustAfterKeyChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterUpdateForegroundColor {
-			add { ((Property)typedRuleSet.Structure.TextStyle__ForegroundColor).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.TextStyle__ForegroundColor).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__ForegroundColor).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__ForegroundColor).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterUpdateBackgroundColor {
-			add { ((Property)typedRuleSet.Structure.TextStyle__BackgroundColor).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.TextStyle__BackgroundColor).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__BackgroundColor).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__BackgroundColor).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterUpdateFontStyle {
-			add { ((Property)typedRuleSet.Structure.TextStyle__FontStyle).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.TextStyle__FontStyle).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__FontStyle).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__FontStyle).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		public event EventDelegate JustAfterUpdateFontFamily {
-			add { ((Property)typedRuleSet.Structure.TextStyle__FontFamily).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.TextStyle__FontFamily).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__FontFamily).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TextStyle__FontFamily).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		/// <summary>
 		/// Same adapter as the vertex variant, but it wraps nodes as TextStyle. The two must stay

@@ -1,6 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Expression.Support;
 using Norrizo.Ralvivia.Multithreading;
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {
@@ -22,66 +20,66 @@ public class TreeKindGlobal:__TypedRuleSetGlobal
 	}
 	public event EventDelegate BeforeChange{
 		add{
-			((Kind)typedRuleSet.Structure.TreeKind).BeforeChange+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).BeforeChange+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.TreeKind).BeforeChange-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).BeforeChange-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate BeforeDelete{
 		add{
-			((Kind)typedRuleSet.Structure.TreeKind).BeforeDelete+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).BeforeDelete+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.TreeKind).BeforeDelete-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).BeforeDelete-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate AfterChange{
 		add{
-			((Kind)typedRuleSet.Structure.TreeKind).AfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).AfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.TreeKind).AfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).AfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate AfterInsert{
 		add{
-			((Kind)typedRuleSet.Structure.TreeKind).AfterInsert+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).AfterInsert+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.TreeKind).AfterInsert-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).AfterInsert-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate AfterDelete{
 		add{
-			((Kind)typedRuleSet.Structure.TreeKind).AfterDelete+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).AfterDelete+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.TreeKind).AfterDelete-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).AfterDelete-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate JustAfterChange{
 		add{
-			((Kind)typedRuleSet.Structure.TreeKind).JustAfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).JustAfterChange+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.TreeKind).JustAfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).JustAfterChange-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate JustAfterInsert{
 		add{
-			((Kind)typedRuleSet.Structure.TreeKind).JustAfterInsert+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).JustAfterInsert+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.TreeKind).JustAfterInsert-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).JustAfterInsert-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	public event EventDelegate JustAfterDelete{
 		add{
-			((Kind)typedRuleSet.Structure.TreeKind).JustAfterDelete+=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).JustAfterDelete+=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 		remove{
-			((Kind)typedRuleSet.Structure.TreeKind).JustAfterDelete-=new _EventConvertor(typedRuleSet,value).Perform;
+			((WritableNodeSet.Kind)typedRuleSet.Structure.TreeKind).JustAfterDelete-=new _EventConvertor(typedRuleSet,value).Perform;
 		}
 	}
 	/// <summary>

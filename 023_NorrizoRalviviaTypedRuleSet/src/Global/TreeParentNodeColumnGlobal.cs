@@ -75,15 +75,15 @@
 				// Structure.TreeParentNodeColumn is read and cast to Kind at the moment of
 				// subscription, so the handler attaches to whatever kind the rule set holds then.
 				// A later change to Structure does not move existing subscriptions.
-				add{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 				// Removal wraps the handler in a new convertor built from the same rule set and
 				// handler. It therefore relies on the node-set event matching that new delegate
 				// against the one added earlier.
-				remove{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate BeforeDelete {
-				add{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 
 
@@ -91,36 +91,36 @@
 				// Per-setting events subscribe to the property node rather than the kind. The
 				// column kind's own BeforeChange is a separate subscription, so a handler that
 				// should see both needs to be attached to both.
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate BeforeUpdateFilteringCondition {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate BeforeUpdateSelectableNodes {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate BeforeUpdateShowIconInDataGrid {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate BeforeUpdateAlternativeNodeLabel {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate BeforeUpdateWrappingWayVertex {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate BeforeUpdateComboBoxBehavior {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate BeforeUpdateSortByDataTypeGetter {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 
 
@@ -128,52 +128,52 @@
 			public event EventDelegate AfterChange {
 				// The "ON" group maps AfterChange, AfterInsert and AfterDelete onto the kind's
 				// After events, which use AfterNodeActionDelegate.
-				add{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate AfterInsert {
-				add{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate AfterDelete {
-				add{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 
 
 			public event EventDelegate AfterUpdateDefaultValue {
 				// For properties, the after-update events attach to OnChange, not to an event
 				// named AfterChange. The kind-level events below still use AfterChange.
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate AfterUpdateFilteringCondition {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate AfterUpdateSelectableNodes {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate AfterUpdateShowIconInDataGrid {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate AfterUpdateAlternativeNodeLabel {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate AfterUpdateWrappingWayVertex {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate AfterUpdateComboBoxBehavior {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate AfterUpdateSortByDataTypeGetter {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 
 
@@ -182,16 +182,16 @@
 				// The just-after group uses JustAfterNodeActionDelegate on both kinds and
 				// properties. This is a stage distinct from the After/On events, with its own
 				// subscriber list.
-				add{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate JustAfterInsert {
-				add{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate JustAfterDelete {
-				add{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Kind)typedRuleSet.Structure.TreeParentNodeColumn).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((WritableNodeSet.Kind)typedRuleSet.Structure.TreeParentNodeColumn).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 
 
@@ -200,36 +200,36 @@
 			/// same name as the kind-level event.
 			/// </summary>
 			public event EventDelegate JustAfterUpdateDefaultValue {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__DefaultValue).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate JustAfterUpdateFilteringCondition {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__FilteringCondition).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate JustAfterUpdateSelectableNodes {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__SelectableNodes).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate JustAfterUpdateShowIconInDataGrid {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__ShowIconInDataGrid).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate JustAfterUpdateAlternativeNodeLabel {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__AlternativeNodeLabel).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate JustAfterUpdateWrappingWayVertex {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__WrappingWayVertex).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate JustAfterUpdateComboBoxBehavior {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__ComboBoxBehavior).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 			public event EventDelegate JustAfterUpdateSortByDataTypeGetter {
-				add{((Property)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-				remove{((Property)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				add{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+				remove{((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.TreeParentNodeColumn__SortByDataTypeGetter).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 			}
 
 		}

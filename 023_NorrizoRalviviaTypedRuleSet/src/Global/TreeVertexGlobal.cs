@@ -39,32 +39,32 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			// The cast to Kind selects the kind-level events. Unlike UpdatingIncomingEventGlobal,
 			// there are no property-level events here.
-			add { ((Kind)typedRuleSet.Structure.TreeVertex).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeVertex).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate BeforeDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.TreeVertex).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeVertex).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate AfterChange
 		{
-			add { ((Kind)typedRuleSet.Structure.TreeVertex).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeVertex).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate AfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.TreeVertex).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeVertex).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate AfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.TreeVertex).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeVertex).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		
 		
@@ -74,20 +74,20 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate JustAfterChange
 		{
-			add { ((Kind)typedRuleSet.Structure.TreeVertex).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeVertex).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate JustAfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.TreeVertex).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeVertex).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate JustAfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.TreeVertex).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.TreeVertex).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.TreeVertex).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		/// <summary>
@@ -104,7 +104,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			/// The vertex object comes from _InterfaceManager.VertexNew. The cast throws
 			/// InvalidCastException if the node is not a TreeNode.
 			/// </summary>
-			public void Perform(Node updatedNode, NodeSetEventArgs args) { function(_InterfaceManager.VertexNew(typedRuleSet, (TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet)); }
+			public void Perform(Node updatedNode, NodeSetEventArgs args) { function((TreeVertex)_InterfaceManager.VertexNew(typedRuleSet, (TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet)); }
 		}
 		
 		///<summary>
@@ -133,7 +133,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			/// <summary>
 			/// The parameters array is passed as given by args.Parameters.
 			/// </summary>
-			public void Perform(Node updatedNode, NodeSetEventArgs args) { function(_InterfaceManager.VertexNew(typedRuleSet, (TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet)); }
+			public void Perform(Node updatedNode, NodeSetEventArgs args) { function((TreeVertex)_InterfaceManager.VertexNew(typedRuleSet, (TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet)); }
 		}
 	}
 }

@@ -1,10 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet.Core;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.NodeSet.TreeNode;
-using Norrizo.Ralvivia.NodeSet.Interface;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.NodeSet.NodeList;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 #pragma warning disable 109
@@ -33,13 +27,13 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 			// Remove builds a new wrapper from the same set and handler, so only those two fields
 			// tie it to the wrapper that add registered. Keep add and remove building the wrapper
 			// the same way.
-			add    { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).BeforeChange    += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).BeforeChange    -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).BeforeChange    += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).BeforeChange    -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		public event EventDelegate BeforeDelete {
-			add    { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).BeforeDelete    += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).BeforeDelete    -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).BeforeDelete    += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).BeforeDelete    -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -54,14 +48,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 		public event EventDelegate BeforeUpdateCondition {
 			// The Property cast picks the property level event for the condition alone. Changes to
 			// other parts of the rule do not raise it.
-			add    { ((Property)typedRuleSet.Structure.ContentColumnTextStyle__Condition).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Property)typedRuleSet.Structure.ContentColumnTextStyle__Condition).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContentColumnTextStyle__Condition).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContentColumnTextStyle__Condition).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		public event EventDelegate BeforeUpdateTextStyle {
 			// Same as the condition hook, but scoped to the text style property of the rule.
-			add    { ((Property)typedRuleSet.Structure.ContentColumnTextStyle__TextStyle).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Property)typedRuleSet.Structure.ContentColumnTextStyle__TextStyle).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContentColumnTextStyle__TextStyle).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContentColumnTextStyle__TextStyle).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
@@ -69,18 +63,18 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 		/// for one stage cannot be attached to another.
 		/// </summary>
 		public event EventDelegate AfterChange {
-			add    { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).AfterChange    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).AfterChange    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).AfterChange    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).AfterChange    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		public event EventDelegate AfterInsert {
-			add    { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).AfterInsert    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).AfterInsert    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).AfterInsert    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).AfterInsert    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		public event EventDelegate AfterDelete {
-			add    { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).AfterDelete    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-			remove { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).AfterDelete    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).AfterDelete    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).AfterDelete    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 		}
 
 		public event EventDelegate AfterUpdateEvaluationOrder {
@@ -89,13 +83,13 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 		}
 		
 		public event EventDelegate AfterUpdateCondition {
-			add    { ((Property)typedRuleSet.Structure.ContentColumnTextStyle__Condition).OnChange    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-			remove { ((Property)typedRuleSet.Structure.ContentColumnTextStyle__Condition).OnChange    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			add    { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContentColumnTextStyle__Condition).OnChange    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContentColumnTextStyle__Condition).OnChange    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 		}
 
 		public event EventDelegate AfterUpdateTextStyle {
-			add    { ((Property)typedRuleSet.Structure.ContentColumnTextStyle__TextStyle).OnChange    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-			remove { ((Property)typedRuleSet.Structure.ContentColumnTextStyle__TextStyle).OnChange    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			add    { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContentColumnTextStyle__TextStyle).OnChange    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContentColumnTextStyle__TextStyle).OnChange    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 		}
 
 		/// <summary>
@@ -103,18 +97,18 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 		/// three stage order.
 		/// </summary>
 		public event EventDelegate JustAfterChange {
-			add    { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).JustAfterChange    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).JustAfterChange    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).JustAfterChange    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).JustAfterChange    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		public event EventDelegate JustAfterInsert {
-			add    { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).JustAfterInsert    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).JustAfterInsert    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).JustAfterInsert    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).JustAfterInsert    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		public event EventDelegate JustAfterDelete {
-			add    { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).JustAfterDelete    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-			remove { ((Kind)typedRuleSet.Structure.ContentColumnTextStyle).JustAfterDelete    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).JustAfterDelete    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.ContentColumnTextStyle).JustAfterDelete    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 		}
 
 		public event EventDelegate JustAfterUpdateEvaluationOrder {
@@ -123,13 +117,13 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 		}
 		
 		public event EventDelegate JustAfterUpdateCondition {
-			add    { ((Property)typedRuleSet.Structure.ContentColumnTextStyle__Condition).JustAfterChange    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-			remove { ((Property)typedRuleSet.Structure.ContentColumnTextStyle__Condition).JustAfterChange    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			add    { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContentColumnTextStyle__Condition).JustAfterChange    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContentColumnTextStyle__Condition).JustAfterChange    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 		}
 
 		public event EventDelegate JustAfterUpdateTextStyle {
-			add    { ((Property)typedRuleSet.Structure.ContentColumnTextStyle__TextStyle).JustAfterChange    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-			remove { ((Property)typedRuleSet.Structure.ContentColumnTextStyle__TextStyle).JustAfterChange    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			add    { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContentColumnTextStyle__TextStyle).JustAfterChange    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ContentColumnTextStyle__TextStyle).JustAfterChange    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 		}
 
 		/// <summary>
@@ -201,49 +195,49 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 		public event EventDelegate BeforeChange {
 			// Remove builds a new wrapper from the same set and handler, so only those fields tie
 			// it to the one add registered.
-			add    { ((Kind)typedRuleSet.Structure.BoolFieldEditor).BeforeChange    += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.BoolFieldEditor).BeforeChange    -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).BeforeChange    += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).BeforeChange    -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		public event EventDelegate BeforeDelete {
-			add    { ((Kind)typedRuleSet.Structure.BoolFieldEditor).BeforeDelete    += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.BoolFieldEditor).BeforeDelete    -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).BeforeDelete    += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).BeforeDelete    -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		/// <summary>
 		/// The wrapper's delegate type must match the stage: Before, JustAfter or After.
 		/// </summary>
 		public event EventDelegate AfterChange {
-			add    { ((Kind)typedRuleSet.Structure.BoolFieldEditor).AfterChange    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.BoolFieldEditor).AfterChange    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).AfterChange    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).AfterChange    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		public event EventDelegate AfterInsert {
-			add    { ((Kind)typedRuleSet.Structure.BoolFieldEditor).AfterInsert    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.BoolFieldEditor).AfterInsert    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).AfterInsert    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).AfterInsert    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		public event EventDelegate AfterDelete {
-			add    { ((Kind)typedRuleSet.Structure.BoolFieldEditor).AfterDelete    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-			remove { ((Kind)typedRuleSet.Structure.BoolFieldEditor).AfterDelete    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).AfterDelete    += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).AfterDelete    -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 		}
 
 		/// <summary>
 		/// JustAfter hooks fire between the Before and After stages of the same action.
 		/// </summary>
 		public event EventDelegate JustAfterChange {
-			add    { ((Kind)typedRuleSet.Structure.BoolFieldEditor).JustAfterChange    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.BoolFieldEditor).JustAfterChange    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).JustAfterChange    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).JustAfterChange    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		public event EventDelegate JustAfterInsert {
-			add    { ((Kind)typedRuleSet.Structure.BoolFieldEditor).JustAfterInsert    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-			remove { ((Kind)typedRuleSet.Structure.BoolFieldEditor).JustAfterInsert    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).JustAfterInsert    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).JustAfterInsert    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
 		}
 
 		public event EventDelegate JustAfterDelete {
-			add    { ((Kind)typedRuleSet.Structure.BoolFieldEditor).JustAfterDelete    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
-			remove { ((Kind)typedRuleSet.Structure.BoolFieldEditor).JustAfterDelete    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			add    { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).JustAfterDelete    += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BoolFieldEditor).JustAfterDelete    -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform);}
 		}
 
 		/// <summary>

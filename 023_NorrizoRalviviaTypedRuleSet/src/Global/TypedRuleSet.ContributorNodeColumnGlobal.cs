@@ -31,11 +31,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "BeforeChange" event
         public event EventDelegate BeforeChange {
             add {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).BeforeChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).BeforeChange
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).BeforeChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).BeforeChange
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -44,11 +44,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "BeforeDelete" event
         public event EventDelegate BeforeDelete {
             add {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).BeforeDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).BeforeDelete
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).BeforeDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).BeforeDelete
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -61,11 +61,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         /// </summary>
         public event EventDelegate BeforeUpdateShowIconInDataGrid {
             add {
-                ((Property) typedRuleSet.Structure.ContributorNodeColumn__ShowIconInDataGrid).BeforeChange
+                ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.ContributorNodeColumn__ShowIconInDataGrid).BeforeChange
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Property) typedRuleSet.Structure.ContributorNodeColumn__ShowIconInDataGrid).BeforeChange
+                ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.ContributorNodeColumn__ShowIconInDataGrid).BeforeChange
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -74,11 +74,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "AfterChange" event
         public event EventDelegate AfterChange {
             add {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).AfterChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).AfterChange
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).AfterChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).AfterChange
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -87,11 +87,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "AfterInsert" event
         public event EventDelegate AfterInsert {
             add {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).AfterInsert
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).AfterInsert
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).AfterInsert
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).AfterInsert
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -100,11 +100,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "AfterDelete" event
         public event EventDelegate AfterDelete {
             add {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).AfterDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).AfterDelete
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).AfterDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).AfterDelete
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -117,11 +117,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         /// </summary>
         public event EventDelegate AfterUpdateShowIconInDataGrid {
             add {
-                ((Property) typedRuleSet.Structure.ContributorNodeColumn__ShowIconInDataGrid).OnChange
+                ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.ContributorNodeColumn__ShowIconInDataGrid).OnChange
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Property) typedRuleSet.Structure.ContributorNodeColumn__ShowIconInDataGrid).OnChange
+                ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.ContributorNodeColumn__ShowIconInDataGrid).OnChange
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -130,11 +130,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "JustAfterChange" event
         public event EventDelegate JustAfterChange {
             add {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).JustAfterChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).JustAfterChange
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).JustAfterChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).JustAfterChange
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -143,11 +143,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "JustAfterInsert" event
         public event EventDelegate JustAfterInsert {
             add {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).JustAfterInsert
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).JustAfterInsert
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).JustAfterInsert
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).JustAfterInsert
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -156,11 +156,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "JustAfterDelete" event
         public event EventDelegate JustAfterDelete {
             add {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).JustAfterDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).JustAfterDelete
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.ContributorNodeColumn).JustAfterDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.ContributorNodeColumn).JustAfterDelete
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -173,11 +173,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         /// </summary>
         public event EventDelegate JustAfterUpdateShowIconInDataGrid {
             add {
-                ((Property) typedRuleSet.Structure.ContributorNodeColumn__ShowIconInDataGrid).JustAfterChange
+                ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.ContributorNodeColumn__ShowIconInDataGrid).JustAfterChange
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Property) typedRuleSet.Structure.ContributorNodeColumn__ShowIconInDataGrid).JustAfterChange
+                ((Norrizo.Ralvivia.WritableNodeSet.Property) typedRuleSet.Structure.ContributorNodeColumn__ShowIconInDataGrid).JustAfterChange
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }

@@ -34,11 +34,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         /// </summary>
         public event EventDelegate BeforeChange {
             add {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).BeforeChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).BeforeChange
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).BeforeChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).BeforeChange
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -47,11 +47,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "BeforeDelete" event
         public event EventDelegate BeforeDelete {
             add {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).BeforeDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).BeforeDelete
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).BeforeDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).BeforeDelete
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -60,11 +60,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "AfterChange" event
         public event EventDelegate AfterChange {
             add {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).AfterChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).AfterChange
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).AfterChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).AfterChange
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -73,11 +73,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "AfterInsert" event
         public event EventDelegate AfterInsert {
             add {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).AfterInsert
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).AfterInsert
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).AfterInsert
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).AfterInsert
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -86,11 +86,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "AfterDelete" event
         public event EventDelegate AfterDelete {
             add {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).AfterDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).AfterDelete
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).AfterDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).AfterDelete
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -103,11 +103,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         /// </summary>
         public event EventDelegate JustAfterChange {
             add {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).JustAfterChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).JustAfterChange
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).JustAfterChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).JustAfterChange
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -116,11 +116,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "JustAfterInsert" event
         public event EventDelegate JustAfterInsert {
             add {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).JustAfterInsert
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).JustAfterInsert
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).JustAfterInsert
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).JustAfterInsert
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -129,11 +129,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "JustAfterDelete" event
         public event EventDelegate JustAfterDelete {
             add {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).JustAfterDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).JustAfterDelete
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DateTimeTreeKind).JustAfterDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DateTimeTreeKind).JustAfterDelete
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }

@@ -34,13 +34,13 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         /// </summary>
         public event EventDelegate BeforeChange {
             add {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).BeforeChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).BeforeChange
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             // The converter built here is a new one, made from the same rule set and handler that
             // were passed when subscribing.
             remove {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).BeforeChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).BeforeChange
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -49,11 +49,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "BeforeDelete" event
         public event EventDelegate BeforeDelete {
             add {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).BeforeDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).BeforeDelete
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).BeforeDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).BeforeDelete
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -62,11 +62,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "AfterChange" event
         public event EventDelegate AfterChange {
             add {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).AfterChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).AfterChange
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).AfterChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).AfterChange
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -75,11 +75,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "AfterInsert" event
         public event EventDelegate AfterInsert {
             add {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).AfterInsert
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).AfterInsert
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).AfterInsert
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).AfterInsert
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -88,11 +88,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "AfterDelete" event
         public event EventDelegate AfterDelete {
             add {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).AfterDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).AfterDelete
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).AfterDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).AfterDelete
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -105,11 +105,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
         /// </summary>
         public event EventDelegate JustAfterChange {
             add {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).JustAfterChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).JustAfterChange
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).JustAfterChange
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).JustAfterChange
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -118,11 +118,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "JustAfterInsert" event
         public event EventDelegate JustAfterInsert {
             add {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).JustAfterInsert
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).JustAfterInsert
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).JustAfterInsert
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).JustAfterInsert
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }
@@ -131,11 +131,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     #region "JustAfterDelete" event
         public event EventDelegate JustAfterDelete {
             add {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).JustAfterDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).JustAfterDelete
                    += new _EventConvertor(typedRuleSet, value).Perform;
             }
             remove {
-                ((Kind) typedRuleSet.Structure.DoubleFieldEditor).JustAfterDelete
+                ((WritableNodeSet.Kind) typedRuleSet.Structure.DoubleFieldEditor).JustAfterDelete
                    -= new _EventConvertor(typedRuleSet, value).Perform;
             }
         }

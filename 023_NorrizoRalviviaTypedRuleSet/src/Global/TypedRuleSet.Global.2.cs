@@ -1,7 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Expression;
-using Norrizo.Multithreading;
-using Norrizo.NodeSet;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {

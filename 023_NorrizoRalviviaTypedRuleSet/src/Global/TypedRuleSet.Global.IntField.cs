@@ -1,6 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ide.Common;
-using Norrizo.Ide.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {

@@ -1,9 +1,4 @@
-using Norrizo.Ralvivia.Common.DataNodes;
-using Norrizo.Ralvivia.Common.Expressions;				
 using System.Windows.Forms;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Common.DataNodes.Unary;
-using WritableNodeSet;
 
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
@@ -15,16 +10,6 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// and never replaced, so cached fields always belong to this rule set.
 		/// </summary>
 		TypedRuleSet typedRuleSet;
-		
-		/// <summary>
-		/// The rule set is handed to the base class and also kept here, because every accessor in
-		/// this class resolves its field through the typed methods of TypedRuleSet, not through the
-		/// base type.
-		/// </summary>
-		public PropertyGlobal( TypedRuleSet typedRuleSet) : base( typedRuleSet)
-		{
-			this.typedRuleSet = typedRuleSet;
-		}
 		
 		/// <summary>
 		/// Cache slots for string properties. The name pattern is _Kind_Property, and each slot is

@@ -6,19 +6,19 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 	  /// Gives typed access to a few root class filters, and typed before, after and just-after
 	  /// events for class-filter nodes and their description nodes.
 	  /// </summary>
-	  public class RalviviaClassFilterGlobal : __TypedRuleSetGlobal
+	  public class DsetaClassFilterGlobal : __TypedRuleSetGlobal
 	  {
 		  private TypedRuleSet typedRuleSet;
 		  
-		  public delegate void EventDelegate(RalviviaClassFilter ralviviaClassFilter, EventContextArgs advancedDetails);
-		  public delegate void EventWithParametersDelegate(RalviviaClassFilter ralviviaClassFilter, string[] parameters, EventContextArgs advancedDetails);
+		  public delegate void EventDelegate(DsetaClassFilter ralviviaClassFilter, EventContextArgs advancedDetails);
+		  public delegate void EventWithParametersDelegate(DsetaClassFilter ralviviaClassFilter, string[] parameters, EventContextArgs advancedDetails);
 		  
-		  private RalviviaClassFilter _RuleSet;
-		  private RalviviaClassFilter _Accessing;
-		  private RalviviaClassFilter _Dual;
-		  private RalviviaClassFilter _Application;
+		  private DsetaClassFilter _RuleSet;
+		  private DsetaClassFilter _Accessing;
+		  private DsetaClassFilter _Dual;
+		  private DsetaClassFilter _Application;
 
-		  public RalviviaClassFilter RuleSet
+		  public DsetaClassFilter RuleSet
 		  {
 			  get
 			  {
@@ -27,43 +27,43 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 					  // The lookup runs only while the cached field is null, so one found filter
 					  // is reused on every later read. If the lookup returns null, it runs again
 					  // on the next read.
-					  _RuleSet = typedRuleSet.RalviviaClassFilter("Root()", "RuleSet");
+					  _RuleSet = typedRuleSet.DsetaClassFilter("Root()", "RuleSet");
 				  }
 				  return _RuleSet;
 			}
 		  }
 
-		  public RalviviaClassFilter Accessing
+		  public DsetaClassFilter Accessing
 		  {
 			  get
 			  {
 				  if (_Accessing == null) 
 				  {
-					  _Accessing = typedRuleSet.RalviviaClassFilter("Root()", "Accessing");
+					  _Accessing = typedRuleSet.DsetaClassFilter("Root()", "Accessing");
 				  }
 				  return _Accessing;
 			}
 		  }
 
-		  public RalviviaClassFilter Dual
+		  public DsetaClassFilter Dual
 		  {
 			  get
 			  {
 				  if (_Dual == null) 
 				  {
-					  _Dual = typedRuleSet.RalviviaClassFilter("Root()", "Dual");
+					  _Dual = typedRuleSet.DsetaClassFilter("Root()", "Dual");
 				  }
 				  return _Dual;
 			}
 		  }
 
-		  public RalviviaClassFilter Application
+		  public DsetaClassFilter Application
 		  {
 			  get
 			  {
 				  if (_Application == null) 
 				  {
-					  _Application = typedRuleSet.RalviviaClassFilter("Root()", "Application");
+					  _Application = typedRuleSet.DsetaClassFilter("Root()", "Application");
 				  }
 				  return _Application;
 			}
@@ -73,7 +73,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  /// Keeps the rule set used for the root lookups and for wrapping event nodes. The
 		  /// constructor does not check it for null, so a null rule set fails on first use.
 		  /// </summary>
-		  public RalviviaClassFilterGlobal(TypedRuleSet typedRuleSet)
+		  public DsetaClassFilterGlobal(TypedRuleSet typedRuleSet)
 		  {
 			  this.typedRuleSet = typedRuleSet;
 		  }
@@ -95,7 +95,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			  {
 				  // The cast assumes every node raised for class filters is a TreeNode. Any other
 				  // node type throws InvalidCastException here, before the handler runs.
-				  function(RalviviaClassFilter.New(typedRuleSet, (TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet));
+				  function(DsetaClassFilter.New(typedRuleSet, (TreeNode)updatedNode), new EventContextArgs(args, typedRuleSet));
 			  }
 		  }
 
@@ -116,7 +116,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			  {
 				  // Parameters is read straight from args and handed to the handler without a null
 				  // or length check.
-				  function(RalviviaClassFilter.New(typedRuleSet, (TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));
+				  function(DsetaClassFilter.New(typedRuleSet, (TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, typedRuleSet));
 			  }
 		  }
 
@@ -127,11 +127,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 				   // Each subscription wraps the handler in a new convertor. Removal builds
 				   // another convertor from the same rule set and handler, and unsubscribes that
 				   // one.
-				   typedRuleSet.Structure.RalviviaClassFilter.BeforeChange += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.BeforeChange += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.BeforeChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.BeforeChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  
@@ -139,11 +139,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  {
 			  add
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.BeforeDelete += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.BeforeDelete += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.BeforeDelete -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.BeforeDelete -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  
@@ -154,11 +154,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  {
 			  add
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.BeforeKeyChange += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.BeforeKeyChange += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.BeforeKeyChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.BeforeKeyChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  
@@ -170,11 +170,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  {
 			  add
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter__Description.BeforeChange += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter__Description.BeforeChange += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter__Description.BeforeChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter__Description.BeforeChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  
@@ -182,11 +182,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  {
 			  add
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.AfterChange += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.AfterChange += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.AfterChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.AfterChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  
@@ -194,11 +194,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  {
 			  add
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.AfterInsert += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.AfterInsert += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.AfterInsert -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.AfterInsert -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  
@@ -206,11 +206,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  {
 			  add
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.AfterDelete += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.AfterDelete += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.AfterDelete -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.AfterDelete -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  
@@ -222,11 +222,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  {
 			  add
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.OnKeyChange += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.OnKeyChange += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.OnKeyChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.OnKeyChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  
@@ -236,11 +236,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 			  {
 				   // After-update-description maps to the description set's OnChange event, not to
 				   // an AfterChange event.
-				   typedRuleSet.Structure.RalviviaClassFilter__Description.OnChange += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter__Description.OnChange += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter__Description.OnChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter__Description.OnChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		   
@@ -248,11 +248,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  {
 			  add
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.JustAfterChange += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.JustAfterChange += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.JustAfterChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.JustAfterChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  
@@ -260,11 +260,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  {
 			  add
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.JustAfterInsert += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.JustAfterInsert += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.JustAfterInsert -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.JustAfterInsert -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  
@@ -272,11 +272,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  {
 			  add
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.JustAfterDelete += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.JustAfterDelete += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.JustAfterDelete -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.JustAfterDelete -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  
@@ -284,11 +284,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  {
 			  add
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.JustAfterKeyChange += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.JustAfterKeyChange += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter.JustAfterKeyChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter.JustAfterKeyChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  
@@ -296,11 +296,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		  {
 			  add
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter__Description.JustAfterChange += (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter__Description.JustAfterChange += (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 			  remove
 			  {
-				   typedRuleSet.Structure.RalviviaClassFilter__Description.JustAfterChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
+				   typedRuleSet.Structure.DsetaClassFilter__Description.JustAfterChange -= (new _EventConvertor(typedRuleSet, value)).Perform;
 			  }
 		  }
 		  

@@ -1,7 +1,5 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {

@@ -1,10 +1,7 @@
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Expression.Standard;
 
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.TypedRuleSet.Standard;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {

@@ -1,9 +1,6 @@
 using System;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Expression.ExpectedType;
 #pragma warning disable 0612
 #region Typed rule set global
 namespace Norrizo.Ralvivia.TypedRuleSet.Global

@@ -32,9 +32,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
       /// EventContextArgs are both built against it. This is the rule set given to the constructor
       /// of the enclosing class at subscription time.
       /// </summary>
-      private TypedRuleSet.TypedRuleSet typedRuleSet;
+      private Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet;
       private EventDelegate function;
-      public _EventConvertor ( TypedRuleSet.TypedRuleSet typedRuleSet, EventDelegate function)
+      public _EventConvertor ( Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet, EventDelegate function)
       {
         this.typedRuleSet = typedRuleSet;
         this.function=function;
@@ -53,9 +53,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 
     private struct _EventWithParametersConvertor
     {
-      private TypedRuleSet.TypedRuleSet typedRuleSet;
+      private Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet;
       private EventWithParametersDelegate function;
-      public _EventWithParametersConvertor ( TypedRuleSet.TypedRuleSet typedRuleSet, EventWithParametersDelegate function)
+      public _EventWithParametersConvertor ( Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet, EventWithParametersDelegate function)
       {
         this.typedRuleSet = typedRuleSet;
         this.function=function;
@@ -68,12 +68,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
       }
     } // end class _EventWithParametersConvertor
 
-    private TypedRuleSet.TypedRuleSet typedRuleSet;
+    private Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet;
     /// <summary>
     /// Keep typedRuleSet non-null. Every add and remove dereferences typedRuleSet.Structure, so a
     /// null here only fails on the first subscription.
     /// </summary>
-    public OnlyFieldEvaluatorGlobal(TypedRuleSet.TypedRuleSet typedRuleSet)
+    public OnlyFieldEvaluatorGlobal(Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet)
     {
       this.typedRuleSet = typedRuleSet;
     }
@@ -165,9 +165,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     // because a macro treeset can manage various treesets ...
     private struct _EventConvertor
     {
-      private TypedRuleSet.TypedRuleSet typedRuleSet;
+      private Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet;
       private EventDelegate function;
-      public _EventConvertor ( TypedRuleSet.TypedRuleSet typedRuleSet, EventDelegate function)
+      public _EventConvertor ( Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet, EventDelegate function)
       {
         this.typedRuleSet = typedRuleSet;
         this.function=function;
@@ -182,9 +182,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 
     private struct _EventWithParametersConvertor
     {
-      private TypedRuleSet.TypedRuleSet typedRuleSet;
+      private Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet;
       private EventWithParametersDelegate function;
-      public _EventWithParametersConvertor ( TypedRuleSet.TypedRuleSet typedRuleSet, EventWithParametersDelegate function)
+      public _EventWithParametersConvertor ( Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet, EventWithParametersDelegate function)
       {
         this.typedRuleSet = typedRuleSet;
         this.function=function;
@@ -195,11 +195,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
       }
     } // end class _EventWithParametersConvertor
 
-    private TypedRuleSet.TypedRuleSet typedRuleSet;
+    private Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet;
     /// <summary>
     /// As above, typedRuleSet must be non-null before any handler is added.
     /// </summary>
-    public NodeListGetterExpressionColumnGlobal(TypedRuleSet.TypedRuleSet typedRuleSet)
+    public NodeListGetterExpressionColumnGlobal(Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet)
     {
       this.typedRuleSet = typedRuleSet;
     }
@@ -318,9 +318,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     // because a macro treeset can manage various treesets ...
     private struct _EventConvertor
     {
-      private TypedRuleSet.TypedRuleSet typedRuleSet;
+      private Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet;
       private EventDelegate function;
-      public _EventConvertor ( TypedRuleSet.TypedRuleSet typedRuleSet, EventDelegate function)
+      public _EventConvertor ( Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet, EventDelegate function)
       {
         this.typedRuleSet = typedRuleSet;
         this.function=function;
@@ -336,9 +336,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
     
     private struct _EventWithParametersConvertor
     {
-      private TypedRuleSet.TypedRuleSet typedRuleSet;
+      private Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet;
       private EventWithParametersDelegate function;
-      public _EventWithParametersConvertor ( TypedRuleSet.TypedRuleSet typedRuleSet, EventWithParametersDelegate function)
+      public _EventWithParametersConvertor ( Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet, EventWithParametersDelegate function)
       {
         this.typedRuleSet = typedRuleSet;
         this.function=function;
@@ -351,11 +351,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
       }
     } // end class _EventWithParametersConvertor
 
-    private TypedRuleSet.TypedRuleSet typedRuleSet;
+    private Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet;
     /// <summary>
     /// As above, typedRuleSet must be non-null before any handler is added.
     /// </summary>
-    public ModifyingColumnGlobal(TypedRuleSet.TypedRuleSet typedRuleSet)
+    public ModifyingColumnGlobal(Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet typedRuleSet)
     {
       this.typedRuleSet = typedRuleSet;
     }

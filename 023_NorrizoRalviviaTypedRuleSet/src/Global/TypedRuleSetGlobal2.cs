@@ -1,7 +1,5 @@
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Common.Multithreading;
-using Norrizo.Tools.Common.Expression;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
 	#region public class TreeViewGlobal: __TypedRuleSetGlobal

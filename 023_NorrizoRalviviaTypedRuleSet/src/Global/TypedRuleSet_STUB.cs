@@ -1,9 +1,5 @@
-using Norrizo.Ralvivia.Global;
-using Norrizo.Ralvivia.Types;
-using Norrizo.Ralvivia.Utils;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Expression.Node2;
-using St=Norrizo.Ralvivia.TypedRuleSet.Structure;
+using St=Norrizo.Ralvivia.TypedRuleSet;
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
   /// <summary>
   /// Adapts raw node-set events for the KeyUpdatingIncomingEvent kind into handlers that receive
@@ -66,45 +62,45 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     /// is not a Kind, both subscribing and unsubscribing throw InvalidCastException.
     /// </summary>
     public event EventDelegate BeforeChange {
-      add {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform;
       }
       // Removal builds a fresh convertor rather than reusing the one added. Whether this detaches
       // the earlier subscription depends on how the underlying event compares the two bound
       // delegates.
-      remove {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate BeforeDelete {
-      add {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
 
     public event EventDelegate AfterChange {
-      add {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).AfterChange += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).AfterChange += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate AfterInsert {
-      add {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate AfterDelete {
-      add {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
@@ -115,25 +111,25 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     /// must subscribe to each.
     /// </summary>
     public event EventDelegate JustAfterChange {
-      add {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate JustAfterInsert {
-      add {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate JustAfterDelete {
-      add {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.KeyUpdatingIncomingEvent).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
 
@@ -180,67 +176,67 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     }
     
     public event EventDelegate BeforeChange {
-      add {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate BeforeDelete {
-      add {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
 
     public event EventDelegate AfterChange {
-      add {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).AfterChange += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).AfterChange += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate AfterInsert {
-      add {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate AfterDelete {
-      add {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
 
     public event EventDelegate JustAfterChange {
-      add {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate JustAfterInsert {
-      add {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate JustAfterDelete {
-      add {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.HeapGuiVertex).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.HeapGuiVertex).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
 
@@ -286,17 +282,17 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     }
     
     public event EventDelegate BeforeChange {
-      add {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate BeforeDelete {
-      add {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
@@ -309,34 +305,34 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     public event EventDelegate BeforeUpdateDataGridShowAutoFilterRow {
       // The property's BeforeChange is surfaced as BeforeUpdate. The typed handler still receives
       // the whole ForwardStateEdge, not the old or new property value.
-      add {       ((Property)typedRuleSet.Structure.ForwardStateEdge__DataGridShowAutoFilterRow).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ForwardStateEdge__DataGridShowAutoFilterRow).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Property)typedRuleSet.Structure.ForwardStateEdge__DataGridShowAutoFilterRow).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ForwardStateEdge__DataGridShowAutoFilterRow).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
 
     public event EventDelegate AfterChange {
-      add {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).AfterChange += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).AfterChange += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate AfterInsert {
-      add {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate AfterDelete {
-      add {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
@@ -346,34 +342,34 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     /// so renaming either side must keep this pairing.
     /// </summary>
     public event EventDelegate AfterUpdateDataGridShowAutoFilterRow {
-      add {       ((Property)typedRuleSet.Structure.ForwardStateEdge__DataGridShowAutoFilterRow).OnChange += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ForwardStateEdge__DataGridShowAutoFilterRow).OnChange += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Property)typedRuleSet.Structure.ForwardStateEdge__DataGridShowAutoFilterRow).OnChange -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ForwardStateEdge__DataGridShowAutoFilterRow).OnChange -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
 
     public event EventDelegate JustAfterChange {
-      add {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate JustAfterInsert {
-      add {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
 
     public event EventDelegate JustAfterDelete {
-      add {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Kind)typedRuleSet.Structure.ForwardStateEdge).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((WritableNodeSet.Kind)typedRuleSet.Structure.ForwardStateEdge).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
     
@@ -383,9 +379,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global {
     /// to AfterUpdate do not receive these notifications.
     /// </summary>
     public event EventDelegate JustAfterUpdateDataGridShowAutoFilterRow {
-      add {       ((Property)typedRuleSet.Structure.ForwardStateEdge__DataGridShowAutoFilterRow).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform;
+      add {       ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ForwardStateEdge__DataGridShowAutoFilterRow).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform;
       }
-      remove {       ((Property)typedRuleSet.Structure.ForwardStateEdge__DataGridShowAutoFilterRow).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
+      remove {       ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.ForwardStateEdge__DataGridShowAutoFilterRow).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform;
       }
     }
 

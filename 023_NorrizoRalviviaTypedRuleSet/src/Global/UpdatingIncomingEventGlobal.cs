@@ -40,14 +40,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		{
 			// The cast to Kind selects the kind-level events, which fire for the record as a
 			// whole.
-			add { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate BeforeDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).BeforeDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).BeforeDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		/// <summary>
@@ -56,8 +56,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate BeforeUpdateTriggeredOnInsert
 		{
-			add { ((Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnInsert).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnInsert).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnInsert).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnInsert).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		/// <summary>
@@ -65,26 +65,26 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate BeforeUpdateTriggeredOnDelete
 		{
-			add { ((Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnDelete).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnDelete).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnDelete).BeforeChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnDelete).BeforeChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate AfterChange
 		{
-			add { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).AfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).AfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate AfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).AfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).AfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate AfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).AfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).AfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		/// <summary>
@@ -93,8 +93,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate AfterUpdateTriggeredOnInsert
 		{
-			add { ((Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnInsert).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnInsert).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnInsert).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnInsert).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		/// <summary>
@@ -102,8 +102,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate AfterUpdateTriggeredOnDelete
 		{
-			add { ((Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnDelete).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnDelete).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnDelete).OnChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnDelete).OnChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		
 		
@@ -113,20 +113,20 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate JustAfterChange
 		{
-			add { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate JustAfterInsert
 		{
-			add { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).JustAfterInsert += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).JustAfterInsert -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate JustAfterDelete
 		{
-			add { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Kind)typedRuleSet.Structure.UpdatingIncomingEvent).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).JustAfterDelete += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.UpdatingIncomingEvent).JustAfterDelete -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		/// <summary>
@@ -134,14 +134,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
 		/// </summary>
 		public event EventDelegate JustAfterUpdateTriggeredOnInsert
 		{
-			add { ((Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnInsert).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnInsert).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnInsert).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnInsert).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 
 		public event EventDelegate JustAfterUpdateTriggeredOnDelete
 		{
-			add { ((Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnDelete).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
-			remove { ((Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnDelete).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
+			add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnDelete).JustAfterChange += new _EventConvertor(typedRuleSet, value).Perform; }
+			remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.UpdatingIncomingEvent__TriggeredOnDelete).JustAfterChange -= new _EventConvertor(typedRuleSet, value).Perform; }
 		}
 		
 		/// <summary>

@@ -1,7 +1,5 @@
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 namespace Norrizo.Ralvivia.TypedRuleSet.Global
 {
 	/// <summary>

@@ -1,5 +1,4 @@
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Common;
 
 namespace Norrizo.Ralvivia.TypedRuleSet.Global {
   /// <summary>

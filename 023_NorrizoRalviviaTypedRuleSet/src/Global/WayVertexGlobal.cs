@@ -653,7 +653,7 @@
       /// each call.
       /// </summary>
       public void Perform(
-        WritableNodeSet.Node updatedNode,
+        Norrizo.Ralvivia.WritableNodeSet.Node updatedNode,
         NodeSetEventArgs args)
       {
         // The cast to TreeNode throws InvalidCastException if the updated node is not a TreeNode.
@@ -684,7 +684,7 @@
       }
 
       public void Perform(
-        WritableNodeSet.Node updatedNode,
+        Norrizo.Ralvivia.WritableNodeSet.Node updatedNode,
         NodeSetEventArgs args)
       {
         // The array is handed over as is, without a copy or a null check. Handlers get null or an

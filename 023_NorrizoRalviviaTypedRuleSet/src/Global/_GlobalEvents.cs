@@ -29,16 +29,16 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
             // Each add wraps the caller's delegate in a new _EventConvertor. The handler
             // registered on the Kind is the wrapper's Perform, not the caller's delegate, so the
             // cast and the typed construction run on every notification.
-            add { ((Kind)typedRuleSet.Structure.BaseKind).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
             // Remove builds a new wrapper around the given delegate and unsubscribes its Perform.
             // It does not look up the instance that was created on add.
-            remove { ((Kind)typedRuleSet.Structure.BaseKind).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate BeforeDelete
         {
-            add { ((Kind)typedRuleSet.Structure.BaseKind).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BaseKind).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         /// <summary>
@@ -50,32 +50,32 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
         {
             // The structure entry is cast to Property rather than Kind, because the property node
             // carries its own BeforeChange, OnChange and JustAfterChange events.
-            add { ((Property)typedRuleSet.Structure.BaseKind__LazyLoading).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Property)typedRuleSet.Structure.BaseKind__LazyLoading).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseKind__LazyLoading).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseKind__LazyLoading).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate BeforeUpdateMigrationBehaviour
         {
-            add { ((Property)typedRuleSet.Structure.BaseKind__MigrationBehaviour).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Property)typedRuleSet.Structure.BaseKind__MigrationBehaviour).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseKind__MigrationBehaviour).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseKind__MigrationBehaviour).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate AfterChange
         {
-            add { ((Kind)typedRuleSet.Structure.BaseKind).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BaseKind).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate AfterInsert
         {
-            add { ((Kind)typedRuleSet.Structure.BaseKind).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BaseKind).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate AfterDelete
         {
-            add { ((Kind)typedRuleSet.Structure.BaseKind).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BaseKind).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         /// <summary>
@@ -84,32 +84,32 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
         /// </summary>
         public event EventDelegate AfterUpdateLazyLoading
         {
-            add { ((Property)typedRuleSet.Structure.BaseKind__LazyLoading).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Property)typedRuleSet.Structure.BaseKind__LazyLoading).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseKind__LazyLoading).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseKind__LazyLoading).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate AfterUpdateMigrationBehaviour
         {
-            add { ((Property)typedRuleSet.Structure.BaseKind__MigrationBehaviour).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Property)typedRuleSet.Structure.BaseKind__MigrationBehaviour).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseKind__MigrationBehaviour).OnChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseKind__MigrationBehaviour).OnChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate JustAfterChange
         {
-            add { ((Kind)typedRuleSet.Structure.BaseKind).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BaseKind).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate JustAfterInsert
         {
-            add { ((Kind)typedRuleSet.Structure.BaseKind).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BaseKind).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate JustAfterDelete
         {
-            add { ((Kind)typedRuleSet.Structure.BaseKind).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BaseKind).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BaseKind).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         /// <summary>
@@ -118,14 +118,14 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
         /// </summary>
         public event EventDelegate JustAfterUpdateLazyLoading
         {
-            add { ((Property)typedRuleSet.Structure.BaseKind__LazyLoading).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Property)typedRuleSet.Structure.BaseKind__LazyLoading).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseKind__LazyLoading).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseKind__LazyLoading).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate JustAfterUpdateMigrationBehaviour
         {
-            add { ((Property)typedRuleSet.Structure.BaseKind__MigrationBehaviour).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Property)typedRuleSet.Structure.BaseKind__MigrationBehaviour).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseKind__MigrationBehaviour).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((Norrizo.Ralvivia.WritableNodeSet.Property)typedRuleSet.Structure.BaseKind__MigrationBehaviour).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         /// <summary>
@@ -198,50 +198,50 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
         {
             // The structure entry is cast to Kind, so the events here fire for any
             // BackwardLinkEdge node rather than for one of its properties.
-            add { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate BeforeDelete
         {
-            add { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate AfterChange
         {
-            add { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate AfterInsert
         {
-            add { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate AfterDelete
         {
-            add { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate JustAfterChange
         {
-            add { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate JustAfterInsert
         {
-            add { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate JustAfterDelete
         {
-            add { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.BackwardLinkEdge).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.BackwardLinkEdge).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         private struct _EventConvertor
@@ -302,50 +302,50 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
         {
             // As with the other kinds, add registers a new wrapper's Perform on the Kind's event,
             // so each subscription adds its own handler.
-            add { ((Kind)typedRuleSet.Structure.AttributeEditor).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.AttributeEditor).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).BeforeChange += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).BeforeChange -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate BeforeDelete
         {
-            add { ((Kind)typedRuleSet.Structure.AttributeEditor).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.AttributeEditor).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).BeforeDelete += new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).BeforeDelete -= new BeforeNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate AfterChange
         {
-            add { ((Kind)typedRuleSet.Structure.AttributeEditor).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.AttributeEditor).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).AfterChange += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).AfterChange -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate AfterInsert
         {
-            add { ((Kind)typedRuleSet.Structure.AttributeEditor).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.AttributeEditor).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).AfterInsert += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).AfterInsert -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate AfterDelete
         {
-            add { ((Kind)typedRuleSet.Structure.AttributeEditor).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.AttributeEditor).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).AfterDelete += new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).AfterDelete -= new AfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate JustAfterChange
         {
-            add { ((Kind)typedRuleSet.Structure.AttributeEditor).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.AttributeEditor).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).JustAfterChange += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).JustAfterChange -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate JustAfterInsert
         {
-            add { ((Kind)typedRuleSet.Structure.AttributeEditor).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.AttributeEditor).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).JustAfterInsert += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).JustAfterInsert -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         public event EventDelegate JustAfterDelete
         {
-            add { ((Kind)typedRuleSet.Structure.AttributeEditor).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
-            remove { ((Kind)typedRuleSet.Structure.AttributeEditor).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            add { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).JustAfterDelete += new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
+            remove { ((WritableNodeSet.Kind)typedRuleSet.Structure.AttributeEditor).JustAfterDelete -= new JustAfterNodeActionDelegate(new _EventConvertor(typedRuleSet, value).Perform); }
         }
         
         private struct _EventConvertor

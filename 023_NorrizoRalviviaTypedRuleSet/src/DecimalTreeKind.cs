@@ -1,0 +1,9 @@
+namespace Norrizo.Ralvivia.TypedRuleSet
+{
+	/// <summary>
+	/// Tree kind keyed by a decimal.
+	/// </summary>
+	public interface DecimalTreeKind: TreeKind
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Norrizo.Ralvivia.TypedRuleSet
+{
+	/// <summary>
+	/// Node action on heap nodes.
+	/// </summary>
+	public interface HeapNodeAction: TypedNodeAction
+	{
+	}
+}

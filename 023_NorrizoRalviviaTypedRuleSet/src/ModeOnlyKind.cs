@@ -1,0 +1,9 @@
+namespace Norrizo.Ralvivia.TypedRuleSet
+{
+	/// <summary>
+	/// Mode kind of single-child nodes.
+	/// </summary>
+	public interface ModeOnlyKind: ModeMonoParentKind, OnlyKind
+	{
+	}
+}
