@@ -6,11 +6,11 @@ using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.Data.RoleParser;
 using Norrizo.Ralvivia.ClientControls.FormTools;
 using Norrizo.Ralvivia.ClientControls.ControlTools;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Ralvivia.RuleSetProcessor;
+using TreeNode = Norrizo.Ralvivia.Data.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -176,7 +176,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
         /// <summary>
         /// On the first entry before any edit: if a default applies, the feature is marked
-        /// persistent and the column goes Dirty; otherwise it goes UnInitialized.
+        /// persistent and the column goes Modified; otherwise it goes Focused.
         /// </summary>
         protected override void onControlEnter(BaseTransaction transaction)
         {
@@ -185,13 +185,13 @@ namespace Norrizo.Ralvivia.ClientControls
                 if (shouldEvaluateDefaultValue(transaction))
                 {
                     column.GetPropertyNode().MarkFeatureAsPersistent(column.KindFeature as INodeValueIndexer);
-                    ColumnState = RuleSetProcessor.ColumnState.Dirty;
+                    ColumnState = RuleSetProcessor.ColumnState.Modified;
                     updateStateMessages(transaction);
                     onControlValueChanged(transaction);
                 }
                 else
                 {
-                    ColumnState = RuleSetProcessor.ColumnState.UnInitialized;
+                    ColumnState = RuleSetProcessor.ColumnState.Focused;
                 }
                 rowControl.AssertIsVisible();
             }

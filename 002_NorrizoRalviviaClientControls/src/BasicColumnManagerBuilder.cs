@@ -9,6 +9,24 @@ using Norrizo.Ralvivia.Multithreading;
 using State = Norrizo.Ralvivia.Data.State;
 using KeyKind = Norrizo.Ralvivia.Data.KeyKind;
 using NodeState = Norrizo.Ralvivia.WritableNodeSet.State;
+using AutoIncrementKey = Norrizo.Ralvivia.Data.AutoIncrementKey;
+using BoolField = Norrizo.Ralvivia.Data.BoolField;
+using DateTimeField = Norrizo.Ralvivia.Data.DateTimeField;
+using DateTimeKey = Norrizo.Ralvivia.Data.DateTimeKey;
+using DecimalField = Norrizo.Ralvivia.Data.DecimalField;
+using DecimalKey = Norrizo.Ralvivia.Data.DecimalKey;
+using DoubleField = Norrizo.Ralvivia.Data.DoubleField;
+using FileField = Norrizo.Ralvivia.Data.FileField;
+using IntField = Norrizo.Ralvivia.Data.IntField;
+using IntKey = Norrizo.Ralvivia.Data.IntKey;
+using LinkNode = Norrizo.Ralvivia.WritableNodeSet.LinkNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using RankField = Norrizo.Ralvivia.Data.RankField;
+using RankKey = Norrizo.Ralvivia.Data.RankKey;
+using StringField = Norrizo.Ralvivia.Data.StringField;
+using StringKey = Norrizo.Ralvivia.Data.StringKey;
+using TreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
+using Trigger = Norrizo.Ralvivia.Data.Trigger;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -142,9 +160,9 @@ namespace Norrizo.Ralvivia.ClientControls
 				FileFormat format = fileField.GetFormat(transaction);
 				switch(format)
 				{
-                    case FileFormat.IconFormat:
+                    case FileFormat.Icon:
                         return new IconFieldManager(column, (FileField)kf, new IconControl(), transaction);
-                    case FileFormat.ImageFormat:
+                    case FileFormat.Image:
 					    return new ImageFieldManager(column, (FileField)kf, new ImageControl(), transaction);
 					default:
 						throw new System.ArgumentException("Unexpected FileField Format : " + format.ToString());
@@ -335,9 +353,9 @@ namespace Norrizo.Ralvivia.ClientControls
 				FileFormat format = fileField.GetFormat(transaction);
 				switch(format)
 				{
-                    case FileFormat.IconFormat:
+                    case FileFormat.Icon:
 						return new IconFieldManager(column, (FileField) kf, new DataGridIconControl(messageManager), transaction);
-					case FileFormat.ImageFormat:
+					case FileFormat.Image:
 						return new ImageFieldManager(column, (FileField) kf, new DataGridImageControl(messageManager), transaction);
 					default:
 						throw new System.ArgumentException("Unexpected FileField Format : " + format.ToString());

@@ -10,6 +10,8 @@ namespace Norrizo.Ralvivia.ClientControls
     using Norrizo.Ralvivia.Data;
     using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
     using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+    using Cell = Norrizo.Ralvivia.NodeSetWriter.Cell;
+    using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 
     /// <summary>
     /// Minimal vertex wrapping a single kind: it has no columns, edges, insertable kinds or

@@ -16,7 +16,7 @@ namespace Norrizo.Ralvivia.ClientControls
 	/// Indeterminate to null. Events are raised only by its own handlers; read-only mode is
 	/// enforced by reverting user clicks.
 	/// </summary>
-	public class BoolControl : UserControl, IBoolControl
+	public class BoolControl : UserControl, IBoolControl, IPropertyGridControl
 	{
 		private EventHandler columnFocusedChangedEvent;
 		private EventHandler columnLeaveEvent;

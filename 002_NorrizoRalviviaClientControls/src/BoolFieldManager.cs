@@ -1,19 +1,15 @@
 using System;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Ralvivia.Constraint;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Tools.Common;
 using System.ComponentModel;
-using Norrizo.Ralvivia.Expression.Gui;
 using Norrizo.Tools.Gui;
-using Norrizo.Ralvivia.CoreObject;
-using Norrizo.Ralvivia.RulesetError;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.SourceExpression;
 using System.Windows.Forms;
 using Norrizo.Ralvivia.Internationalization;
+using BoolField = Norrizo.Ralvivia.Data.BoolField;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -181,11 +177,11 @@ namespace Norrizo.Ralvivia.ClientControls
 		/// </summary>
 		protected override bool shouldEvaluateDefaultValue(BaseTransaction transaction)
 			=> base.shouldEvaluateDefaultValue(transaction)
-				&& ((BoolAttribute)field).GetParsedDefaultValue(transaction) != null;
+				&& ((Data.Attribute)field).GetParsedDefaultValue(transaction) != null;
 
 		
 		protected override object evaluateDefaultValue(BaseTransaction transaction)
-			=> ((BoolStaticExpression) ((BoolAttribute) field).GetParsedDefaultValue(transaction)).Evaluate(transaction);
+			=> ((BoolStaticExpression) ((Data.Attribute) field).GetParsedDefaultValue(transaction)).Evaluate(transaction);
 		
 		
 		

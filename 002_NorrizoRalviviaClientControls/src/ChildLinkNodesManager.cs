@@ -19,8 +19,8 @@ namespace Norrizo.Ralvivia.ClientControls
     internal class ChildLinkNodesManager : ColumnManager
 	{
 		private readonly Data.KeyKind dKeyKind;
-        private readonly Dseta.WritableNodeSet.KeyKind keyKind;
-        private readonly Dseta.WritableNodeSet.KeyKind secondKeyKind;
+        private readonly Ralvivia.WritableNodeSet.KeyKind keyKind;
+        private readonly Ralvivia.WritableNodeSet.KeyKind secondKeyKind;
         private readonly INodeSelector nodeSelector;
 
         private IChildLinkNodesControl control
@@ -62,9 +62,9 @@ namespace Norrizo.Ralvivia.ClientControls
                 {
                     // Leaving the control drops it from Ready back to Default; a UserOwned state
                     // stays as it is.
-                    if (columnState == ColumnState.Ready)
+                    if (columnState == ColumnState.Focused)
                     {
-                        columnState = ColumnState.Default;
+                        columnState = ColumnState.Unchanged;
                     }
                     base.onControlLeave(readingTransaction);
                 }
@@ -95,9 +95,9 @@ namespace Norrizo.Ralvivia.ClientControls
             try
             {
                 // The first change from Ready marks the column as owned by the user.
-                if (columnState == ColumnState.Ready)
+                if (columnState == ColumnState.Focused)
                 {
-                    columnState = ColumnState.UserOwned;
+                    columnState = ColumnState.Modified;
                 }
 
                 using (Data.ReadableUsableTransaction readingTransaction = new Data.ReadableUsableTransaction(column.WritableNodeSet.NodeSet))
@@ -363,7 +363,7 @@ namespace Norrizo.Ralvivia.ClientControls
             resetingValues = false;
         }
 
-        public override string GetPrintableValue(HeapNode roleNode, Dseta.WritableNodeSet.IWritableNodeBaptizer nodeBaptizer, BaseTransaction transaction)
+        public override string GetPrintableValue(HeapNode roleNode, Ralvivia.WritableNodeSet.IWritableNodeBaptizer nodeBaptizer, BaseTransaction transaction)
         {
             // Each label ends with a newline, so the result ends with a trailing "\n"; with no
             // children it is an empty string.

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using System.Drawing;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Tools.Common.Xml;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Tools.Gui;
@@ -14,10 +13,17 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.RuleSetConstraints;
-using Norrizo.Tools.Common.Pattern;
 using DevExpress.XtraEditors;
-using Norrizo.Ralvivia.Common.Refactoring;
 using System.Windows;
+using Color = System.Drawing.Color;
+using ComboBoxBehavior = Norrizo.Ralvivia.RuleSetProcessor.ComboBoxBehavior;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
+using KeyKind = Norrizo.Ralvivia.WritableNodeSet.KeyKind;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using StringField = Norrizo.Ralvivia.Data.StringField;
+using Style = Norrizo.Ralvivia.RuleSetProcessor.Style;
+using SystemColors = System.Drawing.SystemColors;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -55,7 +61,7 @@ public class Column : IColumn, IDisposable
   private Node propertyNode = null;
   private string uniqueColumnKey;
   private ColumnManager columnManager;
-  public ComboBoxBehavior ComboBoxBehavior = ComboBoxBehavior.None;
+  public ComboBoxBehavior ComboBoxBehavior = ComboBoxBehavior.AlwaysFill;
 
   public event EventHandler DisplayedValueChanged;
   public event EventHandler ColumnStateChanged;
@@ -502,7 +508,7 @@ public class Column : IColumn, IDisposable
     {
       if (columnManager == null)
       {
-        return ColumnState.Valid;
+        return ColumnState.Unchanged;
       }
       else
       {
@@ -747,7 +753,7 @@ public class Column : IColumn, IDisposable
 
 
 
-  public Column Clone(UniqueChildMergedViewColumn uniqueChildMergeViewColumn, GuiWay.SubVertex bindedVertex)
+  public Column Clone(UniqueChildMergedViewColumn uniqueChildMergeViewColumn, RuleSetProcessor.GuiWay.SubVertex bindedVertex)
   {
     Column clone = new Column();
 

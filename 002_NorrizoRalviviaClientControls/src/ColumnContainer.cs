@@ -8,24 +8,21 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraGrid.Views.Layout;
 
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 
-using Norrizo.Ralvivia.Communication.Data;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Internationalization.Properties;
-using Norrizo.Ralvivia.Expression.RuleSetConstraints;
 
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -85,7 +82,7 @@ namespace Norrizo.Ralvivia.ClientControls
         internal readonly MessageManager MessageManager = null;
 
         INodeDisplayer nodeDisplayer;
-        IDsetaGroupBox groupBox;
+        IRalviviaGroupBox groupBox;
         internal readonly PropertyGridColumnsStatusUpdater columnsStatusUpdater;
 
         #endregion
@@ -99,7 +96,7 @@ namespace Norrizo.Ralvivia.ClientControls
         /// <summary>
         /// Constructor
         /// </summary>
-        internal ColumnContainer( IDsetaGroupBox groupBox, ISubVertex vertexWrapper, MessageManager messageManager, IGenericIconManager iconManager, IWritableNodeBaptizer nodeBaptizer, NodeLabelStyleManager nodeLabelStyleManager,
+        internal ColumnContainer( IRalviviaGroupBox groupBox, ISubVertex vertexWrapper, MessageManager messageManager, IGenericIconManager iconManager, IWritableNodeBaptizer nodeBaptizer, NodeLabelStyleManager nodeLabelStyleManager,
             IKindBaptizer kindBaptizer, ColumnFactory columnFactory, Color defaultForeColor, FontStyle defaultFontStyle, INodeDisplayer nodeDisplayer, bool isFirstColumnContainer )
         {
             this.groupBox = groupBox;
@@ -163,7 +160,7 @@ namespace Norrizo.Ralvivia.ClientControls
             }
         }
 
-        public IDsetaGroupBox GroupBox
+        public IRalviviaGroupBox GroupBox
         {
             get
             {
@@ -687,7 +684,7 @@ namespace Norrizo.Ralvivia.ClientControls
                 // ones, is marked Edited.
                 if( column is Column && ( (Column)column ).ReadOnly )
                     continue;
-                column.ColumnState = ColumnState.Edited;
+                column.ColumnState = ColumnState.Modified;
             }
         }
 
@@ -779,7 +776,7 @@ namespace Norrizo.Ralvivia.ClientControls
             if( groupBox.TabControlMode )
                 groupBox.ComputeLayoutInTabPage();
 
-            RefreshHeaderAndIcon( ContentState.Saved, transaction );
+            RefreshHeaderAndIcon( ContentState.Normal, transaction );
         }
 
         bool shouldBeVisible( BaseTransaction transaction )
@@ -908,14 +905,14 @@ namespace Norrizo.Ralvivia.ClientControls
             try
             {
                 bool refreshOtherColumn = startColumn == null;
-                ContentState state = ContentState.Saved;
+                ContentState state = ContentState.Normal;
                 foreach( IColumn column in columnList )
                 {
                     // Any single changed column marks the whole container as Changed. Otherwise
                     // the header is shown as Saved.
                     if( column.HasChanged( transaction ) )
                     {
-                        state = ContentState.Changed;
+                        state = ContentState.Modified;
                     }
                     if( column.Equals( startColumn ) )
                     {
@@ -957,7 +954,7 @@ namespace Norrizo.Ralvivia.ClientControls
             {
                 // The header is always shown as Saved here. The Changed state is set only by
                 // OnAnyDisplayedValueChanged.
-                RefreshHeaderAndIcon( ContentState.Saved, ruTransaction );
+                RefreshHeaderAndIcon( ContentState.Normal, ruTransaction );
             }
             if( UserValuesChanged != null )
             {
@@ -1013,17 +1010,17 @@ namespace Norrizo.Ralvivia.ClientControls
                 string additionalStateShortString = "";
                 switch( groupBoxState )
                 {
-                    case ContentState.BeingValidated:
+                    case ContentState.Saving:
                         additionalStateString = "  (" + Resources.ApplyingChangesMessage + "...)";
                         additionalStateShortString = "*";
                         break;
 
-                    case ContentState.Changed:
+                    case ContentState.Modified:
                         additionalStateString = "  (" + Resources.Modified + ")";
                         additionalStateShortString = "*";
                         break;
 
-                    case ContentState.Error:
+                    case ContentState.CouldNotSave:
                         additionalStateString = "  (" + Resources.CouldNotApply + ")";
                         additionalStateShortString = "!";
                         break;

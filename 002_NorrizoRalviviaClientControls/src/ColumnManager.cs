@@ -7,6 +7,9 @@ using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Internationalization.Properties;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using Property = Norrizo.Ralvivia.Data.Property;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -52,9 +55,9 @@ namespace Norrizo.Ralvivia.ClientControls
 		
 			// A new (inserted) row that can be edited starts as Calculated so that defaults and
 			// formulas can fill it. An existing row that already has focus starts as Entered.
-			if (insertionMode && (!columnDisplayerControl.AlwaysReadOnly)) columnState = ColumnState.Calculated;
-			else if ((rowControl != null) && rowControl.ContainsFocus) columnState = ColumnState.Entered;
-			else columnState = ColumnState.InitialValue;
+			if (insertionMode && (!columnDisplayerControl.AlwaysReadOnly)) columnState = ColumnState.DefaultValue;
+			else if ((rowControl != null) && rowControl.ContainsFocus) columnState = ColumnState.Focused;
+			else columnState = ColumnState.Unchanged;
 			error = null;
 			updateStateMessages(transaction);
 		}
@@ -68,9 +71,9 @@ namespace Norrizo.Ralvivia.ClientControls
 			try
 			{
 				((Form)sender).Activated -= new EventHandler(ParentForm_Activated);
-				if ((columnState == ColumnState.InitialValue) && (rowControl != null) && rowControl.ContainsFocus)
+				if ((columnState == ColumnState.Unchanged) && (rowControl != null) && rowControl.ContainsFocus)
 				{
-					columnState = ColumnState.Entered;
+					columnState = ColumnState.Focused;
 				}
 			}
 			catch (Exception ex)
@@ -83,7 +86,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		{
 			if ((rowControl != null) && rowControl.ContainsFocus)
 			{
-				columnState = ColumnState.Entered;
+				columnState = ColumnState.Focused;
 			}
 		}
 
@@ -312,7 +315,7 @@ namespace Norrizo.Ralvivia.ClientControls
 				{
 					// Computed values use the default-value fore color. The style is cloned first
 					// so the shared column style is left unchanged.
-					if (ColumnState == ColumnState.Calculated)
+					if (ColumnState == ColumnState.DefaultValue)
 					{
 						style = style.Clone();
 						style.ForeColor = Column.DefaultValueForeColor;
@@ -350,14 +353,14 @@ namespace Norrizo.Ralvivia.ClientControls
 
 		protected virtual bool shouldEvaluateExpression(BaseTransaction transaction)
 		{
-			return (expressionHasChanged(transaction)) || (ColumnState == ColumnState.Calculated && column.Applicable && (column.ParsedFormula != null));
+			return (expressionHasChanged(transaction)) || (ColumnState == ColumnState.DefaultValue && column.Applicable && (column.ParsedFormula != null));
 		}
 
 		protected bool hasBeenEdited
 		{
 			// Edited means Entered or Modified. Values that are initial or calculated can still be
 			// replaced by defaults or formulas.
-			get { return (columnState != ColumnState.InitialValue) && (columnState != ColumnState.Calculated); }
+			get { return (columnState != ColumnState.Unchanged) && (columnState != ColumnState.DefaultValue); }
 		}
 
 		// Pas juste un cast pour détacher la property de l'info lue en base
@@ -372,12 +375,12 @@ namespace Norrizo.Ralvivia.ClientControls
 		protected virtual void onControlEnter(BaseTransaction transaction)
 		{
 			if (column.GetPropertyNode() == null) return;
-			if (ColumnState == ColumnState.InitialValue)
+			if (ColumnState == ColumnState.Unchanged)
 			{
-				if (insertionMode) ColumnState = ColumnState.Calculated;
-				else ColumnState = ColumnState.Entered;
+				if (insertionMode) ColumnState = ColumnState.DefaultValue;
+				else ColumnState = ColumnState.Focused;
 			}
-			else if (ColumnState == ColumnState.Calculated)
+			else if (ColumnState == ColumnState.DefaultValue)
 			{
 				// The user has entered a computed value, so it becomes user-owned: the feature is
 				// made persistent and the value is pushed to the buffer again as an edit.
@@ -394,7 +397,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		{
 			// Focus entered but nothing was edited, so the state is recomputed from scratch and
 			// dependent expressions get a chance to refresh.
-			if (ColumnState == ColumnState.Entered)
+			if (ColumnState == ColumnState.Focused)
 			{
 				initColumnState(transaction);
 				OnAnyDisplayedValueChanged(transaction);

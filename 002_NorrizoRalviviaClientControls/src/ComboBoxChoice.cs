@@ -5,7 +5,6 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Internationalization;
-using Norrizo.Ralvivia.RuleSetProcessor.SupertypeNode;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.Multithreading;
 

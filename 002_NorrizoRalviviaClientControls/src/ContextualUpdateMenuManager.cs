@@ -13,6 +13,11 @@ using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Key = Norrizo.Ralvivia.Data.Key;
+using Kind = Norrizo.Ralvivia.Data.Kind;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using Property = Norrizo.Ralvivia.Data.Property;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -241,7 +246,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
         public List<ToolStripMenuItem> BuildActionDropDownItems(Dictionary<Node, SubVertex> selectedNodes, BaseTransaction transaction)
         {
-            List<ColumnCategory> handledCategories = new List<ColumnCategory>(new ColumnCategory[] { ColumnCategory.Action });
+            List<ColumnCategory> handledCategories = new List<ColumnCategory>(new ColumnCategory[] { ColumnCategory.Trigger });
             Dictionary<ConfigColumn, List<Node>> columnRoles = getCommonPropertyColumns(selectedNodes, handledCategories, transaction);
             List<ToolStripMenuItem> actionMenuItems = new List<ToolStripMenuItem>();
             foreach (ConfigColumn attributeColumn in columnRoles.Keys)
@@ -253,7 +258,7 @@ namespace Norrizo.Ralvivia.ClientControls
                 actionMenuItem.Name = attributeColumn.KindFeature.GetCode(transaction);
                 if (attributeColumn.Icon != null)
                 {
-                    actionMenuItem.Image = genericIconManager.GetIcon(((__TypedRuleSetObject)attributeColumn.Icon).Node, transaction).ToBitmap();
+                    actionMenuItem.Image = genericIconManager.GetIcon(((Norrizo.Ralvivia.TypedRuleSet.__TypedRuleSetObject)attributeColumn.Icon).Node, transaction).ToBitmap();
                 }
                 // The Tag carries the target nodes and the column to the Click handler, which
                 // reads them back by unboxing.
@@ -383,7 +388,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
         public bool CanHandleColumn(ConfigColumn configColumn, List<Node> selectedNodes, BaseTransaction transaction)
         {
-            List<ColumnCategory> handledCategories = new List<ColumnCategory>(new ColumnCategory[] { ColumnCategory.Info, ColumnCategory.Update, ColumnCategory.ReadOnly });
+            List<ColumnCategory> handledCategories = new List<ColumnCategory>(new ColumnCategory[] { ColumnCategory.Field, ColumnCategory.State, ColumnCategory.TreeKey });
             bool multiSelection = selectedNodes.Count > 1;
             return canHandleColumn(configColumn, handledCategories, multiSelection, transaction);
         }
@@ -391,7 +396,7 @@ namespace Norrizo.Ralvivia.ClientControls
         // Construit un MenuItem permettant de modifier la propriété donnée pour les noeuds données en paramètres (premier noeud pour les KindFeature isNodeFeature, sinon tous)
         public List<ToolStripMenuItem> BuildUpdateDropDownItems(Dictionary<Node, SubVertex> selectedNodes, BaseTransaction transaction)
         {
-            List<ColumnCategory> handledCategories = new List<ColumnCategory>(new ColumnCategory[] { ColumnCategory.Info, ColumnCategory.Update, ColumnCategory.ReadOnly });
+            List<ColumnCategory> handledCategories = new List<ColumnCategory>(new ColumnCategory[] { ColumnCategory.Field, ColumnCategory.State, ColumnCategory.TreeKey });
             Dictionary<ConfigColumn, List<Node>> columnRoles = getCommonPropertyColumns(selectedNodes, handledCategories, transaction);
             List<ToolStripMenuItem> updateMenuItems = new List<ToolStripMenuItem>();
             foreach (ConfigColumn attributeColumn in columnRoles.Keys)

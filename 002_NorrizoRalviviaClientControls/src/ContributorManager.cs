@@ -3,6 +3,7 @@ using System;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.WritableNodeSet;
+using Norrizo.Tools.Common;
 
 namespace Norrizo.Ralvivia.ClientControls
 {

@@ -13,6 +13,12 @@ using Norrizo.Tools.Common;
 
 using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using Field = Norrizo.Ralvivia.Data.Field;
+using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+using Key = Norrizo.Ralvivia.Data.Key;
+using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
+using State = Norrizo.Ralvivia.Data.State;
+using Trigger = Norrizo.Ralvivia.Data.Trigger;
 
 
 
@@ -120,23 +126,21 @@ namespace Norrizo.Ralvivia.ClientControls
                 // category not listed here throws.
                 if (feature == null)
                     {
-                    if (col.GetterExpressionCategory == GetterExpressionCategory.Boolean)
+                    if (col.GetterExpressionCategory == GetterExpressionCategory.Bool)
                         return typeof(bool);
                     if (col.GetterExpressionCategory == GetterExpressionCategory.DateTime)
                         return typeof(DateTime);
-                    // Decimal maps to Double and Double maps to Decimal, so the bound type is the
-                    // other one of the pair.
                     if (col.GetterExpressionCategory == GetterExpressionCategory.Decimal)
-                        return typeof(Double);
-                    if (col.GetterExpressionCategory == GetterExpressionCategory.Double)
                         return typeof(Decimal);
-                    if (col.GetterExpressionCategory == GetterExpressionCategory.Integer)
+                    if (col.GetterExpressionCategory == GetterExpressionCategory.Double)
+                        return typeof(Double);
+                    if (col.GetterExpressionCategory == GetterExpressionCategory.Int)
                         return typeof(int);
                     if (col.GetterExpressionCategory == GetterExpressionCategory.String)
                         return typeof(string);
-                    if (col.GetterExpressionCategory == GetterExpressionCategory.Unknown)
+                    if (col.GetterExpressionCategory == GetterExpressionCategory.NodeList)
                         return typeof(object);
-                    if (col.GetterExpressionCategory == GetterExpressionCategory.NoCategory)
+                    if (col.GetterExpressionCategory == GetterExpressionCategory.SingleNode)
                         return typeof(Node);
                     throw new System.NotImplementedException();
                     }

@@ -7,7 +7,6 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Gui;
 
 
 namespace Norrizo.Ralvivia.ClientControls

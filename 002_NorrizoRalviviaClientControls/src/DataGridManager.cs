@@ -8,17 +8,20 @@ using System.Reflection;
 using System.Drawing;
 using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Data.NodeManager;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.CommunicationData;
-using Norrizo.Tools.Multithreading;
-using Norrizo.Ralvivia.RuleSetProcessor.CommunicationData;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
 using Kind = Norrizo.Ralvivia.Data.Kind;
 using Node = Norrizo.Ralvivia.Data.Node;
+using AfterNodeActionDelegate = Norrizo.Ralvivia.CommunicationData.AfterNodeActionDelegate;
+using AfterTransactionCommitDelegate = Norrizo.Ralvivia.CommunicationData.AfterTransactionCommitDelegate;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using NodeSetEventArgs = Norrizo.Ralvivia.CommunicationData.NodeSetEventArgs;
+using TransactionCommitEventArgs = Norrizo.Ralvivia.CommunicationData.TransactionCommitEventArgs;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientControls
 {

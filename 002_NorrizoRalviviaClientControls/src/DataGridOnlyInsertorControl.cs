@@ -3,7 +3,6 @@ using System.Drawing;
 
 using Norrizo.Tools.Gui;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Multithreading;

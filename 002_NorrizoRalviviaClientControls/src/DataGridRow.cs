@@ -11,6 +11,8 @@ using Norrizo.Tools.Gui;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.ClientControls.DataGrid;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -505,7 +507,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
 						{
 
-							columnsGroup.ColumnContainer.RefreshHeaderAndIcon (ContentState.Bad, transaction);
+							columnsGroup.ColumnContainer.RefreshHeaderAndIcon (ContentState.CouldNotSave, transaction);
 
 						}
 
@@ -549,7 +551,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
 				{
 
-					columnsGroup.ColumnContainer.RefreshHeaderAndIcon (ContentState.Uncached, transaction);
+					columnsGroup.ColumnContainer.RefreshHeaderAndIcon (ContentState.Normal, transaction);
 
 				}
 
@@ -598,7 +600,7 @@ namespace Norrizo.Ralvivia.ClientControls
 			{
 
 				// A ProxyException is not shown in a message here.
-				if (!(e.Error is Dseta.Data.ProxyException))
+				if (!(e.Error is Ralvivia.Data.ProxyException))
 
 				{
 

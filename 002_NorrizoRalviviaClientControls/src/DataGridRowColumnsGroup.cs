@@ -8,6 +8,9 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Gui;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using Trigger = Norrizo.Ralvivia.WritableNodeSet.Trigger;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -37,9 +40,9 @@ namespace Norrizo.Ralvivia.ClientControls
         private Dictionary<IColumn, IDataGridControl> dataGridControlColumns = new Dictionary<IColumn, IDataGridControl>();
         private Dictionary<IDataGridControl, IColumn> columnOfDataGridControls = new Dictionary<IDataGridControl, IColumn>();
 
-        public RalviviaDataGrid DataGrid
+        public DsetaDataGrid DataGrid
         {
-            get { return (RalviviaDataGrid)ViewDisplayer; }
+            get { return (DsetaDataGrid)ViewDisplayer; }
         }
 
         public IViewDisplayer ViewDisplayer

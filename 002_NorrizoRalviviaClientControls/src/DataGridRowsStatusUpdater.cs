@@ -5,7 +5,6 @@ using System.Threading;
 
 using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Common.Threading;
 
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid;

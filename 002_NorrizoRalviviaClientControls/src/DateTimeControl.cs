@@ -5,12 +5,7 @@ using System.Windows.Forms;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 
-using Norrizo.Ralvivia.SharedData;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.CaseData;
-using Norrizo.Ralvivia.Communication.Commands;
-using Norrizo.Ralvivia.LoggingLight;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using DevExpress.XtraEditors;
@@ -45,7 +40,7 @@ namespace Norrizo.Ralvivia.ClientControls {
 		#region Properties
 
 		private EventsManager eventsManager = new EventsManager();
-		private DateTimeKeyAccuracy valueAccuracy = DateTimeKeyAccuracy.SECOND;
+		private DateTimeKeyAccuracy valueAccuracy = DateTimeKeyAccuracy.Second;
 		private bool allowNull;
 		private TextBox readonlyTextBox = null;
 		private ImageList imageList = ImagesRessourcesManager.ImageListForDateTimeControl;
@@ -322,7 +317,7 @@ namespace Norrizo.Ralvivia.ClientControls {
 			// turns into "dd.MM.yyyy HH:mm". Separators before a removed part are not trimmed, so
 			// YEAR leaves "  .  .yyyy".
 			switch (valueAccuracy) {
-				case DateTimeKeyAccuracy.YEAR:
+				case DateTimeKeyAccuracy.Year:
 					newFormat = newFormat.Replace('M', ' ');
 					newFormat = newFormat.Replace('d', ' ');
 					newFormat = newFormat.Replace('t', ' ');
@@ -331,7 +326,7 @@ namespace Norrizo.Ralvivia.ClientControls {
 					newFormat = newFormat.Replace('m', ' ');
 					newFormat = newFormat.Replace('s', ' ');
 					break;
-				case DateTimeKeyAccuracy.MONTH:
+				case DateTimeKeyAccuracy.Month:
 					newFormat = newFormat.Replace('d', ' ');
 					newFormat = newFormat.Replace('t', ' ');
 					newFormat = newFormat.Replace('H', ' ');
@@ -339,21 +334,21 @@ namespace Norrizo.Ralvivia.ClientControls {
 					newFormat = newFormat.Replace('m', ' ');
 					newFormat = newFormat.Replace('s', ' ');
 					break;
-				case DateTimeKeyAccuracy.DAY:
+				case DateTimeKeyAccuracy.Day:
 					newFormat = newFormat.Replace('t', ' ');
 					newFormat = newFormat.Replace('H', ' ');
 					newFormat = newFormat.Replace('h', ' ');
 					newFormat = newFormat.Replace('m', ' ');
 					newFormat = newFormat.Replace('s', ' ');
 					break;
-				case DateTimeKeyAccuracy.HOUR:
+				case DateTimeKeyAccuracy.Hour:
 					newFormat = newFormat.Replace('m', ' ');
 					newFormat = newFormat.Replace('s', ' ');
 					break;
-				case DateTimeKeyAccuracy.MINUTE:
+				case DateTimeKeyAccuracy.Minute:
 					newFormat = newFormat.Replace('s', ' ');
 					break;
-				case DateTimeKeyAccuracy.SECOND:
+				case DateTimeKeyAccuracy.Second:
 					break;
 			}
 

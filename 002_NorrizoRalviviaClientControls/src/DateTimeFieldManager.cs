@@ -7,6 +7,7 @@ using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Internationalization;
+using DateTimeField = Norrizo.Ralvivia.Data.DateTimeField;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -264,11 +265,11 @@ namespace Norrizo.Ralvivia.ClientControls
       else
         dateTimeSelector.Visible = false;
     }
-    protected override RalviviaGroupBoxRowControl createRowControlForPropertyGrid(GridPanelRow guiContainer)
+    protected override DsetaGroupBoxRowControl createRowControlForPropertyGrid(GridPanelRow guiContainer)
     {
-      RalviviaGroupBoxRowControl control = new RalviviaGroupBoxRowControl(columnHeaderControl,
+      DsetaGroupBoxRowControl control = new DsetaGroupBoxRowControl(columnHeaderControl,
         (IPropertyGridControl)dateTimeSelector,
-      false, (RalviviaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);
+      false, (DsetaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);
       return control;
     }
 

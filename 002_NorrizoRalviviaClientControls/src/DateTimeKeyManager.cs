@@ -8,6 +8,7 @@ namespace Norrizo.Ralvivia.ClientControls
     using Norrizo.Ralvivia.WritableNodeSet;
     using Norrizo.Tools.Gui;
     using Norrizo.Tools.Common;
+    using DateTimeKey = Norrizo.Ralvivia.Data.DateTimeKey;
 
     /// <summary>
     /// Column manager for a date-time key, keeping the shown value between the key's minimum and
@@ -251,9 +252,9 @@ namespace Norrizo.Ralvivia.ClientControls
             }
         }
 
-        protected override RalviviaGroupBoxRowControl createRowControlForPropertyGrid(GridPanelRow guiContainer)
+        protected override DsetaGroupBoxRowControl createRowControlForPropertyGrid(GridPanelRow guiContainer)
         {
-            RalviviaGroupBoxRowControl result = new RalviviaGroupBoxRowControl(columnHeaderControl, (IPropertyGridControl)dateTimeSelector, false, (RalviviaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);
+            DsetaGroupBoxRowControl result = new DsetaGroupBoxRowControl(columnHeaderControl, (IPropertyGridControl)dateTimeSelector, false, (DsetaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);
             return result;
         }
     }

@@ -5,6 +5,8 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Data;
+using DecimalField = Norrizo.Ralvivia.Data.DecimalField;
+using DecimalKey = Norrizo.Ralvivia.Data.DecimalKey;
 
 
 namespace Norrizo.Ralvivia.ClientControls
@@ -176,7 +178,7 @@ namespace Norrizo.Ralvivia.ClientControls
         {
             if (column.GetPropertyNode() != null)
             {
-                ((Dseta.WritableNodeSet.TreeNode)column.GetPropertyNode()).Key=DisplayedValue;
+                ((Ralvivia.WritableNodeSet.TreeNode)column.GetPropertyNode()).Key=DisplayedValue;
             }
         }
 

@@ -8,9 +8,9 @@ using Norrizo.Ralvivia.Multithreading;
 using System.Windows.Forms;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using System.Globalization;
-using Norrizo.Ralvivia.Formula;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Internationalization;
+using DoubleField = Norrizo.Ralvivia.Data.DoubleField;
 
 namespace Norrizo.Ralvivia.ClientControls
 {

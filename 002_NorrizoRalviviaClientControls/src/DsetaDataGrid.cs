@@ -5,9 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DevExpress.Data;
 using DevExpress.LookAndFeel;
-using DevExpress.Skins;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
@@ -15,7 +13,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Norrizo.Ralvivia.ClientControls.DataGrid;
@@ -29,11 +26,15 @@ using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 using ApplicationException = System.ApplicationException;
-using DataGridRow=Norrizo.Ralvivia.ClientControls.DataGrid.DataGridRow;
+using DataGridRow=Norrizo.Ralvivia.ClientControls.DataGridRow;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 using Field = Norrizo.Ralvivia.WritableNodeSet.Field;
 using Property = Norrizo.Ralvivia.Data.Property;
 using Resources = Norrizo.Ralvivia.Internationalization.Properties.Resources;
+using FileField = Norrizo.Ralvivia.WritableNodeSet.FileField;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using StringField = Norrizo.Ralvivia.WritableNodeSet.StringField;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -62,7 +63,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		private Form ownerForm;
 
 		private EventsManager propertyGridEventsManager = null;
-		private GridDisplayingMode propertyGridDisplayingMode = GridDisplayingMode.Compact;
+		private GridDisplayingMode propertyGridDisplayingMode = GridDisplayingMode.GroupBox;
 		private ContextualUpdateMenuManager contextualMenuUpdateMenuManager;
 		private IPropertyGridFiller propertyGridFiller;
 		private DsetaPropertyGrid propertyGrid = null;
@@ -1703,7 +1704,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					menuItemDeleteSingle.Visible = true;
 					menuItemDeleteMulti.Visible = false;
 
-					Node cellNode = getNodeValueAt(focusedRow, focusedColumn.GraphicColumn);
+					Node cellNode = getNodeValueAt(focusedRow, (GridColumn)focusedColumn.GraphicColumn);
 					menuItemFind.Visible = nodeDisplayer != null && cellNode != null;
 					if (cellNode != null)
 					{

@@ -10,6 +10,7 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 
 namespace Norrizo.Ralvivia.ClientControls
@@ -24,7 +25,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		private System.Windows.Forms.Timer refreshFrequencyTimer;
 		private ScrollablePanel scrollablePanel;
 		private GridPanel contentPanel = new GridPanel(12);
-		private GridDisplayingMode currentDisplayingMode = GridDisplayingMode.GroupBoxWithVerticalScrollBar;
+		private GridDisplayingMode currentDisplayingMode = GridDisplayingMode.GroupBox;
 		/// <summary>
 		/// Si l'on utilise le rafraichissement automatique dans les queues de scheduling (qui ne peut pas être
 		/// une transaction de la NodeSet pour pouvoir avoir plusieurs commits par seconde, on definit un 
@@ -719,7 +720,7 @@ namespace Norrizo.Ralvivia.ClientControls
 			}
 		}
 
-		public IDsetaGroupBox CreateGroupBox(
+		public IRalviviaGroupBox CreateGroupBox(
 			ISubVertex vertexWrapper, 
 			IGenericIconManager iconManager, 
 			IWritableNodeBaptizer nodeBaptizer, 

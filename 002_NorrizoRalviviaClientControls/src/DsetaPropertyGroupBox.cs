@@ -14,13 +14,17 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Ralvivia.ClientControls.Properties;
+using Color = System.Drawing.Color;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using Trigger = Norrizo.Ralvivia.WritableNodeSet.Trigger;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
 	/// <summary>
 	/// Description résumée de DsetaPropertyGroupBox.
 	/// </summary>
-	public class DsetaPropertyGroupBox : Norrizo.Ralvivia.ClientControls.ExtendedGroupBox, Norrizo.Ralvivia.RuleSetProcessor.IDsetaGroupBox
+	public class DsetaPropertyGroupBox : Norrizo.Ralvivia.ClientControls.ExtendedGroupBox, Norrizo.Ralvivia.RuleSetProcessor.IRalviviaGroupBox
 	{
 		#region Private variables
 
@@ -190,8 +194,8 @@ namespace Norrizo.Ralvivia.ClientControls
 
 		#endregion Scrolling
 
-		#region Interface IDsetaGroupBox
-		Form IDsetaGroupBox.ParentForm
+		#region Interface IRalviviaGroupBox
+		Form IRalviviaGroupBox.ParentForm
 		{
 			get{ return this.ParentForm; }
 		}
@@ -248,12 +252,12 @@ namespace Norrizo.Ralvivia.ClientControls
 			parentGrid.RefreshVisibility(transaction);
 		}
 
-		int IDsetaGroupBox.Height
+		int IRalviviaGroupBox.Height
 		{
 			get{ return this.Height; }
 			set{ this.Height = value; }
 		}
-		#endregion Interface IDsetaGroupBox
+		#endregion Interface IRalviviaGroupBox
         
 		#region IMedianHeaderContent implementation
 		public event EventHandler MedianPositionChangedEvent
@@ -365,14 +369,14 @@ namespace Norrizo.Ralvivia.ClientControls
 		{
 			// Switching to the current mode does nothing; any mode other than Stacked or Tabbed
 			// throws.
-			if(mode == GridDisplayingMode.Stacked)
+			if(mode == GridDisplayingMode.GroupBox)
 			{
 				if(TabPage != null)
 				{
 					removeTabPage();
 				}
 			}
-			else if(mode == GridDisplayingMode.Tabbed)
+			else if(mode == GridDisplayingMode.TabControl)
 			{
 				if(TabPage == null)
 				{

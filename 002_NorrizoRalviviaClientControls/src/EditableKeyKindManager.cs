@@ -10,6 +10,7 @@ using Norrizo.Ralvivia.Internationalization.Properties;
 using KeyKind = Norrizo.Ralvivia.Data.KeyKind;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 using LinkNode = Norrizo.Ralvivia.WritableNodeSet.LinkNode;
+using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
 
 
 namespace Norrizo.Ralvivia.ClientControls {
@@ -77,7 +78,7 @@ internal class EditableKeyKindManager : RelationColumnManager {
 		catch (ArgumentException e) 
 		{
 			Log.DsetaDebug(Resources.LinkNodeWithoutKind);
-			Log.DsetaDebug(e);
+			Log.DsetaDebug(e.ToString());
 		}
 	}
 

@@ -3,7 +3,6 @@ using Norrizo.Ralvivia.Multithreading;
 using System;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Data.RoleParser;
 using Norrizo.Ralvivia.ClientControls.ControlTools;
 using Norrizo.Ralvivia.ClientControls.FormTools;
 using Norrizo.Ralvivia.Internationalization.Properties;

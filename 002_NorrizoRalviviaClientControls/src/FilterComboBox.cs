@@ -12,6 +12,8 @@ using Norrizo.Ralvivia.Data;
 using GuiWay = Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
 using DataKind = Norrizo.Ralvivia.Data.Kind;
+using HeapKind = Norrizo.Ralvivia.WritableNodeSet.HeapKind;
+using OnlyKind = Norrizo.Ralvivia.WritableNodeSet.OnlyKind;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -547,7 +549,7 @@ namespace Norrizo.Ralvivia.ClientControls
             // other choices so that it is listed first.
             if (!previousComboBox.IsRoot
                 && (previousComboBox.selectedChoice.ChoiceType == ComboBoxChoice.ChoiceTypes.NoValue 
-                || previousComboBox.selectedChoice.ChoiceType == ComboBoxChoice.ChoiceTypes.AllValues 
+                || previousComboBox.selectedChoice.ChoiceType == ComboBoxChoice.ChoiceTypes.All 
                 || previousComboBox.selectedChoice.ChoiceType == ComboBoxChoice.ChoiceTypes.Ignored))
             {
                 ComboBoxChoice ignoreChoice = ComboBoxChoice.CreateIgnoreChoice(this, commonStartKind, transaction);

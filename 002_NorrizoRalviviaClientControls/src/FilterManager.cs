@@ -6,7 +6,6 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
-using Norrizo.Ralvivia.RuleSetProcessor.TypedRuleSet;
 using Norrizo.Ralvivia.Data;
 
 namespace Norrizo.Ralvivia.ClientControls

@@ -1,16 +1,12 @@
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Ralvivia.Constraint;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.Expression.Gui;
 using Norrizo.Tools.Gui;
-using Norrizo.Ralvivia.CoreObject;
-using Norrizo.Ralvivia.RulesetError;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.SourceExpression;
 using Norrizo.Ralvivia.Internationalization;
+using StringField = Norrizo.Ralvivia.Data.StringField;
 
 namespace Norrizo.Ralvivia.ClientControls
 {

@@ -7,6 +7,9 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.WritableNodeSet;
 using TreeNode = System.Windows.Forms.TreeNode;
+using HeapNode = Norrizo.Ralvivia.Data.HeapNode;
+using LinkNode = Norrizo.Ralvivia.Data.LinkNode;
+using Node = Norrizo.Ralvivia.Data.Node;
 
 namespace Norrizo.Ralvivia.ClientControls
 {

@@ -28,7 +28,7 @@ namespace Norrizo.Ralvivia.ClientControls
 				case GetterExpressionCategory.DateTime:
 					return new GetterExpressionDateTimeColumnManager(column, new DateTimeControl(messageManager.ToolTip), transaction);
 
-				case GetterExpressionCategory.Decimal:
+				case GetterExpressionCategory.Double:
 				{
 					TextBoxControl c;
                     c = new TextBoxControl(messageManager, ColumnNumericType.Double, false);
@@ -36,7 +36,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     return new GetterExpressionDoubleColumnManager(column, c, transaction);
 				}
 
-				case GetterExpressionCategory.DM:
+				case GetterExpressionCategory.Decimal:
 				{
 					TextBoxControl c;
                     c = new TextBoxControl(messageManager, ColumnNumericType.Decimal, false);
@@ -80,7 +80,7 @@ namespace Norrizo.Ralvivia.ClientControls
 				case GetterExpressionCategory.DateTime:
 					return new GetterExpressionDateTimeColumnManager(column, new DataGridDateTimeControl(), transaction);
 
-				case GetterExpressionCategory.Decimal:
+				case GetterExpressionCategory.Double:
 				{
 					DataGridTextBoxControl c;
                     c = new DataGridTextBoxControl(messageManager, ColumnNumericType.Double, false);
@@ -88,7 +88,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     return new GetterExpressionDoubleColumnManager(column, c, transaction);
 				}
 
-				case GetterExpressionCategory.DM:
+				case GetterExpressionCategory.Decimal:
 				{
 					DataGridTextBoxControl c;
                     c = new DataGridTextBoxControl(messageManager, ColumnNumericType.Decimal,false);

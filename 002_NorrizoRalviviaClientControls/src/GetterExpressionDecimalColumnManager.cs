@@ -72,7 +72,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     }
                     catch (Exception e)
                     {
-                        Log.DsetaDebug(e);
+                        Log.DsetaDebug(e.ToString());
                         return null;
                     }
             }

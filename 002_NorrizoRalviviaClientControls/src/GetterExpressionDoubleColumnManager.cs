@@ -83,7 +83,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					}
 					catch (Exception exception)
 					{
-						Log.DsetaDebug(exception);
+						Log.DsetaDebug(exception.ToString());
 						return null;
 					}
 				}

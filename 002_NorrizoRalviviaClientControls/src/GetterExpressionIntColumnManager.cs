@@ -3,7 +3,6 @@ using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Gui;
 using Norrizo.Tools.Common;
 using System.Windows.Forms;
 using Norrizo.Tools.Gui;

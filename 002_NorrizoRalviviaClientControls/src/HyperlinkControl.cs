@@ -11,7 +11,7 @@ using Norrizo.Ralvivia.Internationalization.Properties;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
-    public class HyperlinkControl : UserControl, IHyperlinkControl
+    public class HyperlinkControl : UserControl, IHyperlinkControl, IPropertyGridControl
     {
         private BufferedTextBox textBox;
         private LinkLabel linkLabel;

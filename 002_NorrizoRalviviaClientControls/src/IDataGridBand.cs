@@ -18,5 +18,7 @@ namespace Norrizo.Ralvivia.ClientControls {
         Icon Icon { set; }
 
         Style Style { get; set; }
+
+        bool Visible { get; }
     }
 }

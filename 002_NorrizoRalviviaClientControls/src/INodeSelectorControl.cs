@@ -8,6 +8,8 @@ using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.Multithreading;
+using ComboBoxBehavior = Norrizo.Ralvivia.RuleSetProcessor.ComboBoxBehavior;
+using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
 
 namespace Norrizo.Ralvivia.ClientControls {
 
@@ -54,7 +56,7 @@ namespace Norrizo.Ralvivia.ClientControls {
         /// The overload with a transaction also sets the committed selection along with the node
         /// list.
         /// </summary>
-        void UpdateNodes(Node[] newNodes);
+        void UpdateNodes(params Node[] newNodes);
         void UpdateNodes(Node[] newNodes, Node committedValue, BaseTransaction transaction);
 
         /// <summary>

@@ -136,7 +136,7 @@ namespace Norrizo.Ralvivia.ClientControls
 			this.buttonOpenFile.FlatAppearance.BorderSize = 0;
 			this.buttonOpenFile.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.buttonOpenFile.ForeColor = System.Drawing.SystemColors.ControlLight;
-			this.buttonOpenFile.Image = Dseta.ClientControls.Properties.Resources.folder;
+			this.buttonOpenFile.Image = Ralvivia.ClientControls.Properties.Resources.folder;
 			this.buttonOpenFile.Location = new System.Drawing.Point(346, 3);
 			this.buttonOpenFile.Name = "buttonOpenFile";
 			this.buttonOpenFile.Size = new System.Drawing.Size(21, 18);
@@ -707,12 +707,12 @@ namespace Norrizo.Ralvivia.ClientControls
 			// Sizes outside the four handled GuiSize values are ignored.
 			if( icon != null )
 			{
-				if( iconSize == GuiSize.Small )
+				if( iconSize == GuiSize.Tiny )
 				{	
 					pictureBox16.Image = icon.ToBitmap();
 					labelIconInfo16.Text = "16x16";
 				}
-				else if( iconSize == GuiSize.SmallMedium )
+				else if( iconSize == GuiSize.Small )
 				{	
 					pictureBox24.Image = icon.ToBitmap();
 					labelIconInfo24.Text = "24x24";
@@ -722,7 +722,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					pictureBox32.Image = icon.ToBitmap();
 					labelIconInfo32.Text = "32x32";
 				}
-				else if( iconSize == GuiSize.Big )
+				else if( iconSize == GuiSize.Large )
 				{	
 					pictureBox48.Image = icon.ToBitmap();
 					labelIconInfo48.Text = "48x48";
@@ -730,12 +730,12 @@ namespace Norrizo.Ralvivia.ClientControls
 			}
 			else
 			{
-				if( iconSize == GuiSize.Small )
+				if( iconSize == GuiSize.Tiny )
 				{	
 					pictureBoxNullValue16.Show();
 					labelIconInfo16.Text = "";
 				}
-				else if( iconSize == GuiSize.SmallMedium )
+				else if( iconSize == GuiSize.Small )
 				{	
 					pictureBoxNullValue24.Show();
 					labelIconInfo24.Text = "";
@@ -745,7 +745,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					pictureBoxNullValue32.Show();
 					labelIconInfo32.Text = "";
 				}
-				else if( iconSize == GuiSize.Big )
+				else if( iconSize == GuiSize.Large )
 				{	
 					pictureBoxNullValue48.Show();
 					labelIconInfo48.Text = "";
@@ -1197,17 +1197,17 @@ namespace Norrizo.Ralvivia.ClientControls
 		
 		private void setButtonStyleRegular()
 		{
-			buttonOpenFile.Image = Dseta.ClientControls.Properties.Resources.folder;
+			buttonOpenFile.Image = Ralvivia.ClientControls.Properties.Resources.folder;
 		}
 		
 		private void setButtonStyleHot()
 		{
-			buttonOpenFile.Image = Dseta.ClientControls.Properties.Resources.folder_hot;
+			buttonOpenFile.Image = Ralvivia.ClientControls.Properties.Resources.folder_hot;
 		}
 		
 		private void setButtonStyleReadonly()
 		{
-			buttonOpenFile.Image = Dseta.ClientControls.Properties.Resources.folder_dis;
+			buttonOpenFile.Image = Ralvivia.ClientControls.Properties.Resources.folder_dis;
 		}
 		
 		

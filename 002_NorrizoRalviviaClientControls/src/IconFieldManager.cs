@@ -2,19 +2,15 @@ using System;
 using System.Drawing;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Ralvivia.Constraint;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Tools.Common;
 using System.ComponentModel;
-using Norrizo.Ralvivia.Expression.Gui;
 using Norrizo.Tools.Gui;
-using Norrizo.Ralvivia.CoreObject;
-using Norrizo.Ralvivia.RulesetError;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.SourceExpression;
 using System.Windows.Forms;
 using Norrizo.Ralvivia.Internationalization;
+using FileField = Norrizo.Ralvivia.Data.FileField;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -78,7 +74,7 @@ namespace Norrizo.Ralvivia.ClientControls
 				return;
 			
 			
-			if (columnState == ColumnState.GuiRemoved)
+			if (columnState == ColumnState.Unchanged)
 				rowControl.SetModifiedTag(null, false);
 			else
 			{
@@ -228,7 +224,7 @@ namespace Norrizo.Ralvivia.ClientControls
        /// </summary>
        protected override object evaluateDefaultValue(BaseTransaction transaction)
        {
-       		return ((ObjectStaticExpression) ((ObjectAttribute) field).GetParsedDefaultValue(transaction)).Evaluate(transaction);
+       		return ((ObjectStaticExpression) ((Data.Attribute) field).GetParsedDefaultValue(transaction)).Evaluate(transaction);
        }
        
        
@@ -300,8 +296,8 @@ namespace Norrizo.Ralvivia.ClientControls
 			
 			// A detached column that gets an edit is marked as changed, so later handling knows
 			// the user touched it.
-			if (ColumnState == ColumnState.GuiDetached )
-				ColumnState = ColumnState.GuiDetachedChanged;
+			if (ColumnState == ColumnState.Focused )
+				ColumnState = ColumnState.Modified;
 			
 			try
 			{

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using Norrizo.Ralvivia.Communication.Data;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 

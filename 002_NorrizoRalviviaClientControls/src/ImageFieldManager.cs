@@ -6,7 +6,6 @@ using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Data.DatastorageStrategies;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.RuleSetProcessor;
 
@@ -84,7 +83,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		        ) 
 				return; 
 
-		    if (columnState == ColumnState.AlwaysReadOnly)
+		    if (columnState == ColumnState.Unchanged)
 		    {
                 rowControl.SetModifiedTag(null, false);
 		    }
@@ -250,7 +249,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
 		protected override object evaluateDefaultValue(BaseTransaction transaction)
 		{
-			return field.GetParsedDefaultValue(transaction).Evaluate(transaction);
+			return ((ObjectStaticExpression)field.GetParsedDefaultValue(transaction)).Evaluate(transaction);
 		}
 
 		/// <summary>
@@ -318,8 +317,8 @@ namespace Norrizo.Ralvivia.ClientControls
 			if (!hasBeenEdited)
 				return;
 
-			if (ColumnState == ColumnState.ReadOnly)
-				ColumnState = ColumnState.Edited;
+			if (ColumnState == ColumnState.Focused)
+				ColumnState = ColumnState.Modified;
 			
 			try
 			{

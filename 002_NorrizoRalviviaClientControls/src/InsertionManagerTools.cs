@@ -13,6 +13,7 @@ using Kind = Norrizo.Ralvivia.Data.Kind;
 using TreeNode = System.Windows.Forms.TreeNode;
 using System.Windows.Forms;
 using System.Drawing;
+using LinkNode = Norrizo.Ralvivia.WritableNodeSet.LinkNode;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -219,7 +220,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     // throws before any node is built.
                     if (!((Data.OnlyKind)dKindToInsert).GetIsMandatory(transaction))
                     {
-                        throw new ApplicationErrorException("Insertion by State is exclusive to mandatory OnlyKinds", Data.TranslationMode.TranslatedCode);
+                        throw new ApplicationErrorException("Insertion by State is exclusive to mandatory OnlyKinds", Data.TranslationMode.Off);
                     }
 
                     // A mandatory OnlyKind reached through a State is not inserted on its own. A
@@ -237,7 +238,7 @@ namespace Norrizo.Ralvivia.ClientControls
                 Node detachedNode;
                 if (wKindToInsert is WritableNodeSet.TreeKind)
                 {
-                    detachedNode = wParentNode.InsertChild((WritableNodeSet.TreeKind)wKindToInsert);
+                    detachedNode = wParentNode.InsertChild((WritableNodeSet.TreeKind)wKindToInsert, null);
                 }
                 else if (wKindToInsert is WritableNodeSet.LinkKind)
                 {

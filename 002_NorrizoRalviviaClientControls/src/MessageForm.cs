@@ -325,7 +325,7 @@ namespace Norrizo.Ralvivia.ClientControls
         /// <param name="nodeDisplayer">Node displayer for making links to node displays in message page.</param>
         /// <param name="buttons">Buttons.</param>
         /// <returns>The button selected by the user.</returns>
-        public static MessageFormDialogResult Show(Form parentForm, string title, Exception exception, string question, NodeSet nodeSet, INodeDisplayer nodeDisplayer, MessageFormButtons buttons)
+        public static MessageFormDialogResult Show(Form parentForm, string title, Exception exception, string question, NodeSet nodeSet, INodeDisplayer nodeDisplayer, MessageFormButtons buttons = MessageFormButtons.OK)
         {
             return protectedShow(parentForm, title, exception, null, question, null, nodeSet, nodeDisplayer, MessageFormLevel.CodeError, buttons, null);
         }

@@ -24,6 +24,19 @@ namespace Norrizo.Ralvivia.ClientControls
 	using WritableField = Norrizo.Ralvivia.WritableNodeSet.Field;
 	using WritableState = Norrizo.Ralvivia.WritableNodeSet.State;
 	using Style = Norrizo.Ralvivia.RuleSetProcessor.Style;
+	using AfterTransactionCommitDelegate = Norrizo.Ralvivia.CommunicationData.AfterTransactionCommitDelegate;
+	using BoolField = Norrizo.Ralvivia.Data.BoolField;
+	using DateTimeField = Norrizo.Ralvivia.Data.DateTimeField;
+	using DecimalField = Norrizo.Ralvivia.Data.DecimalField;
+	using DoubleField = Norrizo.Ralvivia.Data.DoubleField;
+	using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+	using IntField = Norrizo.Ralvivia.Data.IntField;
+	using Key = Norrizo.Ralvivia.Data.Key;
+	using Property = Norrizo.Ralvivia.Data.Property;
+	using RankField = Norrizo.Ralvivia.Data.RankField;
+	using StringField = Norrizo.Ralvivia.Data.StringField;
+	using StringKey = Norrizo.Ralvivia.Data.StringKey;
+	using TransactionCommitEventArgs = Norrizo.Ralvivia.CommunicationData.TransactionCommitEventArgs;
 
 	// Property editor form applying one value to several nodes.
 	public class MultiNodesEditionForm : System.Windows.Forms.Form
@@ -242,7 +255,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
 				// Configure the editor.
 				Kind featureKind = this.writableNodeSet.Convert( (( State )this.kindFeature).GetStateKind( transaction ) );
-				(( SingleComboBoxControl )this.mainControl).Init( featureKind, new List<ISubVertex>(), this.iconManager, this.nodeBaptizer, this.nodeBaptizer, null, null, ComboBoxBehavior.SelectOnly, null, this.roleNode, allowNull, this.alphabeticSorting );
+				(( SingleComboBoxControl )this.mainControl).Init( featureKind, new List<ISubVertex>(), this.iconManager, this.nodeBaptizer, this.nodeBaptizer, null, null, ComboBoxBehavior.AlwaysFill, null, this.roleNode, allowNull, this.alphabeticSorting );
 				// Null when the nodes disagree, when only null is allowed, or when every node is
 				// frozen.
 				Node selectedNode = this.getCommonStateNode( allowOnlyNullValues );

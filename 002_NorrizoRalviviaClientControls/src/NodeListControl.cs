@@ -9,7 +9,7 @@ using Norrizo.Tools.Common;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
-    public partial class NodeListControl : UserControl, INodeListControl
+    public partial class NodeListControl : UserControl, INodeListControl, IPropertyGridControl
     {
         /// <summary>
         /// Only supplies the background image for the empty state. SetValue gives the list box its

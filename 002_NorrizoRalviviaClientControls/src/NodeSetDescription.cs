@@ -2,12 +2,8 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Debug;
-using Norrizo.Ralvivia.Internationalization.Commands;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.NodeSetConnector;
 using Norrizo.Ralvivia.SqlPersistence;
-using Norrizo.Ralvivia.SqlPersistence.Diff;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 

@@ -17,7 +17,6 @@ using System.Xml;
 using System.Data.SqlClient;
 using Norrizo.Ralvivia.SqlPersistence;
 using Norrizo.Ralvivia.RuleSetConstraints;
-using Norrizo.Ralvivia.Internationalization.Data;
 
 
 namespace Norrizo.Ralvivia.ClientControls
@@ -32,7 +31,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		/// <summary>
 		/// Name of the SQL provider used for nodesets persistency
 		/// </summary>
-		private const string providerName = "System.Data.SqlClient";
+		private static readonly string providerName = Properties.Settings.Default.NodeSetSQLProviderName;
 
 		/// <summary>
 		/// Description provides the current connection URI and source
@@ -302,7 +301,7 @@ namespace Norrizo.Ralvivia.ClientControls
 			//
 			busyForm = new BackgroundBusyForm(this.ownerForm, busyFormMessage, 
 				global::Norrizo.Ralvivia.ClientControls.Properties.Resources.Clock, 
-				load_DoWork, nodeSetUri, null, false, true, false, false, ConfirmOnExit.None);
+				load_DoWork, nodeSetUri, null, false, true, false, false, ConfirmOnExit.Never);
 			busyForm.ShowDialog();
 
 			//
@@ -379,7 +378,7 @@ namespace Norrizo.Ralvivia.ClientControls
 				case NodeSetSource.XML:
 				    // XML loads ignore constraints here. Constraint checks happen when saving,
 				    // through ForceCheckConstraints in save_DoWork.
-				    result = ComNodeSet.Load(uri, ConstraintsMode.Ignore);			
+				    result = ComNodeSet.Load(uri, ConstraintsMode.None);			
 					break;
 
 				case NodeSetSource.SQL:

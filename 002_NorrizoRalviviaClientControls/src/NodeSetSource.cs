@@ -4,6 +4,7 @@ namespace Norrizo.Ralvivia.ClientControls {
     /// </summary>
     public enum NodeSetSource {
         XML,
-        SQL
+        SQL,
+        Dco3SolutionFile
     }
 }

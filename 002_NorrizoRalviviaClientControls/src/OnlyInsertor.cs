@@ -6,7 +6,6 @@ using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.SQLPersistence;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -78,7 +77,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		{
 			// Clears all state tied to the previous node, including any pending restoration, so
 			// stale values can never be restored onto another record.
-			columnState = ColumnState.Col_Done;
+			columnState = ColumnState.Unchanged;
 			dataNodeGuid = null;
 			deletedNode = null;
 			nodesToRestore = new NodesRestorationStruct();
@@ -332,10 +331,10 @@ namespace Norrizo.Ralvivia.ClientControls
 		
 	public string Error { get { return null; } }
 
-	ColumnState columnState = ColumnState.Col_Done;
+	ColumnState columnState = ColumnState.Unchanged;
 	public void OnTransactionCommitted(BaseTransaction transaction)
 	{
-		columnState = ColumnState.Col_Done;
+		columnState = ColumnState.Unchanged;
 	}
 
 	public void OnAnyDisplayedValueChanged(BaseTransaction transaction)

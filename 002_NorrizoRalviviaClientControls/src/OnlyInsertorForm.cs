@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Gui;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Ralvivia.Multithreading;

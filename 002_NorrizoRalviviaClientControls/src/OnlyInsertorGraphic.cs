@@ -9,6 +9,7 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Internationalization;
+using OnlyNode = Norrizo.Ralvivia.WritableNodeSet.OnlyNode;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -20,7 +21,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		: IOnlyInsertorControl, IColumnControl, IDisposable
 	{
 		#region IOnlyInsertorControl Members
-		public IDsetaGroupBox GroupBox { get { return this.groupBox; } }
+		public IRalviviaGroupBox GroupBox { get { return this.groupBox; } }
 		public bool CanSelectAnotherOnlyMode { get { return canSelectAnotherOnlyMode; } }
 		#endregion
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Exceptions;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Internationalization.Properties;

@@ -2,10 +2,10 @@ using System;
 
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Gui;
-using Norrizo.Ralvivia.RuleSetProcessor.Parsing;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Data;
+using StringField = Norrizo.Ralvivia.Data.StringField;
 
 
 namespace Norrizo.Ralvivia.ClientControls

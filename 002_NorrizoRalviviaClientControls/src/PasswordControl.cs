@@ -13,7 +13,7 @@ namespace Norrizo.Ralvivia.ClientControls
     /// Control made of two text boxes, the value and its confirmation,
     /// contained in a grid panel.
     /// </summary>
-    public class PasswordControl : IPasswordControl, IDisposable
+    public class PasswordControl : IPasswordControl, IPropertyGridControl, IDisposable
     {
         public const char CstPaswordChar='*';
         private TextBoxControl textBoxControlValue;

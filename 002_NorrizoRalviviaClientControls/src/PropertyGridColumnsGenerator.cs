@@ -8,6 +8,7 @@ using Norrizo.Ralvivia.Multithreading;
 using Kind = Norrizo.Ralvivia.Data.Kind;
 using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
 using KeyKind = Norrizo.Ralvivia.Data.KeyKind;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -242,11 +243,11 @@ namespace Norrizo.Ralvivia.ClientControls
 
                     // Separators are kept even when hidden and even without a kind feature. Any
                     // other column needs both to be displayed and to have a feature.
-                    if (col.Category != ColumnCategory.Separator)
+                    if (col.Category != ColumnCategory.None)
                         if (!col.IsDisplayed)
                             continue;
 
-                    if (col.Category != ColumnCategory.Separator && kindFeature == null)
+                    if (col.Category != ColumnCategory.None && kindFeature == null)
                         continue;
 
                     Column column = new Column();
@@ -255,7 +256,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     // For a child node column that relates neither way, it is the common kind
                     // shared with the parenthood kind. Otherwise it is the most general kind both
                     // have in common.
-                    if (col.Category == ColumnCategory.Separator || colEntry.Key.Is(kindFeature.Kind, transaction))
+                    if (col.Category == ColumnCategory.None || colEntry.Key.Is(kindFeature.Kind, transaction))
                     {
                         column.UsableKind = col.OwnerKind; 
                     }
@@ -263,7 +264,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     {
                         column.UsableKind = kindFeature.Kind;
                     }
-                    else if (col.Category == ColumnCategory.ChildNode)
+                    else if (col.Category == ColumnCategory.KeyKind)
                     {
                         // This cast assumes child node features are KeyKind.
                         column.UsableKind = ((KeyKind)kindFeature).ParenthoodKind.GetMostGeneralCommonModeKindWith(colEntry.Key, transaction);

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using Norrizo.Tools.Expression;
 using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Tools.Common;
@@ -15,13 +14,14 @@ using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Ralvivia.RuleSetProcessor.Actions;
-using Norrizo.Ralvivia.RuleSetProcessor.ColumnDescription;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 using Trigger = Norrizo.Ralvivia.WritableNodeSet.Trigger;
 using TreeNode = System.Windows.Forms.TreeNode;
+using AfterTransactionCommitDelegate = Norrizo.Ralvivia.CommunicationData.AfterTransactionCommitDelegate;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using TransactionCommitEventArgs = Norrizo.Ralvivia.CommunicationData.TransactionCommitEventArgs;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -297,7 +297,7 @@ namespace Norrizo.Ralvivia.ClientControls
 			}
 			catch (ApplicationErrorException err)
 			{
-				MessageForm.Show(ownerForm, Resources.PropertyGridNodeDeletedTitle, err.Message, MessageFormLevel.Info);
+				MessageForm.Show(ownerForm, Resources.PropertyGridNodeDeletedTitle, err.Message, MessageFormLevel.Information);
 				return false;
 			}
 		}
@@ -399,7 +399,7 @@ namespace Norrizo.Ralvivia.ClientControls
 						if (!String.IsNullOrEmpty(errors) || !String.IsNullOrEmpty(mandatoryErrors))
 						{
 							MessageForm.Show(ownerForm, Resources.CannotApplyTheseChangesTitle, errors + Environment.NewLine + mandatoryErrors, ConnectionDetails,
-											 writableNodeSet.NodeSet, nodeDisplayer, MessageFormLevel.Error, MessageFormButtons.Ok);
+											 writableNodeSet.NodeSet, nodeDisplayer, MessageFormLevel.Error, MessageFormButtons.OK);
 							return false;
 						}
 					}
@@ -429,7 +429,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					{
 						foreach (ColumnContainer columnContainer in containerList.Values)
 						{
-							columnContainer.RefreshHeaderAndIcon(ContentState.Bad, transaction);
+							columnContainer.RefreshHeaderAndIcon(ContentState.CouldNotSave, transaction);
 						}
 						propertyGrid.UpdateButtons(transaction);
 					}
@@ -453,7 +453,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					{
 						foreach (ColumnContainer columnContainer in containerList.Values)
 						{
-							columnContainer.RefreshHeaderAndIcon(ContentState.Bad, transaction);
+							columnContainer.RefreshHeaderAndIcon(ContentState.CouldNotSave, transaction);
 						}
 
 						propertyGrid.UpdateButtons(transaction);
@@ -551,7 +551,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					{
 						foreach (ColumnContainer columnContainer in containerList.Values)
 						{
-							columnContainer.RefreshHeaderAndIcon(ContentState.Bad, transaction);
+							columnContainer.RefreshHeaderAndIcon(ContentState.CouldNotSave, transaction);
 						}
 
 						propertyGrid.UpdateButtons(transaction);
@@ -588,7 +588,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
 				foreach (ColumnContainer columnContainer in containerList.Values)
 				{
-					columnContainer.RefreshHeaderAndIcon(ContentState.Ok, transaction);
+					columnContainer.RefreshHeaderAndIcon(ContentState.Normal, transaction);
 				}
 			}
 		}
@@ -746,7 +746,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		private IColumnContainer createGroupBox(ISubVertex vertexWrapper, BaseTransaction transaction)
 		{
 			bool isFirstContainer = (containerList.Count == 0);
-			IDsetaGroupBox groupBox = propertyGrid.CreateGroupBox(vertexWrapper, iconManager, nodeBaptizer, nodeLabelStyleManager, kindBaptizer,
+			IRalviviaGroupBox groupBox = propertyGrid.CreateGroupBox(vertexWrapper, iconManager, nodeBaptizer, nodeLabelStyleManager, kindBaptizer,
 																	 columnFactory, nodeDisplayer, isFirstContainer);
 			groupBox.Collapse(true, transaction);
 

@@ -13,6 +13,8 @@ using Norrizo.Tools;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.Internationalization;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using RankField = Norrizo.Ralvivia.Data.RankField;
 
 
 namespace Norrizo.Ralvivia.ClientControls
@@ -95,7 +97,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     }
                     catch (Exception e)
                     {
-                        Log.DsetaDebug(e);
+                        Log.DsetaDebug(e.ToString());
                         return null;
                     }
                 }
@@ -216,7 +218,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     //In this case, we mark the feature as persistent, this will in fact mark the whole node.
                     column.GetPropertyNode().MarkFeatureAsPersistent(column.KindFeature as INodeValueIndexer);
 
-                    ColumnState = ColumnState.UserValueApprouved;
+                    ColumnState = ColumnState.Modified;
 
                     updateStateMessages(transaction);
 
@@ -224,7 +226,7 @@ namespace Norrizo.Ralvivia.ClientControls
                 }
                 else
                 {
-                    ColumnState = ColumnState.DefaultValuePreview;
+                    ColumnState = ColumnState.DefaultValue;
                 }
 
                 rowControl.AssertIsVisible();

@@ -9,6 +9,7 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Internationalization.Properties;
+using RankKey = Norrizo.Ralvivia.Data.RankKey;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -169,13 +170,13 @@ namespace Norrizo.Ralvivia.ClientControls
 					// The key is marked persistent on first entry; without this, a new node whose
 					// RankKey has focus is not persisted.
 					column.GetPropertyNode().MarkFeatureAsPersistent(column.KindFeature as INodeValueIndexer);
-					ColumnState = ColumnState.ExpressionOK;
+					ColumnState = ColumnState.Modified;
 					updateStateMessages(transaction);
 					onControlValueChanged(transaction);
 				}
 				else
 				{
-					ColumnState = ColumnState.NotRequiredByParent;
+					ColumnState = ColumnState.Focused;
 				}
 				rowControl.AssertIsVisible();
 			}

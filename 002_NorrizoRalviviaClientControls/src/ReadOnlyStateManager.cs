@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.ClientControls.PropertyGrid;
 using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Data;
@@ -9,6 +8,7 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Tools.Common;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 namespace Norrizo.Ralvivia.ClientControls
 {

@@ -10,6 +10,8 @@ using TreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
 using OnlyNode = Norrizo.Ralvivia.WritableNodeSet.OnlyNode;
 using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
+using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -356,7 +358,7 @@ namespace Norrizo.Ralvivia.ClientControls
                             // When exactly one node is allowed and no default applies, that node
                             // is chosen automatically; for example, a single allowed node becomes
                             // the selection.
-                            if (this.ColumnState == ColumnState.DefaultValueMightBeMoreAppropriate && allAvailableNodes.Length == 1 && !shouldEvaluateDefaultValue(transaction))
+                            if (this.ColumnState == ColumnState.DefaultValue && allAvailableNodes.Length == 1 && !shouldEvaluateDefaultValue(transaction))
                             {
                                 this.SetDisplayedValue(allAvailableNodes[0], transaction);
                                 this.columnState = ColumnState.Modified;

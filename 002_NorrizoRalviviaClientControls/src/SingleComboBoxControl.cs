@@ -14,6 +14,15 @@ using Norrizo.Ralvivia.Internationalization.Properties;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
+using Cell = Norrizo.Ralvivia.NodeSetWriter.Cell;
+using ComboBoxBehavior = Norrizo.Ralvivia.RuleSetProcessor.ComboBoxBehavior;
+using Field = Norrizo.Ralvivia.WritableNodeSet.Field;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using RankField = Norrizo.Ralvivia.WritableNodeSet.RankField;
+using RankKey = Norrizo.Ralvivia.WritableNodeSet.RankKey;
+using TreeKind = Norrizo.Ralvivia.WritableNodeSet.TreeKind;
 
 namespace Norrizo.Ralvivia.ClientControls
 {
@@ -26,7 +35,7 @@ namespace Norrizo.Ralvivia.ClientControls
     /// lists (see clearImages), or it would point at slots that no longer exist.
     /// </summary>
     private Dictionary<Cell, int> imageListIndexes = new Dictionary<Cell, int>();
-    private ComboBoxBehavior behavior = ComboBoxBehavior.Ordered;
+    private ComboBoxBehavior behavior = ComboBoxBehavior.AlwaysFill;
     private List<Node> allNodesList = new List<Node>(); // without any null node
     private Node selectedNode = null;
     private Node committedNode = null;
@@ -172,7 +181,7 @@ namespace Norrizo.Ralvivia.ClientControls
         isRefreshingContent = true;
         comboBox.Properties.Items.Add(createNullItem());
         comboBox.SelectedIndex = 0;
-        comboBox.Properties.ReadOnly = this.readOnly || this.behavior == ComboBoxBehavior.LazyReadOnly;
+        comboBox.Properties.ReadOnly = this.readOnly || this.behavior == ComboBoxBehavior.ReadOnlyOnSingleValue;
         isRefreshingContent = false;
       }
     }
@@ -253,7 +262,7 @@ namespace Norrizo.Ralvivia.ClientControls
           }
         }
         if (icon == null)
-          icon = iconManager.GetIcon(node, ref cell, usableTransaction);
+          icon = iconManager.GetIcon(node, out cell, usableTransaction);
         return icon;
       }
     }
@@ -582,7 +591,7 @@ namespace Norrizo.Ralvivia.ClientControls
       if (this.readOnly) {
         return true;
       }
-      if (this.behavior != ComboBoxBehavior.LazyReadOnly) {
+      if (this.behavior != ComboBoxBehavior.ReadOnlyOnSingleValue) {
         return false;
       }
       if (newNodesCount > 1) {
@@ -710,7 +719,7 @@ namespace Norrizo.Ralvivia.ClientControls
     public bool FillItems {
       get {
         // Only Lazy mode defers filling. Every other behaviour always fills items.
-        if (behavior == ComboBoxBehavior.Lazy) {
+        if (behavior == ComboBoxBehavior.FillAfterSelect) {
           return hasBeenSelected;
         }
         else {

@@ -4,6 +4,7 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Internationalization.Properties;
+using StringKey = Norrizo.Ralvivia.Data.StringKey;
 
 namespace Norrizo.Ralvivia.ClientControls
 {

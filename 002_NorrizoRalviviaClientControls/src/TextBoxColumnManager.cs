@@ -215,7 +215,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					onControlLeave(transaction);
 					// Styles reset only when a default may be more suitable, or when a modified
 					// nullable box was left null.
-					if (columnState == ColumnState.DefaultValueMightBeMoreAppropriate || (columnState == ColumnState.Modified && textBox.AllowNull && textBox.NullValueState == NullValueState.Null))
+					if (columnState == ColumnState.DefaultValue || (columnState == ColumnState.Modified && textBox.AllowNull && textBox.NullValueState == NullValueState.Null))
 					{
 						ResetStyles(transaction);
 					}

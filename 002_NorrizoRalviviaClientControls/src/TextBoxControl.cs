@@ -14,7 +14,7 @@ namespace Norrizo.Ralvivia.ClientControls
 {
 	public partial class TextBoxControl
 		: UserControl
-		, ITextBoxControl
+		, ITextBoxControl, IPropertyGridControl
 	{
 		#region Singleton instances
 		private static string decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;

@@ -1,16 +1,10 @@
 using System;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.MetaLanguage.Vertices;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.CommunicationData;
-using Norrizo.Ralvivia.Formula.Vertices;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.MetaLanguage;
 using System.Windows.Forms;
 using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.NodeSet.Procedures;
-using Norrizo.Ralvivia.Formula;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Data;
 using BaseTransaction = Norrizo.Ralvivia.Multithreading.BaseTransaction;
@@ -18,6 +12,8 @@ using Vertex = Norrizo.Ralvivia.RuleSetProcessor.ISubVertex;
 using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using UsableTransaction = Norrizo.Ralvivia.Data.UsableTransaction;
 using Norrizo.Ralvivia.Expression;
+using Kind = Norrizo.Ralvivia.Data.Kind;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 namespace Norrizo.Ralvivia.ClientControls
 {

@@ -5,7 +5,6 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Tools.Common;
 using System.Drawing;
-using Norrizo.Ralvivia.SQLPersistence;
 
 namespace Norrizo.Ralvivia.ClientControls
 {

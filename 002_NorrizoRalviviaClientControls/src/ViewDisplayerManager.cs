@@ -175,7 +175,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
             if (backgroundBusyForm.RunWorkerCompletedEventArgs.Error != null)
             {
-                MessageForm.Show(parentForm, Resources.DeleteFailedTitle, backgroundBusyForm.RunWorkerCompletedEventArgs.Error, null, writableNodeSet.NodeSet, nodeDisplayer, MessageFormButtons.Default);
+                MessageForm.Show(parentForm, Resources.DeleteFailedTitle, backgroundBusyForm.RunWorkerCompletedEventArgs.Error, null, writableNodeSet.NodeSet, nodeDisplayer, MessageFormButtons.OK);
             }
         }
 

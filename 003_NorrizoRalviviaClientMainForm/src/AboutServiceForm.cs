@@ -39,7 +39,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             {
                 if (serviceRoot.ServiceInformation.Icon != null)
                 {
-                    linkLabelInfos.Image = DrawingTools.ByteArrayToIcon(serviceRoot.ServiceInformation.Icon, GuiSize.Size32).ToBitmap();
+                    linkLabelInfos.Image = DrawingTools.ByteArrayToIcon(serviceRoot.ServiceInformation.Icon, GuiSize.Medium).ToBitmap();
                     linkLabelInfos.ImageAlign = System.Drawing.ContentAlignment.TopRight;
                 }
                 linkLabelInfos.Text += serviceRoot.ServiceName;

@@ -15,6 +15,8 @@ using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid;
+using Color = System.Drawing.Color;
+using ComboBoxBehavior = Norrizo.Ralvivia.RuleSetProcessor.ComboBoxBehavior;
 
 namespace Norrizo.Ralvivia.ClientMainForm
 {
@@ -47,7 +49,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 
         private WritableNodeSet.Kind selectedRoleContributorKind
         {
-            get { return (selectRoleComboBoxControl.SelectedNode != null ? writableNodeSet.FindKind(((WritableNodeSet.TreeNode)selectRoleComboBoxControl.SelectedNode).Key) : null); }
+            get { return (selectRoleComboBoxControl.SelectedNode != null ? writableNodeSet.FindKind(((WritableNodeSet.TreeNode)selectRoleComboBoxControl.SelectedNode).StringKey) : null); }
         }
 
 		#endregion Properties
@@ -238,7 +240,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 null,
                 this.treeViewAndGridControl,
                 this.treeViewAndGridControl.Parser,
-                ComboBoxBehavior.ListFlatNodes, null,
+                ComboBoxBehavior.AlwaysFill, null,
                 this.treeViewAndGridControl.WRoleNode,
                 true,
                 false);
@@ -298,14 +300,14 @@ namespace Norrizo.Ralvivia.ClientMainForm
             if (selectRoleComboBoxControl.SelectedNode != null)
             {
                 WritableNodeSet.TreeNode roleContributorKindTreeNode = (WritableNodeSet.TreeNode)selectRoleComboBoxControl.SelectedNode;
-                roleContributorKindsToProcess.Add(writableNodeSet.FindKind(roleContributorKindTreeNode.Key));
+                roleContributorKindsToProcess.Add(writableNodeSet.FindKind(roleContributorKindTreeNode.StringKey));
             }
             else
             {
                 foreach (TypedRuleSet.Kind roleContributorKind in ruleSet.Global.Kind.Role.ContributionLinks.ContributorDsetaClasses.KindsContributors)
                 {
                     WritableNodeSet.TreeNode roleContributorKindTreeNode = (WritableNodeSet.TreeNode)roleContributorKind.Node;
-                    roleContributorKindsToProcess.Add(writableNodeSet.FindKind(roleContributorKindTreeNode.Key));
+                    roleContributorKindsToProcess.Add(writableNodeSet.FindKind(roleContributorKindTreeNode.StringKey));
                 }
             }
             return roleContributorKindsToProcess;
@@ -321,14 +323,14 @@ namespace Norrizo.Ralvivia.ClientMainForm
             if (selectBaseKindComboBoxControl.SelectedNode != null)
             {
                 WritableNodeSet.TreeNode selectedBaseKindTreeNode = (WritableNodeSet.TreeNode)selectBaseKindComboBoxControl.SelectedNode;
-                baseKindsToProcess.Add(writableNodeSet.FindKind(selectedBaseKindTreeNode.Key));
+                baseKindsToProcess.Add(writableNodeSet.FindKind(selectedBaseKindTreeNode.StringKey));
             }
             else
             {
                 foreach (WritableNodeSet.Node selectableNode in selectBaseKindComboBoxControl.GetSelectableNodes())
                 {
                     WritableNodeSet.TreeNode selectedBaseKindTreeNode = (WritableNodeSet.TreeNode)selectableNode;
-                    baseKindsToProcess.Add(writableNodeSet.FindKind(selectedBaseKindTreeNode.Key));
+                    baseKindsToProcess.Add(writableNodeSet.FindKind(selectedBaseKindTreeNode.StringKey));
                 }
             }
             return baseKindsToProcess;
@@ -344,7 +346,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             if (selectModeKindComboBoxControl.SelectedNode != null)
             {
                 WritableNodeSet.TreeNode selectedModeKindTreeNode = (WritableNodeSet.TreeNode)selectModeKindComboBoxControl.SelectedNode;
-                modeKindsToProcess.Add(writableNodeSet.FindKind(selectedModeKindTreeNode.Key));
+                modeKindsToProcess.Add(writableNodeSet.FindKind(selectedModeKindTreeNode.StringKey));
             }
             else
             {

@@ -13,6 +13,10 @@ using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.TypedRuleSet;
+using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+using HeapNode = Norrizo.Ralvivia.Data.HeapNode;
+using Node = Norrizo.Ralvivia.Data.Node;
+using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
 
 namespace Norrizo.Ralvivia.ClientMainForm
 {
@@ -117,7 +121,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
               , Properties.Resources.LoginCheck
               , this.checkRolesLoginConsistency_DoWork
               , roles
-              , null, false, true, false, true, ConfirmOnExit.ConfirmIfPending);
+              , null, false, true, false, true, ConfirmOnExit.onCancellationAsked);
 
         busyForm.ShowDialog();
 
@@ -140,7 +144,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             {
               string roleLabel = nodeLabelBaptizer.GetNodeLabel(this.role, activeNode, t);
 
-              IndexedCollection<Node> nodesList = explorer.GetReachableNodesOfRole(ruleSet.WritableNodeSet.NodeSet, activeNode, LazyLoadingMode.LoadJustRequestedNode, t);
+              IndexedCollection<Node> nodesList = explorer.GetReachableNodesOfRole(ruleSet.WritableNodeSet.NodeSet, activeNode, LazyLoadingMode.On, t);
 
               foreach (NodeGuid ngChild in nodeSet.Root.OneToOneChildrenNodeGuids(t))
               {
@@ -157,18 +161,18 @@ namespace Norrizo.Ralvivia.ClientMainForm
                   nodesList.Add(ngChild.GetNode(t));
                 }
               }
-              ComNodeSet comNodeSet = ComNodeSet.FromNodes(ruleSet.WritableNodeSet.NodeSet, nodesList, true, LazyLoadingMode.LoadJustRequestedNode, t);
-              NodeSet nodesToTest = comNodeSet.ToNodeSet(ConstraintsMode.Check, LazyLoadingParams.Default);
+              ComNodeSet comNodeSet = ComNodeSet.FromNodes(ruleSet.WritableNodeSet.NodeSet, nodesList, true, LazyLoadingMode.On, t);
+              NodeSet nodesToTest = comNodeSet.ToNodeSet(ConstraintsMode.Full, LazyLoadingParams.Default);
               List<ApplicationErrorException> testExceptions = NodeSet.ForceCheckConstraints(nodesToTest);
               foreach (ApplicationErrorException e2 in testExceptions)
               {
-                busyForm.ProgressReporter.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Message, e2.Message));
+                busyForm.ProgressReporter.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Information, e2.Message));
               }
               busyForm.ProgressReporter.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Warning, string.Format(Resources.ArchitectLoginConsistencyCheckSucceededMessage, roleLabel)));
             }
             catch (ApplicationErrorException ex)
             {
-              busyForm.ProgressReporter.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Message, ex.Message));
+              busyForm.ProgressReporter.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Information, ex.Message));
             }
           }
         }

@@ -72,7 +72,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 var connIcon = 0;
                 if (activeConn is LocalConnection)
                 {
-                    if (((LocalConnection) activeConn).LocalServer.Source == NodeSetSource.File)
+                    if (((LocalConnection) activeConn).LocalServer.Source == NodeSetSource.XML)
                     {
                         connIcon = file;
                     }

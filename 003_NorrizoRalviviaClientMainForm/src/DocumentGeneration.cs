@@ -1,5 +1,4 @@
 using Norrizo.Ralvivia.Data;
-using Norrizo.Tools.Gui.LongTask;
 using Norrizo.Ralvivia.Communication;
 using Norrizo.Tools.Common;
 

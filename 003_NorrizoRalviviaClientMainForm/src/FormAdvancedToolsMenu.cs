@@ -172,7 +172,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 				// type, or when nothing changed, migration opens without asking.
 				if (treeViewAndGridControl.ActiveConnection is LocalConnection && ((LocalConnection)treeViewAndGridControl.ActiveConnection).LocalServer.IsNodeSetChangedSinceLastSave == true)
 				{
-					MessageFormDialogResult res = MessageForm.Show(treeViewAndGridControl.OwnerForm, Resources.AdvancedMenuMigrationNodeSetModifiedTitle, Resources.AdvancedMenuMigrationNodeSetModifiedMessage, Resources.AdvancedMenuMigrationNodeSetModifiedQuestion, MessageFormLevel.Alert, MessageFormButtons.YesNo);
+					MessageFormDialogResult res = MessageForm.Show(treeViewAndGridControl.OwnerForm, Resources.AdvancedMenuMigrationNodeSetModifiedTitle, Resources.AdvancedMenuMigrationNodeSetModifiedMessage, Resources.AdvancedMenuMigrationNodeSetModifiedQuestion, MessageFormLevel.Warning, MessageFormButtons.YesNo);
 
 					// Declining leaves the menu without opening migration, so it never runs
 					// against a node set whose edits are not yet saved.
@@ -180,7 +180,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 						return;
 				}
 
-				MainForm frmMigrationTools = new MainForm(StartType.NormalAdvancedToolsMenu);
+				MainForm frmMigrationTools = new MainForm(StartType.FromClient);
 				frmMigrationTools.ShowDialog(pluginHost.OwnerForm);
 			}
 			catch (Exception exc)

@@ -10,6 +10,7 @@ using Norrizo.Ralvivia.Communication;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 using System.Collections;
+using Settings = Norrizo.Ralvivia.ClientMainForm.Properties.Settings;
 
 namespace Norrizo.Ralvivia.ClientMainForm {
 

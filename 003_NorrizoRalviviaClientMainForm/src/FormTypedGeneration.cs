@@ -10,6 +10,7 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.NodeSetTyper;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.ClientControls;
+using Settings = Norrizo.Ralvivia.ClientMainForm.Properties.Settings;
 
 namespace Norrizo.Ralvivia.ClientMainForm
 {
@@ -136,7 +137,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 					// A user abort gets its own message; any other error is shown as a failure.
 					if( busy.RunWorkerCompletedEventArgs.Error is ExtendedBackgroundWorkerThreadAbortedException )
 					{
-						MessageForm.Show( this, Internationalization.Properties.Resources.TypedClassesGenerationAbortedTitle, Internationalization.Properties.Resources.TypedClassesGenerationAbortedBody, connection.ToString() + " Client{Version = " + MainWindowForm.AssemblyVersion + "}", MessageFormLevel.Aborted );
+						MessageForm.Show( this, Internationalization.Properties.Resources.TypedClassesGenerationAbortedTitle, Internationalization.Properties.Resources.TypedClassesGenerationAbortedBody, connection.ToString() + " Client{Version = " + MainWindowForm.AssemblyVersion + "}", MessageFormLevel.Error );
 					}
 					else
 					{

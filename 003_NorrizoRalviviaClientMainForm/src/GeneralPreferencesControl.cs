@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Common.NetTools;
+using static Norrizo.Tools.Common.NetTools;
 using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.Communication;
 using vcm = Norrizo.Ralvivia.ClientMainForm;
@@ -490,7 +490,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 
             // In stand-alone mode the auto-save and recent-list controls are hidden. The language
             // can only be changed when it was not set from the server.
-            if (pluginHost.ClientMode == ClientMode.Stand_alone)
+            if (pluginHost.ClientMode == ClientMode.Batch)
             {
                 checkBoxAutomaticSaving.Visible = false;
                 numericUpDownAutomaticSavingFrequency.Visible = false;

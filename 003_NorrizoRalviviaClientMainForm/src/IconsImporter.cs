@@ -4,12 +4,12 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using System.IO;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Internationalization;
-using Norrizo.Ralvivia.Internationalization.Readers;
 using System.ComponentModel;
 using System.Drawing;
 using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.Data;
 using System.Text.RegularExpressions;
+using Icon = System.Drawing.Icon;
 
 namespace Norrizo.Ralvivia.ClientMainForm
 {
@@ -72,12 +72,12 @@ namespace Norrizo.Ralvivia.ClientMainForm
 					// Integer percent, counted after the current file, e.g. file 3 of 8 gives 37.
 					int percent = (i * 100 / filenames.Length);
 					string progressMessage=string.Format(
-							Dseta.Internationalization.Properties.Resources.ArchitectImportIconsProgressMessage,
+							Ralvivia.Internationalization.Properties.Resources.ArchitectImportIconsProgressMessage,
 							i,
 							filenames.Length,
 							Path.GetFileName(filename)
 							);
-					worker.ReportProgress(percent, new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.INFO, progressMessage));
+					worker.ReportProgress(percent, new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Information, progressMessage));
 
 					// The finally block keeps the counter moving even if reporting the error
 					// throws, so later percents stay correct.
@@ -90,12 +90,12 @@ namespace Norrizo.Ralvivia.ClientMainForm
 						}
 						catch(ApplicationErrorException appEx)
 						{
-							worker.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.ERROR, appEx.Message));
+							worker.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Error, appEx.Message));
 							countKO++;
 						}
 						catch(Exception ex)
 						{
-							worker.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.EXCEPTION, ex.Message));
+							worker.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.CodeError, ex.Message));
 							countKO++;
 						}
 					}
@@ -105,14 +105,14 @@ namespace Norrizo.Ralvivia.ClientMainForm
 					}
 				}
 
-				ProgressionInformationsEventArgs.Level level = ProgressionInformationsEventArgs.Level.INFO;
+				ProgressionInformationsEventArgs.Level level = ProgressionInformationsEventArgs.Level.Information;
 				// The summary is shown as an error when any file failed.
 				if(countKO != 0)
-					level = ProgressionInformationsEventArgs.Level.ERROR;
+					level = ProgressionInformationsEventArgs.Level.Error;
 				worker.ReportProgress(100 ,
 					new ProgressionInformationsEventArgs(
 						level,
-						string.Format( Dseta.Internationalization.Properties.Resources.ArchitectImportIconsSummaryMessage, countOK, countKO)));
+						string.Format( Ralvivia.Internationalization.Properties.Resources.ArchitectImportIconsSummaryMessage, countOK, countKO)));
 			}
 			catch(Exception ex)
 			{
@@ -126,7 +126,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 			{
 				BackgroundBusyForm backgroundBusyForm = new BackgroundBusyForm(
 					ownerForm,
-					Dseta.Internationalization.Properties.Resources.ArchitectImportIconsTitle,
+					Ralvivia.Internationalization.Properties.Resources.ArchitectImportIconsTitle,
 					ClientMainForm.Properties.Resources.image_field_add_16,
 					new DoWorkEventHandler(import_DoWork),
 					null,

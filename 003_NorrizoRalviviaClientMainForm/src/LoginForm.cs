@@ -10,7 +10,6 @@ using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Common.AssemblyAnalysis;
 using Norrizo.Tools.Gui;
 
 namespace Norrizo.Ralvivia.ClientMainForm

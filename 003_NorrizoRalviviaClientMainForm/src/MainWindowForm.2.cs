@@ -17,11 +17,9 @@ using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.ClientControls;
 using System.Collections;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.ClientServices;
 using System.ComponentModel;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Ralvivia.DsetaExpression;
-using Norrizo.Ralvivia.ExternalFunctions;
+using ExternalFunctions;
 
 namespace Norrizo.Ralvivia.ClientMainForm
 {
@@ -604,7 +602,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                         {
                             item.Image = temp.DefaultWindowIcon.ToBitmap();
                         }
-                        else if ((temp.Protocole == ProxyType.HTTP) || (temp.Protocole == ProxyType.TCP))
+                        else if ((temp.Protocole == ProxyType.WebService) || (temp.Protocole == ProxyType.Remoting))
                         {
                             item.Image = Properties.Resources.Network;
                         }

@@ -8,18 +8,15 @@ using System.IO;
 using DevExpress.XtraTab;
 using Norrizo.Ralvivia.Communication;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.CommunicationData;
-using Norrizo.Ralvivia.WritableNodeSet.XmlReader;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.ExternalFunctions;
+using ExternalFunctions;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid;
 using Norrizo.Tools.Gui;
-using Norrizo.Ralvivia.Common.DataStructures;
 using Norrizo.Ralvivia.ClientMainForm.Properties;
 
 namespace Norrizo.Ralvivia.ClientMainForm
@@ -165,11 +162,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
 							{
 								menuItem.Image = sd.DefaultWindowIcon.ToBitmap();
 							}
-							else if (sd.Protocole == ProxyType.Remote || sd.Protocole == ProxyType.TCP)
+							else if (sd.Protocole == ProxyType.WebService || sd.Protocole == ProxyType.Remoting)
 							{
 								menuItem.Image = Resources.Network;
 							}
-							else if (sd.Protocole == ProxyType.Local)
+							else if (sd.Protocole == ProxyType.File)
 							{
 								menuItem.Image = Resources.File;
 							}
@@ -459,7 +456,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 			pluginsTabControl.TabPages.Add(tabPage);
 
 			// Permanent ?
-			if (!properties.Closable || ClientMode == ClientMode.AdministratorMode)
+			if (!properties.Closable || ClientMode == ClientMode.Batch)
 			{
 				tabPage.ShowCloseButton = DevExpress.Utils.DefaultBoolean.False;
 			}

@@ -20,6 +20,7 @@ using System.IO;
 using System.ComponentModel;
 using DevExpress.XtraTab;
 using Norrizo.Ralvivia.CommunicationData;
+using LogTools = Norrizo.Tools.Common.LogTools;
 
 namespace Norrizo.Ralvivia.ClientMainForm
 {
@@ -65,11 +66,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
             ServerDescription recea = (ServerDescription)localServer.Connections[0].ServerDescription.Clone();
             switch (localServer.Source)
             {
-                case NodeSetSource.XmlFile:
-                    recea.Protocole = ProxyType.AppliSolutionDataServiceFile;
+                case NodeSetSource.XML:
+                    recea.Protocole = ProxyType.File;
                     break;
                 case NodeSetSource.Dco3SolutionFile:
-                    recea.Protocole = ProxyType.AppliSolutionDataServiceDco;
+                    recea.Protocole = ProxyType.File;
                     break;
             }
             recea.URI = localServer.URI;
@@ -90,10 +91,10 @@ namespace Norrizo.Ralvivia.ClientMainForm
             WritableNodeSet.WritableNodeSet nodeSet = new WritableNodeSet.WritableNodeSet(writer);
             nodeSet.ExpressionParser = new ExpressionParser(nodeSet);
 
-            // Protocol Dco maps to a Dco solution file; every other protocol is treated as an XML
-            // file.
+            // A solution without a file yet (a new empty solution) maps to a Dco solution file;
+            // every other one is treated as an XML file.
             LocalServer localServer = new LocalServer(nodeSet,
-                args.ServerDescription.Protocole == ProxyType.AppliSolutionDataServiceDco ? NodeSetSource.Dco3SolutionFile : NodeSetSource.XmlFile,
+                args.ServerDescription.URI == null ? NodeSetSource.Dco3SolutionFile : NodeSetSource.XML,
                 args.ServerDescription.URI, args.FileLock, this, statusStrip);
 
             e.Result = localServer;
@@ -157,11 +158,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     // A modal busy form is used only for the very first connection of an exclusive
                     // client started with a single server description; every other connection runs
                     // in the status bar so the window stays usable.
-                    if (ClientMode == ClientMode.Exclusive && initialServerDescriptions != null && initialServerDescriptions.Count == 1
+                    if (ClientMode == ClientMode.Batch && initialServerDescriptions != null && initialServerDescriptions.Count == 1
                         && connections.Count == 0)
                     {
                         BackgroundBusyForm backgroundBusyForm = new BackgroundBusyForm(this, string.Format(Resources.ConnectingTitle, favorite.Display), Properties.Resources.Connect,
-                            connectToServer_DoWork, null, connectToServer_WorkCompleted, false, true, true, true, LogTools.LogLevel.Alert, ConfirmOnExit.LetCancel);
+                            connectToServer_DoWork, null, connectToServer_WorkCompleted, false, true, true, true, LogTools.LogLevel.Alert, ConfirmOnExit.onCancellationAsked);
                         // pour les petits trucs
                         backgroundBusyForm.Height = 285;
 
@@ -348,7 +349,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             {
                 Log.Warning(string.Format(Resources.BackgroundOperationUserAborted, e1.Name));
 
-                if (ClientMode == ClientMode.Exclusive)
+                if (ClientMode == ClientMode.Batch)
                 {
                     Close();
                 }
@@ -399,7 +400,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 }
 
                 // Si l'appli est en exclusif encore on arrête si il n'y a pas de réponse
-                if (clientMode == ClientMode.Exclusive)
+                if (clientMode == ClientMode.Batch)
                 {
                     MessageFormDialogResult result = MessageForm.Show(
                         this, Resources.ConnectionFailedTitle, convertedException, null,
@@ -423,12 +424,12 @@ namespace Norrizo.Ralvivia.ClientMainForm
                         Resources.ConnectionFailedReconnect, Properties.Resources.Connect,
                         Resources.ConnectionFailedEdit, Properties.Resources.Edit,
                         Resources.ConnectionFailedCancel, Properties.Resources.Exit));
-                    if (result == MessageFormDialogResult.Custom1)
+                    if (result == MessageFormDialogResult.button1)
                     {
                         // retry
                         Connect(desc, true);
                     }
-                    else if (result == MessageFormDialogResult.Custom2)
+                    else if (result == MessageFormDialogResult.button2)
                     {
                         // on ouvre la boite de dialoque de connexion, connection semi automatique
                         Connect(desc, false);
@@ -476,7 +477,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 
             // Also reached with an unknown or null connection, so it closes an exclusive client
             // that has no connection left and none opening.
-            if (connections.Count == 0 && connectionsInProgress.Count == 0 && ClientMode == ClientMode.Exclusive && !willReconnect)
+            if (connections.Count == 0 && connectionsInProgress.Count == 0 && ClientMode == ClientMode.Batch && !willReconnect)
             {
                 Close();
             }
@@ -570,7 +571,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
         private void newEmptySolution()
         {
             BackgroundBusyForm backgroundBusyForm = new BackgroundBusyForm(this, Resources.BuildingEmptySolution, Properties.Resources.New,
-                newEmptySolution_DoWork, null, newEmptySolution_WorkCompleted, reportsBackgroundProgress: true);
+                newEmptySolution_DoWork, null, newEmptySolution_WorkCompleted, showProgressionBar: true);
             backgroundBusyForm.BackgroundWorkArgument = backgroundBusyForm.ProgressReporter;
             backgroundBusyForm.ShowDialog();
         }
@@ -613,7 +614,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 // A new empty solution always opens as a local Dco solution under the fixed role
                 // given below, so ConnectAs skips role selection.
                 serverDescription.BranchVersion = "V02";
-                serverDescription.Protocole = ProxyType.AppliSolutionDataServiceDco;
+                serverDescription.Protocole = ProxyType.File;
                 serverDescription.RolePkString = "Role(\"AppliArchitect(\\\"architect\\\")\")";
 
                 // A null FileLock is passed because the new solution has no file yet.

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.IO;
 using System.Xml;
 using System.Security;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Communication;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
@@ -51,7 +50,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 
                 // Any other protocol leaves nodeSet null, so the method does nothing and returns
                 // without a message.
-                if (localServerDescription.Protocole == ProxyType.LocalDisk)
+                if (localServerDescription.Protocole == ProxyType.File)
                     nodeSet = loadNodeSetFromFile(localServerDescription, out fileLock);
 
                 else if (localServerDescription.Protocole == ProxyType.Database)
@@ -69,7 +68,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     {
                         // targetVersion is filled in by reference and is later used as the
                         // starting version when searching for migration dictionaries.
-                        ruleSetComparison = RuleSetStructure.CompareRuleSetVersion(nodeSet, ref targetVersion, t);
+                        ruleSetComparison = RuleSetStructure.CompareRuleSetVersion(nodeSet, out targetVersion, t);
                     }
                     if (ruleSetComparison == RuleSetVersionComparisionResult.Old)
                     {
@@ -105,7 +104,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                                 // The migration form gets the same lock, so it works on the file
                                 // that is held open and not on a copy that another client could
                                 // change.
-                                MinorUpdaterForm updateForm = new MinorUpdaterForm(nodeSet, localServerDescription.URI, localServerDescription.Protocole == ProxyType.LocalDisk ? NodeSetSource.File : NodeSetSource.Database, fileLock, null, updatingRulesDictionaries, false, string.Concat(assemblyDir, Properties.Settings.Default.UpdatingDictionariesDirectory));
+                                MinorUpdaterForm updateForm = new MinorUpdaterForm(nodeSet, localServerDescription.URI, localServerDescription.Protocole == ProxyType.File ? NodeSetSource.XML : NodeSetSource.SQL, fileLock, null, updatingRulesDictionaries, false, string.Concat(assemblyDir, Properties.Settings.Default.UpdatingDictionariesDirectory));
                                 updateForm.ShowDialog();
                                 // A null target node set means the migration was cancelled or
                                 // failed; the lock is then released in the finally block.
@@ -145,7 +144,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     // have been migrated, not the one first loaded.
                     using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
                     {
-                        architectWaysComparison = ArchitectWaysBuilder.CompareArchitectWaysVersion(nodeSet, ref architectWaysTargetVersion, t);
+                        architectWaysComparison = ArchitectWaysBuilder.CompareArchitectWaysVersion(nodeSet, out architectWaysTargetVersion, t);
                     }
                     if (architectWaysComparison == RuleSetVersionComparisionResult.Old)
                     {
@@ -171,7 +170,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                             updatingRulesDictionaries.Add(updatingRulesDictionary);
                             string assemblyDir = Assembly.GetExecutingAssembly().Location;
                             assemblyDir = assemblyDir.Substring(0, assemblyDir.LastIndexOf('\\') + 1);
-                            MinorUpdaterForm updateForm = new MinorUpdaterForm(nodeSet, localServerDescription.URI, localServerDescription.Protocole == ProxyType.LocalDisk ? NodeSetSource.File : NodeSetSource.Database, fileLock,null, updatingRulesDictionaries, false, string.Concat(assemblyDir, Properties.Settings.Default.UpdatingDictionariesDirectory));
+                            MinorUpdaterForm updateForm = new MinorUpdaterForm(nodeSet, localServerDescription.URI, localServerDescription.Protocole == ProxyType.File ? NodeSetSource.XML : NodeSetSource.SQL, fileLock,null, updatingRulesDictionaries, false, string.Concat(assemblyDir, Properties.Settings.Default.UpdatingDictionariesDirectory));
                             updateForm.ShowDialog();
                             if (updateForm.TargetNodeSet == null)
                             {
@@ -205,11 +204,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
             {
                 // Parse errors in the file are reported to the user and not rethrown, so Connect
                 // still adds the entry to the recent list.
-                MessageForm.Show(this, Resources.ErrorOpeningFileBadXmlTitle, xe, Resources.ErrorOpeningFileBadXmlBody, null, localServerDescription.ToString(),MessageFormButtons.Ok);
+                MessageForm.Show(this, Resources.ErrorOpeningFileBadXmlTitle, xe, Resources.ErrorOpeningFileBadXmlBody, null, localServerDescription.ToString(),MessageFormButtons.OK);
                 abnormalTermination = true;
             }catch (IOException ioe)
             {
-                MessageForm.Show(this, Resources.ErrorOpeningFileIOErrorTitle, ioe, String.Concat(Resources.ErrorOpeningFileIOErrorBody," (",ioe.Message,")"), null, localServerDescription.ToString(), MessageFormButtons.Ok);
+                MessageForm.Show(this, Resources.ErrorOpeningFileIOErrorTitle, ioe, String.Concat(Resources.ErrorOpeningFileIOErrorBody," (",ioe.Message,")"), null, localServerDescription.ToString(), MessageFormButtons.OK);
                 abnormalTermination = true;
             }
             catch (ExtendedBackgroundWorkerThreadAbortedException eTe)
@@ -284,7 +283,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
         {
             fileLock=null;
 
-            if (serverDescription.Protocole == ProxyType.LocalDisk && serverDescription.URI != null)
+            if (serverDescription.Protocole == ProxyType.File && serverDescription.URI != null)
             {
                 if (!File.Exists(serverDescription.URI))
                 {
@@ -299,7 +298,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 {
                     // A lock is only taken in normal read-write mode, so other modes open the file
                     // with a null lock.
-                    if (readOnlyMode == ReadOnlyMode.ReadWriteNormaly)
+                    if (readOnlyMode == ReadOnlyMode.ReadWrite)
                     {
                         fileLock = new FileLock(serverDescription.URI);
                     }
@@ -337,7 +336,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 }
                 #endregion
                 // The unlocked path is loaded even when the lock is refused and the user accepts.
-                NodeSetHandler nhandler = new NodeSetHandler(this, NodeSetSource.File, filePath);
+                NodeSetHandler nhandler = new NodeSetHandler(this, NodeSetSource.XML, filePath);
                 return nhandler.LoadNodeSet(null);
 
             }
@@ -347,7 +346,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
         {
             if (serverDescription.Protocole == ProxyType.Database && serverDescription.URI != null)
             {
-                NodeSetHandler nhandler = new NodeSetHandler(this, NodeSetSource.Database, serverDescription.URI, serverDescription.LazyLoadingParams);
+                NodeSetHandler nhandler = new NodeSetHandler(this, NodeSetSource.SQL, serverDescription.URI, serverDescription.LazyLoadingParams);
                 return nhandler.LoadNodeSet(null);
             }
             return null;
@@ -480,7 +479,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     MessageFormDialogResult passwordValidationResult = MessageForm.Show(this,
                            Resources.PasswordValidationTitle,
                            Resources.PasswordValidationBody,
-                           Resources.PasswordValidationQuestion, MessageFormLevel.Warning, MessageFormButtons.OkCancel);
+                           Resources.PasswordValidationQuestion, MessageFormLevel.Warning, MessageFormButtons.OKCancel);
 
                     // Ok opens the password change, which is repeated for as long as the user
                     // cancels that dialog; a failed change that the user does not retry throws
@@ -561,7 +560,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     accessProxy.SecureChangePassword(form.Login, form.OldPassword, form.NewPassword);
 
                     MessageForm.Show(this, Resources.PasswordChangedSuccessfullyTitle,
-                        String.Format(Resources.PasswordChangedSuccessfullyBody, accessProxy.AccessLogin), MessageFormLevel.Info);
+                        String.Format(Resources.PasswordChangedSuccessfullyBody, accessProxy.AccessLogin), MessageFormLevel.Information);
                     return true;
                 }
                 catch (ApplicationErrorException exc)
@@ -614,7 +613,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             {
                 // File and database solutions are opened locally with no login; every other
                 // protocol goes through an access proxy and a login.
-                if (serverDescription.Protocole == ProxyType.LocalDisk || serverDescription.Protocole == ProxyType.Database)
+                if (serverDescription.Protocole == ProxyType.File || serverDescription.Protocole == ProxyType.Database)
                 {
                     loadSolution(serverDescription);
                     // The entry is added to the recent list even when loadSolution returned early
@@ -628,12 +627,12 @@ namespace Norrizo.Ralvivia.ClientMainForm
                         return;
                     // The rich client connects automatically with the stored credentials; the
                     // other modes always show the login dialog.
-                    NetworkConnection connection = getNetworkConnection(accessProxy, serverDescription, ClientMode == ClientMode.RichClient);
+                    NetworkConnection connection = getNetworkConnection(accessProxy, serverDescription, ClientMode == ClientMode.Client);
                     if (connection == null)
                     {
                         // In the rich client a cancelled login closes the main window, because no
                         // other way to connect is offered.
-                        if (ClientMode == ClientMode.RichClient)
+                        if (ClientMode == ClientMode.Client)
                         {
                             try
                             {
@@ -712,7 +711,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 {
                     e = exc;
                 }
-                if (clientMode == ClientMode.RichClient)
+                if (clientMode == ClientMode.Client)
                 {
                     MessageFormDialogResult tryAgain = MessageForm.Show(
                         this, Resources.ConnectionFailedTitle,
@@ -736,11 +735,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
                         )
                         );
 
-                    if (tryAgain == MessageFormDialogResult.CustomButton1)
+                    if (tryAgain == MessageFormDialogResult.button1)
                     {
                         Connect(serverDescription, true);
                     }
-                    else if (tryAgain == MessageFormDialogResult.CustomButton2)
+                    else if (tryAgain == MessageFormDialogResult.button2)
                     {
                         // Edit calls Connect with autoConnect false so the address dialog opens
                         // before the next attempt.
@@ -757,9 +756,9 @@ namespace Norrizo.Ralvivia.ClientMainForm
         {
             // The handler is checked for null because an event with no subscribers has a null
             // delegate.
-            if (this.ac != null)
+            if (this.SessionStateChanged != null)
             {
-                ac(this, e);
+                SessionStateChanged(this, e);
             }
         }
 

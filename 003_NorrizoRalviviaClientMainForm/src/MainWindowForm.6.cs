@@ -27,6 +27,7 @@ using Resources = Norrizo.Ralvivia.Internationalization.Properties.Resources;
 
 using Norrizo.Tools.Gui;
 using Norrizo.Tools.Common;
+using Message = System.Windows.Forms.Message;
 
 
 
@@ -145,7 +146,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                         MessageForm.Show(this, args.MessageAction.ServerMessageTitle
                             , args.MessageAction.ServerMessageBody, sender.RuleSet.WritableNodeSet.NodeSet
                             , treeViewAndGridPlugin.GetTreeViewAndGrid(sender)
-                            , MessageFormLevel.Warning, MessageFormButtons.Ok);
+                            , MessageFormLevel.Warning, MessageFormButtons.OK);
                         break;
 
                     case Norrizo.Tools.Common.LogTools.LogLevel.Log:
@@ -208,7 +209,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                             MessageFormButtons.YesNo
                         );
                         break;
-                    case RoleSessionState.ServerDisconnection:
+                    case RoleSessionState.ServerDisconnected:
                         result = MessageForm.Show(
                             this,
                             String.Format(Resources.SessionServerDisconnectedTitle, roleProxy.RoleName),
@@ -218,7 +219,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                             MessageFormButtons.YesNo
                         );
                         break;
-                    case RoleSessionState.Timeout:
+                    case RoleSessionState.TimedOut:
                         result = MessageForm.Show(
                             this,
                             String.Format(Resources.SessionTimedOutTitle, roleProxy.RoleName),
@@ -238,7 +239,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                             MessageFormButtons.YesNo
                         );
                         break;
-                    case RoleSessionState.StandByDeconnection:
+                    case RoleSessionState.StandBy:
                         result = MessageForm.Show(
                             this,
                             String.Format(Resources.SessionStandByTitle, roleProxy.RoleName),
@@ -270,7 +271,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 // is handled here the same way as Yes. For the other four states, only Yes leads
                 // to reconnecting. A state not listed in the switch leaves result at Cancel, so
                 // the connection is removed without reconnecting.
-                if (result == MessageFormDialogResult.Yes || result == MessageFormDialogResult.Custom)
+                if (result == MessageFormDialogResult.Yes || result == MessageFormDialogResult.button1)
                 {
                     // The connection is removed before reconnecting, so the old entry and the new
                     // session never sit in the connection list together. The extra true argument
@@ -585,7 +586,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             {
                 loadedServerDescription = new ServerDescription();
                 loadedServerDescription.BranchVersion = "V02";
-                loadedServerDescription.Protocole = ProxyType.LocalFile;
+                loadedServerDescription.Protocole = ProxyType.File;
                 loadedServerDescription.URI = fileName;
                 this.Connect(loadedServerDescription, true);
             }
@@ -625,7 +626,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                
                 ServerDescription serverDescription = new ServerDescription();
                 serverDescription.BranchVersion = "V02";
-                serverDescription.Protocole = ProxyType.SQLDatabase;
+                serverDescription.Protocole = ProxyType.Database;
                 serverDescription.URI = nodeSetDescription.URI;
                 serverDescription.LazyLoadingParams = nodeSetDescription.LazyLoadingParams;
 
@@ -720,7 +721,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 		{
 			try
 			{
-				Form mainWindowForm = new NodeSetChecker.MainForm();
+				Form mainWindowForm = new NodeSetChecker.CheckerFixerForm(new MainNodeDisplayer(this).NodeDisplayer.NodeSet);
 				mainWindowForm.StartPosition = FormStartPosition.CenterParent;
 				mainWindowForm.ShowDialog(this);
 			}
@@ -739,12 +740,12 @@ namespace Norrizo.Ralvivia.ClientMainForm
 		{
 			try
 			{
-				if (this.PreferencesShowing != null)
+				if (this.PreferencesShow != null)
 				{
-					this.PreferencesShowing(this, e);
+					this.PreferencesShow(this, e);
 				}
 
-				// PreferencesShowing is raised before the dialog opens so that subscribers can
+				// PreferencesShow is raised before the dialog opens so that subscribers can
 				// load values into it. The OK and Cancel results reach them through the two
 				// handlers below.
 				DialogResult result = this.preferences.ShowDialog();
@@ -772,9 +773,9 @@ namespace Norrizo.Ralvivia.ClientMainForm
 
 		private void preferences_PreferencesOk(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			if (this.PreferencesOk != null)
+			if (this.PreferencesOK != null)
 			{
-				this.PreferencesOk(sender, e);
+				this.PreferencesOK(sender, e);
 			}
 		}
 
@@ -838,7 +839,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 					{
 						serviceAboutMenuItem.Image = DrawingTools.ByteArrayToIcon(
 							activeConnection.RuleSet.Root.ServiceInformation.Icon
-							, GuiSize.Size16).ToBitmap();
+							, GuiSize.Tiny).ToBitmap();
 					}
 					interrogationMarkToolStripMenu.DropDownItems.Add(serviceAboutMenuItem);
 					listedServiceNames.Add(activeConnection.ServiceName);

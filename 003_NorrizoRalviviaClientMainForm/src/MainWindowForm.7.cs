@@ -11,6 +11,7 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Tools.Common;
 using System.Windows.Forms;
+using Settings = Norrizo.Ralvivia.ClientMainForm.Properties.Settings;
 
 namespace Norrizo.Ralvivia.ClientMainForm
 {
@@ -320,16 +321,6 @@ namespace Norrizo.Ralvivia.ClientMainForm
         #endregion
 
         public delegate void AddPluginDelegate(IPlugin plugin);
-        private delegate void ConnectionClosedDelegate(RoleProxy roleProxy, ProxyException proxyException);
-        private delegate void HandleWarningsDelegate(ActiveConnection sender, CommunicationData.ServerMessageArg args);
         public delegate bool IsTabContentSelectedDelegate(ITabContent tabContent);
-        private delegate void ReconnectDelegate(RoleProxy roleProxy);
-        public delegate void SelectTabContentDelegate(ITabContent tabContent);
-        private delegate void UpdateTabContentIconDelegate(ITabContent tabContent, Icon newTabIcon);
-        private delegate void UpdateTabContentTitleDelegate(ITabContent tabContent, string newTabName);
-        private delegate void UpdateTabContentToolTipDelegate(ITabContent tabContent, string newTabToolTip);
-        private delegate void UpdateWindowIconDelegate(Icon icon);
-        private delegate void UpdateWindowTitleDelegate(string title);
-        private delegate ActiveConnection chooseConnectionDelegate(string serviceName, List<ActiveConnection> validConnections);
     }
 }

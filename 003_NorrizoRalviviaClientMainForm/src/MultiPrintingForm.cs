@@ -16,6 +16,7 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 namespace Norrizo.Ralvivia.ClientMainForm
 {
@@ -176,7 +177,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
         {
 			// Called once per generated file while Print runs. The percentage uses integer maths
 			// on the total counted beforehand: with 3 documents the reports are 33, 66 and 100.
-			this.busyForm.ProgressReporter.ReportProgress(this.currentDocumentNumber*100/this.numberOfDocumentsToGenerate, new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Normal, String.Format(Resources.TypedClassesGenerationFileAdded, fileName)));
+			this.busyForm.ProgressReporter.ReportProgress(this.currentDocumentNumber*100/this.numberOfDocumentsToGenerate, new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Information, String.Format(Resources.TypedClassesGenerationFileAdded, fileName)));
             this.currentDocumentNumber++;
         }
 
@@ -188,7 +189,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 				String fileName = Path.GetFileName(path);
 			    fileNames += Log.MakeLink(fileName, path) + Environment.NewLine;
 			}
-			MessageForm.Show(this, Resources.PrintingCreatingDocumentsSuccessfulTitle, Resources.PrintingCreatingDocumentsSuccessfulMessage + Environment.NewLine + Environment.NewLine + fileNames, MessageFormLevel.Success);
+			MessageForm.Show(this, Resources.PrintingCreatingDocumentsSuccessfulTitle, Resources.PrintingCreatingDocumentsSuccessfulMessage + Environment.NewLine + Environment.NewLine + fileNames, MessageFormLevel.Information);
 		}
 
 		/// <summary>

@@ -13,6 +13,8 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using Settings = Norrizo.Ralvivia.ClientMainForm.Properties.Settings;
 
 namespace Norrizo.Ralvivia.ClientMainForm
 {
@@ -174,7 +176,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
       // first file reports 33, the second 66 (200 / 3, integer division) and the third 100.
       busyForm.ProgressReporter.ReportProgress((currentDocumentNumber * 100) / numberOfDocumentsToGenerate,
                                                new ProgressionInformationsEventArgs(
-                                                  ProgressionInformationsEventArgs.Level.Minor,
+                                                  ProgressionInformationsEventArgs.Level.Detail,
                                                   string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources
                                                                .TypedClassesGenerationFileAdded, fileName)));
 
@@ -197,7 +199,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 
       MessageForm.Show(this,
                        Norrizo.Ralvivia.Internationalization.Properties.Resources.PrintingCreatingDocumentsSuccessfulTitle,
-                       Norrizo.Ralvivia.Internationalization.Properties.Resources.PrintingCreatingDocumentsSuccessfulMessage + Environment.NewLine + Environment.NewLine + links);
+                       Norrizo.Ralvivia.Internationalization.Properties.Resources.PrintingCreatingDocumentsSuccessfulMessage + Environment.NewLine + Environment.NewLine + links, MessageFormLevel.Information);
     }
 
     private PrintOutputFormat getOutputFormat()

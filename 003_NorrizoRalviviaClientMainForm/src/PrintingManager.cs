@@ -17,6 +17,7 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Communication;
 using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using OnlyKind = Norrizo.Ralvivia.TypedRuleSet.OnlyKind;
 
 
 namespace Norrizo.Ralvivia.ClientMainForm
@@ -363,12 +364,12 @@ namespace Norrizo.Ralvivia.ClientMainForm
                                     Resources.PrintingFileAlreadyExistsTitle,
                                     String.Format(Resources.PrintingFileAlreadyExistsMessage, Log.MakeLink(fileInfo.Name, fileInfo.FullName), outputDir),
                                     Resources.PrintingFileAlreadyExistsQuestion,
-                                    null, null, MessageFormLevel.caution,
-                                    new CustomButtons(Resources.PrintingFileAlreadyExistsButtonRename, Dseta.ClientMainForm.Properties.Resources.Copy,
-                                                  Resources.PrintingFileAlreadyExistsButtonRenameAll, Dseta.ClientMainForm.Properties.Resources.CopyAll,
-                                                  Resources.PrintingFileAlreadyExistsButtonReplace, Dseta.ClientMainForm.Properties.Resources.Edit,
-                                                  Resources.PrintingFileAlreadyExistsButtonReplaceAll, Dseta.ClientMainForm.Properties.Resources.EditAll,
-                                                  Resources.PrintingFileAlreadyExistsButtonCancel, Dseta.ClientMainForm.Properties.Resources.Exit)
+                                    null, null, MessageFormLevel.Warning,
+                                    new CustomButtons(Resources.PrintingFileAlreadyExistsButtonRename, Ralvivia.ClientMainForm.Properties.Resources.Copy,
+                                                  Resources.PrintingFileAlreadyExistsButtonRenameAll, Ralvivia.ClientMainForm.Properties.Resources.CopyAll,
+                                                  Resources.PrintingFileAlreadyExistsButtonReplace, Ralvivia.ClientMainForm.Properties.Resources.Edit,
+                                                  Resources.PrintingFileAlreadyExistsButtonReplaceAll, Ralvivia.ClientMainForm.Properties.Resources.EditAll,
+                                                  Resources.PrintingFileAlreadyExistsButtonCancel, Ralvivia.ClientMainForm.Properties.Resources.Exit)
                                                   );
 
                                 switch (mr)
@@ -483,12 +484,12 @@ namespace Norrizo.Ralvivia.ClientMainForm
                             String.Format(Resources.PrintingFileAlreadyExistsMessage, Log.MakeLink(fileInfo.Name, fileInfo.FullName),
                                           outputDir),
                             Resources.PrintingFileAlreadyExistsQuestion,
-                            null, null, MessageFormLevel.caution,
-                            new CustomButtons(Resources.PrintingFileAlreadyExistsButtonRename, Dseta.ClientMainForm.Properties.Resources.Copy,
-                                                  Resources.PrintingFileAlreadyExistsButtonRenameAll, Dseta.ClientMainForm.Properties.Resources.CopyAll,
-                                                  Resources.PrintingFileAlreadyExistsButtonReplace, Dseta.ClientMainForm.Properties.Resources.Edit,
-                                                  Resources.PrintingFileAlreadyExistsButtonReplaceAll, Dseta.ClientMainForm.Properties.Resources.EditAll,
-                                                  Resources.PrintingFileAlreadyExistsButtonCancel, Dseta.ClientMainForm.Properties.Resources.Exit)
+                            null, null, MessageFormLevel.Warning,
+                            new CustomButtons(Resources.PrintingFileAlreadyExistsButtonRename, Ralvivia.ClientMainForm.Properties.Resources.Copy,
+                                                  Resources.PrintingFileAlreadyExistsButtonRenameAll, Ralvivia.ClientMainForm.Properties.Resources.CopyAll,
+                                                  Resources.PrintingFileAlreadyExistsButtonReplace, Ralvivia.ClientMainForm.Properties.Resources.Edit,
+                                                  Resources.PrintingFileAlreadyExistsButtonReplaceAll, Ralvivia.ClientMainForm.Properties.Resources.EditAll,
+                                                  Resources.PrintingFileAlreadyExistsButtonCancel, Ralvivia.ClientMainForm.Properties.Resources.Exit)
                             );
 
                         switch (mr)

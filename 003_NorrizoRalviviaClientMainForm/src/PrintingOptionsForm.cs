@@ -14,6 +14,9 @@ using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
+using Icon = System.Drawing.Icon;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using OnlyKind = Norrizo.Ralvivia.TypedRuleSet.OnlyKind;
 
 namespace Norrizo.Ralvivia.ClientMainForm
 {

@@ -16,6 +16,9 @@ using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.RuleSetProcessor;
 
 using Attribute = Norrizo.Ralvivia.Data.Attribute;
+using GetterExpression = Norrizo.Ralvivia.TypedRuleSet.GetterExpression;
+using Property = Norrizo.Ralvivia.TypedRuleSet.Property;
+using State = Norrizo.Ralvivia.TypedRuleSet.State;
 
 namespace Norrizo.Ralvivia.ClientMainForm
 {

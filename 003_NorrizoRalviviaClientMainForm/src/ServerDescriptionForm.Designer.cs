@@ -322,19 +322,19 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 // Get the proxy type
                 if (radioButtonRemoting.Checked)
                 {
-                    description.Protocole = ProxyType.NET_Remoting;
+                    description.Protocole = ProxyType.Remoting;
                 }
                 if (radioButtonWebService.Checked)
                 {
-                    description.Protocole = ProxyType.Web_Services;
+                    description.Protocole = ProxyType.WebService;
                 }
                 if (radioButtonFile.Checked)
                 {
-                    description.Protocole = ProxyType.Xml_File;
+                    description.Protocole = ProxyType.File;
                 }
                 if (radioButtonDatabase.Checked)
                 {
-                    description.Protocole = ProxyType.NodeSetSQL;
+                    description.Protocole = ProxyType.Database;
                 }
                 description.URI = replaceBlankByNull(textBoxUri.Text);
                 // Get the access
@@ -389,19 +389,19 @@ namespace Norrizo.Ralvivia.ClientMainForm
             {
                 this.buttonDefaultWindowIcon.BackgroundImage = serverDescription.DefaultWindowIcon.ToBitmap();
             }
-            if (serverDescription.Protocole == ProxyType.Xml_File)
+            if (serverDescription.Protocole == ProxyType.File)
             {
                 radioButtonFile.Checked = true;
             }
-            if (serverDescription.Protocole == ProxyType.NodeSetSQL)
+            if (serverDescription.Protocole == ProxyType.Database)
             {
                 this.radioButtonDatabase.Checked = true;
             }
-            if (serverDescription.Protocole == ProxyType.Web_Services)
+            if (serverDescription.Protocole == ProxyType.WebService)
             {
                 radioButtonWebService.Checked = true;
             }
-            if (serverDescription.Protocole == ProxyType.NET_Remoting)
+            if (serverDescription.Protocole == ProxyType.Remoting)
             {
                 radioButtonRemoting.Checked = true;
             }

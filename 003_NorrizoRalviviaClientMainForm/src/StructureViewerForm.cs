@@ -13,6 +13,8 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
+using Kind = Norrizo.Ralvivia.Data.Kind;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientMainForm
 {
@@ -224,23 +226,23 @@ namespace Norrizo.Ralvivia.ClientMainForm
 
             // Icons are converted at 16 pixels for the menu images. The context items reuse the
             // same bitmaps.
-            menuItemHeapKind.Image = DrawingTools.ByteArrayToIcon(iconTS.HeapKind.Image, GuiSize.Sixteen).ToBitmap();
+            menuItemHeapKind.Image = DrawingTools.ByteArrayToIcon(iconTS.HeapKind.Image, GuiSize.Tiny).ToBitmap();
             contextMenuItemHeapKind.Image = menuItemHeapKind.Image;
-            menuItemLinkKind.Image = DrawingTools.ByteArrayToIcon(iconTS.LinkKind.Image, GuiSize.Sixteen).ToBitmap();
+            menuItemLinkKind.Image = DrawingTools.ByteArrayToIcon(iconTS.LinkKind.Image, GuiSize.Tiny).ToBitmap();
             contextMenuItemLinkKind.Image = menuItemLinkKind.Image;
-            menuItemOnlyKind.Image = DrawingTools.ByteArrayToIcon(iconTS.OnlyKind.Image, GuiSize.Sixteen).ToBitmap();
+            menuItemOnlyKind.Image = DrawingTools.ByteArrayToIcon(iconTS.OnlyKind.Image, GuiSize.Tiny).ToBitmap();
             contextMenuItemOnlyKind.Image = menuItemOnlyKind.Image;
-            menuItemMandatoryOnlyKind.Image = DrawingTools.ByteArrayToIcon(iconTS.MandatoryOnlyKind.Image, GuiSize.Sixteen).ToBitmap();
+            menuItemMandatoryOnlyKind.Image = DrawingTools.ByteArrayToIcon(iconTS.MandatoryOnlyKind.Image, GuiSize.Tiny).ToBitmap();
             contextMenuItemMandatoryOnlyKind.Image = menuItemMandatoryOnlyKind.Image;
-            menuItemOptionalOnlyKind.Image = DrawingTools.ByteArrayToIcon(iconTS.OptionalOnlyKind.Image, GuiSize.Sixteen).ToBitmap();
+            menuItemOptionalOnlyKind.Image = DrawingTools.ByteArrayToIcon(iconTS.OptionalOnlyKind.Image, GuiSize.Tiny).ToBitmap();
             contextMenuItemOptionalOnlyKind.Image = menuItemOptionalOnlyKind.Image;
-            menuItemTreeKind.Image = DrawingTools.ByteArrayToIcon(iconTS.TreeKind.Image, GuiSize.Sixteen).ToBitmap();
+            menuItemTreeKind.Image = DrawingTools.ByteArrayToIcon(iconTS.TreeKind.Image, GuiSize.Tiny).ToBitmap();
             contextMenuItemTreeKind.Image = menuItemTreeKind.Image;
-            menuItemIntTreeKind.Image = DrawingTools.ByteArrayToIcon(iconTS.TreeKind_IntKey.Image, GuiSize.Sixteen).ToBitmap();
+            menuItemIntTreeKind.Image = DrawingTools.ByteArrayToIcon(iconTS.TreeKind_IntKey.Image, GuiSize.Tiny).ToBitmap();
             contextMenuItemIntTreeKind.Image = menuItemIntTreeKind.Image;
-            menuItemRankTreeKind.Image = DrawingTools.ByteArrayToIcon(iconTS.TreeKind_AutoIncrementKey.Image, GuiSize.Sixteen).ToBitmap();
+            menuItemRankTreeKind.Image = DrawingTools.ByteArrayToIcon(iconTS.TreeKind_AutoIncrementKey.Image, GuiSize.Tiny).ToBitmap();
             contextMenuItemRankTreeKind.Image = menuItemRankTreeKind.Image;
-            menuItemStringTreeKind.Image = DrawingTools.ByteArrayToIcon(iconTS.TreeKind_StringKey.Image, GuiSize.Sixteen).ToBitmap();
+            menuItemStringTreeKind.Image = DrawingTools.ByteArrayToIcon(iconTS.TreeKind_StringKey.Image, GuiSize.Tiny).ToBitmap();
             contextMenuItemStringTreeKind.Image = menuItemStringTreeKind.Image;
 
             // Gets Kinds from appli and root configurations
@@ -1166,7 +1168,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             SuperEdge edgeBetweenKData = new List<SuperEdge>(propertyVertex.TreeViewPreviousEdges)[0];
             DsetaDataGrid grid = RuleSetDataGridFiller.CreateDataGrid(treeViewAndGridControl, nodeToTreeNode, edgeBetweenKData, typedPropertyGroup.Node, propertyFiller, true, transaction);
 
-            tabPageProperties.Controls.Add(grid.GetControl());
+            tabPageProperties.Controls.Add((Control)grid.GetControl());
             if (!tabControlRightPanel.TabPages.Contains(tabPageProperties))
             {
                 tabControlRightPanel.TabPages.Add(tabPageProperties);
@@ -1207,7 +1209,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 IPropertyGridFiller propertyFiller = new RuleSetPropertyGridFiller(treeViewAndGridControl, keyKindVertex, PropertyGridMode.Update, null, treeViewAndGridControl.OwnerForm);
                 SuperEdge edgeBetweenKData = new List<SuperEdge>(keyKindVertex.TreeViewPreviousEdges)[0];
                 DsetaDataGrid grid = RuleSetDataGridFiller.CreateDataGrid(treeViewAndGridControl, nodeToTreeNode, edgeBetweenKData, typedKind.Node, propertyFiller, true, transaction);
-                tabPageKeyKinds.Controls.Add(grid.GetControl());
+                tabPageKeyKinds.Controls.Add((Control)grid.GetControl());
 
                 if (!tabControlRightPanel.TabPages.Contains(tabPageKeyKinds))
                 {
@@ -1250,7 +1252,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 IPropertyGridFiller propertyFiller = new RuleSetPropertyGridFiller(treeViewAndGridControl, contributorVertex, PropertyGridMode.Update, null, treeViewAndGridControl.OwnerForm);
                 SuperEdge edgeBetweenKData = new List<SuperEdge>(contributorVertex.TreeViewPreviousEdges)[0];
                 DsetaDataGrid grid = RuleSetDataGridFiller.CreateDataGrid(treeViewAndGridControl, nodeToTreeNode, edgeBetweenKData, typedKind.Node, propertyFiller, true, transaction);
-                tabPageContributors.Controls.Add(grid.GetControl());
+                tabPageContributors.Controls.Add((Control)grid.GetControl());
 
                 if (!tabControlRightPanel.TabPages.Contains(tabPageContributors))
                 {

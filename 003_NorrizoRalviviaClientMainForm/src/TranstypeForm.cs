@@ -535,7 +535,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var wkind = writableNodeSet.FindKind(intField.PropertyGroup.Kind.Code);
             var wfield = wkind.Field(intField.Code);
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingSavingValues));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingSavingValues));
             
             //Passage temporaire par une copie de la collection complete des valeurs pour cause de modification structurelle
             var nodeDictionnary = new Dictionary<Guid, int?>();
@@ -551,13 +551,13 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var maxValue = intField.MaxValue;
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingProcess));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingProcess));
             // From here the node carries the new kind. The refresh below must run before
             // wkind.Field is looked up again, or the old field definition would still be returned.
             intField.Node.SetKind(writableNodeSet.FindKind(connection.RuleSet.Global.Kind.DoubleField.Code),transaction);
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingRefreshingStructure));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingRefreshingStructure));
             updater.RefreshKind(intField.PropertyGroup.Kind.DsetaClass, transaction);
             
             
@@ -570,7 +570,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var newDoubleField = connection.RuleSet.DoubleField(intField.Node.GetBufferedNode(bufferToSend));
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingRestoringValues));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingRestoringValues));
             // If the old bound cannot be assigned to the new field, the bound falls back to the
             // widest value the new type allows rather than aborting the whole conversion.
             try
@@ -614,7 +614,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var wkind = writableNodeSet.FindKind(intField.PropertyGroup.Kind.Code);
             var wfield = wkind.Field(intField.Code);
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingSavingValues));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingSavingValues));
 
             //Passage temporaire par une copie de la collection complete des valeurs pour cause de modification structurelle
             var nodeDictionnary = new Dictionary<Guid, int?>();
@@ -627,11 +627,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var maxValue = intField.MaxValue;
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingProcess));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingProcess));
             intField.Node.SetKind(writableNodeSet.FindKind(connection.RuleSet.Global.Kind.DecimalField.Code), transaction);
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingRefreshingStructure));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingRefreshingStructure));
             updater.RefreshKind(intField.PropertyGroup.Kind.DsetaClass, transaction);
 
 
@@ -641,7 +641,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var newDecimalField = connection.RuleSet.DecimalField(intField.Node.GetBufferedNode(bufferToSend));
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingRestoringValues));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingRestoringValues));
             // The old integer bounds widen to decimal. If the assignment throws, the bound falls
             // back to the decimal field's own limits.
             try
@@ -680,7 +680,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var wkind = writableNodeSet.FindKind(decimalField.PropertyGroup.Kind.Code);
             var wfield = wkind.Field(decimalField.Code);
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingSavingValues));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingSavingValues));
 
             //Passage temporaire par une copie de la collection complete des valeurs pour cause de modification structurelle
             var nodeDictionnary = new Dictionary<Guid, decimal?>();
@@ -693,11 +693,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var maxValue = decimalField.MaxValue;
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingProcess));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingProcess));
             decimalField.Node.SetKind(writableNodeSet.FindKind(connection.RuleSet.Global.Kind.IntField.Code), transaction);
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingRefreshingStructure));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingRefreshingStructure));
             updater.RefreshKind(decimalField.PropertyGroup.Kind.DsetaClass, transaction);
 
 
@@ -707,7 +707,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var newIntField = connection.RuleSet.IntField(decimalField.Node.GetBufferedNode(bufferToSend));
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingRestoringValues));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingRestoringValues));
             // Converting decimal bounds to int? throws OverflowException when a bound lies outside
             // the int range. For example, a maximum of 3e10 makes the cast fail, and the bound
             // becomes int.MaxValue.
@@ -750,7 +750,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var wkind = writableNodeSet.FindKind(doubleField.PropertyGroup.Kind.Code);
             var wfield = wkind.Field(doubleField.Code);
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingSavingValues));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingSavingValues));
 
             //Passage temporaire par une copie de la collection complete des valeurs pour cause de modification structurelle
             var nodeDictionnary = new Dictionary<Guid, double?>();
@@ -761,11 +761,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var minValue = doubleField.MinValue;
             var maxValue = doubleField.MaxValue;
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingProcess));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingProcess));
             doubleField.Node.SetKind(writableNodeSet.FindKind(connection.RuleSet.Global.Kind.IntField.Code), transaction);
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingRefreshingStructure));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingRefreshingStructure));
 
             updater.RefreshKind(doubleField.PropertyGroup.Kind.DsetaClass, transaction);
 
@@ -775,7 +775,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var bufferToSend = new wns.InputBuffer(writableNodeSet);
             var newIntField = connection.RuleSet.IntField(doubleField.Node.GetBufferedNode(bufferToSend));
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingRestoringValues));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingRestoringValues));
             try
             {
                 // Converting double bounds to int? truncates the fraction and throws when a bound
@@ -817,7 +817,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var wkind = writableNodeSet.FindKind(decimalField.PropertyGroup.Kind.Code);
             var wfield = wkind.Field(decimalField.Code);
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingSavingValues));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingSavingValues));
 
             //Passage temporaire par une copie de la collection complete des valeurs pour cause de modification structurelle
             var nodeDictionnary = new Dictionary<Guid, decimal?>();
@@ -830,11 +830,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var maxValue = decimalField.MaxValue;
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingProcess));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingProcess));
             decimalField.Node.SetKind(writableNodeSet.FindKind(connection.RuleSet.Global.Kind.DoubleField.Code), transaction);
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingRefreshingStructure));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingRefreshingStructure));
             updater.RefreshKind(decimalField.PropertyGroup.Kind.DsetaClass, transaction);
 
 
@@ -844,7 +844,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var newDoubleField = connection.RuleSet.DoubleField(decimalField.Node.GetBufferedNode(bufferToSend));
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingRestoringValues));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingRestoringValues));
             try
             {
                 // Every decimal converts to double, but with at most about 15 to 17 significant
@@ -887,7 +887,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var wkind = writableNodeSet.FindKind(doubleField.PropertyGroup.Kind.Code);
             var wfield = wkind.Field(doubleField.Code);
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingSavingValues));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingSavingValues));
 
             //Passage temporaire par une copie de la collection complete des valeurs pour cause de modification structurelle
             var nodeDictionnary = new Dictionary<Guid, double?>();
@@ -900,11 +900,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var maxValue = doubleField.MaxValue;
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingProcess));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingProcess));
             doubleField.Node.SetKind(writableNodeSet.FindKind(connection.RuleSet.Global.Kind.DecimalField.Code), transaction);
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingRefreshingStructure));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingRefreshingStructure));
             updater.RefreshKind(doubleField.PropertyGroup.Kind.DsetaClass, transaction);
 
 
@@ -914,7 +914,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             var newDecimalField = connection.RuleSet.DecimalField(doubleField.Node.GetBufferedNode(bufferToSend));
 
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingRestoringValues));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingRestoringValues));
             try
             {
                 // Converting a double to decimal throws OverflowException beyond roughly ±7.9e28.
@@ -999,7 +999,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
         private void createMissingOnlyNodes(mt.BaseTransaction transaction,wns.OnlyKind wOnlyKind)
         {
             busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingCreateMissingOnly));
+                ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingCreateMissingOnly));
 
             // Each concrete mode of the parent must allow exactly one concrete child kind for this
             // relation. With none or several there is no way to pick which child to create, so the
@@ -1870,19 +1870,19 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 // so one success is enough to trigger the rebuild even if later attempts fail.
                 doesGuiNeedRebuild = true;
 				busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                    ce.ProgressionInformationsEventArgs.Level.INFO, i18nps.Properties.Resources.ArchitectTranstypingDone));
+                    ce.ProgressionInformationsEventArgs.Level.Information, i18nps.Properties.Resources.ArchitectTranstypingDone));
 			}
 			catch(nd.ApplicationErrorException exc)
 			{
 				Norrizo.Tools.Common.Log.AdminInfo(exc);
 				busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                    ce.ProgressionInformationsEventArgs.Level.ADMIN_INFO, exc.Message));
+                    ce.ProgressionInformationsEventArgs.Level.Information, exc.Message));
 			}
 			catch(Exception exc)
 			{
 				Norrizo.Tools.Common.Log.CodeError(exc);
 				busyForm.ProgressReporter.ReportInfo(new ce.ProgressionInformationsEventArgs(
-                    ce.ProgressionInformationsEventArgs.Level.CODE_ERROR, exc.Message));
+                    ce.ProgressionInformationsEventArgs.Level.CodeError, exc.Message));
 			}
 		}
 		private void buttonTranstype_Click(object sender, System.EventArgs e)
@@ -1896,11 +1896,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     // the busy form throws.
                     Enabled = false;
                     busyForm = new bext.BackgroundBusyForm(this,
-                           string.Format(Dseta.Internationalization.Properties.Resources.ArchitectTranstypingTitle,
+                           string.Format(Ralvivia.Internationalization.Properties.Resources.ArchitectTranstypingTitle,
                            comboBoxNode.SelectedItem.ToString(),
                            comboBoxSourceType.SelectedItem.ToString(),
                            comboBoxDestinationType.SelectedItem.ToString()),
-                           Dseta.ClientMainForm.Properties.Resources.converter_16,
+                           Ralvivia.ClientMainForm.Properties.Resources.converter_16,
                            transtype_DoWork,
                            new TranstypeArgs((string)comboBoxSourceType.SelectedItem, (string)comboBoxDestinationType.SelectedItem, ((ComboBoxItem) comboBoxNode.SelectedItem).TypedRuleSetObject),
                            null,
@@ -1908,7 +1908,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                            hideAbortButton: false,
                            hideAsIconOnMinimize: false,
                            showProgressionBar: true,
-                           confirmOnExit: bext.ConfirmOnExit.Yes);
+                           confirmOnExit: bext.ConfirmOnExit.Always);
                     busyForm.ShowDialog();
                 }
                 finally

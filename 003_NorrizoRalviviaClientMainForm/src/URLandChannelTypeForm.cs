@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Norrizo.Ralvivia.ClientMainForm.Properties;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Tools.Common;
+using Settings = Norrizo.Ralvivia.ClientMainForm.Properties.Settings;
 
 #endregion
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraLayout;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.ClientControls;

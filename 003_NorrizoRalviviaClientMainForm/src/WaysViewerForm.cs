@@ -13,7 +13,6 @@ using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.CommunicationData;
-using Norrizo.Ralvivia.ClientControls.Resources;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid;
 using Norrizo.Ralvivia.Multithreading;
@@ -26,6 +25,12 @@ using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
 using Node = Norrizo.Ralvivia.Data.Node;
 using View = Norrizo.Ralvivia.TypedRuleSet.View;
 using GuiVertex = Norrizo.Ralvivia.TypedRuleSet.GuiVertex;
+using AfterTransactionCommitDelegate = Norrizo.Ralvivia.CommunicationData.AfterTransactionCommitDelegate;
+using Color = System.Drawing.Color;
+using FontFamily = System.Drawing.FontFamily;
+using FontStyle = System.Drawing.FontStyle;
+using TransactionCommitEventArgs = Norrizo.Ralvivia.CommunicationData.TransactionCommitEventArgs;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 #endregion Using Directives
 
@@ -106,7 +111,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             guiWayExplorer = this.treeViewAndGridControl.GuiWayExplorer;
 
             treeViewIconManager = new TreeViewIconManager(treeViewAndGridControl.IconProcessor);
-            treeViewIconManager.Init(treeViewAndGridControl.IconSize.GetGuiSizeFromIconSize());
+            treeViewIconManager.Init(DrawingTools.GetGuiSizeFromIconSize(treeViewAndGridControl.IconSize));
 
             treeViewWays.ImageList = treeViewIconManager.ImageList;
              
@@ -119,7 +124,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 treeViewWays.ImageList.Images.Add("LoopInWays", Properties.Resources.LoopIcon);
             }
 
-            defaultRoleIcon = treeViewAndGridControl.RuleSet.Global.Icon.Role.Image.ByteArrayToIcon(GuiSize.FourSize).ToBitmap();
+            defaultRoleIcon = treeViewAndGridControl.RuleSet.Global.Icon.Role.Image.ByteArrayToIcon(GuiSize.Large).ToBitmap();
 
             initEmphasizeMenuItems();
 
@@ -221,7 +226,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     // if we end up here, the text wasn't found
                     string msg = string.Format("The following specified text was not found in Ways:{0}{0}{1}", Environment.NewLine, menuTextBoxFind.Text);
 
-                    MessageForm.Show(this, "Find", msg);
+                    MessageForm.Show(this, "Find", msg, MessageFormLevel.Information);
                 }
             }
         }
@@ -838,7 +843,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     //on delete pas la selection des items precedemment selectionnes si on click avec le bouton droit sur un item non selectionne
                     if (treeViewWays.SelectedNodes.Count <= 1)
                     {
-                        treeViewWays.Select(new TreeNode[] { treeViewWays.GetNodeAt(e.Location) });
+                        treeViewWays.SelectedNodes = new List<TreeNode> { treeViewWays.GetNodeAt(e.Location) };
                     }
                 }
             }
@@ -1152,7 +1157,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 // Invoke blocks the committing thread until the UI thread has finished. The UI
                 // thread then opens its own read transactions, so the calling thread has to be
                 // outside any transaction at this point.
-                treeViewAndGridControl.NodeSet.AssertOutOfTransaction();
+                Norrizo.Ralvivia.Data.NodeSet.AssertOutOfTransaction(treeViewAndGridControl.NodeSet);
                 // The delegate re-enters this same method on the UI thread, where InvokeRequired
                 // is false and the else branch does the work.
                 this.Invoke(new applyTransactionChangesDelegate(applyTransactionChanges), transaction);

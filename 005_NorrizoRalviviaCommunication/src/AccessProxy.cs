@@ -268,7 +268,7 @@ namespace Norrizo.Ralvivia.Communication
                 RoleConnection roleConnection;
                 SecureReporter secureReporter = new SecureReporter(progressReporter);
 
-                secureReporter.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Detailled,
+                secureReporter.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Detail,
                     string.Format(Resources.ConnectingRegisteringOnServer, "1/7")));
                 roleConnection = dsetaChannel.ConnectRole(roleInfo, accessConnection);
 
@@ -565,12 +565,12 @@ namespace Norrizo.Ralvivia.Communication
             InvalidPasswordException ex = null;
             switch (serverProof.PasswordStatus)
             {
-                case AccessPasswordStatus.Normal:
+                case AccessPasswordStatus.valid:
                     break;
-                case AccessPasswordStatus.FirstTimeConnection:
+                case AccessPasswordStatus.newPassword:
                     ex = new InvalidPasswordException("AccessFirstTimeSetNewPassword");
                     throw ex;
-                case AccessPasswordStatus.AdminReseted:
+                case AccessPasswordStatus.reset:
                     ex = new InvalidPasswordException("AccessResetByArchitectPassword");
                     throw ex;
             }

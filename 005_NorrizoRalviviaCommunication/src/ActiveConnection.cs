@@ -19,6 +19,18 @@ using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 
 using Ctrls = System.Windows.Forms.Control.ControlCollection;
+using StringField = Norrizo.Ralvivia.TypedRuleSet.StringField;
+using DateTimeField = Norrizo.Ralvivia.TypedRuleSet.DateTimeField;
+using Trigger = Norrizo.Ralvivia.TypedRuleSet.Trigger;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+using Column = Norrizo.Ralvivia.TypedRuleSet.Column;
+using RankField = Norrizo.Ralvivia.TypedRuleSet.RankField;
+using IntField = Norrizo.Ralvivia.TypedRuleSet.IntField;
+using DecimalField = Norrizo.Ralvivia.TypedRuleSet.DecimalField;
+using DoubleField = Norrizo.Ralvivia.TypedRuleSet.DoubleField;
+using TransactionCommitEventArgs = Norrizo.Ralvivia.WritableNodeSet.TransactionCommitEventArgs;
+using AfterTransactionCommitDelegate = Norrizo.Ralvivia.WritableNodeSet.AfterTransactionCommitDelegate;
+using Global = Norrizo.Ralvivia.TypedRuleSet.Global;
 
 #endregion Using Directives
 
@@ -146,13 +158,13 @@ namespace Norrizo.Ralvivia.Communication
 			guiWayExplorer.Init( transaction );
 
 			// --- Init the nodeLabelBaptizer, which is the object in charge to compute node label for nodes, activated bu the way explorer
-			nodeLabelBaptizer.Init( guiWayExplorer.RsBaseKinds, ErrorBehavior.Continue );
+			nodeLabelBaptizer.Init( guiWayExplorer.RsBaseKinds, ErrorBehavior.JustPrint );
 
 			// --- Build the guiWayReposit
-			guiWayExplorer.Build( nodeLabelBaptizer, UseThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( CustomSize ), ErrorBehavior.Continue, false );
+			guiWayExplorer.Build( nodeLabelBaptizer, UseThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( CustomSize ), ErrorBehavior.JustPrint, false );
 
 			// --- Init the nodeLabelStyleManager
-			nodeLabelStyleManager.Init( guiWayExplorer.RsBaseKinds, ThemeManager.TreeViewFontFamily.Name, UseThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( CustomSize ), ErrorBehavior.Continue );
+			nodeLabelStyleManager.Init( guiWayExplorer.RsBaseKinds, ThemeManager.TreeViewFontFamily.Name, UseThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( CustomSize ), ErrorBehavior.JustPrint );
 
 			//Write events (for automatically update ways for example)
 			//n.b.: read events will be plug while initializing read ways (a bit further), as it requires read rights on source kind
@@ -405,11 +417,11 @@ namespace Norrizo.Ralvivia.Communication
 					useThemeSize = value;
 
 					//Rebuild all
-					guiWayExplorer.Build( nodeLabelBaptizer, useThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( customSize ), ErrorBehavior.Continue, false );
+					guiWayExplorer.Build( nodeLabelBaptizer, useThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( customSize ), ErrorBehavior.JustPrint, false );
 					// Icon size comes from the theme's property-grid icon size, or from the custom
 					// size.
 					genericIconManager.Init( useThemeSize ? DrawingTools.GetGuiSizeFromIconSize( ThemeManager.PropertyGridIconSize ) : customSize );
-					nodeLabelStyleManager.Init( guiWayExplorer.RsBaseKinds, ThemeManager.TreeViewFontFamily.Name, useThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( customSize ), ErrorBehavior.Continue );
+					nodeLabelStyleManager.Init( guiWayExplorer.RsBaseKinds, ThemeManager.TreeViewFontFamily.Name, useThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( customSize ), ErrorBehavior.JustPrint );
 
 					if ( SizesChanged != null )
 					{
@@ -436,9 +448,9 @@ namespace Norrizo.Ralvivia.Communication
 					if ( !useThemeSize )
 					{
 						//Rebuild all
-						guiWayExplorer.Build( nodeLabelBaptizer, useThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( customSize ), ErrorBehavior.Continue, false );
+						guiWayExplorer.Build( nodeLabelBaptizer, useThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( customSize ), ErrorBehavior.JustPrint, false );
 						genericIconManager.Init( useThemeSize ? DrawingTools.GetGuiSizeFromIconSize( ThemeManager.PropertyGridIconSize ) : customSize );
-						nodeLabelStyleManager.Init( guiWayExplorer.RsBaseKinds, ThemeManager.TreeViewFontFamily.Name, useThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( customSize ), ErrorBehavior.Continue );
+						nodeLabelStyleManager.Init( guiWayExplorer.RsBaseKinds, ThemeManager.TreeViewFontFamily.Name, useThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( customSize ), ErrorBehavior.JustPrint );
 
 						if ( SizesChanged != null )
 						{
@@ -565,19 +577,19 @@ namespace Norrizo.Ralvivia.Communication
 
 				if ( labelsChanged )
 				{
-					nodeLabelBaptizer.Init( guiWayExplorer.RsBaseKinds, ErrorBehavior.Continue );
+					nodeLabelBaptizer.Init( guiWayExplorer.RsBaseKinds, ErrorBehavior.JustPrint );
 				}
 
 				// The reposit is rebuilt when either ways or labels changed, since Build takes the
 				// label baptizer as input. A label-only change therefore still costs a full Build.
 				if ( waysChanged || labelsChanged )
 				{
-					guiWayExplorer.Build( nodeLabelBaptizer, UseThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( CustomSize ), ErrorBehavior.Continue, false );
+					guiWayExplorer.Build( nodeLabelBaptizer, UseThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( CustomSize ), ErrorBehavior.JustPrint, false );
 				}
 
 				if ( stylesChanged )
 				{
-					nodeLabelStyleManager.Init( guiWayExplorer.RsBaseKinds, ThemeManager.TreeViewFontFamily.Name, UseThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( CustomSize ), ErrorBehavior.Continue );
+					nodeLabelStyleManager.Init( guiWayExplorer.RsBaseKinds, ThemeManager.TreeViewFontFamily.Name, UseThemeSize ? ThemeManager.TreeViewFontSize : DrawingTools.GetFontSize( CustomSize ), ErrorBehavior.JustPrint );
 				}
 
 				// Events are raised only after every manager has been rebuilt, so subscribers

@@ -129,7 +129,7 @@ public static class ClientPlugger
 						if (!clientAddon.Mandatory)
 						{
 							// result == null and optionnal
-							MessageForm.Show(pluginHost.OwnerForm, String.Format(Resources.ClientPluggerMissingOptionalAddonTitle, clientAddon.Name), String.Format(Resources.ClientPluggerMissingOptionalAddonBody, clientAddon.Description));
+							MessageForm.Show(pluginHost.OwnerForm, String.Format(Resources.ClientPluggerMissingOptionalAddonTitle, clientAddon.Name), String.Format(Resources.ClientPluggerMissingOptionalAddonBody, clientAddon.Description), MessageFormLevel.Warning);
 						}
 						else
 						{
@@ -385,7 +385,7 @@ public static class ClientPlugger
 			}
 			catch(Exception exception)
 			{
-				MessageFormDialogResult result = MessageForm.Show(pluginHost.OwnerForm, "Error while plugging '" + clientAddon.GetType().FullName + "' addon", exception, "Abort the connection process ?", MessageFormButtons.OkCancel);
+				MessageFormDialogResult result = MessageForm.Show(pluginHost.OwnerForm, "Error while plugging '" + clientAddon.GetType().FullName + "' addon", exception, "Abort the connection process ?", MessageFormButtons.OKCancel);
 				// Ok rethrows and aborts the connection, leaving add-ons already plugged; Cancel
 				// skips this add-on and goes on.
 				if (result == MessageFormDialogResult.Ok)

@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using Norrizo.Tools.Collection;
-using Norrizo.Tools.STL;
-using Norrizo.Tools.Expression;
-using Norrizo.Tools.I18n;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Processor;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.TypedRuleSet;
 

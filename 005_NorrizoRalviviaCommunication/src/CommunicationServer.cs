@@ -14,6 +14,11 @@ using System.Diagnostics;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Ralvivia.Downloader;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
+using Field = Norrizo.Ralvivia.Data.Field;
+using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
+using Resources = Norrizo.Ralvivia.Internationalization.Properties.Resources;
 
 namespace Norrizo.Ralvivia.Communication
 {
@@ -121,7 +126,7 @@ namespace Norrizo.Ralvivia.Communication
                 senderRoleSessionId = clientMessage.RoleConnection.SessionID;
                 roleNode = (HeapNode)sessionsManager.RoleSession(senderRoleSessionId).RsRole.Node.Node_;
 
-                using (WritableUsableTransaction transaction = new WritableUsableTransaction(nodeSet, SQLCheckBehaviour.CheckAfterNonQuery))
+                using (WritableUsableTransaction transaction = new WritableUsableTransaction(nodeSet, SQLCheckBehaviour.Enabled))
                 {                    
                     ActionsList serverComInsertions = clientMessage.SerializableNodeActionList.ToActionsList(nodeSet, roleNode, transaction);
                     serverComInsertions.SessionID = senderRoleSessionId;
@@ -157,7 +162,7 @@ namespace Norrizo.Ralvivia.Communication
                 //Serialize visible deleted nodes (so the client can receive the right kind of the deleted node)
                 foreach (CommunicationData.Action action in actionsList) 
                 {
-                    if (action is DeleteNodeAction && ((DeleteNodeAction)action).Source == ActionSource.Transaction)
+                    if (action is DeleteNodeAction && ((DeleteNodeAction)action).Source == ActionSource.Broadcast)
                     {
                         FullComNode curDeletedNode = FullComNode.FromNode(((DeleteNodeAction)action).ImpactedNodeGuid.GetNode(transaction), serializedItems, false, transaction);
                         actionsNodes.Add(curDeletedNode);                        
@@ -188,7 +193,7 @@ namespace Norrizo.Ralvivia.Communication
             }
             catch (MessageToSendTooBigException)
             {                
-                sessionsManager.RemoveRoleSession(roleSession.SessionID, RoleSessionState.FatalError, "ServerDisconnectedDetailsTooManyMessagesInQueue");
+                sessionsManager.RemoveRoleSession(roleSession.SessionID, RoleSessionState.ServerDisconnected, "ServerDisconnectedDetailsTooManyMessagesInQueue");
             }
             catch (InvalidRoleSessionException ex)
             {
@@ -207,7 +212,7 @@ namespace Norrizo.Ralvivia.Communication
             {
                 foreach (RoleSession roleSession in sessionsManager.GetRoleSessions())
                 {
-                    sessionsManager.RemoveRoleSession(roleSession.SessionID, RoleSessionState.FatalError, "ServerDisconnectedCloseAllSessions");
+                    sessionsManager.RemoveRoleSession(roleSession.SessionID, RoleSessionState.ServerDisconnected, "ServerDisconnectedCloseAllSessions");
                 }
             }
         }
@@ -244,7 +249,7 @@ namespace Norrizo.Ralvivia.Communication
             catch (MessageToSendTooBigException)
             {
                 sessionsManager.RemoveRoleSession(senderRoleSessionId,
-                    RoleSessionState.FatalError, "ServerDisconnectedDetailsTooManyMessagesInQueue");
+                    RoleSessionState.ServerDisconnected, "ServerDisconnectedDetailsTooManyMessagesInQueue");
             }
             catch (InvalidRoleSessionException ex)
             {
@@ -342,21 +347,21 @@ namespace Norrizo.Ralvivia.Communication
 
                 switch (ex.SessionState)
                 {
-                    case RoleSessionState.ClosedWhileConnecting:
-                        controlMessage.Control = MessagingControl.EndConnecting;
+                    case RoleSessionState.TimedOut:
+                        controlMessage.Control = MessagingControl.SessionTimedOut;
                         break;
-                    case RoleSessionState.Closed:
-                        controlMessage.Control = MessagingControl.EndConnection;
+                    case RoleSessionState.Overwritten:
+                        controlMessage.Control = MessagingControl.SessionOverwritten;
                         controlMessage.Details = ex.InvalidSession.StateDetails;
                         break;
-                    case RoleSessionState.Invalid:
-                        controlMessage.Control = MessagingControl.UnknownSession;
+                    case RoleSessionState.Unknown:
+                        controlMessage.Control = MessagingControl.SessionUnknown;
                         break;
                     case RoleSessionState.Disconnected:
-                        controlMessage.Control = MessagingControl.SessionInvalid;
+                        controlMessage.Control = MessagingControl.SessionClosedByUser;
                         break;
-                    case RoleSessionState.FatalError:
-                        controlMessage.Control = MessagingControl.FatalError;
+                    case RoleSessionState.ServerDisconnected:
+                        controlMessage.Control = MessagingControl.SessionClosedByServer;
                         controlMessage.Details = ex.InvalidSession.StateDetails;
                         break;
                 }
@@ -757,15 +762,15 @@ namespace Norrizo.Ralvivia.Communication
         {
             if (!rsAccess.LastSessionOut.HasValue && rsAccess.InvalidPassword && !rsAccess.Anonymous)
             {
-                serverProof.PasswordStatus = AccessPasswordStatus.MustBeChanged;
+                serverProof.PasswordStatus = AccessPasswordStatus.newPassword;
             }
             else if (rsAccess.LastSessionOut.HasValue && rsAccess.InvalidPassword && !rsAccess.Anonymous)
             {
-                serverProof.PasswordStatus = AccessPasswordStatus.PasswordExpired;
+                serverProof.PasswordStatus = AccessPasswordStatus.reset;
             }
             else
             {
-                serverProof.PasswordStatus = AccessPasswordStatus.NotMustBeChanged;
+                serverProof.PasswordStatus = AccessPasswordStatus.valid;
             }
         }
 
@@ -873,7 +878,7 @@ namespace Norrizo.Ralvivia.Communication
                     {
                         if (fileResponse.CommException != null)
                         {
-                            Log.DsetaError("[Communication][AccessSession '" + accessSession.Login + "'] Failed retrieve file " + pathToFile, fileResponse.CommException);
+                            Log.DsetaError("[Communication][AccessSession '" + accessSession.Login + "'] Failed retrieve file " + pathToFile, SerializableException.Deserialize(fileResponse.CommException));
                         }
                     }
                 }
@@ -1032,7 +1037,7 @@ namespace Norrizo.Ralvivia.Communication
 
         public void Stop()
         {
-            if (Settings.Default.ServerSaveSession)
+            if (Properties.Settings.Default.ServerSaveSession)
             {
                 sessionsManager.SaveState();
             }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using System.Xml.XPath;
-using Norrizo.Ralvivia.LocalizationData;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.RuleSetConstraints;
@@ -13,18 +12,14 @@ using Norrizo.Ralvivia.RuleSetConstraints;
 using l10n = Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.CommunicationData;
-using Norrizo.Ralvivia.RuleSetInitializer.Global;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.ClientControls.FormTools;
 using Norrizo.Ralvivia.ClientControls.ControlTools;
 
 using Norrizo.Ralvivia.ClientControls;
-using Norrizo.Ralvivia.Gui;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.Multithreading.Scheduler;
-using Norrizo.Ralvivia.NodeSet;
 
 namespace Norrizo.Ralvivia.Communication
 {
@@ -121,7 +116,7 @@ namespace Norrizo.Ralvivia.Communication
             {
                 // A file source counts as read-only when the file has a name but no lock is held.
                 // A new unnamed file is writable. A database source is never read-only.
-                if (nodeSetHandler.Source == NodeSetSource.File)
+                if (nodeSetHandler.Source == NodeSetSource.XML)
                     return FileLock == null && !String.IsNullOrEmpty(URI);
                 else
                     return false;
@@ -177,7 +172,7 @@ namespace Norrizo.Ralvivia.Communication
             saveFileDialog.DefaultExt = "*.xml.gz";
             saveFileDialog.Filter = "NodeSet files (*.xml.gz)|*.xml.gz";
 
-            saveDatabaseDialog = new NodeSetSQLChooserForm(ControlTools.LoadSaveMode.Save);
+            saveDatabaseDialog = new NodeSetSQLChooserForm(LoadSaveMode.Save);
 
             backup = false;
 
@@ -188,7 +183,7 @@ namespace Norrizo.Ralvivia.Communication
             connections = new List<LocalConnection>();
             // The rule set wraps the given node set. Dispose later disposes both.
             ruleSet = new TypedRuleSet.TypedRuleSet(writableNodeSet, null);
-            ruleSetListeners = RuleSetListeners.PlugServerModifier(ruleSet, ApplicationType.Server, ServerMode.Normal, true);
+            ruleSetListeners = RuleSetListeners.PlugServerModifier(ruleSet, ApplicationType.Server, ServerMode.Regular, true);
 
             ruleSet.WritableNodeSet.Writer.NodeChangeEvents.OnWarningReceived += new WarningEventDelegate(NodeChangeEvents_OnWarningReceived);
             lastAutomaticSaveDate = DateTime.Now;
@@ -241,7 +236,7 @@ namespace Norrizo.Ralvivia.Communication
                         {
                             // A database source, an empty handler or a read-only file cannot be
                             // saved in place, so the user must pick a file.
-                            if (Source == NodeSetSource.Database || nodeSetHandler.IsEmpty || this.IsReadOnly)
+                            if (Source == NodeSetSource.SQL || nodeSetHandler.IsEmpty || this.IsReadOnly)
                                 saveOk = SaveAsFile(false);
                             else
                                 Save(false);
@@ -258,7 +253,7 @@ namespace Norrizo.Ralvivia.Communication
                         {
                             // Answering No discards the changes, so the hidden restore file for
                             // this file is removed too.
-                            if (Source == NodeSetSource.File)
+                            if (Source == NodeSetSource.XML)
                                 FileRestoration.CleanRestoreFile(nodeSetHandler.URI);
                         }
                     }
@@ -283,7 +278,7 @@ namespace Norrizo.Ralvivia.Communication
             {
                 throw new ApplicationErrorException("FileSaveInReadOnlyModeException", URI);
             }
-            if (Source == NodeSetSource.File)
+            if (Source == NodeSetSource.XML)
             {
                 if (nodeSetHandler.IsEmpty)
                 {
@@ -337,7 +332,7 @@ namespace Norrizo.Ralvivia.Communication
             {
                 // The chosen file is the open one, and it cannot be written as a new file while it
                 // is locked.
-                if (nodeSetHandler.Source == NodeSetSource.File && saveFileDialog.FileName == nodeSetHandler.URI)
+                if (nodeSetHandler.Source == NodeSetSource.XML && saveFileDialog.FileName == nodeSetHandler.URI)
                 {
                     //cannot "Save as" an open file: replace by "Save" instead.
                     Save(background);
@@ -354,11 +349,11 @@ namespace Norrizo.Ralvivia.Communication
                         {
                             // The new file is saved with no existing lock (null), and the returned
                             // lock replaces and disposes the previous one.
-                            FileLock = nodeSetHandler.TrySaveNodeSetBackground(parentStatusStrip, NodeSetSource.File, saveFileDialog.FileName, RuleSet.WritableNodeSet.NodeSet, RuleSet.Root.ServiceName, null);
+                            FileLock = nodeSetHandler.TrySaveNodeSetBackground(parentStatusStrip, NodeSetSource.XML, saveFileDialog.FileName, RuleSet.WritableNodeSet.NodeSet, RuleSet.Root.ServiceName, null);
                         }
                         else
                         {
-                            FileLock = nodeSetHandler.TrySaveNodeSet(NodeSetSource.File, saveFileDialog.FileName, RuleSet.WritableNodeSet.NodeSet, RuleSet.Root.ServiceName, null);
+                            FileLock = nodeSetHandler.TrySaveNodeSet(NodeSetSource.XML, saveFileDialog.FileName, RuleSet.WritableNodeSet.NodeSet, RuleSet.Root.ServiceName, null);
                         }
                     }
                     finally
@@ -396,7 +391,7 @@ namespace Norrizo.Ralvivia.Communication
             {
                 preventConcurrentSaving();
                 savingInProgress = true;
-                nodeSetHandler.TrySaveNodeSetBackground(parentStatusStrip, NodeSetSource.Database, saveDatabaseDialog.URI, RuleSet.WritableNodeSet.NodeSet, RuleSet.Root.ServiceName, null);
+                nodeSetHandler.TrySaveNodeSetBackground(parentStatusStrip, NodeSetSource.SQL, saveDatabaseDialog.URI, RuleSet.WritableNodeSet.NodeSet, RuleSet.Root.ServiceName, null);
                 // After a database save no file lock is held, and the setter disposes the old one.
                 FileLock = null;
             }
@@ -415,7 +410,7 @@ namespace Norrizo.Ralvivia.Communication
 
         public void SaveBackup(bool saveBeforeChanges, string comment)
         {
-            if (nodeSetHandler.Source == NodeSetSource.File)
+            if (nodeSetHandler.Source == NodeSetSource.XML)
             {
                 backup = true;
                 backupSaveBeforeChanges = saveBeforeChanges;
@@ -521,7 +516,7 @@ namespace Norrizo.Ralvivia.Communication
             // LastAutomaticSaveDate wait a full interval again.
             if (IsNodeSetChangedSinceLastAutomaticSave)
             {
-                if (nodeSetHandler.Source == NodeSetSource.File)
+                if (nodeSetHandler.Source == NodeSetSource.XML)
                 {
                     // Throws when a manual or automatic save is already running, so two writers
                     // never produce the restore file at once.
@@ -575,12 +570,12 @@ namespace Norrizo.Ralvivia.Communication
 
         public void Start()
         {
-            RuleSetListeners.RootInitializer.BusinessLogicProcessor.SendSystemIncomingEvent(SystemIncomingEvent.SystemStart, this.RuleSetListeners.ServerAddons, null);
+            RuleSetListeners.RootInitializer.BusinessLogicProcessor.SendSystemIncomingEvent(ruleSet.Global.SystemIncomingEvent.SystemStart, this.RuleSetListeners.ServerAddons, null);
         }
 
         public void Shutdown()
         {
-            RuleSetListeners.RootInitializer.BusinessLogicProcessor.SendSystemIncomingEvent(SystemIncomingEvent.SystemShutdown, RuleSetListeners.ServerAddons, null);
+            RuleSetListeners.RootInitializer.BusinessLogicProcessor.SendSystemIncomingEvent(ruleSet.Global.SystemIncomingEvent.SystemShutdown, RuleSetListeners.ServerAddons, null);
         }
 
         void nodeSetHandler_SourceURIChanged(object sender, EventArgs e)
@@ -612,7 +607,7 @@ namespace Norrizo.Ralvivia.Communication
             // would fail the cast.
             foreach (ActiveConnection c in Connections)
             {
-                c.ServerDescription.Protocole = nodeSetHandler.Source == NodeSetSource.Database ? ProxyType.Database : ProxyType.File;
+                c.ServerDescription.Protocole = nodeSetHandler.Source == NodeSetSource.SQL ? ProxyType.Database : ProxyType.File;
                 c.ServerDescription.URI = nodeSetHandler.URI;
             }
         }

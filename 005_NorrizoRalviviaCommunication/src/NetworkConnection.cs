@@ -9,7 +9,6 @@ using Norrizo.Tools.Gui;
 
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.ClientControls;
-using Norrizo.Ralvivia.ClientObjectInterfaces;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Internationalization;
@@ -70,7 +69,7 @@ public class NetworkConnection : ActiveConnection
 	
 	#region  Methods
 
-	protected override void Init(Icon defaultWindowIcon, BaseTransaction transaction)
+	protected override void Init(System.Drawing.Icon defaultWindowIcon, BaseTransaction transaction)
 	{
 		// Initialise certains éléments liés à la connexion
 		// Doit être fait avant de charger les differentes clientAddon
@@ -113,7 +112,7 @@ public class NetworkConnection : ActiveConnection
 		// On charge les expressions spéciales qui demandent une transaction
 		// Ainsi dans l'afterLoad, les expressions seront déjà chargées
 		// Et ne seront pas chargées plusieurs fois
-		GetterExpressionsLoader.Load(RuleSet);
+		GetterExpressionsLoader.Load(RuleSet, ErrorBehavior.JustPrint);
 		pw.TraceAndLog("NetworkConnection.Connect().GetterExpressionsLoader.Load() [3/6]");
 
 		// Both handlers reload and reparse getter expressions and default values whenever the root
@@ -136,7 +135,7 @@ public class NetworkConnection : ActiveConnection
 		pw.TraceAndLog("NetworkConnection.Connect().defaultValuesParserInit() [5/6]");
 
 		// Parsing the getter expressions comes last, after default values have been committed.
-		GetterExpressionsLoader.Parse(RuleSet, GuiWayExplorer.RsBaseKinds);
+		GetterExpressionsLoader.Parse(RuleSet, GuiWayExplorer.RsBaseKinds, ErrorBehavior.JustPrint);
 		pw.TraceAndLog("NetworkConnection.Connect().GetterExpressionsLoader.Parse() [6/6]");
 			
 		ServerDescription = serverDescription;
@@ -146,7 +145,7 @@ public class NetworkConnection : ActiveConnection
 		// don't use gettext : thread with other language
 		if (progressReporter != null)
 		{
-			progressReporter.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Advanced, Resources.ConnectingDone));
+			progressReporter.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Detail, Resources.ConnectingDone));
 		}
 		// Déclare la connection comme établie
 		connected = true;
@@ -166,7 +165,7 @@ public class NetworkConnection : ActiveConnection
 			pw = new PerfWatcher();
 			using (WritableUsableTransaction transaction = new WritableUsableTransaction(RuleSet.WritableNodeSet.NodeSet))
 			{
-				DefaultValuesParser.Parse(rsBaseKinds, RuleSet.WritableNodeSet, RuleSet.ExpressionParser, transaction);
+				DefaultValuesParser.Parse(rsBaseKinds, RuleSet.WritableNodeSet, RuleSet.ExpressionParser, transaction, ErrorBehavior.JustPrint);
 				pw.TraceAndLog("NetworkConnection.Connect().DefaultValuesParser.Parse()");
 
 				transaction.CheckConstraints();
@@ -186,22 +185,22 @@ public class NetworkConnection : ActiveConnection
 	private void Root_AfterUpdateInitExpressions(Root root, string[] parameters, EventContextArgs advancedDetails)
 	{
 		PerfWatcher pw = new PerfWatcher();
-		GetterExpressionsLoader.LoadAndParse(root.TypedRuleSet, ErrorBehavior.ThrowException);
+		GetterExpressionsLoader.LoadAndParse(root.TypedRuleSet, ErrorBehavior.ThrowError);
 		pw.TraceAndLog("NetworkConnection.Root_AfterUpdateInitExpressions().GetterExpressionsLoader.Load()");
 
 		BaseTransaction transaction = advancedDetails.NodeSetEventArgs.NodeSetEventArgs_.Transaction;
-		DefaultValuesParser.Parse(advancedDetails.NodeSetEventArgs.WritableNodeSet, root.TypedRuleSet.ExpressionParser, transaction);
+		DefaultValuesParser.Parse(advancedDetails.NodeSetEventArgs.WritableNodeSet, root.TypedRuleSet.ExpressionParser, transaction, ErrorBehavior.ThrowError);
 		pw.TraceAndLog("NetworkConnection.Root_AfterUpdateInitExpressions().DefaultValuesParser.Parse()");
 	}
 
 	private void Root_AfterUpdateInit(Root root, string[] parameters, EventContextArgs advancedDetails)
 	{
 		PerfWatcher pw = new PerfWatcher();
-		GetterExpressionsLoader.LoadAndParse(root.TypedRuleSet, ErrorBehavior.ThrowException);
+		GetterExpressionsLoader.LoadAndParse(root.TypedRuleSet, ErrorBehavior.ThrowError);
 
 		pw.TraceAndLog("NetworkConnection.Root_AfterUpdateInit().GetterExpressionsLoader.Load()");
 		BaseTransaction transaction = advancedDetails.NodeSetEventArgs.NodeSetEventArgs_.Transaction;
-		DefaultValuesParser.Parse(advancedDetails.NodeSetEventArgs.WritableNodeSet, root.TypedRuleSet.ExpressionParser, transaction);
+		DefaultValuesParser.Parse(advancedDetails.NodeSetEventArgs.WritableNodeSet, root.TypedRuleSet.ExpressionParser, transaction, ErrorBehavior.ThrowError);
 		pw.TraceAndLog("NetworkConnection.Root_AfterUpdateInit().DefaultValuesParser.Parse()");
 	}
 

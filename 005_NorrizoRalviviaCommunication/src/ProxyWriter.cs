@@ -446,7 +446,7 @@ namespace Norrizo.Ralvivia.Communication
 				{
 					if (action is NodeAction)
 					{
-						Kind kind = roleProxy.RuleSet.Convert(roleProxy.WritableNodeSet.Convert(((NodeAction)action).ImpactedKind.GetTreeNodeOfKind(transaction)));
+						TypedRuleSet.Kind kind = roleProxy.RuleSet.Kind(roleProxy.WritableNodeSet.Convert(RuleSetTools.GetTreeNodeOfKind(((NodeAction)action).ImpactedKind, transaction)));
 						if (kind.StorageMode == storageMode)
 						{
 							addedActions.Add(action, transaction);

@@ -6,7 +6,6 @@ using System.Threading;
 using System.IO;
 using System.Runtime.CompilerServices;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Common.FileTools;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.CommunicationData;
@@ -17,6 +16,12 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Action = Norrizo.Ralvivia.CommunicationData.Action;
 using Attribute = Norrizo.Ralvivia.Data.Attribute;
+using LogTools = Norrizo.Tools.Common.LogTools;
+using Kind = Norrizo.Ralvivia.Data.Kind;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
+using Node = Norrizo.Ralvivia.Data.Node;
+using AfterTransactionRollbackDelegate = Norrizo.Ralvivia.CommunicationData.AfterTransactionRollbackDelegate;
+using TransactionRollbackEventArgs = Norrizo.Ralvivia.CommunicationData.TransactionRollbackEventArgs;
 
 namespace Norrizo.Ralvivia.Communication
 {
@@ -293,17 +298,17 @@ namespace Norrizo.Ralvivia.Communication
 								resFirstMessage = Resources.ConnectingLoginDelta;
 								isLoginZero = false;
 								break;
-							case LoginResponseDetails.LoginZero:
+							case LoginResponseDetails.LoginZeroOnRequest:
 								resFirstMessage = (forceLoginZero ?
 									Resources.ConnectingLoginZeroOnForced :
 									Resources.ConnectingLoginZeroOnFirstConnection);
 								isLoginZero = true;
 								break;
-							case LoginResponseDetails.LoginZeroBecauseRuleSetVersionChanged:
+							case LoginResponseDetails.LoginZeroOnStructChange:
 								resFirstMessage = Resources.ConnectingLoginZeroOnStructChange;
 								isLoginZero = true;
 								break;
-							case LoginResponseDetails.LoginZeroBecauseNodeGuidNotFound:
+							case LoginResponseDetails.LoginZeroOnDiffError:
 								resFirstMessage = Resources.ConnectingLoginZeroOnDiffError;
 								isLoginZero = true;
 								break;
@@ -348,7 +353,7 @@ namespace Norrizo.Ralvivia.Communication
 					loginResponse = LoginResponse.FromChunkActions(responseChunks, null, null);
 
 					// and out nodeSet replaced by it
-					NodeSet newNodeSet = (loginResponse as LoginZeroResponse).ComNodeSet.ToNodeSet(ConstraintsMode.Unchecked, loginResponse.LazyloadingParams);
+					NodeSet newNodeSet = (loginResponse as LoginZeroResponse).ComNodeSet.ToNodeSet(ConstraintsMode.None, loginResponse.LazyloadingParams);
 					proxyWriter.SetNodeSet(newNodeSet);
 
 					performance.TraceAndLog("[Communication][" + shortName + "] RoleProxy.RoleProxy_ctor().loadNodeSet(LoginZero).ToNodeSet()");
@@ -391,7 +396,7 @@ namespace Norrizo.Ralvivia.Communication
 					thread.Priority = ThreadPriority.BelowNormal;
 					thread.Start(Path.Combine(ParentAccessProxy.ReferenceDataFolder, loginResponse.ReferenceDataId));
 				}
-				if (loginResponse.LazyloadingParams.LazyLoadingMode == LazyLoadingMode.NoLazyLoading)
+				if (loginResponse.LazyloadingParams.LazyLoadingMode == LazyLoadingMode.Off)
 				{
 					proxyWriter.NodeSet.LazyLoader = new LazyLoader(this);
 				}
@@ -456,7 +461,7 @@ namespace Norrizo.Ralvivia.Communication
 			PerfWatcher performance = new PerfWatcher();
 			try
 			{
-				referenceDataNodeSet = ComNodeSet.Load((string)path, ConstraintsMode.Unchecked, new LazyLoadingParams(roleConnection.LazyLoadingMode, true, 0, 0, LazyLoadingThresholdType.LoadChildrenDepthToSides));
+				referenceDataNodeSet = ComNodeSet.Load((string)path, ConstraintsMode.None, new LazyLoadingParams(roleConnection.LazyLoadingMode, true, 0, 0, LazyLoadingThresholdType.Nodes));
 				performance.TraceAndLog("[Communication][" + shortName + "] RoleProxy.RoleProxy_ctor().loadNodeSet().loadReferenceData()");
 			}
 			catch (Exception exception)
@@ -595,7 +600,7 @@ namespace Norrizo.Ralvivia.Communication
 			receiveThread.Name = "ReceivingLoopThread('" + roleConnection.RoleName + "')";
 			// The state must be connected before the thread starts, or receiveLoop leaves its loop
 			// at once.
-			RoleSessionState = RoleSessionState.Connected_NetworkIsUp;
+			RoleSessionState = RoleSessionState.Connected;
 			receiveThread.Start();
 		}
 
@@ -608,8 +613,8 @@ namespace Norrizo.Ralvivia.Communication
 
 				// Any state other than the two connected states ends the loop, so changing
 				// RoleSessionState from another thread stops this thread.
-				while (RoleSessionState == RoleSessionState.Connected_NetworkIsUp
-					|| RoleSessionState == RoleSessionState.Connected_NetworkIsDown)
+				while (RoleSessionState == RoleSessionState.Connected
+					|| RoleSessionState == RoleSessionState.StandBy)
 				{
 					// The flag is true only while receiveMessage runs, so the error reported can
 					// tell a receive failure from a processing failure.
@@ -641,11 +646,11 @@ namespace Norrizo.Ralvivia.Communication
 					// polls again at once.
 					if (messageAvailable == false)
 					{
-						if (RoleSessionState == RoleSessionState.Connected_NetworkIsUp)
+						if (RoleSessionState == RoleSessionState.Connected)
 						{
 							Thread.Sleep(receiveInterval);
 						}
-						else if (RoleSessionState == RoleSessionState.Connected_NetworkIsDown)
+						else if (RoleSessionState == RoleSessionState.StandBy)
 						{
 							Thread.Sleep(receiveStandByInterval);
 						}
@@ -663,7 +668,7 @@ namespace Norrizo.Ralvivia.Communication
 				Log.Warning("[Communication][" + shortName + "] Receiving thread exception", exception);
 				// The state is set before ConnectionClosed is raised, so handlers already see a
 				// disconnected session.
-				RoleSessionState = RoleSessionState.Disconnected_NetworkIsUp;
+				RoleSessionState = RoleSessionState.Disconnected;
 				ProxyException proxyException;
 				if (NetTools.IsTimeOut(exception))
 				{
@@ -713,25 +718,25 @@ namespace Norrizo.Ralvivia.Communication
 			// a null exception.
 			switch (commandMessage.Control)
 			{
-				case MessagingControl.SessionNotFound: // Session was deleted from the server
-					RoleSessionState = RoleSessionState.Stopping; // invalid session - stop communication loop
+				case MessagingControl.SessionUnknown: // Session was deleted from the server
+					RoleSessionState = RoleSessionState.Unknown; // invalid session - stop communication loop
 					proxyException = new ProxyException("ProxyDisconnectedBecauseSessionNotValid");
 					proxyException.AddSuggestionsForNetworkDown();
 					break;
-				case MessagingControl.SessionStolen: // Session was stolen by another client connection
-					RoleSessionState = RoleSessionState.Kicked_NetworkIsUp; // invalid session - stop communication loop
+				case MessagingControl.SessionOverwritten: // Session was stolen by another client connection
+					RoleSessionState = RoleSessionState.Overwritten; // invalid session - stop communication loop
 					proxyException = new ProxyException("ProxyDisconnectedBecauseSessionStolen", commandMessage.Details);
 					break;
-				case MessagingControl.SessionAlreadyClosed: // Session was already closed by client connection (can happen in case of error)
-					RoleSessionState = RoleSessionState.Disconnected_NetworkIsUp; // invalid session - stop communication loop
+				case MessagingControl.SessionClosedByUser: // Session was already closed by client connection (can happen in case of error)
+					RoleSessionState = RoleSessionState.Disconnected; // invalid session - stop communication loop
 					proxyException = new ProxyException("ProxyDisconnectedBecauseSessionAlreadyClosed"); // Session already closed by user
 					break;
-				case MessagingControl.SessionClosed: // Session is closed on administrator behalf
-					RoleSessionState = RoleSessionState.Closed; // invalid session - stop communication loop
+				case MessagingControl.SessionClosedByServer: // Session is closed on administrator behalf
+					RoleSessionState = RoleSessionState.ServerDisconnected; // invalid session - stop communication loop
 					proxyException = new ProxyException("ProxyDisconnectedBecauseSessionClosedByAdministrator", Resources.ResourceManager.GetString(commandMessage.Details)); // Session was closed on admin behalf
 					break;
-				case MessagingControl.SessionNotInitialized:
-					RoleSessionState = RoleSessionState.Disconnected_NetworkIsUp; // stop communication loop
+				case MessagingControl.SessionTimedOut:
+					RoleSessionState = RoleSessionState.Disconnected; // stop communication loop
 					proxyException = new ProxyException("ProxyDisconnectedBecauseSessionNotValid");
 					break;
 			}
@@ -853,16 +858,16 @@ namespace Norrizo.Ralvivia.Communication
 			{
 				// A receive failure only marks the network as down and warns once; the loop keeps
 				// polling at the stand-by interval.
-				if (RoleSessionState == RoleSessionState.Connected_NetworkIsUp)
+				if (RoleSessionState == RoleSessionState.Connected)
 				{
-					RoleSessionState = RoleSessionState.Connected_NetworkIsDown;
+					RoleSessionState = RoleSessionState.StandBy;
 					sendCommunicationMessage(Resources.ConnectionNetworkDownTitle, Resources.ConnectionNetworkDownBody);
 				}
 				return false;
 			}
-			if (RoleSessionState == RoleSessionState.Connected_NetworkIsDown)
+			if (RoleSessionState == RoleSessionState.StandBy)
 			{
-				RoleSessionState = RoleSessionState.Connected_NetworkIsUp;
+				RoleSessionState = RoleSessionState.Connected;
 				sendCommunicationMessage(Resources.ConnectionNetworkBackTitle, Resources.ConnectionNetworkBackBody);
 			}
 			if (serverMessages != null && serverMessages.Count > 0)
@@ -896,8 +901,8 @@ namespace Norrizo.Ralvivia.Communication
 		/// </summary>
 		private void assertSessionIsConnected()
 		{
-			if (RoleSessionState != RoleSessionState.Connected_NetworkIsUp
-				&& RoleSessionState != RoleSessionState.Connected_NetworkIsDown)
+			if (RoleSessionState != RoleSessionState.Connected
+				&& RoleSessionState != RoleSessionState.StandBy)
 			{
 				ProxyException proxyException = new ProxyException("ProxyErrorNoLongerConnected");
 				proxyException.AddSuggestionsForNetworkDown();
@@ -907,7 +912,7 @@ namespace Norrizo.Ralvivia.Communication
 			}
 			// Sending is refused while the network is down, even though the session still counts
 			// as connected.
-			if (RoleSessionState == RoleSessionState.Connected_NetworkIsDown)
+			if (RoleSessionState == RoleSessionState.StandBy)
 			{
 				ProxyException proxyException = new ProxyException("ProxyErrorTryingToConnect");
 				proxyException.AddSuggestionsForNetworkDown();
@@ -1096,7 +1101,7 @@ namespace Norrizo.Ralvivia.Communication
 				RoleSessionState oldState = RoleSessionState;
 				// Setting a disconnected state first makes the receive loop leave at its next
 				// check; the join waits at most three seconds.
-				RoleSessionState = RoleSessionState.Disconnected_NetworkIsUp;
+				RoleSessionState = RoleSessionState.Disconnected;
 
 				if (receiveThread != null)
 				{
@@ -1110,7 +1115,7 @@ namespace Norrizo.Ralvivia.Communication
 				// The server session is only released if it was connected with the network up;
 				// when the network is down, the role is neither disconnected nor removed from the
 				// parent.
-				if (oldState == RoleSessionState.Connected_NetworkIsUp)
+				if (oldState == RoleSessionState.Connected)
 				{
 					DsetaChannel.DisconnectRole(roleConnection);
 					parentAccessProxy.RemoveRole(this);

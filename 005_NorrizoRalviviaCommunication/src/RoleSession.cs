@@ -84,10 +84,10 @@ namespace Norrizo.Ralvivia.Communication
                 sessionState = value;
                 // Each of these four states stamps closedDate; assigning one of them again moves
                 // the stamp forward to the new time.
-                if (sessionState == RoleSessionState.Closed ||
-                    sessionState == RoleSessionState.Lost ||
+                if (sessionState == RoleSessionState.ServerDisconnected ||
+                    sessionState == RoleSessionState.Disconnected ||
                     sessionState == RoleSessionState.TimedOut ||
-                    sessionState == RoleSessionState.Stolen)
+                    sessionState == RoleSessionState.Overwritten)
                 {
                     closedDate = DateTime.Now;
                 }
@@ -139,9 +139,9 @@ namespace Norrizo.Ralvivia.Communication
         /// whenever IsClosed is true.
         /// </summary>
         public bool IsClosed { get { return (SessionState == RoleSessionState.TimedOut ||
-            SessionState == RoleSessionState.Stolen ||
-            SessionState == RoleSessionState.Lost ||
-            SessionState == RoleSessionState.Closed); } }
+            SessionState == RoleSessionState.Overwritten ||
+            SessionState == RoleSessionState.Disconnected ||
+            SessionState == RoleSessionState.ServerDisconnected); } }
 
         /// <summary>
         /// When the client asks for login the web site, this action is stored here
@@ -163,7 +163,7 @@ namespace Norrizo.Ralvivia.Communication
             //generate new guid for the session
             this.sessionId = Guid.NewGuid();
             //wait for the client to reset the last poll time
-            SessionState = RoleSessionState.Initialized;
+            SessionState = RoleSessionState.Connecting;
 
             // The timeout clock starts at construction, so a client that never polls still times
             // out after sessionTimeOut.
@@ -194,7 +194,7 @@ namespace Norrizo.Ralvivia.Communication
         public void EnqueueMessageToSend(ServerMessage message)
         {
             // In any other state the message is dropped without error and gets no id.
-            if (SessionState == RoleSessionState.Active || SessionState == RoleSessionState.ClosedPending)
+            if (SessionState == RoleSessionState.Connected || SessionState == RoleSessionState.StandBy)
             {
                 // Size is counted in node actions: all of an ActionsMessage's list, an
                 // AckMessage's list or 0 if it has none, and 0 for any other message type.
@@ -356,7 +356,7 @@ namespace Norrizo.Ralvivia.Communication
         {
             // Received messages are kept but not handed out unless the session is Active, so they
             // wait through other states such as Initialized.
-            if (SessionState == RoleSessionState.Active)
+            if (SessionState == RoleSessionState.Connected)
             {
                 using(new Lock(this.SessionsManager.MasterLock))
                 {
@@ -389,7 +389,7 @@ namespace Norrizo.Ralvivia.Communication
                 "';Parent='" + this.ParentAccessSession.Login +
                 "';State='" + SessionState;
 
-            if (SessionState == RoleSessionState.Stolen)
+            if (SessionState == RoleSessionState.Overwritten)
             {
                 rsSummary += "(stolen by " + StateDetails + ")";
             }
@@ -460,7 +460,7 @@ namespace Norrizo.Ralvivia.Communication
 
             switch (serializedArgs.Type)
             {
-                case LazyLoadingArgs.LazyLoadingArgsType.Parents:
+                case LazyLoadingArgs.LazyLoadingArgsType.ByNodes:
                     ComNodeGuid[] nodesToLoad = serializedArgs.comNodeGuids;
                     for(int i=0; i < nodesToLoad.Length; i++)
                     {
@@ -477,7 +477,7 @@ namespace Norrizo.Ralvivia.Communication
                         }
                     }
                     break;
-                case LazyLoadingArgs.LazyLoadingArgsType.AllOfKind:
+                case LazyLoadingArgs.LazyLoadingArgsType.ByKind:
                     foreach (ThreadSafeDictionary<Guid, FullComNode> messageNodes in this.serializedModifiedNodes.Values)
                     {
                         foreach (FullComNode fullComNode in messageNodes.Values)
@@ -490,7 +490,7 @@ namespace Norrizo.Ralvivia.Communication
                     }
                     break;
                 // The four child cases all match on the relation's KindCode alone.
-                case LazyLoadingArgs.LazyLoadingArgsType.Childrens:
+                case LazyLoadingArgs.LazyLoadingArgsType.ByRelation:
                     foreach (ThreadSafeDictionary<Guid, FullComNode> messageNodes in this.serializedModifiedNodes.Values)
                     {
                         foreach (FullComNode fullComNode in messageNodes.Values)
@@ -502,7 +502,7 @@ namespace Norrizo.Ralvivia.Communication
                         }
                     }
                     break;
-                case LazyLoadingArgs.LazyLoadingArgsType.ChildEquals:
+                case LazyLoadingArgs.LazyLoadingArgsType.ByKey:
                     foreach (ThreadSafeDictionary<Guid, FullComNode> messageNodes in this.serializedModifiedNodes.Values)
                     {
                         foreach (FullComNode fullComNode in messageNodes.Values)
@@ -514,7 +514,7 @@ namespace Norrizo.Ralvivia.Communication
                         }
                     }
                     break;
-                case LazyLoadingArgs.LazyLoadingArgsType.ChildContains:
+                case LazyLoadingArgs.LazyLoadingArgsType.ByUniqueInKind:
                     foreach (ThreadSafeDictionary<Guid, FullComNode> messageNodes in this.serializedModifiedNodes.Values)
                     {
                         foreach (FullComNode fullComNode in messageNodes.Values)
@@ -526,7 +526,7 @@ namespace Norrizo.Ralvivia.Communication
                         }
                     }
                     break;
-                case LazyLoadingArgs.LazyLoadingArgsType.ChildHas:
+                case LazyLoadingArgs.LazyLoadingArgsType.ByUniqueInParent:
                     foreach (ThreadSafeDictionary<Guid, FullComNode> messageNodes in this.serializedModifiedNodes.Values)
                     {
                         foreach (FullComNode fullComNode in messageNodes.Values)

@@ -229,11 +229,11 @@ namespace Norrizo.Ralvivia.Communication
             get
             {
                 // For SqlServerProxy the URI is a file path, so only the file name is shown.
-                if (Protocole == ProxyType.SqlServerProxy)
+                if (Protocole == ProxyType.File)
                 {
                     return Path.GetFileName(URI);
                 }
-                if (Protocole == ProxyType.ODBCProxy)
+                if (Protocole == ProxyType.Database)
                 {
                     if (!string.IsNullOrEmpty(URI))
                     {
@@ -308,7 +308,7 @@ namespace Norrizo.Ralvivia.Communication
                 val += "URI = " + URI + ";";
                 // NetTools.GetIPAddress is skipped for SqlServerProxy because that URI is a file
                 // path, not a host.
-                if (Protocole != ProxyType.SqlServerProxy)
+                if (Protocole != ProxyType.File)
                 {
                     val += "Server IP = " + NetTools.GetIPAddress(URI) + ";";
                 }

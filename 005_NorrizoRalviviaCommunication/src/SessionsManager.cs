@@ -126,7 +126,7 @@ namespace Norrizo.Ralvivia.Communication
         {
           // An id found in neither dictionary is reported as Finished. This is also the case for
           // invalidated sessions that have already been purged.
-          throw new InvalidRoleSessionException(sessionId, RoleSessionState.Finished);
+          throw new InvalidRoleSessionException(sessionId, RoleSessionState.Unknown);
         }
       }
     }
@@ -217,7 +217,7 @@ namespace Norrizo.Ralvivia.Communication
 
         foreach(RoleSession child in children)
         {
-          RemoveRoleSession(child.SessionID, RoleSessionState.RemovedNewSessionStolen, stealingUser);
+          RemoveRoleSession(child.SessionID, RoleSessionState.Overwritten, stealingUser);
         }
       }
     }
@@ -297,7 +297,7 @@ namespace Norrizo.Ralvivia.Communication
         }
         else
         {
-          throw new InvalidRoleSessionException(sessionId, RoleSessionState.Finished);
+          throw new InvalidRoleSessionException(sessionId, RoleSessionState.Unknown);
         }
       }
 
@@ -360,7 +360,7 @@ namespace Norrizo.Ralvivia.Communication
       // lock itself and changes roleSessions.
       foreach(RoleSession roleSession in this.getTimedOutRoleSessions())
       {
-        RemoveRoleSession(roleSession.SessionID, RoleSessionState.RemovedTimedOut, "");
+        RemoveRoleSession(roleSession.SessionID, RoleSessionState.TimedOut, "");
       }
 
       using(new Lock(this.MasterLock))
@@ -409,7 +409,7 @@ namespace Norrizo.Ralvivia.Communication
 
       foreach(RoleSession roleSession in connectedRolesSessions)
       {
-        connectedRolesNodes.Add(roleSession.RsRole.Node.Node_);
+        connectedRolesNodes.Add((HeapNode)roleSession.RsRole.Node.Node_);
       }
 
       return connectedRolesNodes;
@@ -423,7 +423,7 @@ namespace Norrizo.Ralvivia.Communication
       {
         foreach(RoleSession roleSession in roleSessions.Values)
         {
-          if(roleSession.SessionState == RoleSessionState.Initiated)
+          if(roleSession.SessionState == RoleSessionState.Connecting)
           {
             connectingRolesSessions.Add(roleSession);
           }
@@ -434,7 +434,7 @@ namespace Norrizo.Ralvivia.Communication
 
       foreach(RoleSession roleSession in connectingRolesSessions)
       {
-        connectingRolesNodes.Add(roleSession.RsRole.Node.Node_);
+        connectingRolesNodes.Add((HeapNode)roleSession.RsRole.Node.Node_);
       }
 
       return connectingRolesNodes;
@@ -452,7 +452,7 @@ namespace Norrizo.Ralvivia.Communication
       {
         foreach(RoleSession roleSession in roleSessions.Values)
         {
-          if(roleSession.SessionState == RoleSessionState.Connected || roleSession.SessionState == RoleSessionState.Initiated)
+          if(roleSession.SessionState == RoleSessionState.Connected || roleSession.SessionState == RoleSessionState.Connecting)
           {
             connectedRolesSessions.Add(roleSession);
           }
@@ -464,7 +464,7 @@ namespace Norrizo.Ralvivia.Communication
       HeapNode node;
       foreach(RoleSession roleSession in connectedRolesSessions)
       {
-        node = roleSession.RsRole.Node.Node_;
+        node = (HeapNode)roleSession.RsRole.Node.Node_;
 
         if(!connectedRolesSessionsByRole.ContainsKey(node))
         {
@@ -600,7 +600,7 @@ namespace Norrizo.Ralvivia.Communication
         {
           foreach(RoleSession roleSession in new List<RoleSession>(accessSession.ChildrenRoleSessions))
           {
-            if(roleSession.SessionState == RoleSessionState.Connected || roleSession.SessionState == RoleSessionState.Initiated)
+            if(roleSession.SessionState == RoleSessionState.Connected || roleSession.SessionState == RoleSessionState.Connecting)
             {
               sb.Append(roleSession.FullName + " [" + roleSession.ParentAccessSession.UserName + "]" + System.Environment.NewLine);
             }

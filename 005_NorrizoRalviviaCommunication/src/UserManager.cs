@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Common.NetTools;
+using static Norrizo.Tools.Common.NetTools;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.Data;

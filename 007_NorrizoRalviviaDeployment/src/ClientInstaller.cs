@@ -17,7 +17,7 @@ namespace Norrizo.Ralvivia.Deployment
 	/// stores them in a managed installer environnement.
 	/// </summary>
 	[RunInstaller(true)]
-	public class ClientInstaller : Installer
+	public class ClientInstaller : System.Configuration.Install.Installer
 	{
 		#region Constantes
 

@@ -20,7 +20,7 @@ namespace Norrizo.Ralvivia.Downloader
 
         public void ShowInMessageForm(Form frozenForm)
         {
-            MessageForm.Show(frozenForm, exceptionTitle, this.Message, MessageFormLevel.Critical);
+            MessageForm.Show(frozenForm, exceptionTitle, this.Message, MessageFormLevel.Error);
         }
 
         protected abstract string exceptionTitle { get; }

@@ -38,8 +38,8 @@ namespace Norrizo.Ralvivia.Downloader
 			ParentForm = parentForm;
 			IsStandaloneServiceUpdater = false;
 
-			this.updaterConfigFile = Path.Combine(dsetaClientFolderPath, Tools.Common.BranchInfo.ConfigFileName);
-			this.altUpdaterConfigFile = Path.Combine(altDsetaClientFolderPath, Tools.Common.BranchInfo.ConfigFileName);
+			this.updaterConfigFile = Path.Combine(dsetaClientFolderPath, BranchInfo.ConfigFileName);
+			this.altUpdaterConfigFile = Path.Combine(altDsetaClientFolderPath, BranchInfo.ConfigFileName);
 
 			content = new DsetaUpdaterSettings();
 			Load();
@@ -64,8 +64,8 @@ namespace Norrizo.Ralvivia.Downloader
 			ParentForm = parentForm;
 			IsStandaloneServiceUpdater = false;
 
-			this.updaterConfigFile = Path.Combine(dsetaClientFolderPath, Tools.Common.BranchInfo.ConfigFileName);
-			this.altUpdaterConfigFile = Path.Combine(altDsetaClientFolderPath, Tools.Common.BranchInfo.ConfigFileName);
+			this.updaterConfigFile = Path.Combine(dsetaClientFolderPath, BranchInfo.ConfigFileName);
+			this.altUpdaterConfigFile = Path.Combine(altDsetaClientFolderPath, BranchInfo.ConfigFileName);
 
 			this.content = new DsetaUpdaterSettings();
 			this.content.InstallationDirectory = installationDirectory;
@@ -86,8 +86,8 @@ namespace Norrizo.Ralvivia.Downloader
 		private DsetaUpdater(string installationDirectory)
 		{
 			IsStandaloneServiceUpdater = true;
-			this.updaterConfigFile = Path.Combine(dsetaClientFolderPath, Tools.Common.BranchInfo.ConfigFileName);
-			this.altUpdaterConfigFile = Path.Combine(altDsetaClientFolderPath, Tools.Common.BranchInfo.ConfigFileName);
+			this.updaterConfigFile = Path.Combine(dsetaClientFolderPath, BranchInfo.ConfigFileName);
+			this.altUpdaterConfigFile = Path.Combine(altDsetaClientFolderPath, BranchInfo.ConfigFileName);
 			Load();
 			this.content.InstallationDirectory = installationDirectory;
 		}
@@ -219,22 +219,22 @@ namespace Norrizo.Ralvivia.Downloader
 		#region DSeta Settings
 		public string DsetaClientManifestURL
 		{
-			get { return DsetaUpdaterSettings.CstDsetaClientManifestURL; }
+			get { return Properties.Settings.Default.DsetaClientManifestURL; }
 		}
 		
 		public IEncryptionKey Key
 		{
-			get { return (IEncryptionKey)DsetaUpdaterSettings.CstDsetaClientRsaKey; }
+			get { return new RSAKey(KeyModulus, KeyExponent); }
 		}
 		
 		public string KeyModulus
 		{
-			get { return DsetaUpdaterSettings.CstDsetaClientPublicKeyModulus; }
+			get { return Properties.Settings.Default.DefaultModulus; }
 		}
 			
 		public string KeyExponent
 		{
-			get { return DsetaUpdaterSettings.CstDsetaClientPublicKeyExponent; }
+			get { return Properties.Settings.Default.DefaultExponent; }
 		}
 		#endregion
 		
@@ -520,7 +520,7 @@ namespace Norrizo.Ralvivia.Downloader
 					List<string> dicosToDownload = this.getDictionariesToDownload(aServerManifest, updatingDictionariesDirectory, content.InstallationRuleSetVersion);
 					updateDictionaries(progressReporter, aServerManifest, dicosToDownload, updatingDictionariesDirectory);
 				}
-				if (updateIfNecessary(progressReporter, dsetaClientServiceInfo, aServerManifest, (IEncryptionKey)DsetaUpdaterSettings.CstDsetaClientRsaKey, forceGetLatestVersion))
+				if (updateIfNecessary(progressReporter, dsetaClientServiceInfo, aServerManifest, Key, forceGetLatestVersion))
 				{
 					Save();
 					return true;
@@ -667,7 +667,7 @@ namespace Norrizo.Ralvivia.Downloader
 				List<string> addonsThatHaveBadSettings = this.content.CheckSettings(out error);
 				if (addonsThatHaveBadSettings.Count > 0)
 				{
-					MessageForm.Show(this.ParentForm, "The configuration of '" + string.Join(", ", addonsThatHaveBadSettings.ToArray()) + "' is not valid", (addonsThatHaveBadSettings.Count > 1 ? "These services" : "This service") + " will be uninstalled", MessageFormLevel.INFO);
+					MessageForm.Show(this.ParentForm, "The configuration of '" + string.Join(", ", addonsThatHaveBadSettings.ToArray()) + "' is not valid", (addonsThatHaveBadSettings.Count > 1 ? "These services" : "This service") + " will be uninstalled", MessageFormLevel.Information);
 					foreach(string serviceName in addonsThatHaveBadSettings)
 					{
 						this.UninstallService( serviceName );

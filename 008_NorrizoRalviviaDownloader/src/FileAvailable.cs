@@ -1,5 +1,6 @@
 using System.Security.Cryptography;
 using System.IO;
+using Norrizo.Tools.Common;
 
 namespace Norrizo.Ralvivia.Downloader
 {

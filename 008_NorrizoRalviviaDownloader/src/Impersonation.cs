@@ -5,7 +5,7 @@ using System.Security;
 
 using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Tools.Common;
-using Starter = Norrizo.Ralvivia.Starter.Starter;
+using Starter = Norrizo.Ralvivia.Starter.StarterAdmin;
 
 namespace Norrizo.Ralvivia.Downloader
 {
@@ -71,7 +71,7 @@ namespace Norrizo.Ralvivia.Downloader
          IntPtr tokenHandle = new IntPtr(0);
          // Logs on with the interactive logon type against the domain "local". A zero return means
          // failure, and nothing is stored in that case.
-         int returnValue = Starter.LogonUser(userName, "local", password, (int)Logon32Type.Logon32LogonInteractive, (int)Logon32Provider.Logon32ProviderDefault, ref tokenHandle);
+         int returnValue = Starter.StarterAdmin.LogonUser(userName, "local", password, (int)Logon32Type.Logon32LogonInteractive, (int)Logon32Provider.Logon32ProviderDefault, ref tokenHandle);
          bool success = (returnValue != 0);
          if (success)
          {

@@ -7,9 +7,8 @@ using System.Diagnostics;
 
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.ClientControls;
-using Norrizo.Ralvivia.Gui;
 using Norrizo.Ralvivia.Data;
-using Starter = Norrizo.Ralvivia.Starter.Starter;
+using Starter = Norrizo.Ralvivia.Starter.StarterAdmin;
 
 namespace Norrizo.Ralvivia.Downloader
 {

@@ -151,7 +151,7 @@ namespace Norrizo.Ralvivia.Downloader
                 // at exactly 100.
                 percentageUpperBound = 100 * downloadCounter / versionsToDownload.Count;
                 PublishedDictionaryInfo publishedDictionaryInfo = availableDictionaries[versionToDownload];
-                publishedDictionaryInfo.Download("http://framework.updates.example/DsetaUpdater/V02/UpdatingDictionaries", targetDirectory, dsetaUpdater, new ProgressionArgs(progressReporter, percentageLowerBound, percentageUpperBound));
+                publishedDictionaryInfo.Download(Properties.Settings.Default.DsetaClientUpdatingDictionariesURL, targetDirectory, dsetaUpdater, new ProgressionArgs(progressReporter, percentageLowerBound, percentageUpperBound));
                 percentageLowerBound = percentageUpperBound;
                 downloadCounter++;
              }

@@ -167,7 +167,7 @@ namespace Norrizo.Ralvivia.Downloader
 
             if (manifest.IsCritical(content.LastCheckedVersion))
             {
-                MessageForm.Show(dsetaUpdater.ParentForm, "Version " + manifest.Version + " available", "The new published version 'v." + manifest.Version + "' of the "+GetServiceLabel()+" is critical." + Environment.NewLine + "As a result, it is going to be installed to assert the good behaviour of the application.", MessageFormLevel.Normal);
+                MessageForm.Show(dsetaUpdater.ParentForm, "Version " + manifest.Version + " available", "The new published version 'v." + manifest.Version + "' of the "+GetServiceLabel()+" is critical." + Environment.NewLine + "As a result, it is going to be installed to assert the good behaviour of the application.", MessageFormLevel.Information);
                 return true;
             }
 
@@ -184,14 +184,14 @@ namespace Norrizo.Ralvivia.Downloader
                                         );
 
                     //"si l'utilisateur clique sur oui, on continue la procédure de mise à jour
-                    var result = MessageForm.Show(dsetaUpdater.ParentForm, "New version v."+ manifest.Version, "A new version of the "+ GetServiceLabel() + " is available.", "Do you want to download and install it ?", null, null, MessageFormLevel.Normal, buttons);
+                    var result = MessageForm.Show(dsetaUpdater.ParentForm, "New version v."+ manifest.Version, "A new version of the "+ GetServiceLabel() + " is available.", "Do you want to download and install it ?", null, null, MessageFormLevel.Information, buttons);
 
-                    if (result == MessageFormDialogResult.Yes)
+                    if (result == MessageFormDialogResult.button1)
                     {
                         return true;
                     }
 
-                    if (result == MessageFormDialogResult.No)
+                    if (result == MessageFormDialogResult.button2)
                     {
                         content.LastCheckedVersion = manifest.Version;
                         dsetaUpdater.Save();
@@ -200,7 +200,7 @@ namespace Norrizo.Ralvivia.Downloader
                 }
                 else  
                 {
-                    MessageForm.Show(dsetaUpdater.ParentForm, "Version " + manifest.Version + " available", "A new version of the " + GetServiceLabel() + " is available" + Environment.NewLine + "and is going to be installed (AutoUpdate mode)", MessageFormLevel.Normal);
+                    MessageForm.Show(dsetaUpdater.ParentForm, "Version " + manifest.Version + " available", "A new version of the " + GetServiceLabel() + " is available" + Environment.NewLine + "and is going to be installed (AutoUpdate mode)", MessageFormLevel.Information);
                     return true;
                 }
             }

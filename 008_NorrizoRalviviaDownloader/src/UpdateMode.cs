@@ -6,6 +6,10 @@ namespace Norrizo.Ralvivia.Downloader {
         AUTO,
         NOTIFY,
         OFF,
-        DEFAULT
+        DEFAULT,
+        /// <summary>
+        /// Set by the client installer for the first update; handled as AUTO.
+        /// </summary>
+        Internet
     }
 }

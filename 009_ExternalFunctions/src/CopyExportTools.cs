@@ -5,7 +5,8 @@ using System.Globalization;
 using System.Collections;
 using System.IO;
 
-using Norrizo.Ralvivia.Data;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.RuleSetProcessor;

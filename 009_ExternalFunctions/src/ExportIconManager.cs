@@ -4,7 +4,6 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 using System.Drawing;
-using Norrizo.Ralvivia.Gui;
 using Norrizo.Ralvivia.Multithreading;
 
 namespace ExternalFunctions

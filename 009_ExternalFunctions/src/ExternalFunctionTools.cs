@@ -8,7 +8,8 @@ using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Data;
+using NodeSet = Norrizo.Ralvivia.Data.NodeSet;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Tools.Common;
 

@@ -6,7 +6,6 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
-using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
@@ -180,7 +179,7 @@ namespace ExternalFunctions
 		public enum InsertUpdateMode { Update, UpdateAll, Insert, InsertAll, Skip, SkipAll, Cancel, None }
 		public enum InsertUpdateChoice { Insert, Update, Skip, Cancel }
 		public enum CancelContinueMode { Cancel, CancelAlways, Continue, ContinueAlways, CancelAll, None }
-		public enum InsertUpdateAllMode { UpdateAll, InsertAll }
+		public enum InsertUpdateAllMode { UpdateAll, InsertAll, ExceptArchives }
 
 		#endregion //public enums
 
@@ -970,10 +969,10 @@ namespace ExternalFunctions
 			// The clipboard is split on the format id and the marker is put back on each part,
 			// since every table must start with it. Two blocks with the same table key are
 			// refused.
-			string[] storageTablesAsString = clipboardText.Split(new string[] { this.DsetaFormatId }, System.StringSplitOptions.RemoveEmptyEntries);
+			string[] storageTablesAsString = clipboardText.Split(new string[] { ExternalFunctionTools.DsetaFormatId }, System.StringSplitOptions.RemoveEmptyEntries);
 			for (int i = 0; i < storageTablesAsString.Length; i++)
 			{
-				storageTablesAsString[i] = this.DsetaFormatId + storageTablesAsString[i];
+				storageTablesAsString[i] = ExternalFunctionTools.DsetaFormatId + storageTablesAsString[i];
 				StorageTable st = this.createStorageTable(storageTablesAsString[i]);
 				string parentKey = st.GetTableKey();
 				if (!storageTables.ContainsKey(parentKey))
@@ -1435,7 +1434,9 @@ namespace ExternalFunctions
 				{
 					if (this.mode == Mode.ImportFromDaemon)
 					{
-						string nodeInfos = string.Format (Norrizo.Ralvivia.Internationalization.Properties.Resources.ExternalFunctionsNodeIgnoredNotInsertable, storageTable.ToString(this.writableNodeSet, lineNumber), this.guiWayExplorer.NodeLabelBaptizer.GetNodeLabel(this.wRole, node));
+						string nodeInfos;
+						using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(this.writableNodeSet.NodeSet))
+							nodeInfos = string.Format (Norrizo.Ralvivia.Internationalization.Properties.Resources.ExternalFunctionsNodeIgnoredNotInsertable, storageTable.ToString(this.writableNodeSet, lineNumber), this.guiWayExplorer.NodeLabelBaptizer.GetNodeLabel(this.wRole, node, null, transaction));
 						this.sendProgressReportWarning (nodeInfos);
 						return InsertUpdateChoice.Skip;
 					}
@@ -1525,7 +1526,7 @@ namespace ExternalFunctions
 					{
 						string errorPath = nodeToDuplicate.ToString();
 						if (guiWayExplorer != null && guiWayExplorer.NodeLabelBaptizer != null)
-							errorPath = guiWayExplorer.NodeLabelBaptizer.GetNodeLabel(this.wRole, nodeToDuplicate);
+							errorPath = guiWayExplorer.NodeLabelBaptizer.GetNodeLabel(this.wRole, nodeToDuplicate, null, transaction);
 						throw new Data.ApplicationErrorException("ExternalFunctionsCannotFindNewKey", storageTable.ToString(writableNodeSet, lineNumber), errorPath);
 					}
 				}
@@ -1544,7 +1545,7 @@ namespace ExternalFunctions
 					{
 						string errorPath = nodeToDuplicate.ToString();
 						if (guiWayExplorer != null && guiWayExplorer.NodeLabelBaptizer != null)
-							errorPath = guiWayExplorer.NodeLabelBaptizer.GetNodeLabel(this.wRole, nodeToDuplicate);
+							errorPath = guiWayExplorer.NodeLabelBaptizer.GetNodeLabel(this.wRole, nodeToDuplicate, null, transaction);
 						throw new Data.ApplicationErrorException("ExternalFunctionsCannotFindNewKey", errorPath);
 					}
 
@@ -1562,7 +1563,7 @@ namespace ExternalFunctions
 					{
 						string errorPath = nodeToDuplicate.ToString();
 						if (guiWayExplorer != null && guiWayExplorer.NodeLabelBaptizer != null)
-							errorPath = guiWayExplorer.NodeLabelBaptizer.GetNodeLabel(this.wRole, nodeToDuplicate);
+							errorPath = guiWayExplorer.NodeLabelBaptizer.GetNodeLabel(this.wRole, nodeToDuplicate, null, transaction);
 						throw new Data.ApplicationErrorException("ExternalFunctionsCannotFindNewKey", errorPath);
 					}
 
@@ -1604,7 +1605,7 @@ namespace ExternalFunctions
 					{
 						string errorPath = nodeToDuplicate.ToString();
 						if (guiWayExplorer != null && guiWayExplorer.NodeLabelBaptizer != null)
-							errorPath = guiWayExplorer.NodeLabelBaptizer.GetNodeLabel(this.wRole, nodeToDuplicate);
+							errorPath = guiWayExplorer.NodeLabelBaptizer.GetNodeLabel(this.wRole, nodeToDuplicate, null, transaction);
 						throw new Data.ApplicationErrorException("ExternalFunctionsCannotFindNewKey", errorPath);
 					}
 
@@ -1925,7 +1926,7 @@ namespace ExternalFunctions
 						}
 						// Each formula is applied to the one-to-one node that owns its property,
 						// and only if a graphic column has the same code.
-						foreach (Property property in parsedFormulas)
+						foreach (Property property in parsedFormulas.Keys)
 						{
 							if (property.Code(transaction) == columnCode)
 							{

@@ -6,8 +6,8 @@ using System.Globalization;
 
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.NodeSet;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
+using ApplicationErrorException = Norrizo.Ralvivia.Data.ApplicationErrorException;
 using Norrizo.Ralvivia.Multithreading;
 
 namespace ExternalFunctions

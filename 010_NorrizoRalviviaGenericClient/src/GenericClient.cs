@@ -173,14 +173,14 @@ namespace Norrizo.Ralvivia.GenericClient
             CultureInfo culture;
             if (!string.IsNullOrEmpty(languageArg))
             {
-                // Enum.Parse throws on a name that is not a Language member and is case sensitive;
+                // Enum.Parse throws on a name that is not a Language member (ENGLISH or English);
                 // this runs before Main's try block.
-                switch ((Language)Enum.Parse(typeof(Language), languageArg))
+                switch ((Language)Enum.Parse(typeof(Language), languageArg, true))
                 {
-                    case Language.ENGLISH:
+                    case Language.English:
                         culture = defaultCulture;
                         break;
-                    case Language.FRENCH:
+                    case Language.French:
                         culture = CultureInfo.CreateSpecificCulture("fr-FR");
                         culture.DateTimeFormat.ShortDatePattern = "dd'-'MM'-'yyyy";
                         culture.DateTimeFormat.LongTimePattern = "HH':'mm':'ss'.'fff";

@@ -16,7 +16,7 @@ namespace Norrizo.Ralvivia.GenericClient
     {
         const string cstConfigArgument = "-Config";
 
-        RalviviaUpdater ralviviaUpdater;
+        DsetaUpdater ralviviaUpdater;
         SplashScreen splashScreen;
 
         public Updater(bool showConfigForm, SplashScreen splashScreen)
@@ -26,14 +26,14 @@ namespace Norrizo.Ralvivia.GenericClient
             {
                 // If the settings file is missing, the root is the parent of this assembly's
                 // directory and the version is this assembly's version.
-                ralviviaUpdater = new RalviviaUpdater(splashScreen);
+                ralviviaUpdater = new DsetaUpdater(splashScreen);
             }
             catch (FileNotFoundException)
             {
                 Assembly executingAssembly = Assembly.GetAssembly(typeof(Updater));
                 string rootDir = Directory.GetParent(Path.GetDirectoryName(executingAssembly.Location)).FullName;
                 string clientVersion = executingAssembly.GetName().Version.ToString();
-                ralviviaUpdater = new RalviviaUpdater(splashScreen, rootDir, clientVersion);
+                ralviviaUpdater = new DsetaUpdater(splashScreen, rootDir, clientVersion);
             }
 
             // Show the configuration form when requested or when the updater configuration is invalid.
@@ -47,7 +47,7 @@ namespace Norrizo.Ralvivia.GenericClient
         {
             // This uses the startup path and the main form's version, unlike the fallback in the
             // constructor. If saving fails, the application is asked to exit.
-            ralviviaUpdater = new RalviviaUpdater(splashScreen, Application.StartupPath, MainWindowForm.AssemblyVersion);
+            ralviviaUpdater = new DsetaUpdater(splashScreen, Application.StartupPath, MainWindowForm.AssemblyVersion);
             try
             {
                 ralviviaUpdater.Save();

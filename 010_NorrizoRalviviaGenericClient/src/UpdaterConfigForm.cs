@@ -7,7 +7,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Common.NetTools;
+using static Norrizo.Tools.Common.NetTools;
 using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.Downloader;
 using Norrizo.Ralvivia.Internationalization;
@@ -457,7 +457,7 @@ namespace Norrizo.Ralvivia.GenericClient
 						, true
 						, true
 						, true
-						, ConfirmOnExit.DEFAULT_MESSAGE
+						, ConfirmOnExit.Never
 				   );
 				form.ShowDialog(this);
 				// The lists are rebuilt after the busy dialog closes, so newly downloaded versions
@@ -609,7 +609,7 @@ namespace Norrizo.Ralvivia.GenericClient
 				}
 				else
 				{
-					MessageForm.Show(this, Internationalization.Properties.Resources.UpdaterInvalidConfig, dsetaUpdater.Error, MessageFormLevel.WARNING);
+					MessageForm.Show(this, Internationalization.Properties.Resources.UpdaterInvalidConfig, dsetaUpdater.Error, MessageFormLevel.Warning);
 				}
 			}
 			catch (Exception ex)
@@ -667,8 +667,8 @@ namespace Norrizo.Ralvivia.GenericClient
 
 		private bool askForConfirmation(string confirmationMessage)
 		{
-			MessageFormDialogResult dlgResult = MessageForm.Show(this, "Confirmation", confirmationMessage, null, MessageFormLevel.WARNING, MessageFormButtons.OK_CANCEL);
-			return dlgResult == MessageFormDialogResult.OK;
+			MessageFormDialogResult dlgResult = MessageForm.Show(this, "Confirmation", confirmationMessage, null, MessageFormLevel.Warning, MessageFormButtons.OKCancel);
+			return dlgResult == MessageFormDialogResult.Ok;
 		}
 
 		private void forceGetLatestVersion()
@@ -708,8 +708,8 @@ namespace Norrizo.Ralvivia.GenericClient
 									message = string.Format(Internationalization.Properties.Resources.UpdaterInvalidateMessage, Environment.NewLine),
 									question = Internationalization.Properties.Resources.UpdaterInvalidateQuestion;
 
-			MessageFormDialogResult dlgResult = MessageForm.Show(this, title, message, question, MessageFormLevel.INFO, MessageFormButtons.YES_NO);
-			return dlgResult == MessageFormDialogResult.YES;
+			MessageFormDialogResult dlgResult = MessageForm.Show(this, title, message, question, MessageFormLevel.Information, MessageFormButtons.YesNo);
+			return dlgResult == MessageFormDialogResult.Yes;
 		}
 
 		#region Code généré par le Concepteur Windows Form

@@ -93,7 +93,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             {
                 // Any failure ends the pass with one Critic message. Edges processed before it
                 // keep their changes.
-                result.Add(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Critic, e.Message));
+                result.Add(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Critical, e.Message));
             }
 			return result;
 		}

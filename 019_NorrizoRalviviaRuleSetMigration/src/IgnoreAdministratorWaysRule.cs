@@ -1,6 +1,5 @@
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.RuleSetManager;
 
 using System.Collections.Generic;
 

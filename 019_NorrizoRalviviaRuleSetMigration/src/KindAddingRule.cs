@@ -1,6 +1,5 @@
 using System;
 using Norrizo.Ralvivia.Data;
-using ClientControls;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Internationalization;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Norrizo.Ralvivia.Data;
-using ClientControls;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Internationalization;

@@ -14,6 +14,7 @@ using Norrizo.Ralvivia.RuleSetMigration.Properties;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 using System.Reflection;
+using Settings = Norrizo.Ralvivia.RuleSetMigration.Properties.Settings;
 
 #endregion
 
@@ -74,8 +75,8 @@ namespace Norrizo.Ralvivia.RuleSetMigration
         /// saved to.
         /// </summary>
         NodeSetChooserForm sourceNodeSetChooserForm = new NodeSetChooserForm(LoadSaveMode.Load);
-        NodeSetChooserForm structureNodeSetChooserForm = new NodeSetChooserForm(LoadSaveMode.LoadAndSave);
-        NodeSetChooserForm targetNodeSetChooserForm = new NodeSetChooserForm(LoadSaveMode.LoadAndSave);        
+        NodeSetChooserForm structureNodeSetChooserForm = new NodeSetChooserForm(LoadSaveMode.Both);
+        NodeSetChooserForm targetNodeSetChooserForm = new NodeSetChooserForm(LoadSaveMode.Both);        
 
         #endregion
         
@@ -138,10 +139,10 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                         return;
                     }
 
-                    NodeSetHandler sourceNodeSetHandler = new NodeSetHandler(this, NodeSetSource.File, uri);
+                    NodeSetHandler sourceNodeSetHandler = new NodeSetHandler(this, NodeSetSource.XML, uri);
                     NodeSet sourceNodeSet = sourceNodeSetHandler.LoadNodeSet("empty");
 
-                    MinorUpdaterForm minorUpdaterForm = new MinorUpdaterForm(sourceNodeSet, null, NodeSetSource.File, null, null, null, NodeSetSource.File, null, null, null, true, Settings.Default.UpdatingDictionariesFolder, null, false, null);
+                    MinorUpdaterForm minorUpdaterForm = new MinorUpdaterForm(sourceNodeSet, null, NodeSetSource.XML, null, null, null, NodeSetSource.XML, null, null, null, true, Settings.Default.UpdatingDictionariesFolder, null, false, null);
                     // The handler is attached before ShowDialog so the user can review the
                     // dictionary as soon as the updater builds it.
                     minorUpdaterForm.DictionaryBuilt += minorUpdaterForm_DictionaryBuilt;
@@ -289,7 +290,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 // The dictionary path is passed even when the checkbox is off. The negated
                 // checkbox tells the updater whether to build a dictionary instead of using that
                 // one.
-                MinorUpdaterForm minorUpdaterForm = new MinorUpdaterForm(sourceNodeSet, null, NodeSetSource.File, null,
+                MinorUpdaterForm minorUpdaterForm = new MinorUpdaterForm(sourceNodeSet, null, NodeSetSource.XML, null,
                 targetNodeSet, targetNodeSetChooserForm.URI, targetNodeSetChooserForm.Source, saveTargetFileLock,
                 textBoxAppliDictionary.Text, null, !checkBoxAppliDictionary.Checked, null, null, false, null);
                 minorUpdaterForm.DictionaryBuilt += minorUpdaterForm_DictionaryBuilt;
@@ -445,7 +446,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     FileLock sourceNodeSetAsFileLock = null;
                     // Only file sources are locked. The lock is taken before loading so the file
                     // stays held for the whole migration.
-                    if (sourceNodeSetChooserForm.Source == NodeSetSource.File)
+                    if (sourceNodeSetChooserForm.Source == NodeSetSource.XML)
                     {
                         sourceNodeSetAsFileLock = new FileLock(sourceNodeSetChooserForm.URI);
                     }
@@ -456,7 +457,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     if (checkBoxUseTargetNodeSet.Checked)
                     {
                         targetNodeSet = targetNodeSetChooserForm.LoadNodeSet(Resources.TargetNodeSetName);
-                        if (targetNodeSetChooserForm.Source == NodeSetSource.File)
+                        if (targetNodeSetChooserForm.Source == NodeSetSource.XML)
                         {
                             targetNodeSetAsFileLock = new FileLock(targetNodeSetChooserForm.URI);
                         }

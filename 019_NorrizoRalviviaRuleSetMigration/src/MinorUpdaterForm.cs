@@ -7,6 +7,7 @@ using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.RuleSetMigration
 {
@@ -39,7 +40,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
       (NodeSet sourceNodeSet, string sourceNodeSetURI, NodeSetSource sourceNodeSetSource, FileLock sourceFileLock,
       string dictionaryFile, List<UpdatingRulesDictionary> dictionaries, bool buildDictionary,
       string neededEmptyNodeSetsFilesFolder)
-      : this(sourceNodeSet, sourceNodeSetURI, sourceNodeSetSource, sourceFileLock, null, null, NodeSetSource.File, null,
+      : this(sourceNodeSet, sourceNodeSetURI, sourceNodeSetSource, sourceFileLock, null, null, NodeSetSource.XML, null,
       dictionaryFile, dictionaries, buildDictionary, null, neededEmptyNodeSetsFilesFolder, true, Path.GetTempPath())
     {
     }
@@ -222,7 +223,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             currentParentNode = currentParentNode.Parent;
           }
           break;
-        case ProgressionInformationsEventArgs.Level.Info:
+        case ProgressionInformationsEventArgs.Level.Information:
           node.ImageKey = "Info";
           node.SelectedImageKey = "Info";
           break;
@@ -230,7 +231,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
           node.ImageKey = "Warning";
           node.SelectedImageKey = "Warning";
           break;
-        case ProgressionInformationsEventArgs.Level.DsetaError:
+        case ProgressionInformationsEventArgs.Level.Error:
           node.ImageKey = "DsetaError";
           node.SelectedImageKey = "DsetaError";
           break;
@@ -255,7 +256,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
           currentParentNode = node;
         }
       }
-      if (e.MessageLevel == ProgressionInformationsEventArgs.Level.DsetaError
+      if (e.MessageLevel == ProgressionInformationsEventArgs.Level.Error
           || e.MessageLevel == ProgressionInformationsEventArgs.Level.CodeError)
       {
         // Errors are scrolled into view and their ancestors expanded, so they are not hidden
@@ -354,7 +355,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
       {
         // A separate target file takes priority. Otherwise the migrated result replaces the source
         // file.
-        if (targetNodeSetURI != null && targetNodeSetSource == NodeSetSource.File)
+        if (targetNodeSetURI != null && targetNodeSetSource == NodeSetSource.XML)
         {
           try
           {
@@ -378,7 +379,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
             // Save
             Norrizo.Ralvivia.ClientControls.NodeSetHandler nodeSetHandler =
-              new Dseta.ClientControls.NodeSetHandler(this, targetNodeSetSource, targetNodeSetURI);
+              new Norrizo.Ralvivia.ClientControls.NodeSetHandler(this, targetNodeSetSource, targetNodeSetURI);
             // Saves the updater's result, which can differ from the field if the updater changed
             // it after updatingDone ran.
             nodeSetHandler.SaveNodeSet(nodeSetUpdater.TargetNodeSet, "target", targetFileLock);
@@ -389,7 +390,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             Norrizo.Ralvivia.ClientControls.MessageForm.Show(this, "Error while saving migrated nodeSet", exception);
           }
         }
-        else if (sourceNodeSetURI != null && sourceNodeSetSource == NodeSetSource.File)
+        else if (sourceNodeSetURI != null && sourceNodeSetSource == NodeSetSource.XML)
         {
           try
           {
@@ -410,7 +411,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
             // Save
             Norrizo.Ralvivia.ClientControls.NodeSetHandler nodeSetHandler =
-              new Dseta.ClientControls.NodeSetHandler(this, sourceNodeSetSource, sourceNodeSetURI);
+              new Norrizo.Ralvivia.ClientControls.NodeSetHandler(this, sourceNodeSetSource, sourceNodeSetURI);
             nodeSetHandler.SaveNodeSet(nodeSetUpdater.TargetNodeSet, "source", sourceFileLock);
           }
           catch (Exception exception)

@@ -1,8 +1,5 @@
-using Norrizo.Ralvivia.Consistency;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.RuleSetGeneration;
-using Norrizo.Ralvivia.RuleSetManager;
 using Norrizo.Tools.Common;
 using System.Collections.Generic;
 

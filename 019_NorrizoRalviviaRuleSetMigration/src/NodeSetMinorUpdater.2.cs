@@ -5,14 +5,11 @@ using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Internationalization.Tools;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.NodeSetChecker;
-using Norrizo.Ralvivia.NodeSetData;
 using Norrizo.Ralvivia.NodeSetWriter;
-using Norrizo.Ralvivia.RuleSetConstraints;
+using ConstraintsGraph = Norrizo.Ralvivia.RuleSetConstraints.ConstraintsGraph;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Norrizo.Ralvivia.RuleSetMigration
 {
@@ -45,7 +42,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationCheckingConstraintsAndStructureSourceNodeSet);
+					currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationCheckingConstraintsAndStructureSourceNodeSet);
 
 				// The source transaction stays open for the whole step and is disposed in the
 				// finally block.
@@ -71,11 +68,11 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationGettingEmptyNodeSet);
+					currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationGettingEmptyNodeSet);
 
 				// Without a dictionary, an empty target version is passed.
 				targetNodeSet = RuleSetTools.GetEmptyNodeSet(Dictionary != null ? Dictionary.TargetVersion : "", neededEmptyNodeSetsFilesFolder, lastUpdate, this);
-				targetNodeSet.ConstraintsMode = ConstraintsMode.AutomaticWayCheck;
+				targetNodeSet.ConstraintsMode = ConstraintsMode.Full;
 
 				// migration is not a part of a project, only reconstruction via imports operations are made
 				writableTargetNodeSet = new WritableNodeSet.WritableNodeSet(new LocalWriter(targetNodeSet));
@@ -89,7 +86,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Information,
-						currentOperation + ".1/" + operationsCount + " : " + string.Format(Dseta.Internationalization.Properties.Resources.MigrationSavingEmptyNodeSet, builtFilesFolder));
+						currentOperation + ".1/" + operationsCount + " : " + string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationSavingEmptyNodeSet, builtFilesFolder));
 
 					// The empty node set is saved only when a built-files folder was given.
 					ComNodeSet.Save(targetNodeSet, builtFilesFolder + "\\2011-02-07.0.emptyNodeSet.gz");
@@ -109,7 +106,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationCheckingConstraintsAndStructureTargetNodeSet);
+					currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationCheckingConstraintsAndStructureTargetNodeSet);
 
 				NodeSetChecker.NodeSetChecker targetNodeSetChecker;
 
@@ -152,7 +149,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 					{
 						sendProgressionInformations(
 							ProgressionInformationsEventArgs.Level.Information,
-							currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationBuildingDictionary);
+							currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationBuildingDictionary);
 
 						dictionary = new UpdatingRulesDictionary(sourceNodeSet, targetNodeSet, sourceTransaction, targetTransaction);
 
@@ -171,7 +168,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 						{
 							sendProgressionInformations(
 								ProgressionInformationsEventArgs.Level.Information,
-								currentOperation + "/" + operationsCount + " : " + string.Format(Dseta.Internationalization.Properties.Resources.MigrationGettingDictionaryFromFile, dictionaryFile));
+								currentOperation + "/" + operationsCount + " : " + string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationGettingDictionaryFromFile, dictionaryFile));
 
 							dictionary = UpdatingRulesDictionary.Load(dictionaryFile);
 							dictionary.SetNodeSets(sourceNodeSet, targetNodeSet, sourceTransaction, targetTransaction);
@@ -182,7 +179,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 							sendProgressionInformations(
 								ProgressionInformationsEventArgs.Level.Information,
-								currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationGettingDefaultDictionary);
+								currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationGettingDefaultDictionary);
 
 							dictionary = new UpdatingRulesDictionary(sourceNodeSet, targetNodeSet, sourceTransaction, targetTransaction);
 
@@ -197,25 +194,25 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 				{
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Information,
-						currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationGettingExistingDictionary);
+						currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationGettingExistingDictionary);
 
 					dictionary.SetNodeSets(sourceNodeSet, targetNodeSet, sourceTransaction, targetTransaction);
 				}
 
 				// Listeners are notified whichever way the dictionary was obtained.
-				if (dictionaryCreated != null)
+				if (DictionaryBuilt != null)
 				{
-					dictionaryCreated(this, dictionary);
+					DictionaryBuilt(this, dictionary);
 				}
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Result,
-					string.Format(Dseta.Internationalization.Properties.Resources.MigrationDictionarySummary, dictionary.SourceVersion, dictionary.TargetVersion, dictionary.Rules.Count));
+					string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationDictionarySummary, dictionary.SourceVersion, dictionary.TargetVersion, dictionary.Rules.Count));
 				foreach (UpdatingRule rule in dictionary.Rules)
 				{
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Result,
-						string.Format(Dseta.Internationalization.Properties.Resources.MigrationRuleSummary, rule.ToString()));
+						string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationRuleSummary, rule.ToString()));
 				}
 
 				// Only a dictionary built in this run is saved.
@@ -226,7 +223,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Information,
-						currentOperation + ".1/" + operationsCount + " : " + string.Format(Dseta.Internationalization.Properties.Resources.MigrationSavingDictionary, builtFilesFolder));
+						currentOperation + ".1/" + operationsCount + " : " + string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationSavingDictionary, builtFilesFolder));
 
 					dictionary.Save(builtFilesFolder + "\\" + dictionary.GetFilename());
 
@@ -248,7 +245,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationInitCustomRules);
+					currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationInitCustomRules);
 
 				foreach (CustomRule rule in dictionary.GetCustomRules())
 				{
@@ -258,7 +255,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Result,
-						string.Format(Dseta.Internationalization.Properties.Resources.MigrationInitOfOneRuleDone, rule));
+						string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationInitOfOneRuleDone, rule));
 
 					currentStepProgress++;
 				}
@@ -273,7 +270,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationImportingKinds);
+					currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingKinds);
 
 				// get all DsetaClasses from application
 				List<HeapNode> applicationDslClassesNodes = NodeSetChecker.NodeSetChecker.GetDsetaClassesByFilter(sourceNodeSet,
@@ -290,14 +287,14 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + ".1/" + operationsCount + " : " + string.Format(Dseta.Internationalization.Properties.Resources.MigrationImportingApplicationKinds, applicationHeapNodes.Count));
+					currentOperation + ".1/" + operationsCount + " : " + string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingApplicationKinds, applicationHeapNodes.Count));
 
 				currentStepSize = applicationHeapNodes.Count;
 				currentStepProgress = 0;
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					Dseta.Internationalization.Properties.Resources.MigrationImportingApplicationKindsBasics);
+					Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingApplicationKindsBasics);
 
 				List<Kind> importedKindsToScanProperties = new List<Kind>();
 				int applicationKindsCountBeforeidsPass = 0;
@@ -336,7 +333,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 							sendProgressionInformations(
 								ProgressionInformationsEventArgs.Level.Result,
-								string.Format(Dseta.Internationalization.Properties.Resources.MigrationImportedKind, targetKind.GetCode(sourceTransaction)));
+								string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportedKind, targetKind.GetCode(sourceTransaction)));
 
 							importedKindsToScanProperties.Add(sourceKind);
 
@@ -358,7 +355,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 				{
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Error,
-						string.Format(Dseta.Internationalization.Properties.Resources.MigrationImportKindFailed, heapNode.GetContributor(sourceTransaction).ToString(sourceTransaction)));
+						string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportKindFailed, heapNode.GetContributor(sourceTransaction).ToString(sourceTransaction)));
 				}
 
 				sendProgressionInformations(ProgressionInformationsEventArgs.Level.Separator);
@@ -370,7 +367,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					Dseta.Internationalization.Properties.Resources.MigrationImportingApplicationKindsProperties);
+					Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingApplicationKindsProperties);
 
 				foreach (Kind sourceKind in importedKindsToScanProperties)
 				{
@@ -383,14 +380,14 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Result,
-						string.Format(Dseta.Internationalization.Properties.Resources.MigrationApplicationKindPropertiesImported, sourceKind.GetCode(targetTransaction)));
+						string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationApplicationKindPropertiesImported, sourceKind.GetCode(targetTransaction)));
 				}
 
 				sendProgressionInformations(ProgressionInformationsEventArgs.Level.Separator);
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Result,
-					string.Format(Dseta.Internationalization.Properties.Resources.MigrationImportedKindsCount, importedKindsToScanProperties.Count));
+					string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportedKindsCount, importedKindsToScanProperties.Count));
 
 				sendProgressionInformations(ProgressionInformationsEventArgs.Level.Separator);
 
@@ -400,7 +397,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + ".2/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationImportingApplicationContributorKinds);
+					currentOperation + ".2/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingApplicationContributorKinds);
 
 				Kind dsetaClassFilter = sourceNodeSet.FindKind("DsetaClassFilter", sourceTransaction);
 				List<HeapNode> applicationDslClassesNodes2 = NodeSetChecker.NodeSetChecker.GetDsetaClassesByFilter(sourceNodeSet,
@@ -440,7 +437,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationApplyingIgnoreNodesRules);
+					currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationApplyingIgnoreNodesRules);
 
 				// count source node without ignore rule good and bad negated filter
 				int sourceNodesCountBeforeIgnoreRules = getNodesCount(sourceNodeSet, sourceTransaction);
@@ -469,7 +466,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 					}
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Result,
-						string.Format(Dseta.Internationalization.Properties.Resources.MigrationIgnoreNodesRuleApplied, ignoreRule, nodesToIgnore.Count));
+						string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationIgnoreNodesRuleApplied, ignoreRule, nodesToIgnore.Count));
 
 					currentStepProgress++;
 				}
@@ -480,7 +477,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Result,
-					string.Format(Dseta.Internationalization.Properties.Resources.MigrationIgnoredNodesSummary, ignoredNodes.Count, sourceNodesCountBeforeIgnoreRules, sourceNodesCountBeforeIgnoreRules - ignoredNodes.Count));
+					string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationIgnoredNodesSummary, ignoredNodes.Count, sourceNodesCountBeforeIgnoreRules, sourceNodesCountBeforeIgnoreRules - ignoredNodes.Count));
 
 				sendProgressionInformations(ProgressionInformationsEventArgs.Level.Separator);
 
@@ -499,7 +496,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 				// ways path cannot be respected, this should not prevent from updating.
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationAddedHeapsOrMandatoryOnliesTitle);
+					currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationAddedHeapsOrMandatoryOnliesTitle);
 
 				// This count is kept so the summary can report how many nodes the added-kind rule
 				// ignored on top of the ignore rules.
@@ -526,14 +523,14 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 						addedKindsParentsToAddChild[kind] = allParents;
 						sendProgressionInformations(
 							ProgressionInformationsEventArgs.Level.Result,
-							string.Format(Dseta.Internationalization.Properties.Resources.MigrationAddedHeapOrMandatoryOnlyAutomatic, kind.GetCode(targetTransaction), UpdatingRulesDictionary.KindsToString(allParents, targetTransaction)));
+							string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationAddedHeapOrMandatoryOnlyAutomatic, kind.GetCode(targetTransaction), UpdatingRulesDictionary.KindsToString(allParents, targetTransaction)));
 					}
 					else
 					{
 						notModifiableKinds.AddRange(allParents);
 						sendProgressionInformations(
 							ProgressionInformationsEventArgs.Level.Warning,
-							string.Format(Dseta.Internationalization.Properties.Resources.MigrationAddedHeapOrMandatoryOnlyNotAutomatic, kind.GetCode(targetTransaction), UpdatingRulesDictionary.KindsToString(allParents, targetTransaction)));
+							string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationAddedHeapOrMandatoryOnlyNotAutomatic, kind.GetCode(targetTransaction), UpdatingRulesDictionary.KindsToString(allParents, targetTransaction)));
 					}
 				}
 
@@ -559,7 +556,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Result,
-					string.Format(Dseta.Internationalization.Properties.Resources.MigrationAddedHeapsOrMandatoryOnliesSummary, ignoredNodes.Count - ignoredNodesCountBeforeUntouchable, ignoredNodesCountBeforeUntouchable, ignoredNodes.Count));
+					string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationAddedHeapsOrMandatoryOnliesSummary, ignoredNodes.Count - ignoredNodesCountBeforeUntouchable, ignoredNodesCountBeforeUntouchable, ignoredNodes.Count));
 
 				sendProgressionInformations(ProgressionInformationsEventArgs.Level.Separator);
 
@@ -573,7 +570,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + "/" + operationsCount + " : " + string.Format(Dseta.Internationalization.Properties.Resources.MigrationImportingNodes, sourceNodesAttached.Count));
+					currentOperation + "/" + operationsCount + " : " + string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingNodes, sourceNodesAttached.Count));
 
 				// remove nodes correctly deleted but still referenced as contributor of Heap
 				// we must remove also their parent contributor and their parent contributor's linked nodes
@@ -605,7 +602,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 				{
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Result,
-						string.Format(Dseta.Internationalization.Properties.Resources.MigrationImportingNodes, sourceNodesAttached.Count));
+						string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingNodes, sourceNodesAttached.Count));
 				}
 
 				// The step size is taken after the removals, so progress is measured against the
@@ -615,7 +612,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + ".1/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationImportingNodesKeysAndFields);
+					currentOperation + ".1/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingNodesKeysAndFields);
 
 				// node keys and fields
 				Dictionary<Node, Node> targetAddedReferedNodes = new Dictionary<Node, Node>();
@@ -787,7 +784,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Result,
-					string.Format(Dseta.Internationalization.Properties.Resources.MigrationImportedNodesSummary, targetAddedReferedNodes.Count, currentStepSize, targetRefusedNodes.Count, sourceInitialNodesImportErrorsCount));
+					string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportedNodesSummary, targetAddedReferedNodes.Count, currentStepSize, targetRefusedNodes.Count, sourceInitialNodesImportErrorsCount));
 
 				// node states
 				currentStepSize = targetAddedReferedNodes.Count;
@@ -795,7 +792,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + ".2/" + operationsCount + " : " + string.Format(Dseta.Internationalization.Properties.Resources.MigrationImportingNodesStates, targetAddedReferedNodes.Count));
+					currentOperation + ".2/" + operationsCount + " : " + string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingNodesStates, targetAddedReferedNodes.Count));
 
 				foreach (Node targetNode in targetAddedReferedNodes.Keys)
 				{
@@ -826,7 +823,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + ".3/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationImportingRootFields);
+					currentOperation + ".3/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingRootFields);
 
 				((TreeNode) targetNodeSet.Root).SetValue(
 										((TreeKind) targetNodeSet.RootKind).Fields["ServiceName", targetTransaction],
@@ -860,7 +857,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + ".4/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationImportingRSAKey);
+					currentOperation + ".4/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingRSAKey);
 
 				if (sourceNodeSet.ContainsKind("RsaPublicKey", sourceTransaction))
 				{
@@ -915,7 +912,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + ".4/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationImportingAddOnManagerProperties);
+					currentOperation + ".4/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingAddOnManagerProperties);
 
 				OnlyKind onlyAddOnManagerSourceKind = (OnlyKind)sourceNodeSet.FindKind("AddOnManager", sourceTransaction);
 				OnlyNode onlyAddOnManagerRootSourceNode = ((TreeNode)sourceNodeSet.Root).Child(onlyAddOnManagerSourceKind.GetParentRelation(sourceTransaction), sourceTransaction);
@@ -944,7 +941,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + ".4/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationImportingAdministratorProperties);
+					currentOperation + ".4/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingAdministratorProperties);
 
 				TreeKind accessSourceKind = (TreeKind)sourceNodeSet.FindKind("Access", sourceTransaction);
 				// The administrator access node is looked up by its key under the root. Its fields
@@ -973,7 +970,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationFinalizeCustomRules);
+					currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationFinalizeCustomRules);
 
 				foreach (CustomRule rule in dictionary.GetCustomRules())
 				{
@@ -983,7 +980,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Result,
-						string.Format(Dseta.Internationalization.Properties.Resources.MigrationFinalizeOfOneRuleDone, rule));
+						string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationFinalizeOfOneRuleDone, rule));
 
 					currentStepProgress++;
 				}
@@ -1004,18 +1001,18 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 				{
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Information,
-						currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationFinalChecking);
+						currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationFinalChecking);
 				}
 				else
 				{
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Information,
-						currentOperation + "/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationIntermediateChecking);
+						currentOperation + "/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationIntermediateChecking);
 				}
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + ".1/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationCheckingConstraintsAndStructureTargetNodeSet);
+					currentOperation + ".1/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationCheckingConstraintsAndStructureTargetNodeSet);
 
 				// because of add Way rules, we have to refresh the kind cache
 				targetTransaction.CheckConstraints();
@@ -1031,7 +1028,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + ".2/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationFixTargetNodeSet);
+					currentOperation + ".2/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationFixTargetNodeSet);
 
 				NodeSetFixer nodeSetFixer = new NodeSetFixer(targetNodeSet, targetTransaction);
 				nodeSetFixer.ProgressionInformationsArrived += nodeSetCheckerAndFixer_ProgressionInformationsArrived;
@@ -1045,7 +1042,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				sendProgressionInformations(
 					ProgressionInformationsEventArgs.Level.Information,
-					currentOperation + ".3/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationCheckingConstraintsAndStructureTargetNodeSetAfterFix);
+					currentOperation + ".3/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationCheckingConstraintsAndStructureTargetNodeSetAfterFix);
 
 				// Constraints are refreshed and the structure is checked again, so problems left
 				// by the fixer are reported.
@@ -1063,7 +1060,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 				{
 					sendProgressionInformations(
 						ProgressionInformationsEventArgs.Level.Information,
-						currentOperation + ".4/" + operationsCount + " : " + Dseta.Internationalization.Properties.Resources.MigrationBuildConstraintsGraphAndCommit);
+						currentOperation + ".4/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationBuildConstraintsGraphAndCommit);
 
 					ConstraintsGraph cst = new ConstraintsGraph(writableTargetNodeSet, targetTransaction);
 					cst.ApplyOnNodeSet(targetTransaction);

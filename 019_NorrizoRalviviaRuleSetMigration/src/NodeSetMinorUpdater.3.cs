@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Tools.Common;
+using TreeNode = Norrizo.Ralvivia.Data.TreeNode;
 
 namespace Norrizo.Ralvivia.RuleSetMigration
 {

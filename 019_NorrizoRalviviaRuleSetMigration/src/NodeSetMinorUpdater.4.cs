@@ -9,9 +9,7 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.NodeSetChecker;
 using Norrizo.Ralvivia.NodeSetWriter;
-using Norrizo.Ralvivia.NodeSet;
-using Norrizo.Ralvivia.RuleSetConstraints;
-using Norrizo.Ralvivia.WritableNodeSet;
+using ConstraintsGraph = Norrizo.Ralvivia.RuleSetConstraints.ConstraintsGraph;
 using Level = Norrizo.Tools.Common.ProgressionInformationsEventArgs.Level;
 
 namespace Norrizo.Ralvivia.RuleSetMigration
@@ -45,7 +43,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 mileStone++;
                 currentStepSize = 100;
                 currentStepProgress = 0;
-                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Properties.Resources.MigrationCheckingConstraintsAndStructureSourceNodeSet);
+                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationCheckingConstraintsAndStructureSourceNodeSet);
 
                 // The source transaction is readable, yet nodes are cascade-deleted through it
                 // below. Those deletions only shape the import set and are never committed on the
@@ -65,7 +63,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 currentStepProgress = 100;
                 // Each step that opens with a Level.Information message is closed by a WarningPop,
                 // which keeps the progress nesting balanced. Add or remove them in pairs.
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
                 mileStone++;
                 currentStepSize     = 0;
                 currentStepProgress = 0;
@@ -73,7 +71,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 // Checked here rather than at the start, so the source is still checked and
                 // reported even when no target is given.
                 if (targetNodeSet == null) throw new ArgumentException("Target nodeSet should not be null");
-                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Properties.Resources.MigrationGettingExistingTargetNodeSet);
+                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationGettingExistingTargetNodeSet);
                 LocalWriter localWriter = new LocalWriter(targetNodeSet);
                 // All later writes to the target go through this writable wrapper. The parser is
                 // set on it because expressions in the target are resolved against the writable
@@ -85,12 +83,12 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 // If an exception is raised before then, the finally block disposes it without
                 // committing.
                 targetTransaction       = new WritableUsableTransaction(targetNodeSet);
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
 
                 mileStone++;
                 currentStepSize = 100;
                 currentStepProgress = 0;
-                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Properties.Resources.MigrationCheckingConstraintsAndStructureTargetNodeSet );
+                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationCheckingConstraintsAndStructureTargetNodeSet );
 
                 List<ApplicationErrorException> constraintsErrorsTarget = targetNodeSet.ForceCheckConstraints(targetTransaction);
                 foreach (ApplicationErrorException error in constraintsErrorsTarget)
@@ -102,7 +100,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 targetChecker.ProgressionInformationsArrived += new ProgressionInformationsHandler(nodeSetCheckerAndFixer_ProgressionInformationsArrived);
                 targetChecker.Check();
                 currentStepProgress = 100;
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
                 #endregion
                 #region = PROCEDURE / dictionary, depending on this dictionary, matching kind ========================================================
                 mileStone++;
@@ -116,37 +114,37 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 {
                     if (buildDictionary)
                     {
-                        sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Properties.Resources.MigrationBuildingDictionary);
+                        sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationBuildingDictionary);
                         dictionary = new UpdatingRulesDictionary(sourceNodeSet, targetNodeSet, sourceTransaction, targetTransaction);
                         dictionary.InferApplicativeRules(sourceTransaction, targetTransaction);
                     }
                     else if (dictionaryFile != null)
                     {
-                        sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + String.Format(Properties.Resources.MigrationGettingDictionaryFromFile, dictionaryFile));
+                        sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationGettingDictionaryFromFile, dictionaryFile));
                         dictionary = UpdatingRulesDictionary.Load(dictionaryFile);
                         dictionary.SetNodeSets(sourceNodeSet, targetNodeSet, sourceTransaction, targetTransaction);
                     }
                     else
                     {
-                        sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Properties.Resources.MigrationGettingDefaultDictionary);
+                        sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationGettingDefaultDictionary);
                         dictionary = new UpdatingRulesDictionary(sourceNodeSet, targetNodeSet, sourceTransaction, targetTransaction);
                     }
                 }
                 else
                 {
-                    sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Properties.Resources.MigrationGettingExistingDictionary);
+                    sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationGettingExistingDictionary);
                     dictionary.SetNodeSets(sourceNodeSet, targetNodeSet, sourceTransaction, targetTransaction);
                 }
 
                 // Optional callback that lets the caller inspect or change the dictionary before
                 // any rule is applied. Everything below reads the dictionary after this call.
-                if (f != null) f.Invoke(this, dictionary);
-                sendProgressionInformations(Level.WarningEmpty, String.Format(Properties.Resources.MigrationDictionarySummary, dictionary.SourceVersion, dictionary.TargetVersion, dictionary.Rules.Count));
+                if (DictionaryBuilt != null) DictionaryBuilt.Invoke(this, dictionary);
+                sendProgressionInformations(Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationDictionarySummary, dictionary.SourceVersion, dictionary.TargetVersion, dictionary.Rules.Count));
                 foreach (UpdatingRule rule in dictionary.Rules)
                 {
-                    sendProgressionInformations(Level.WarningEmpty, String.Format(Properties.Resources.MigrationRuleSummary, rule.ToString()));
+                    sendProgressionInformations(Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationRuleSummary, rule.ToString()));
                 }
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
                 #endregion
                 #region = PROCEDURE / init custom rules ===========================================================================
                 // Counts custom rules so both the init and finalize steps report progress as one
@@ -155,18 +153,18 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 mileStone++;
                 currentStepSize = initMilestonesCount;
                 currentStepProgress = 0;
-                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Properties.Resources.MigrationInitCustomRules);
+                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationInitCustomRules);
                 foreach (CustomRule customRule in dictionary.GetCustomRules())
                 {
                     // Init runs before any deletion or import, so custom rules see both node sets
                     // still unchanged.
                     List<ProgressionInformationsEventArgs> argsList = customRule.init(sourceNodeSet, targetNodeSet, sourceTransaction, targetTransaction);
                     sendProgressionInformations(argsList);
-                    sendProgressionInformations(Level.WarningEmpty
-                        , String.Format(Properties.Resources.MigrationInitOfOneRuleDone, customRule));
+                    sendProgressionInformations(Level.Detail
+                        , String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationInitOfOneRuleDone, customRule));
                     currentStepProgress += 1;
                 }
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
 
                 #endregion
                 #region = PROCEDURE / remove ignored nodes and apply migration behaviour =============================================
@@ -174,7 +172,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 mileStone++;
                 currentStepSize = initRulesCount;
                 currentStepProgress = 0;
-                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Properties.Resources.MigrationApplyingIgnoreNodesRules);
+                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationApplyingIgnoreNodesRules);
 
                 // Taken before any deletion, so the summaries can report removed and remaining
                 // counts against the original size.
@@ -197,20 +195,20 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                                 deletedNodes.Add(deletedNode);
                         }
                     }
-                    sendProgressionInformations(Level.WarningEmpty,
-                        String.Format(Properties.Resources.MigrationIgnoreNodesRuleApplied, rule, ignoredNodes.Count));
+                    sendProgressionInformations(Level.Detail,
+                        String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationIgnoreNodesRuleApplied, rule, ignoredNodes.Count));
                     currentStepProgress += 1;
                 }
-                sendProgressionInformations(Level.WarningEmpty, String.Format(Properties.Resources.MigrationIgnoredNodesSummary,
+                sendProgressionInformations(Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationIgnoredNodesSummary,
                     deletedNodes.Count, initialSourceNodeSetCount, initialSourceNodeSetCount - deletedNodes.Count));
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
 
                 mileStone++;
                 // One progress unit per kind, across both loops below: the source-kind loop and
                 // the target-kind loop.
                 currentStepSize = sourceNodeSet.GetKindsCount(sourceTransaction) + targetNodeSet.GetKindsCount(targetTransaction);
                 currentStepProgress = 0;
-                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Properties.Resources.MigrationApplyingMigrationBehaviour);
+                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationApplyingMigrationBehaviour);
                 // Snapshot of the count before migration behaviour runs, so the summary below
                 // reports only the nodes added in this step.
                 int migrationBehaviourCount = deletedNodes.Count;
@@ -259,7 +257,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                         }
                     }
                 }
-                sendProgressionInformations(Level.WarningEmpty, String.Format(Properties.Resources.MigrationMigrationBehaviourRemoveFromDataSummary,
+                sendProgressionInformations(Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationMigrationBehaviourRemoveFromDataSummary,
                     deletedNodes.Count - migrationBehaviourCount, initialSourceNodeSetCount, initialSourceNodeSetCount - deletedNodes.Count));
 
                 int initialTargetNodesCount = getNodesCount(targetNodeSet, targetTransaction);
@@ -291,15 +289,15 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     }
                 }
                 int finalTargetNodesCount = getNodesCount(targetNodeSet, targetTransaction);
-                sendProgressionInformations(Level.WarningEmpty, String.Format(Properties.Resources.MigrationMigrationBehaviourRemoveFromStructureSummary,
+                sendProgressionInformations(Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationMigrationBehaviourRemoveFromStructureSummary,
                     initialTargetNodesCount - finalTargetNodesCount, initialTargetNodesCount, finalTargetNodesCount));
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
                 #endregion
                 #region = PROCESS : merging or deleting heaps or mandatory onlies without structure================================================
                 mileStone++;
                 currentStepSize = 0;
                 currentStepProgress = 0;
-                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Properties.Resources.MigrationAddedHeapsOrMandatoryOnliesTitle);
+                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationAddedHeapsOrMandatoryOnliesTitle);
 
                 // The variable is reused as a baseline. From here it holds the deleted count
                 // before this step, not a node-set size, so the summary below shows the delta.
@@ -326,12 +324,12 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     if (kind.IsAutomatic(targetTransaction))
                     {
                         addedKindsParentsToAddChild[kind] = parents;
-                        sendProgressionInformations(Level.WarningEmpty, String.Format(Properties.Resources.MigrationAddedHeapOrMandatoryOnlyAutomatic, kind.GetCode(targetTransaction), UpdatingRulesDictionary.KindsToString(parents, targetTransaction)));
+                        sendProgressionInformations(Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationAddedHeapOrMandatoryOnlyAutomatic, kind.GetCode(targetTransaction), UpdatingRulesDictionary.KindsToString(parents, targetTransaction)));
                     }
                     else
                     {
                         deleteHeapsOrMandatoryOnlies.AddRange(parents);
-                        sendProgressionInformations(Level.Warning, String.Format(Properties.Resources.MigrationAddedHeapOrMandatoryOnlyNotAutomatic, kind.GetCode(targetTransaction), UpdatingRulesDictionary.KindsToString(parents, targetTransaction)));
+                        sendProgressionInformations(Level.Warning, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationAddedHeapOrMandatoryOnlyNotAutomatic, kind.GetCode(targetTransaction), UpdatingRulesDictionary.KindsToString(parents, targetTransaction)));
                     }
                 }
 
@@ -354,9 +352,9 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                         }
                     }
                 }
-                sendProgressionInformations(Level.WarningEmpty, String.Format(Properties.Resources.MigrationAddedHeapsOrMandatoryOnliesSummary,
+                sendProgressionInformations(Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationAddedHeapsOrMandatoryOnliesSummary,
                     deletedNodes.Count - initialSourceNodeSetCount, initialSourceNodeSetCount, deletedNodes.Count));
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
                 #endregion
                 #region = PROCESS / prepare import ============================================================================
                 mileStone++;
@@ -369,12 +367,12 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     nodesToImport.Remove(deletedNode);
                 }
 
-                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + String.Format(Properties.Resources.MigrationImportingNodes, nodesToImport.Count));
+                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingNodes, nodesToImport.Count));
                 currentStepSize = nodesToImport.Count;
                 currentStepProgress = 0;
                 #endregion
                 #region = PROCESS : import iteratively nodes ============================================================================
-                sendProgressionInformations(Level.Information, mileStone + ".1/" + milestonesCount + " : " + Properties.Resources.MigrationImportingNodesKeysAndFields);
+                sendProgressionInformations(Level.Information, mileStone + ".1/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingNodesKeysAndFields);
                 Dictionary<Node, Node> importedNodes = new Dictionary<Node, Node>();
                 Dictionary<Node, Node> alreadyPresentNodes = new Dictionary<Node, Node>();
                 Dictionary<Node, Node> missingOrBadNodeKindNodesToImport = new Dictionary<Node, Node>();
@@ -494,13 +492,13 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                         missingOrBadNodeKindCount++;
                     }
                 }
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
                 #endregion
                 #region = PROCESS : set fields and states to already present nodes ========================================================================================
                 currentStepSize = alreadyPresentNodes.Count;
                 currentStepProgress = 0;
                 sendProgressionInformations(Level.Information, mileStone + ".2/" + milestonesCount + " : "
-                    + String.Format(Properties.Resources.MigrationImportingNodesUpdatingPresentNodes, alreadyPresentNodes.Count));
+                    + String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingNodesUpdatingPresentNodes, alreadyPresentNodes.Count));
                 int errorsCount = 0;
                 foreach (Node node in alreadyPresentNodes.Keys)
                 {
@@ -518,16 +516,16 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                         errorsCount++;
                     }
                 }
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
                 #endregion
                 #region = PROCESS : set states to other nodes ========================================================================================
                 // currentStepSize still holds the size of the import set here. It must be read
                 // before being reset below.
-                sendProgressionInformations(Level.WarningEmpty, String.Format(Properties.Resources.MigrationImportedNodesSummary,
+                sendProgressionInformations(Level.Detail, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportedNodesSummary,
                     importedNodes.Count, currentStepSize, alreadyPresentNodes.Count, missingOrBadNodeKindCount));
                 currentStepSize = importedNodes.Count;
                 currentStepProgress = 0;
-                sendProgressionInformations(Level.Information, mileStone + ".3/" + milestonesCount + " : " + String.Format(Properties.Resources.MigrationImportingNodesStates, importedNodes.Count));
+                sendProgressionInformations(Level.Information, mileStone + ".3/" + milestonesCount + " : " + String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingNodesStates, importedNodes.Count));
                 foreach(Node node in importedNodes.Keys)
                 {
                     try
@@ -544,35 +542,35 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     }
                     currentStepProgress += 1;
                 }
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
                 #endregion
                 #region = PROCEDURE / applying custom rules at the finalization ====================================================================
                 // Closes the import step opened with the ".1/.2/.3" sub-messages.
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
                 mileStone++;
                 currentStepSize = initMilestonesCount;
                 currentStepProgress = 0;
-                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Properties.Resources.MigrationFinalizeCustomRules);
+                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationFinalizeCustomRules);
                 foreach (CustomRule customRule in dictionary.GetCustomRules())
                 {
                     // Finalize runs after all imports and deletions, with the finished dictionary,
                     // and before the final check, fix and commit.
                     List<ProgressionInformationsEventArgs> argsList = customRule.finalize(sourceNodeSet, targetNodeSet, Dictionary, sourceTransaction, targetTransaction);
                     sendProgressionInformations(argsList);
-                    sendProgressionInformations(Level.WarningEmpty
-                        , String.Format(Properties.Resources.MigrationFinalizeOfOneRuleDone, customRule));
+                    sendProgressionInformations(Level.Detail
+                        , String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationFinalizeOfOneRuleDone, customRule));
 
                     currentStepProgress += 1;
                 }
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
                 #endregion
                 #region = PROCEDURE / checks and fixes and commits target nodeset =======================================================================
                 mileStone++;
                 currentStepSize     = 100;
                 currentStepProgress = 0;
-                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Properties.Resources.MigrationFinalChecking);
+                sendProgressionInformations(Level.Information, mileStone + "/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationFinalChecking);
 
-                sendProgressionInformations(Level.Information, mileStone + ".1/" + milestonesCount + " : " + Properties.Resources.MigrationCheckingConstraintsAndStructureTargetNodeSet);
+                sendProgressionInformations(Level.Information, mileStone + ".1/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationCheckingConstraintsAndStructureTargetNodeSet);
                 // The order is check, fix, recheck, then constraints graph and commit. The recheck
                 // reports what the fixer could not repair, and the commit still happens when
                 // errors remain.
@@ -581,20 +579,20 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 targetChecker = new NodeSetChecker.NodeSetChecker(targetNodeSet, targetTransaction);
                 targetChecker.ProgressionInformationsArrived += new ProgressionInformationsHandler(nodeSetCheckerAndFixer_ProgressionInformationsArrived);
                 targetChecker.Check();
-                sendProgressionInformations(Level.WarningPop);
-                sendProgressionInformations(Level.Information, mileStone + ".2/" + milestonesCount + " : " + Properties.Resources.MigrationFixTargetNodeSet);
+                sendProgressionInformations(Level.EndStep);
+                sendProgressionInformations(Level.Information, mileStone + ".2/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationFixTargetNodeSet);
                 NodeSetChecker.NodeSetFixer fixer = new NodeSetChecker.NodeSetFixer(targetNodeSet, targetTransaction);
                 fixer.ProgressionInformationsArrived += new ProgressionInformationsHandler(nodeSetCheckerAndFixer_ProgressionInformationsArrived);
                 // The fixer writes into the target transaction, so its changes are committed with
                 // the migration.
                 fixer.Fix();
-                sendProgressionInformations(Level.WarningPop);
-                sendProgressionInformations(Level.Information, mileStone + ".3/" + milestonesCount + " : " +  Properties.Resources.MigrationCheckingConstraintsAndStructureTargetNodeSetAfterFix);
+                sendProgressionInformations(Level.EndStep);
+                sendProgressionInformations(Level.Information, mileStone + ".3/" + milestonesCount + " : " +  Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationCheckingConstraintsAndStructureTargetNodeSetAfterFix);
                 targetTransaction.CheckConstraints();
                 targetChecker.Check();
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
 
-                sendProgressionInformations(Level.Information, mileStone + ".4/" + milestonesCount + " : " + Properties.Resources.MigrationBuildConstraintsGraphAndCommit);
+                sendProgressionInformations(Level.Information, mileStone + ".4/" + milestonesCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationBuildConstraintsGraphAndCommit);
                 ConstraintsGraph constraintsGraph = new ConstraintsGraph(writableTargetNodeSet, targetTransaction);
                 constraintsGraph.ApplyOnNodeSet(targetTransaction);
                 currentStepProgress = 100;
@@ -613,8 +611,8 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     sendProgressionInformations(Level.Error, error.Message);
                 }
                 // Two pops: one for the ".4" sub-step and one for the final milestone.
-                sendProgressionInformations(Level.WarningPop);
-                sendProgressionInformations(Level.WarningPop);
+                sendProgressionInformations(Level.EndStep);
+                sendProgressionInformations(Level.EndStep);
                 #endregion
             }
             finally

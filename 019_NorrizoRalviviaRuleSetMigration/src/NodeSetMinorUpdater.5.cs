@@ -10,9 +10,9 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.NodeSetChecker;
 using Norrizo.Ralvivia.NodeSetWriter;
-using Norrizo.Ralvivia.RuleSetConstraints;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Tools.Common;
+using TreeNode = Norrizo.Ralvivia.Data.TreeNode;
 
 
 namespace Norrizo.Ralvivia.RuleSetMigration
@@ -95,7 +95,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 if (targetNodeSet.FindKind(sourceTreeKind.GetParentKind(targetTransaction).GetCode(targetTransaction), targetTransaction) != null)
                 {
                     // Override the base Kind (use the target tree kind's code to keep th same version
-                    targetTreeKind = new TreeKind(targetNodeSet, targetTransaction, ((Kind) sourceTreeKind).GetCode(targetTransaction), KindType.NotDeletableCoreKind);
+                    targetTreeKind = new TreeKind(targetNodeSet, targetTransaction, ((Kind) sourceTreeKind).GetCode(targetTransaction), KindType.Base);
 
                     // Set the parent kind
                     targetTreeKind.SetParentKind(targetNodeSet.FindKind(sourceTreeKind.GetParentKind(targetTransaction).GetCode(targetTransaction), targetTransaction), targetTransaction);
@@ -113,7 +113,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             else
             {
                 // Create the kind
-                targetTreeKind = new TreeKind(targetNodeSet, targetTransaction, ((Kind)sourceTreeKind).GetCode(targetTransaction), KindType.ModifiableCoreKind);
+                targetTreeKind = new TreeKind(targetNodeSet, targetTransaction, ((Kind)sourceTreeKind).GetCode(targetTransaction), KindType.Mode);
 
                 // Add core kinds
                 foreach (Kind sourceKind in ((Kind)sourceTreeKind).GetCoreKinds(targetTransaction))
@@ -165,7 +165,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 if ( targetNodeSet.FindKind( sourceOnlyKind.GetParentKind( targetTransaction ).GetCode( targetTransaction ), targetTransaction ) != null )
                 {
                     // Override the base Kind (use the target tree kind's code to keep th same version
-                    targetOnlyKind = new OnlyKind( targetNodeSet, targetTransaction, ((Kind)sourceOnlyKind).GetCode( targetTransaction ), KindType.NotDeletableCoreKind );
+                    targetOnlyKind = new OnlyKind( targetNodeSet, targetTransaction, ((Kind)sourceOnlyKind).GetCode( targetTransaction ), KindType.Base );
 
                     // Set only parent kind constraints
                     targetOnlyKind.SetParentKind( targetNodeSet.FindKind( sourceOnlyKind.GetParentKind( targetTransaction ).GetCode( targetTransaction ), targetTransaction ), targetTransaction );
@@ -185,7 +185,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             else
             {
                 // Create the kind
-                targetOnlyKind = new OnlyKind( targetNodeSet, targetTransaction, ((Kind)sourceOnlyKind).GetCode( targetTransaction ), KindType.ModifiableCoreKind );
+                targetOnlyKind = new OnlyKind( targetNodeSet, targetTransaction, ((Kind)sourceOnlyKind).GetCode( targetTransaction ), KindType.Mode );
 
                 // Add core kinds
                 foreach ( Kind sourceKind in ((Kind)sourceOnlyKind).GetCoreKinds( targetTransaction ) )
@@ -233,12 +233,12 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             if (((Kind)sourceHeapKind).IsBaseKind)
             {
                 // Override the base Kind (use the target tree kind's code to keep th same version
-                targetHeapKind = new HeapKind(targetNodeSet, targetTransaction, ((Kind)sourceHeapKind).GetCode(targetTransaction), KindType.NotDeletableCoreKind);
+                targetHeapKind = new HeapKind(targetNodeSet, targetTransaction, ((Kind)sourceHeapKind).GetCode(targetTransaction), KindType.Base);
             }
             else
             {
                 // Create the kind
-                targetHeapKind = new HeapKind(targetNodeSet, targetTransaction, ((Kind)sourceHeapKind).GetCode(targetTransaction), KindType.ModifiableCoreKind);
+                targetHeapKind = new HeapKind(targetNodeSet, targetTransaction, ((Kind)sourceHeapKind).GetCode(targetTransaction), KindType.Mode);
 
                 // Add core kinds
                 foreach ( Kind sourceKind in ( (Kind)sourceHeapKind ).GetCoreKinds( targetTransaction ) )
@@ -289,12 +289,12 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             if ( ( (Kind) sourceLinkKind ).IsBaseKind )
             {
                 // Override the base Kind (use the target tree kind's code to keep th same version
-                targetLinkKind = new LinkKind( targetNodeSet, targetTransaction, ((Kind)sourceLinkKind).GetCode( targetTransaction ), KindType.NotDeletableCoreKind );
+                targetLinkKind = new LinkKind( targetNodeSet, targetTransaction, ((Kind)sourceLinkKind).GetCode( targetTransaction ), KindType.Base );
             }
             else
             {
                 // Create the kind
-                targetLinkKind = new LinkKind( targetNodeSet, targetTransaction, ((Kind)sourceLinkKind).GetCode( targetTransaction ), KindType.ModifiableCoreKind );
+                targetLinkKind = new LinkKind( targetNodeSet, targetTransaction, ((Kind)sourceLinkKind).GetCode( targetTransaction ), KindType.Mode );
 
                 // Add core kinds
                 foreach ( Kind sourceKind in ( (Kind)sourceLinkKind ).GetCoreKinds( targetTransaction ) )
@@ -454,8 +454,8 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 }
 
                 // set Key kind constraints
-                ListsKind.KeyKindConstraints targetKeyKindConstraints = targetLinkKind.LinkParentConstraints.KeyKindConstraints;
-                ListsKind.KeyKindConstraints sourceKeyKindConstraints = sourceLinkKind.LinkParentConstraints.KeyKindConstraints;
+                Data.ListsKind.KeyKindConstraints targetKeyKindConstraints = targetLinkKind.LinkParentConstraints.KeyKindConstraints;
+                Data.ListsKind.KeyKindConstraints sourceKeyKindConstraints = sourceLinkKind.LinkParentConstraints.KeyKindConstraints;
                 // The constraint kind stored for this key kind must also map to a target kind.
                 // Otherwise the whole link kind import fails.
                 if (dictionary.GetTargetKind(sourceKeyKindConstraints[sourceKeyKind, sourceTransaction], sourceTransaction, targetTransaction) != null)

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Tools;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Ralvivia.Constraints;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Tools.Common;
 

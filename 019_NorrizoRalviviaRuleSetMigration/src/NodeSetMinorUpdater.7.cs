@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.WritableNodeSet;
 using System.Reflection;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Internationalization.Properties;

@@ -235,25 +235,25 @@ namespace Norrizo.Ralvivia.RuleSetMigration {
 		}
 
 		private void sendProgressionStatus() {
-			if (b != null)
-				b(this, new ProgressionStatusEventArgs(currentStepSize, doNotUseCurrentStepProgress));
+			if (ProgressionStatusChange != null)
+				ProgressionStatusChange(this, new ProgressionStatusEventArgs(currentStepSize, currentStepProgress));
 		}
 
 		private void sendProgressionInformations(ProgressionInformationsEventArgs.Level level, string message) {
-			if (c != null)
-				c(this, new ProgressionInformationsEventArgs(level, message));
+			if (ProgressionInformationsArrived != null)
+				ProgressionInformationsArrived(this, new ProgressionInformationsEventArgs(level, message));
 		}
 
 		private void sendProgressionInformations(IEnumerable<ProgressionInformationsEventArgs> messages) {
 			// A null message list is allowed and sends nothing.
-			if (c != null && messages != null)
+			if (ProgressionInformationsArrived != null && messages != null)
 				foreach (ProgressionInformationsEventArgs eventArgs in messages)
-					c(this, eventArgs);
+					ProgressionInformationsArrived(this, eventArgs);
 		}
 
 		private void sendProgressionInformations(ProgressionInformationsEventArgs.Level level) {
-			if (c != null)
-				c(this, new ProgressionInformationsEventArgs(level, ""));
+			if (ProgressionInformationsArrived != null)
+				ProgressionInformationsArrived(this, new ProgressionInformationsEventArgs(level, ""));
 		}
 
 		void nodeSetCheckerAndFixer_ProgressionInformationsArrived(object sender, ProgressionInformationsEventArgs e) {

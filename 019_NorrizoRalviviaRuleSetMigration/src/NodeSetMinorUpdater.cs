@@ -5,7 +5,6 @@ using System.IO;
 
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.NodeSetChecker;
-using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
@@ -308,12 +307,12 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     // In a multiple update, each dictionary is one step, chained in list order.
                     // Each step's target becomes the next step's source, so the list must be
                     // ordered by version.
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.LIST_BEGINNING, string.Format(Resources.MigrationBeginningMultiUpdating, dictionaries.Count));
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, string.Format(Resources.MigrationBeginningMultiUpdating, dictionaries.Count));
                     int updatingIndex = 1;
 
                     foreach (UpdatingRulesDictionary currentDictionary in dictionaries)
                     {
-                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.LIST_BEGINNING, "Update from " + currentDictionary.SourceVersion + " to " + currentDictionary.TargetVersion);
+                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, "Update from " + currentDictionary.SourceVersion + " to " + currentDictionary.TargetVersion);
                         // This must be assigned before the next line, because the Dictionary
                         // property reads this field to choose the target version.
                         dictionary = currentDictionary;
@@ -327,7 +326,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                         // list would also match on its earlier position.
                         singleMinorUpdate(currentDictionary == dictionaries[dictionaries.Count - 1]);
 
-                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.LIST_ENDING);
+                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
 
                         // The old source is disposed before it is replaced. The step's result then
                         // becomes the source of the next step.
@@ -345,9 +344,9 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                                 // The step index and a unique file name keep intermediate files
                                 // from overwriting each other.
                                 string nodeSetFile = Path.Combine(saveIntermediateNodeSetsFolder, FileTools.BuildUniqueFileName("intermediate-nodeSet-" + updatingIndex.ToString(), ".xml.gz"));
-                                sendProgressionInformations(ProgressionInformationsEventArgs.Level.SIMPLE_INFORMATION, string.Format(Resources.MigrationSavingIntermediateNodeSet, nodeSetFile));
+                                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Information, string.Format(Resources.MigrationSavingIntermediateNodeSet, nodeSetFile));
                                 ComNodeSet.Save(sourceNodeSet, nodeSetFile);
-                                sendProgressionInformations(ProgressionInformationsEventArgs.Level.SIMPLE_INFORMATION, string.Format(Resources.MigrationSavedIntermediateNodeSet, nodeSetFile));
+                                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Information, string.Format(Resources.MigrationSavedIntermediateNodeSet, nodeSetFile));
                             }
                         }
 
@@ -356,7 +355,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
                         updatingIndex++;
                     }
-                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.LIST_ENDING);
+                    sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
                 }
 
                 // This is set before the done event is raised, so handlers that read TargetNodeSet
@@ -368,34 +367,34 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 currentStepProgress = 0;
 
                 // send ending information
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.LIST_BEGINNING, Resources.MigrationUpdateDone);
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Resources.MigrationUpdateDone);
                 if (NodeSetUpdatingDone != null)
                 {
                     NodeSetUpdatingDone(this, new EventArgs());
                 }
 
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.LIST_ENDING);
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
             }
             catch (ThreadAbortException)
             {
                 // A thread abort is rethrown by the runtime when this block ends. In that case
                 // NodeSetUpdatingDone is not raised, but the finally cleanup still runs.
                 interuptionRequested = true;
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, string.Format(Resources.BackgroundOperationUserAborted, Resources.MigrationTitle));
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, string.Format(Resources.BackgroundOperationUserAborted, Resources.MigrationTitle));
             }
             catch (ApplicationException e)
             {
                 // Application exceptions are reported as plain errors with their stack trace.
                 // Other exceptions are also logged and reported as critical errors.
                 interuptionRequested = true;
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.LIST_BEGINNING, "Error");
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, "Message=" + e.Message);
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.ERROR, "Stack=" + e.StackTrace);
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.LIST_ENDING);
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, "Error");
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, "Message=" + e.Message);
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Error, "Stack=" + e.StackTrace);
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
 
                 currentStepSize=1; currentStepProgress=0;
                 // send ending information
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.LIST_BEGINNING, Resources.MigrationUpdateFailed);
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Resources.MigrationUpdateFailed);
                 if (NodeSetUpdatingDone != null)
                 {
                     NodeSetUpdatingDone(this, new EventArgs());
@@ -412,15 +411,15 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 Log.CodeError(e);
 
                 interuptionRequested = true;
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.LIST_BEGINNING, "Error");
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.CRITICAL_ERROR, "Message=" + e.Message);
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.CRITICAL_ERROR, "Stack=" + e.StackTrace);
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.LIST_ENDING);
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, "Error");
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Critical, "Message=" + e.Message);
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Critical, "Stack=" + e.StackTrace);
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.EndStep);
 
                 currentStepSize = 1;
                 currentStepProgress = 0;
                 // send ending information
-                sendProgressionInformations(ProgressionInformationsEventArgs.Level.LIST_BEGINNING, Resources.MigrationUpdateFailed);
+                sendProgressionInformations(ProgressionInformationsEventArgs.Level.Step, Resources.MigrationUpdateFailed);
                 if (NodeSetUpdatingDone != null)
                 {
                     NodeSetUpdatingDone(this, new EventArgs());
@@ -441,7 +440,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                         // throws out of the finally block.
                         string emptyNodeSetFilePath = builtFilesFolder + "\\2011-02-07.0.emptyNodeSet";
                         File.Delete(emptyNodeSetFilePath);
-                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.SIMPLE_INFORMATION, string.Format(Resources.MigrationDeletedEmptyNodeSet, emptyNodeSetFilePath));
+                        sendProgressionInformations(ProgressionInformationsEventArgs.Level.Information, string.Format(Resources.MigrationDeletedEmptyNodeSet, emptyNodeSetFilePath));
                     }
                     catch (Exception)
                     {
@@ -454,7 +453,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                         {
                             string builtDictionaryFilePath = builtFilesFolder + "\\" + dictionary.GetFilename();
                             File.Delete(builtDictionaryFilePath);
-                            sendProgressionInformations(ProgressionInformationsEventArgs.Level.SIMPLE_INFORMATION, string.Format(Resources.MigrationDeletedBuiltDictionary, builtDictionaryFilePath));
+                            sendProgressionInformations(ProgressionInformationsEventArgs.Level.Information, string.Format(Resources.MigrationDeletedBuiltDictionary, builtDictionaryFilePath));
                         }
                         catch (Exception)
                         {

@@ -112,7 +112,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 			{
 				// A single failure stops the whole pass. Nodes re-kinded before the failure stay
 				// changed, and the exception text becomes one Critic message.
-				result.Add(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Critic, e.Message));
+				result.Add(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Critical, e.Message));
 			}
 			return result;
 		}

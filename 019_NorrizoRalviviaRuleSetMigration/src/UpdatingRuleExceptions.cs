@@ -56,7 +56,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 				// nodeset, so reading it touches the model.
 				using(ReadableUsableTransaction transaction = new ReadableUsableTransaction(Kind.NodeSet))
 				{
-					return string.Format(Dseta.Internationalization.Properties.Resources.MigrationKindCantBeImportedException, Kind.ToString(transaction));
+					return string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationKindCantBeImportedException, Kind.ToString(transaction));
 				}
 			}
 		}
@@ -102,7 +102,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 				{
 					// The base text names the node. Subclasses append a reason in parentheses
 					// after it.
-					return string.Format(Dseta.Internationalization.Properties.Resources.MigrationNodeCantBeImportedException, Node==null?"null":Node.ToString(transaction));
+					return string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationNodeCantBeImportedException, Node==null?"null":Node.ToString(transaction));
 				}
 			}
 		}
@@ -122,7 +122,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 		{
 			get
 			{
-				return base.Message + " (" + Dseta.Internationalization.Properties.Resources.MigrationNodeAlreadyInTargetNodeSetException + ")";
+				return base.Message + " (" + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationNodeAlreadyInTargetNodeSetException + ")";
 			}
 		}
 	}
@@ -145,7 +145,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 			{
 				using(ReadableUsableTransaction transaction = new ReadableUsableTransaction(Node.NodeSet))
 				{
-					return base.Message + " (" + string.Format(Dseta.Internationalization.Properties.Resources.MigrationStateCantBeSetException, state==null?"<null>":state.ToString(transaction)) + ")";
+					return base.Message + " (" + string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationStateCantBeSetException, state==null?"<null>":state.ToString(transaction)) + ")";
 				}
 			}
 		}
@@ -173,7 +173,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 			{
 				using(ReadableUsableTransaction transaction = new ReadableUsableTransaction(Node.NodeSet))
 				{
-					return base.Message + " (" + string.Format(Dseta.Internationalization.Properties.Resources.MigrationFieldCantBeSetException, field==null?"<null>":field.ToString(transaction), inner.Message) + ")";
+					return base.Message + " (" + string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationFieldCantBeSetException, field==null?"<null>":field.ToString(transaction), inner.Message) + ")";
 				}
 			}
 		}

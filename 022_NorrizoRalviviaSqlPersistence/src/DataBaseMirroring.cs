@@ -10,6 +10,11 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.RuleSetConstraints;
 using Norrizo.Ralvivia.RuleSetProcessor;
+using Kind = Norrizo.Ralvivia.Data.Kind;
+using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
+using Field = Norrizo.Ralvivia.Data.Field;
+using Node = Norrizo.Ralvivia.Data.Node;
 
 namespace Norrizo.Ralvivia.SqlPersistence
 {
@@ -59,7 +64,7 @@ namespace Norrizo.Ralvivia.SqlPersistence
             ruleSet = new TypedRuleSet.TypedRuleSet(writableNodeSet, null);
             // Errors while loading getter expressions stop the save immediately instead of
             // producing partial tables.
-            GetterExpressionsLoader.LoadAndParse(ruleSet, ErrorBehavior.ProduceErrorAndExit);
+            GetterExpressionsLoader.LoadAndParse(ruleSet, ErrorBehavior.ThrowError);
 
             using (IDisposable tableCreationDebug = Log.CodeDebugIndentor("Create & Populate tables"))
             {
@@ -131,14 +136,14 @@ namespace Norrizo.Ralvivia.SqlPersistence
            
                 // Constraint checking is off while the model is rebuilt, because kinds and nodes
                 // arrive piecemeal and would fail checks midway.
-                nodeSet = new NodeSet("temp", 0, ConstraintsMode.NoVerification, GetRootGuid(), lazyLoadingParams);
+                nodeSet = new NodeSet("temp", 0, ConstraintsMode.None, GetRootGuid(), lazyLoadingParams);
                 using (transaction = new WritableUsableTransaction(nodeSet))
                 {
                     using (Log.DsetaDebugIndentor("Build kinds"))
                         buildKinds(nodeSet, transaction);
 
                     using (Log.DsetaDebugIndentor("Build nodes"))
-                        BuildNodes(nodeSet, lazyLoadingParams.LazyLoadingMode == LazyLoadingMode.Eager, transaction);
+                        BuildNodes(nodeSet, lazyLoadingParams.LazyLoadingMode == LazyLoadingMode.On, transaction);
 
                     // The root kind must define a "ServiceName" field; the root node's value for
                     // it becomes the node set name and is cast to string.
@@ -147,8 +152,8 @@ namespace Norrizo.Ralvivia.SqlPersistence
 
                     // A lazy loader backed by the database is attached only when the mode is
                     // Eager.
-                    if (lazyLoadingParams.LazyLoadingMode == LazyLoadingMode.Eager)
-                        nodeSet.LazyLoader = new LazyLoader(new SQLServer.SQLServerLazyNodeSetSource(GenericDataAccess), PreloadingStrategy.AllNodes);
+                    if (lazyLoadingParams.LazyLoadingMode == LazyLoadingMode.On)
+                        nodeSet.LazyLoader = new LazyLoader(new SQLServer.SQLServerLazyNodeSetSource(GenericDataAccess), PreloadingStrategy.PreloadParentsAndChildren);
 
                     // Constraints are checked once, after all kinds and nodes exist, and before
                     // the commit.

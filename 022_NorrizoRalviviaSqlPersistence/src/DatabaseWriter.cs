@@ -13,6 +13,8 @@ using Norrizo.Ralvivia.CommunicationData;
 
 using Property = Norrizo.Ralvivia.TypedRuleSet.Property;
 using State = Norrizo.Ralvivia.TypedRuleSet.State;
+using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
 
 
 namespace Norrizo.Ralvivia.SqlPersistence

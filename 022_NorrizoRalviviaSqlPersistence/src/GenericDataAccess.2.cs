@@ -7,7 +7,7 @@ namespace Norrizo.Ralvivia.SqlPersistence
     /// <summary>
     /// Represent The root interface to the access of the Shorthand rule set database.
     /// </summary>
-    public abstract class GenericDataAccess
+    public partial class GenericDataAccess
     {
         /// <summary>
         /// Does nothing by default; subclasses override it to roll back their own connection state.

@@ -10,8 +10,6 @@ using System.Collections;
 using System.Reflection;
 using Microsoft.SqlServer;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.BaseNode;
 using Norrizo.Ralvivia.Multithreading;
 
 namespace Norrizo.Ralvivia.SqlPersistence
@@ -21,7 +19,7 @@ namespace Norrizo.Ralvivia.SqlPersistence
     /// connection. Commands built by createDbCommand find their transaction through the connection,
     /// so both maps must stay in step.
     /// </summary>
-    public class GenericDataAccess : IDisposable
+    public partial class GenericDataAccess : IDisposable
     {
         private string connectionString;
         private string providerName;

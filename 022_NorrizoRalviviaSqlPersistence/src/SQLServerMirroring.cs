@@ -20,6 +20,33 @@ using Kind = Norrizo.Ralvivia.Data.Kind;
 using Node = Norrizo.Ralvivia.Data.Node;
 using NodeSet = Norrizo.Ralvivia.Data.NodeSet;
 using StringTools = Norrizo.Tools.Common.StringTools;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
+using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
+using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
+using KeyKind = Norrizo.Ralvivia.Data.KeyKind;
+using State = Norrizo.Ralvivia.Data.State;
+using Field = Norrizo.Ralvivia.Data.Field;
+using StringField = Norrizo.Ralvivia.Data.StringField;
+using IntField = Norrizo.Ralvivia.Data.IntField;
+using BoolField = Norrizo.Ralvivia.Data.BoolField;
+using DateTimeField = Norrizo.Ralvivia.Data.DateTimeField;
+using DoubleField = Norrizo.Ralvivia.Data.DoubleField;
+using DecimalField = Norrizo.Ralvivia.Data.DecimalField;
+using RankField = Norrizo.Ralvivia.Data.RankField;
+using FileField = Norrizo.Ralvivia.Data.FileField;
+using Trigger = Norrizo.Ralvivia.Data.Trigger;
+using Key = Norrizo.Ralvivia.Data.Key;
+using StringKey = Norrizo.Ralvivia.Data.StringKey;
+using IntKey = Norrizo.Ralvivia.Data.IntKey;
+using RankKey = Norrizo.Ralvivia.Data.RankKey;
+using AutoIncrementKey = Norrizo.Ralvivia.Data.AutoIncrementKey;
+using DecimalKey = Norrizo.Ralvivia.Data.DecimalKey;
+using DateTimeKey = Norrizo.Ralvivia.Data.DateTimeKey;
+using TreeNode = Norrizo.Ralvivia.Data.TreeNode;
+using OnlyNode = Norrizo.Ralvivia.Data.OnlyNode;
+using HeapNode = Norrizo.Ralvivia.Data.HeapNode;
+using LinkNode = Norrizo.Ralvivia.Data.LinkNode;
 
 #endregion
 
@@ -787,7 +814,7 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 			// Mode
 
 			if (!mode) {
-				kind = new TreeKind(nodeSet, transaction, code, KindType.Internal);
+				kind = new TreeKind(nodeSet, transaction, code, KindType.Base);
 
 				// Build key
 
@@ -812,8 +839,8 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 				}
 				else if (baseDecimal) {
 					key = new DecimalKey(kind, transaction);
-					((DecimalKey) key).SetMinValue((decimal?) SQLServerTools.GetDecimal("KeyMinValue", treeKindReader), transaction);
-					((DecimalKey) key).SetMaxValue((decimal?) SQLServerTools.GetDecimal("KeyMaxValue", treeKindReader), transaction);
+					((DecimalKey) key).SetMinValue((decimal) SQLServerTools.GetDecimal("KeyMinValue", treeKindReader), transaction);
+					((DecimalKey) key).SetMaxValue((decimal) SQLServerTools.GetDecimal("KeyMaxValue", treeKindReader), transaction);
 				}
 				else if (baseDateTime) {
 					key = new DateTimeKey(kind, transaction);
@@ -835,7 +862,7 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 				// callers may get null back.
 				bool implemented = SQLServerTools.GetBoolean("Implemented", treeKindReader);
 				if (implemented) {
-					kind = new TreeKind(nodeSet, transaction, code, KindType.Implemented);
+					kind = new TreeKind(nodeSet, transaction, code, KindType.Mode);
 				}
 			}
 
@@ -895,7 +922,7 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 			// Only
 
 			if (baseMandatory || baseOptional) {
-				kind = new OnlyKind(nodeSet, transaction, SQLServerTools.GetString("Code", onlyKindReader), KindType.Internal);
+				kind = new OnlyKind(nodeSet, transaction, SQLServerTools.GetString("Code", onlyKindReader), KindType.Base);
 			}
 
 			// Mode
@@ -903,7 +930,7 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 			else {
 				bool implemented = SQLServerTools.GetBoolean("Implemented", onlyKindReader);
 				if (implemented) {
-					kind = new OnlyKind(nodeSet, transaction, SQLServerTools.GetString("Code", onlyKindReader), KindType.Implemented);
+					kind = new OnlyKind(nodeSet, transaction, SQLServerTools.GetString("Code", onlyKindReader), KindType.Mode);
 				}
 			}
 
@@ -937,7 +964,7 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 
 			using (DbDataReader readerBaseOnlyKind = GenericDataAccess.GetReader(connection, "SELECT * FROM [BaseHeapKind_View]" + codeSelectionQuery)) {
 				while (readerBaseOnlyKind.Read()) {
-					kind = new HeapKind(nodeSet, transaction, SQLServerTools.GetString("Code", readerBaseOnlyKind), KindType.Internal);
+					kind = new HeapKind(nodeSet, transaction, SQLServerTools.GetString("Code", readerBaseOnlyKind), KindType.Base);
 					setKindAttributes(kind, true, readerBaseOnlyKind, transaction);
 				}
 			}
@@ -970,7 +997,7 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 			// Base
 
 			if (isBase) {
-				kind = new LinkKind(nodeSet, transaction, SQLServerTools.GetString("Code", linkKindReader), KindType.Internal);
+				kind = new LinkKind(nodeSet, transaction, SQLServerTools.GetString("Code", linkKindReader), KindType.Base);
 			}
 
 			// Mode
@@ -978,7 +1005,7 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 			else {
 				bool implemented = SQLServerTools.GetBoolean("Implemented", linkKindReader);
 				if (implemented) {
-					kind = new LinkKind(nodeSet, transaction, SQLServerTools.GetString("Code", linkKindReader), KindType.Implemented);
+					kind = new LinkKind(nodeSet, transaction, SQLServerTools.GetString("Code", linkKindReader), KindType.Mode);
 				}
 			}
 
@@ -1006,12 +1033,12 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 					// Every other layer is a tree kind keyed by a string ModePrefixName of 1 to 32
 					// characters.
 					if (code == "iRoot") {
-						result = new OnlyKind(nodeSet, transaction, "iRoot", KindType.Internal);
+						result = new OnlyKind(nodeSet, transaction, "iRoot", KindType.Base);
 						((OnlyKind) result).SetParentKind(nodeSet.RootKind, transaction);
 						((OnlyKind) result).SetIsMandatory(true, transaction);
 						result.SetPlural(StringTools.DefaultPlural(result.GetCode(transaction)), transaction);
 					} else {
-						result = new TreeKind(nodeSet, transaction, SQLServerTools.GetString("Code", readerBaseTreeKind), KindType.Internal);
+						result = new TreeKind(nodeSet, transaction, SQLServerTools.GetString("Code", readerBaseTreeKind), KindType.Base);
 						// The plural is simply the code with an "s" appended, for example "Mode"
 						// becomes "Modes".
 						result.SetPlural(result.GetCode(transaction) + "s", transaction);
@@ -1356,7 +1383,7 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 					// Icon fields have no MaxSize column and always use the fixed icon size limit
 					// and ICO format.
 					field.SetMaxSize(RuleSetTools.IconFieldMaxSize,transaction);
-					field.SetFormat(FileFormat.IcoFormat,transaction);
+					field.SetFormat(FileFormat.Icon,transaction);
 				}
 			}
 
@@ -1373,7 +1400,7 @@ namespace Norrizo.Ralvivia.SqlPersistence {
                     field.SetUniqueInKind(SQLServerTools.GetBoolean("UniqueInKind", fieldReader),transaction);
                     field.SetUniqueInParent(SQLServerTools.GetBoolean("UniqueInParent", fieldReader),transaction);
                     field.SetMaxSize(SQLServerTools.GetNullableInt32("MaxSize", fieldReader),transaction);
-                    field.SetFormat(FileFormat.ImageFormat,transaction);
+                    field.SetFormat(FileFormat.Image,transaction);
                 }
             }
             using (DbDataReader fieldReader = GenericDataAccess.GetReader(connection, "SELECT * FROM [RankField_View]" + codeSelectionQuery))

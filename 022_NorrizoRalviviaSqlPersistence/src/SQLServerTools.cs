@@ -4,7 +4,6 @@ using System.Text;
 using System.Data.Common;
 using Norrizo.Ralvivia.Data;
 using System.Data;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.RuleSetConstraints;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.CommunicationData;
@@ -13,6 +12,15 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using System.Data.SqlTypes;
+using Node = Norrizo.Ralvivia.Data.Node;
+using HeapNode = Norrizo.Ralvivia.Data.HeapNode;
+using FileField = Norrizo.Ralvivia.Data.FileField;
+using StringKey = Norrizo.Ralvivia.Data.StringKey;
+using IntKey = Norrizo.Ralvivia.Data.IntKey;
+using RankKey = Norrizo.Ralvivia.Data.RankKey;
+using AutoIncrementKey = Norrizo.Ralvivia.Data.AutoIncrementKey;
+using DecimalKey = Norrizo.Ralvivia.Data.DecimalKey;
+using DateTimeKey = Norrizo.Ralvivia.Data.DateTimeKey;
 
 namespace Norrizo.Ralvivia.SqlPersistence
 {

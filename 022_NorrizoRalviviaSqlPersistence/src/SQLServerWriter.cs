@@ -8,6 +8,9 @@ using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.TypedRuleSet;
+using Kind = Norrizo.Ralvivia.Data.Kind;
+using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
 
 #endregion
 

@@ -66,14 +66,16 @@ namespace Norrizo.Ralvivia.Expression
 
 		/// <summary>
 		/// A member taken on the node at hand, looked up on the node's own kind so that mode kinds
-		/// give their own fields and getters.
+		/// give their own fields and getters. A null argument gives null ("IconFiltering(x)" with
+		/// no x).
 		/// </summary>
 		internal object CallMember(MemberNode m, object target, EvaluationContext c)
 		{
 			W.Node node = target as W.Node;
 			if (node == null) return null;
 			MemberInfo member = FindMember(node.Kind, m.Name);
-			return member == null ? null : member.Get(node, m.EvaluateArgs(c), c);
+			object[] args = m.EvaluateArgs(c);
+			return member == null || Array.IndexOf(args, null) >= 0 ? null : member.Get(node, args, c);
 		}
 
 		/// <summary>

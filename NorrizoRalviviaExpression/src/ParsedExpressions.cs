@@ -5,6 +5,7 @@ using Norrizo.Ralvivia.Expression.Nodes;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
+using Norrizo.Tools.Common;
 
 namespace Norrizo.Ralvivia.Expression
 {
@@ -46,6 +47,14 @@ namespace Norrizo.Ralvivia.Expression
 			object value = Tree.Run(context);
 			if (trace != null) trace.Result = value;
 			return value;
+		}
+
+		/// <summary>
+		/// The nodes of a list value, each once and in order; null stays null.
+		/// </summary>
+		internal static UniqueLinkedList<Node> ToNodeList(object value)
+		{
+			return value == null ? null : new UniqueLinkedList<Node>((IEnumerable<Node>)value);
 		}
 
 		internal object Convert(object value, DataType type, BaseTransaction transaction)
@@ -130,9 +139,9 @@ namespace Norrizo.Ralvivia.Expression
 	{		public NodeListSourceExpression(ExpressionParser parser, string expression, Kind sourceKind, Kind returnedKind)
 			: base(parser, expression, NewScope(null, sourceKind, null, null, null, OperationContext.Undefined), DataType.GetNodeListDataType(returnedKind, parser))
 		{ }
-		public List<Node> Evaluate(Node sourceNode, BaseTransaction transaction)
+		public UniqueLinkedList<Node> Evaluate(Node sourceNode, BaseTransaction transaction)
 		{
-			return (List<Node>)Run(null, sourceNode, null, null, null, null, transaction);
+			return ToNodeList(Run(null, sourceNode, null, null, null, null, transaction));
 		}
 	}
 
@@ -225,14 +234,14 @@ namespace Norrizo.Ralvivia.Expression
 	{		public NodeListRoleSourceExpression(ExpressionParser parser, string expression, Kind roleKind, Kind sourceKind, Kind returnedKind)
 			: base(parser, expression, NewScope(roleKind, sourceKind, null, null, null, OperationContext.Undefined), DataType.GetNodeListDataType(returnedKind, parser))
 		{ }
-		public List<Node> Evaluate(Node roleNode, Node sourceNode, BaseTransaction transaction)
+		public UniqueLinkedList<Node> Evaluate(Node roleNode, Node sourceNode, BaseTransaction transaction)
 		{
-			return (List<Node>)Run(roleNode, sourceNode, null, null, null, null, transaction);
+			return ToNodeList(Run(roleNode, sourceNode, null, null, null, null, transaction));
 		}
 
-		public List<Node> Evaluate(Node roleNode, Node sourceNode, ExecutionNode executionNode, BaseTransaction transaction)
+		public UniqueLinkedList<Node> Evaluate(Node roleNode, Node sourceNode, ExecutionNode executionNode, BaseTransaction transaction)
 		{
-			return (List<Node>)Run(roleNode, sourceNode, null, null, null, executionNode, transaction);
+			return ToNodeList(Run(roleNode, sourceNode, null, null, null, executionNode, transaction));
 		}
 	}
 
@@ -243,14 +252,14 @@ namespace Norrizo.Ralvivia.Expression
 		/// <summary>The kind of the nodes the expression gives.</summary>
 		public Kind ReturnedKind { get { return ReturnedType.Kind; } }
 
-		public List<Node> Evaluate(Node roleNode, Node sourceNode, BaseTransaction transaction)
+		public UniqueLinkedList<Node> Evaluate(Node roleNode, Node sourceNode, BaseTransaction transaction)
 		{
-			return (List<Node>)Run(roleNode, sourceNode, null, null, null, null, transaction);
+			return ToNodeList(Run(roleNode, sourceNode, null, null, null, null, transaction));
 		}
 
-		public List<Node> Evaluate(Node roleNode, Node sourceNode, ExecutionNode executionNode, BaseTransaction transaction)
+		public UniqueLinkedList<Node> Evaluate(Node roleNode, Node sourceNode, ExecutionNode executionNode, BaseTransaction transaction)
 		{
-			return (List<Node>)Run(roleNode, sourceNode, null, null, null, executionNode, transaction);
+			return ToNodeList(Run(roleNode, sourceNode, null, null, null, executionNode, transaction));
 		}
 	}
 
@@ -507,9 +516,9 @@ namespace Norrizo.Ralvivia.Expression
 			: base(parser, expression, NewScope(null, null, null, null, null, OperationContext.No), DataType.GetNodeListDataType(returnedKind, parser))
 		{ }
 
-		public List<Node> Evaluate(BaseTransaction transaction)
+		public UniqueLinkedList<Node> Evaluate(BaseTransaction transaction)
 		{
-			return (List<Node>)Run(null, null, null, null, null, null, transaction);
+			return ToNodeList(Run(null, null, null, null, null, null, transaction));
 		}
 
 		public object UntypedEvaluate(BaseTransaction readingTransaction) { return Evaluate(readingTransaction); }

@@ -47,6 +47,36 @@ namespace Norrizo.Tools.Gui
 		}
 
 		/// <summary>
+		/// Sets the control's text and the delays this tool tip waits before showing and hiding it.
+		/// </summary>
+		public void SetToolTip(Control control, string caption, int initialDelay, int autoPopDelay)
+		{
+			this.InitialDelay = initialDelay;
+			this.AutoPopDelay = autoPopDelay;
+			this.SetToolTip(control, caption);
+		}
+
+		/// <summary>
+		/// Shows the given text through this tool tip while the mouse is over the item.
+		/// </summary>
+		public void SetToolTip(ToolStripItem item, string caption)
+		{
+			item.AutoToolTip = false;
+			item.MouseEnter += delegate(object sender, EventArgs e)
+			{
+				ToolStrip strip = item.GetCurrentParent();
+				if (strip != null && !string.IsNullOrEmpty(caption))
+					this.Show(caption, strip, item.Bounds.Left, item.Bounds.Bottom + 2, this.AutoPopDelay);
+			};
+			item.MouseLeave += delegate
+			{
+				ToolStrip strip = item.GetCurrentParent();
+				if (strip != null)
+					this.Hide(strip);
+			};
+		}
+
+		/// <summary>
 		/// Shows the tool tip texts of the strip's items through this tool tip.
 		/// </summary>
 		public void PlugToolStrip(ToolStrip toolStrip)

@@ -36,7 +36,7 @@ namespace Norrizo.Ralvivia.ClientControls.ControlTools
                 // Builds a new object from the controls on every read, so changes made to the
                 // returned object do not reach the controls; assign it back through the setter.
                 LazyLoadingParams resu = new LazyLoadingParams();
-                resu.LazyLoadingMode = checkBoxLazyLoadingEnabled.Checked ? LazyLoadingMode.Enabled : LazyLoadingMode.Disabled;
+                resu.LazyLoadingMode = checkBoxLazyLoadingEnabled.Checked ? LazyLoadingMode.On : LazyLoadingMode.Off;
                 resu.Automatic = checkBoxAutomatic.Checked;
                 resu.LowThreshold = (int)numericUpDownLowThreshold.Value;
                 resu.HighThreshold = (int)numericUpDownHighThreshold.Value;
@@ -65,7 +65,7 @@ namespace Norrizo.Ralvivia.ClientControls.ControlTools
                     // (Maximum is 1000000 for both thresholds).
                     numericUpDownLowThreshold.Value = value.LowThreshold;
                     numericUpDownHighThreshold.Value = value.HighThreshold;
-                    checkBoxLazyLoadingEnabled.Checked = (value.LazyLoadingMode == LazyLoadingMode.Enabled);
+                    checkBoxLazyLoadingEnabled.Checked = (value.LazyLoadingMode == LazyLoadingMode.On);
                     checkBoxAutomatic.Checked = value.Automatic;
                 }
             }

@@ -5,6 +5,7 @@ namespace Norrizo.Ralvivia.ClientControls.ControlTools {
     public enum LoadSaveMode {
         Load,
         Save,
-        Both
+        Both,
+        Locate
     }
 }

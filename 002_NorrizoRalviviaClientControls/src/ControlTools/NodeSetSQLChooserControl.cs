@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.ClientControls.Properties;
 using System.Text.RegularExpressions;
+using Settings = Norrizo.Ralvivia.ClientControls.Properties.Settings;
 
 namespace Norrizo.Ralvivia.ClientControls.ControlTools
 {

@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Common.Persistence;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Tools.Gui.SQLQueryTool;
 using Norrizo.Tools.Gui;
-using Norrizo.Ralvivia.Common.Commands;
 
 namespace Norrizo.Ralvivia.ClientControls.FormTools
 {

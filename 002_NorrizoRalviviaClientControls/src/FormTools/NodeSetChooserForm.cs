@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.SQLPersistence;
 using Norrizo.Ralvivia.ClientControls.ControlTools;
 
 using Norrizo.Tools.Gui;

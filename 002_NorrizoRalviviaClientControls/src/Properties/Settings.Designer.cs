@@ -90,6 +90,15 @@ namespace Norrizo.Ralvivia.ClientControls.Properties {
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("System.Data.SqlClient")]
+        public string NodeSetSQLProviderName {
+            get {
+                return ((string)(this["NodeSetSQLProviderName"]));
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSetting()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string NodeSetSQLConnectionString {

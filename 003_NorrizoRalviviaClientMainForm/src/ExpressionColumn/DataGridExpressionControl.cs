@@ -1,15 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Norrizo.Ralvivia.ClientControls.Logic;
 using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Tools.Gui;
-using Norrizo.Ralvivia.ClientControls.Gui;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.ClientControls.Logic.Column;
-using Norrizo.Ralvivia.External.Function;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 

@@ -8,6 +8,9 @@ using Norrizo.Tools.Gui;
 
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Multithreading;
+using Column = Norrizo.Ralvivia.ClientControls.Column;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using StringField = Norrizo.Ralvivia.Data.StringField;
 namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
 {
 	/// <summary>
@@ -49,11 +52,11 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
 
 			// ColumnControl gets a multi-line form editor sized by the column's line count;
 			// GridColumn gets a grid-cell editor. Any other factory type throws.
-			if (factoryType == ColumnFactory.FactoryType.ColumnControl)
+			if (factoryType == ColumnFactory.FactoryType.PropertyGrid)
 			{
 				control = new ExpressionControl(messageManager,column.TextBoxLinesCount);
 			}
-			else if (factoryType == ColumnFactory.FactoryType.GridColumn)
+			else if (factoryType == ColumnFactory.FactoryType.DataGrid)
 			{
                 control = new DataGridExpressionControl(messageManager);
 			}

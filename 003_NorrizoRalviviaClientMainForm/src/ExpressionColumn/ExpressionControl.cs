@@ -151,7 +151,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
             }
         }
 
-        public IDsetaGroupBox GroupBox { get { return groupBox; } }
+        public IRalviviaGroupBox GroupBox { get { return groupBox; } }
 
         /// <summary>
         /// Texte contenu dans le champ.
@@ -1609,7 +1609,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
             catch (Exception e)
             {
                 // En cas de pb à l'écriture, on ne colle pas du tout
-                Log.AdminInfo("An error occured when pasting into the expressionField", e);
+                Log.AdminInfo("An error occured when pasting into the expressionField", e.ToString());
             }
         }
 

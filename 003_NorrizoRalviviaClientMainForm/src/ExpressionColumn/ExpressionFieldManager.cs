@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
 
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
@@ -19,6 +18,12 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 using Norrizo.Ralvivia.Internationalization;
+using Color = System.Drawing.Color;
+using Column = Norrizo.Ralvivia.ClientControls.Column;
+using Field = Norrizo.Ralvivia.WritableNodeSet.Field;
+using FontStyle = System.Drawing.FontStyle;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
 {
@@ -354,7 +359,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
 				if (object.Equals(evaluateValueInBuffer(), ""))
 				{
 					setValueInBuffer(transaction);
-					columnState = ColumnState.ExpressionKeepOnSaveError;
+					columnState = ColumnState.Modified;
 				}
 			}
 		}
@@ -997,7 +1002,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
 				Node node = column.GetPropertyNode();
 				if (node != null)
 					node.MarkFeatureAsPersistent(field);
-				columnState = ColumnState.ExpressionKeepOnSaveError;
+				columnState = ColumnState.Modified;
 			}
 		}
 
@@ -1536,8 +1541,8 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
 		protected override DsetaGroupBoxRowControl createRowControlForPropertyGrid(GridPanelRow guiContainer)
 		{
 			return new DsetaGroupBoxRowControl(
-			columnHeaderControl, columnDisplayerControl, true,
-			column.ColumnContainer.GroupBox, guiContainer);
+			columnHeaderControl, (IPropertyGridControl)columnDisplayerControl, true,
+			(DsetaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);
 		}
 
 		public delegate void EventToolStripContextElementClick(string contextElement);

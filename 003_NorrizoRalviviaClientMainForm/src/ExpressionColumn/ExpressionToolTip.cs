@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Norrizo.Tools.Internationalization;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Functions;

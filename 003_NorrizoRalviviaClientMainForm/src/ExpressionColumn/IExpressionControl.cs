@@ -4,8 +4,7 @@ using System.ComponentModel;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using System.Drawing;
 using Norrizo.Ralvivia.ClientControls;
-using Norrizo.Ralvivia.ExternalFunctions;
-using Norrizo.Tools.I18N;
+using ExternalFunctions;
 using Norrizo.Tools.Gui;
 
 

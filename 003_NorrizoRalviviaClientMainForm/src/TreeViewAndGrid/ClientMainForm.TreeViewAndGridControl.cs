@@ -13,16 +13,15 @@ using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.RuleSetInitializer;
-using Norrizo.Ralvivia.NodeSetComparer;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.RuleSetConstraints;
-using Norrizo.Ralvivia.ExternalFunctions;
+using ExternalFunctions;
 
-using Subpart = Norrizo.Ralvivia.Data.SubpartDefinitionSubpartItem;
-using SubpartType = Norrizo.Ralvivia.Data.Subpart.SubpartType;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Communication;
+using GuiVertex = Norrizo.Ralvivia.RuleSetProcessor.GuiWay.GuiVertex;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 {
@@ -288,7 +287,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                                     if (ttvn != null)
                                     {
                                         ttvn.EnsureVisible();
-                                        treeView.Select(ttvn);
+                                        treeView.SelectedNodes = new List<TreeNode> { ttvn };
                                         insertionManager.InvalidateInsertedNode();
                                     }
                                 }
@@ -511,7 +510,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                         if (ttvn != null)
                         {
                             ttvn.EnsureVisible();
-                            treeView.Select(ttvn);
+                            treeView.SelectedNodes = new List<TreeNode> { ttvn };
                             ttvn.OnAfterSelect(t);
                             insertionManager.InvalidateInsertedNode();
                         }
@@ -810,7 +809,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                             using (ReadableUsableTransaction t = new ReadableUsableTransaction(NodeSet))
                             {
                                 if (childNode.IsDirty)
-                                    childNode.RefreshNode(t);
+                                    childNode.Refresh(t);
                             }
                         };
                         this.BeginInvoke(expandFinishedInvoker);
@@ -862,7 +861,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                         ClearViewDisplayer();
                         // Re-selecting the collapsed node and restarting the select timer makes
                         // the grid reload for it.
-                        treeView.Select(e.Node);
+                        treeView.SelectedNodes = new List<TreeNode> { e.Node };
                         timerSelectOnTreeView.Stop();
                         timerSelectOnTreeView.Start();
                     }
@@ -911,14 +910,14 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                     {
                         // Workaround for W.18705 to modification lost in GoTo
                         // (if GoTos is selected in tree explorer, valid modifications are lost)
-                        PropertyGridManager.PropertyGridContentBehavior propertyContentBehavior = PropertyGridManager.PropertyGridContentBehavior.Undefined;
-                        if (preferences.ModifiedContentBehavior == Communication.ModifiedContentBehavior.AutoSave)
+                        PropertyGridManager.PropertyGridContentBehavior propertyContentBehavior = PropertyGridManager.PropertyGridContentBehavior.Ask;
+                        if (preferences.ModifiedContentBehavior == Communication.ModifiedContentBehavior.Save)
                         {
-                            propertyContentBehavior = PropertyGridManager.PropertyGridContentBehavior.AutoSave;
+                            propertyContentBehavior = PropertyGridManager.PropertyGridContentBehavior.Save;
                         }
-                        else if (preferences.ModifiedContentBehavior == Communication.ModifiedContentBehavior.AutoDelete)
+                        else if (preferences.ModifiedContentBehavior == Communication.ModifiedContentBehavior.Discard)
                         {
-                            propertyContentBehavior = PropertyGridManager.PropertyGridContentBehavior.AutoDelete;
+                            propertyContentBehavior = PropertyGridManager.PropertyGridContentBehavior.Discard;
                         }
 
                         // Select a node has no modifications on database but externals internal rules are updated

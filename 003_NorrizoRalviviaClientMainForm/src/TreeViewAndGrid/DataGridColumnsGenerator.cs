@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Norrizo.Tools.Common;
+using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.RuleSetProcessor.Gui;

@@ -11,8 +11,9 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Common.AssemblyAnalysis;
 using Norrizo.Tools.Gui;
+using GuiVertex = Norrizo.Ralvivia.RuleSetProcessor.GuiWay.GuiVertex;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 {
@@ -107,7 +108,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 			{
 				this.TreeView.BeginInvoke((MethodInvoker)delegate()
 				{
-					using (ReadableUsableTransaction transactionEx = new ReadableUsableTransaction(Norrizo.Ralvivia.Data.Kind.NodeSet))
+					using (ReadableUsableTransaction transactionEx = new ReadableUsableTransaction(this.Kind.NodeSet))
 					{
 						this.refreshDisplay(transactionEx);
 					}
@@ -190,7 +191,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 		/// </summary>
 		public override bool HasChildren(BaseTransaction transaction)
 		{
-			if (treeViewAndGridControl.ActiveConnection.RuleSet.WritableNodeSet.NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.NoLazyLoading)
+			if (treeViewAndGridControl.ActiveConnection.RuleSet.WritableNodeSet.NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.Off)
 				return true;
 
 			return edge.HasNextNodes(ParentWNode, treeViewAndGridControl.WRoleNode, transaction);
@@ -211,7 +212,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 				this.isBeingSelected = true;
 				try
 				{
-					if (this.treeViewAndGridControl.Preferences.DataGridBehavior == DataGridBehavior.Always
+					if (this.treeViewAndGridControl.Preferences.DataGridBehavior == DataGridBehavior.OnGroupingNode
 						|| (this.treeViewAndGridControl.Preferences.DataGridBehavior == DataGridBehavior.OnExpandedNode && this.IsExpanded))
 					{
 						this.displayDataGrid(transaction);
@@ -232,7 +233,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 		/// With no columns, the view is cleared. With no vertex nodes, it returns early and leaves
 		/// the current view as it is.
 		/// </summary>
-		private void displayDataGrid(BaseTransaction transaction)
+		internal void displayDataGrid(BaseTransaction transaction)
 		{
 			if (!edge.HasColumnsToDisplay(transaction))
 			{
@@ -259,7 +260,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 						vertexNodesDictionary.Add(((VertexTreeViewNode)vNode).Node, (TreeNode)vNode);
 					}
 
-                    Norrizo.Ralvivia.ClientControls.IPropertyGridFiller propertyGridFiller = new Norrizo.Ralvivia.ClientMainForm.RuleSetPropertyGridFiller(this.treeViewAndGridControl, edge.NextVertex, PropertyGridMode.Update, null, this.treeViewAndGridControl.OwnerForm);
+                    Norrizo.Ralvivia.ClientControls.IPropertyGridFiller propertyGridFiller = new Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid.RuleSetPropertyGridFiller(this.treeViewAndGridControl, edge.NextVertex, PropertyGridMode.Update, null, this.treeViewAndGridControl.OwnerForm);
                     Norrizo.Ralvivia.ClientControls.DsetaDataGrid dataGridView = RuleSetDataGridFiller.CreateDataGrid(this.treeViewAndGridControl, vertexNodesDictionary, edge, ParentWNode, propertyGridFiller, true, transaction);
 
                     // A grid that the filler has already disposed is passed on as null.

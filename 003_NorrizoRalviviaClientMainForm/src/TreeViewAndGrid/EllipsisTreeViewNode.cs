@@ -10,6 +10,8 @@ using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.RuleSetProcessor;
+using Icon = System.Drawing.Icon;
+using TreeNode = System.Windows.Forms.TreeNode;
  
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 {
@@ -236,7 +238,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 
     public void RefreshContents(BaseTransaction transaction)
     {
-      ellipsisNodesDisplayer.RefreshContents(this.Parent, transaction);
+      ellipsisNodesDisplayer.RefreshContents(this.parent, transaction);
     }
 
     internal ContextMenuStrip BuildAllContextMenus(TreeViewNode selectedNode, List<TreeNode> selectedNodes)

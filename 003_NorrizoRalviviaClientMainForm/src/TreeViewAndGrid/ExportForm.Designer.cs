@@ -21,7 +21,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
     }
     private Norrizo.Ralvivia.WritableNodeSet.HeapNode roleNode;
     private Norrizo.Ralvivia.RuleSetProcessor.GuiWay.GuiWayExplorer guiWayExplorer;
-    private Norrizo.Ralvivia.RuleSetProcessor.ComboBoxBehavior comboBoxBehavior = Norrizo.Ralvivia.RuleSetProcessor.ComboBoxBehavior.MixedChoidedCollectionsOrArrayDataGetter;
+    private Norrizo.Ralvivia.RuleSetProcessor.ComboBoxBehavior comboBoxBehavior = Norrizo.Ralvivia.RuleSetProcessor.ComboBoxBehavior.AlwaysFill;
     private Norrizo.Ralvivia.ClientControls.SingleComboBoxControl selectKindComboBoxControl;
 
 		/// <summary>

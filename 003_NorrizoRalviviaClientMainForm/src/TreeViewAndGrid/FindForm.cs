@@ -11,8 +11,6 @@ using System.Collections.Generic;
 using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.Communication;
 using Norrizo.Ralvivia.ClientControls;
-using Norrizo.Ralvivia.RuleSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Internationalization;
 
@@ -232,8 +230,8 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                 // shown and no thread is started.
                 if (!this.lookInLabels && !this.lookInKeys && !this.lookInFields)
                 {
-                    MessageForm.Show(this, Dseta.Internationalization.Properties.Resources.ClientFindNoLookOptionCheckedTitle, 
-                        Dseta.Internationalization.Properties.Resources.ClientFindNoLookOptionCheckedMessage,
+                    MessageForm.Show(this, Ralvivia.Internationalization.Properties.Resources.ClientFindNoLookOptionCheckedTitle, 
+                        Ralvivia.Internationalization.Properties.Resources.ClientFindNoLookOptionCheckedMessage,
                         MessageFormLevel.Warning);
                 }
                 else
@@ -248,7 +246,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                     ThreadStart method = delegate
                     {
                         this.nodeDisplayer.Find(this.startNodes, this.pattern, this.caseSensitive, this.lookInLabels, 
-                        this.lookInKeys, this.lookInFields, FindForm.maxResultsDisplayed);
+                        this.lookInKeys, this.lookInFields, maxResultsDisplayed);
                     };
                     this.findThread = new Thread(method);
                     this.findThread.Name = "Dseta Find";
@@ -378,7 +376,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                     // the plain caption stays.
                     if (this.nodePathsListControl.Paths.Count == 0)
                     {
-                        this.groupBoxResults.Text = this.resultsMessage + " (" + Dseta.Internationalization.Properties.Resources.ClientFindNoResultsMessage + ")";
+                        this.groupBoxResults.Text = this.resultsMessage + " (" + Ralvivia.Internationalization.Properties.Resources.ClientFindNoResultsMessage + ")";
                     }
                     updateOnFindEnd();
                 }
@@ -400,7 +398,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                 // The limit passed to Find is also formatted into the notice, so with the limit of
                 // 200 the caption reports 200.
                 this.groupBoxResults.Text = this.resultsMessage + " (" +
-                    string.Format(Dseta.Internationalization.Properties.Resources.ClientFindTooManyResultsMessage, FindForm.maxResultsDisplayed) + ")";
+                    string.Format(Ralvivia.Internationalization.Properties.Resources.ClientFindTooManyResultsMessage, maxResultsDisplayed) + ")";
                 updateOnFindEnd();
             }
         }

@@ -8,14 +8,17 @@ using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
-using Norrizo.Ralvivia.RuleSetProcessor.GuiWay.UniqueGroupingNode;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Communication;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.ExternalFunctions;
+using ExternalFunctions;
 using Norrizo.Ralvivia.Multithreading;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
+using GuiVertex = Norrizo.Ralvivia.RuleSetProcessor.GuiWay.GuiVertex;
+using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using OnlyNode = Norrizo.Ralvivia.Data.OnlyNode;
 
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
@@ -136,7 +139,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
       backgroundBusyForm = new BackgroundBusyForm(
         ownerForm,
         Internationalization.Properties.Resources.ImportText,
-        Dseta.ClientMainForm.Properties.Resources.Copy,
+        Ralvivia.ClientMainForm.Properties.Resources.Copy,
         new DoWorkEventHandler(import_DoWork),
         new importArgument(clipText, propertyGridColumnGenerator),
         new RunWorkerCompletedEventHandler(import_WorkCompleted),
@@ -214,7 +217,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
         backgroundBusyForm = new BackgroundBusyForm(
           ownerForm,
           Internationalization.Properties.Resources.ExportText,
-          Dseta.ClientMainForm.Properties.Resources.Export,
+          Ralvivia.ClientMainForm.Properties.Resources.Export,
           new DoWorkEventHandler(export_DoWork),
           new ExportArgs(copyMode, kind),
           new RunWorkerCompletedEventHandler(export_WorkCompleted),
@@ -385,7 +388,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
       backgroundBusyForm = new BackgroundBusyForm(
         ownerForm,
         Internationalization.Properties.Resources.CopyText,
-        Dseta.ClientMainForm.Properties.Resources.Copy,
+        Ralvivia.ClientMainForm.Properties.Resources.Copy,
         new DoWorkEventHandler(copy_DoWork),
         copyList,
         new RunWorkerCompletedEventHandler(copy_WorkCompleted),
@@ -581,7 +584,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
       backgroundBusyForm = new BackgroundBusyForm(
         ownerForm,
         Internationalization.Properties.Resources.PasteText,
-        Dseta.ClientMainForm.Properties.Resources.Copy,
+        Ralvivia.ClientMainForm.Properties.Resources.Copy,
         new DoWorkEventHandler(paste_DoWork),
         new pasteArgument(clipboardText, potentialParents, propertyGridColumnGenerator, kindOfNodeToPaste, nodesToDelete),
         new RunWorkerCompletedEventHandler(paste_WorkCompleted),
@@ -695,7 +698,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
         VertexTreeViewNode parentVertexTreeViewNode = (VertexTreeViewNode)parentTreeViewNode;
         Node parentNode = parentVertexTreeViewNode.Node;
         GuiEdge potentialLastGuiEdge = null;
-        Data.Node node = vertexTreeViewNode.PreviousEdge.GetTheLastParentNodeForInsert(parentNode, ref potentialLastGuiEdge, transaction);
+        Data.Node node = vertexTreeViewNode.PreviousEdge.GetTheLastParentNodeForInsert(parentNode.Node_, out potentialLastGuiEdge, transaction);
         // No insert parent along the previous edge means there is nothing more to add.
         if (node == null)
         {
@@ -820,7 +823,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
       // HeavyOperationNumberOfNodesLimit.
       if (numberOfLinesOfNodes > 1000)
       {
-        MessageFormDialogResult answer = MessageForm.Show(ownerForm, Internationalization.Properties.Resources.CopyPasteHeavyOperation, string.Format(Internationalization.Properties.Resources.CopyPasteHeavyOperationInfo, numberOfLinesOfNodes), Internationalization.Properties.Resources.CopyPasteHeavyOperationQuestion, MessageFormLevel.StandardInformation, MessageFormButtons.Continue_Cancel);
+        MessageFormDialogResult answer = MessageForm.Show(ownerForm, Internationalization.Properties.Resources.CopyPasteHeavyOperation, string.Format(Internationalization.Properties.Resources.CopyPasteHeavyOperationInfo, numberOfLinesOfNodes), Internationalization.Properties.Resources.CopyPasteHeavyOperationQuestion, MessageFormLevel.Information, MessageFormButtons.Continue_Cancel);
         if (answer == MessageFormDialogResult.Continue)
         {
           return false;
@@ -900,14 +903,14 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
     /// </summary>
     private ExternalFunctionTools.MultipleErrorsBehavior getMultipleErrorsBehavior()
     {
-      MessageFormDialogResult answer = MessageForm.Show(ownerForm, Internationalization.Properties.Resources.ImportExportMultipleErrorsTitle, Internationalization.Properties.Resources.ImportExportMultipleErrorsBody, Internationalization.Properties.Resources.ImportExportMultipleErrorsQuestion, MessageFormLevel.StandardInformation, MessageFormButtons.ExitNoExit);
+      MessageFormDialogResult answer = MessageForm.Show(ownerForm, Internationalization.Properties.Resources.ImportExportMultipleErrorsTitle, Internationalization.Properties.Resources.ImportExportMultipleErrorsBody, Internationalization.Properties.Resources.ImportExportMultipleErrorsQuestion, MessageFormLevel.Information, MessageFormButtons.ExitNoExit);
       if (answer == MessageFormDialogResult.Continue)
       {
         return ExternalFunctionTools.MultipleErrorsBehavior.Continue;
       }
       else
       {
-        return ExternalFunctionTools.MultipleErrorsBehavior.Exit; ;
+        return ExternalFunctionTools.MultipleErrorsBehavior.Break; ;
       }
     }
 
@@ -929,7 +932,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 
     bool useACompatibleReplacementVertex(Kind kind, string replacementVertex)
     {
-      MessageFormDialogResult answer = MessageForm.Show(ownerForm, Internationalization.Properties.Resources.ImportExportReplacementVertexTitle, string.Format(Internationalization.Properties.Resources.ImportExportReplacementVertexBody, kind.Code), Internationalization.Properties.Resources.ImportExportReplacementVertexQuestion, MessageFormLevel.StandardInformation, MessageFormButtons.ExitNoExit);
+      MessageFormDialogResult answer = MessageForm.Show(ownerForm, Internationalization.Properties.Resources.ImportExportReplacementVertexTitle, string.Format(Internationalization.Properties.Resources.ImportExportReplacementVertexBody, kind.Code), Internationalization.Properties.Resources.ImportExportReplacementVertexQuestion, MessageFormLevel.Information, MessageFormButtons.ExitNoExit);
       if (answer == MessageFormDialogResult.Continue)
       {
         return true;
@@ -953,7 +956,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
       // Continue cancels.
       if (numberOfNodesToHandle > HeavyOperationNumberOfNodesLimit)
       {
-        MessageFormDialogResult answer = MessageForm.Show(ownerForm, Internationalization.Properties.Resources.CopyPasteHeavyOperation, string.Format(Internationalization.Properties.Resources.CopyPasteHeavyOperationInfo, numberOfNodesToHandle), Internationalization.Properties.Resources.CopyPasteHeavyOperationQuestion, MessageFormLevel.StandardInformation, MessageFormButtons.Continue_Cancel);
+        MessageFormDialogResult answer = MessageForm.Show(ownerForm, Internationalization.Properties.Resources.CopyPasteHeavyOperation, string.Format(Internationalization.Properties.Resources.CopyPasteHeavyOperationInfo, numberOfNodesToHandle), Internationalization.Properties.Resources.CopyPasteHeavyOperationQuestion, MessageFormLevel.Information, MessageFormButtons.Continue_Cancel);
         if (answer == MessageFormDialogResult.Continue)
         {
           return false;

@@ -9,6 +9,8 @@ using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Tools.Gui;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using Kind = Norrizo.Ralvivia.Data.Kind;
+using LinkNode = Norrizo.Ralvivia.Data.LinkNode;
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 {
@@ -115,7 +117,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 			{
 				// Under a vertex the match is either the vertex itself or an edge node whose
 				// children must be searched one level further.
-				TreeViewNode findChildWayNodeOfVertex = findChildWayNodeOfVertex(loadChildren, (VertexTreeViewNode)boundNode, insertedNode, transaction);
+				TreeViewNode findChildWayNodeOfVertex = this.findChildWayNodeOfVertex(loadChildren, (VertexTreeViewNode)boundNode, insertedNode, transaction);
 				if(findChildWayNodeOfVertex != null)
 				{
 					if(findChildWayNodeOfVertex is EdgeTreeViewNode)

@@ -15,11 +15,11 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
         /// <summary>
         /// Dictionary to store cached grids with their indexers
         /// </summary>
-        Dictionary<PropertyGridCacheIndexer, RalviviaPropertyGrid> cachedGrids = new Dictionary<PropertyGridCacheIndexer, RalviviaPropertyGrid>();
+        Dictionary<PropertyGridCacheIndexer, DsetaPropertyGrid> cachedGrids = new Dictionary<PropertyGridCacheIndexer, DsetaPropertyGrid>();
         /// <summary>
         /// Searches in the Cache to find the Grid corresponding 
         /// </summary>
-        public RalviviaPropertyGrid GetPropertyGrid(PropertyGridCacheIndexer cacheIndexer) {
+        public DsetaPropertyGrid GetPropertyGrid(PropertyGridCacheIndexer cacheIndexer) {
             // A hit moves the indexer to the end of the history so it is the last candidate for
             // eviction.
             if (cachedGrids.ContainsKey(cacheIndexer)) {
@@ -36,7 +36,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
         /// <param name="propertyGrid">
         /// the Grid to be cached
         /// </param>
-        public void CacheGrid(RalviviaPropertyGrid propertyGrid, PropertyGridCacheIndexer cacheIndexer) {
+        public void CacheGrid(DsetaPropertyGrid propertyGrid, PropertyGridCacheIndexer cacheIndexer) {
             // Overwrites any grid already stored under this indexer; the replaced grid is not
             // disposed here.
             cachedGrids[cacheIndexer] = propertyGrid;
@@ -50,12 +50,12 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
         /// <param name="currentPropertyGrid">
         /// the current property grid to be ignored as any PropertyGrid to be eliminated
         /// </param>
-        private void CheckCacheSize(RalviviaPropertyGrid currentPropertyGrid) {
+        private void CheckCacheSize(DsetaPropertyGrid currentPropertyGrid) {
             // Evicts from the oldest end until at most 10 indexers remain, e.g. an 11th cached
             // grid drops the first entry.
             while (indexersListHistory.Count > 10) {
                 PropertyGridCacheIndexer head = indexersListHistory[0];
-                RalviviaPropertyGrid propertyGrid;
+                DsetaPropertyGrid propertyGrid;
                 if (cachedGrids.TryGetValue(head, out propertyGrid)) {
                     // The grid just cached is never disposed, even if it sits under the oldest
                     // indexer; its history entry is still dropped.
@@ -73,7 +73,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
         /// Clear the cache 
         /// </summary>
         public void ClearCache() {
-            foreach (RalviviaPropertyGrid propGrid in cachedGrids.Values) {
+            foreach (DsetaPropertyGrid propGrid in cachedGrids.Values) {
                 // Grids still attached to a parent control are left undisposed; the dictionary is
                 // still emptied below.
                 if (propGrid.Parent == null) {	// Ne pas trier dans une grille attachee, elle sera automatiquement clearee

@@ -7,6 +7,7 @@ using Norrizo.Ralvivia.ClientMainForm.ExpressionColumn;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Gui;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 {
@@ -116,7 +117,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
             if (ruleSet.Root.RsaPublicKey != null)
                 cf.AddBuilder(new EncryptedPasswordColumnManagerBuilder(ruleSet.Root.RsaPublicKey.RsaPublicKeyXml));
             else
-                cf.AddBuilder(new EncryptedPasswordColumnManagerBuilder(Dseta.ClientMainForm.Properties.Resources.ServerPublicRSAKey));
+                cf.AddBuilder(new EncryptedPasswordColumnManagerBuilder(Ralvivia.ClientMainForm.Properties.Resources.ServerPublicRSAKey));
             return cf;
         }
     }

@@ -15,6 +15,9 @@ using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Internationalization;
 
 using Norrizo.Ralvivia.ClientMainForm.ExpressionColumn;
+using Column = Norrizo.Ralvivia.ClientControls.Column;
+using GuiVertex = Norrizo.Ralvivia.RuleSetProcessor.GuiWay.GuiVertex;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 {
@@ -160,7 +163,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 
 			//---- This is a property grid for the node
 
-			mode = node.IsDetached ? PropertyGridMode.Selectable : PropertyGridMode.Interactif;
+			mode = node.IsDetached ? PropertyGridMode.Insert : PropertyGridMode.Update;
 
 			// Stored before the cache lookup, because a cached grid is shown in this same panel.
 			this.parentPanel = parentPanel;

@@ -9,16 +9,24 @@ using Norrizo.Ralvivia.TypedRuleSet.Global;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
-using Common;
 using Norrizo.Ralvivia.Communication;
 using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Tools.Gui;
 using Norrizo.Ralvivia.ClientControls.FormTools;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Common.Files;
+using AfterNodeActionDelegate = Norrizo.Ralvivia.CommunicationData.AfterNodeActionDelegate;
+using AfterTransactionCommitDelegate = Norrizo.Ralvivia.CommunicationData.AfterTransactionCommitDelegate;
+using Field = Norrizo.Ralvivia.Data.Field;
+using FieldValue = Norrizo.Ralvivia.Data.FieldValue;
+using Kind = Norrizo.Ralvivia.Data.Kind;
+using NodeSetEventArgs = Norrizo.Ralvivia.CommunicationData.NodeSetEventArgs;
+using RankField = Norrizo.Ralvivia.Data.RankField;
+using RankKey = Norrizo.Ralvivia.Data.RankKey;
+using TransactionCommitEventArgs = Norrizo.Ralvivia.CommunicationData.TransactionCommitEventArgs;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
     public partial class TreeViewAndGridControl : System.Windows.Forms.UserControl, ITabContent, IActiveConnectionWatcher, INodeDisplayer {
@@ -47,7 +55,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
         private List<ToolStripItem> additionalMenus = new List<ToolStripItem>();
         private Dictionary<string, object> tags = new Dictionary<string, object>();
 
-        private GridDisplayingMode gridDisplayingMode = GridDisplayingMode.StructureEditor;
+        private GridDisplayingMode gridDisplayingMode = GridDisplayingMode.GroupBox;
 
         private List<TreeNode> cutNodes = new List<TreeNode>();
 
@@ -151,7 +159,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
             }
             // In RegularPlus mode all save and favorite actions are hidden and disabled. Save and
             // Save As menu items stay visible but disabled for local connections.
-            if (pluginHost.ClientMode == ClientMode.RegularPlus) {
+            if (pluginHost.ClientMode == ClientMode.LightClient) {
                 addAsFavoriteToolStripMenuItem.Visible = false;
                 toolStripMenuItemSeparatorBetweenAddAsFavoriteAndSave.Visible = false;
                 addAsFavoriteToolStripMenuItem.Enabled = false;
@@ -232,7 +240,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
                 this.saveToolStripButton.Enabled = !((LocalConnection)this.ActiveConnection).LocalServer.IsReadOnly;
                 this.saveAsToolStripMenuItem.Enabled = true;
                 this.saveAsToolStripButton.Enabled = true;
-                if (((LocalConnection)this.ActiveConnection).LocalServer.Source == NodeSetSource.File) {
+                if (((LocalConnection)this.ActiveConnection).LocalServer.Source == NodeSetSource.XML) {
                     if (!String.IsNullOrEmpty(((LocalConnection)this.ActiveConnection).LocalServer.URI)) {
                         this.saveToolStripButton.ToolTipText = this.saveToolStripMenuItem.Text + " [" + ((LocalConnection)this.ActiveConnection).LocalServer.URI + "]";
                     } else {
@@ -365,7 +373,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
             // several they are disabled while Show Ways stays enabled.
             this.selectedNodes = treeView.SelectedNodes;
             if (selectedNodes.Count == 1 && pluginHost.DebugMenusVisible) {
-                this.menuItemShowStructure.Enabled = (selectedNodes[0] is VertexTreeViewNode) || (viewDisplayer is RalviviaPropertyGrid);
+                this.menuItemShowStructure.Enabled = (selectedNodes[0] is VertexTreeViewNode) || (viewDisplayer is DsetaPropertyGrid);
                 this.menuItemShowGuid.Enabled = (selectedNodes[0] is VertexTreeViewNode);
                 // For an edge node, the ways check uses the vertex the edge leads to.
                 if ((selectedNodes[0] is VertexTreeViewNode && ((VertexTreeViewNode)selectedNodes[0]).Vertex is RuleSetGuiVertex) ||
@@ -400,7 +408,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
                 foreach (KeyValuePair<Kind, List<ConfigColumn>> columnDescription in vertexNode.Vertex.GetAllColumns(transaction)) {
                     if (vertexNode.Node.Kind.Kind_.Is(columnDescription.Key, transaction)) {
                         foreach (ConfigColumn column in columnDescription.Value) {
-                            if ((column.Category == ColumnCategory.TreeKeyIndex) && column.AllowUpdate) {
+                            if ((column.Category == ColumnCategory.TreeKey) && column.AllowUpdate) {
                                 return true;
                             }
                         }
@@ -414,7 +422,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
                         foreach (KeyValuePair<Kind, List<ConfigColumn>> columnDescription in vertexNode.Vertex.GetAllColumns(transaction)) {
                             if (vertexNode.Node.Kind.Kind_.Is(columnDescription.Key, transaction)) {
                                 foreach (ConfigColumn column in columnDescription.Value) {
-                                    if ((column.Category == ColumnCategory.NodeField) && (column.KindFeature == field) && column.AllowUpdate) {
+                                    if ((column.Category == ColumnCategory.Field) && (column.KindFeature == field) && column.AllowUpdate) {
                                         return true;
                                     }
                                 }
@@ -430,7 +438,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
             try {
                 // The reorder is collected as a list of actions owned by the active connection's
                 // role node and executed together off the UI thread.
-                ActionsList updatesList = new ActionsList(((Norrizo.Ralvivia.WritableNodeSet.Node)ActiveConnection.WRole).Node_);
+                ActionsList updatesList = new ActionsList(((Norrizo.Ralvivia.WritableNodeSet.HeapNode)ActiveConnection.WRole).HeapNode_);
                 VertexTreeViewNode movedVertexTreeViewNode = (VertexTreeViewNode)e.MovedNode;
                 // Tree indexes are zero-based but stored ranks start at one, so a node dropped at
                 // index 0 gets rank 1.
@@ -450,7 +458,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
                         foreach (KeyValuePair<Kind, List<ConfigColumn>> columnDescription in movedVertexTreeViewNode.Vertex.GetAllColumns(transaction)) {
                             if (movedVertexTreeViewNode.Node.Kind.Kind_.Is(columnDescription.Key, transaction)) {
                                 foreach (ConfigColumn column in columnDescription.Value) {
-                                    if ((column.Category == ColumnCategory.TreeKeyIndex) && column.AllowUpdate) {
+                                    if ((column.Category == ColumnCategory.TreeKey) && column.AllowUpdate) {
                                         updatesList.Add(
                                             new UpdateTreeKeyNodeAction(NodeSet, movedVertexTreeViewNode.Node.NodeGuid, newRank, transaction),
                                             transaction
@@ -473,7 +481,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
                                 foreach (KeyValuePair<Kind, List<ConfigColumn>> columnDescription in movedVertexTreeViewNode.Vertex.GetAllColumns(transaction)) {
                                     if (movedVertexTreeViewNode.Node.Kind.Kind_.Is(columnDescription.Key, transaction)) {
                                         foreach (ConfigColumn column in columnDescription.Value) {
-                                            if ((column.Category == ColumnCategory.NodeField) && (column.KindFeature == field) && column.AllowUpdate) {
+                                            if ((column.Category == ColumnCategory.Field) && (column.KindFeature == field) && column.AllowUpdate) {
                                                 updatesList.Add(
                                                     new UpdateFieldNodeAction(movedVertexTreeViewNode.Node.NodeGuid, new FieldValue(field, newRank), transaction),
                                                     transaction

@@ -2,7 +2,7 @@ using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.Communication;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Downloader;
-using Norrizo.Ralvivia.ExternalFunctions;
+using ExternalFunctions;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
@@ -16,6 +16,8 @@ using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Internationalization.Properties;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 {
@@ -54,7 +56,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                         this.BeginInvoke((MethodInvoker)delegate()
                         {
                             using (IDisposable log = Log.CodeDebugIndentor(
-                                "treeViewAfterSelect", treeView.SelectedNode))
+                                "treeViewAfterSelect", Convert.ToString(treeView.SelectedNode)))
                             {
                                 // OnAfterSelect reads node data, so it gets its own read
                                 // transaction that is closed before the view displayer is checked.
@@ -132,7 +134,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                     treeView.BeginUpdate();
                     using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(NodeSet))
                     {
-                        foreach (var boundNode in getBoundNodes(sender))
+                        foreach (TreeViewNode boundNode in getBoundNodes(sender))
                         {
                             boundNode.Refresh(transaction);
                         }

@@ -8,12 +8,12 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.ClientControls;
-using CommunicationData;
 using Norrizo.Tools.Gui;
 using System.Drawing;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
 using Resources = Norrizo.Ralvivia.Internationalization.Properties.Resources;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 {
@@ -281,7 +281,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 		{
 			// A displayer that is not attached to a parent control is not showing any node, so
 			// nothing counts as being edited.
-			if (viewDisplayer == null || viewDisplayer.GetControl().Parent == null)
+			if (viewDisplayer == null || ((Control)viewDisplayer.GetControl()).Parent == null)
 				return false;
 
 			if (viewDisplayer is DsetaPropertyGrid)
@@ -605,7 +605,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 
 					if (noTemplateWasFound)
 					{
-						MessageForm.Show(pluginHost.OwnerForm, Resources.PrintingNoTemplatesAvailableTitle, Resources.PrintingNoTemplatesAvailableMessage, MessageFormLevel.Info);
+						MessageForm.Show(pluginHost.OwnerForm, Resources.PrintingNoTemplatesAvailableTitle, Resources.PrintingNoTemplatesAvailableMessage, MessageFormLevel.Information);
 						return;
 					}
 

@@ -475,7 +475,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 							if (!pluginHost.LogTreeViewVisible)
 							{
 								// closable popup
-								Norrizo.Ralvivia.ClientControls.MessageForm.Show(this.FindForm(), title, msg);
+								Norrizo.Ralvivia.ClientControls.MessageForm.Show(this.FindForm(), title, msg, Norrizo.Tools.Gui.MessageFormLevel.Information);
 							}
 						}
 					}
@@ -723,39 +723,39 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 				{
 					switch (networkConnection.RoleProxy.RoleSessionState)
 					{
-						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.RoleSessionConnected:
+						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.Connected:
 							activeConnectionStatusMenuItem.Image = Norrizo.Ralvivia.ClientMainForm.Properties.Resources.NetworkOk;
 							activeConnectionStatusMenuItem.ToolTipText = Norrizo.Ralvivia.Internationalization.Properties.Resources.SessionStateConnected;
 							break;
-						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.RoleSessionUserDisconnected:
+						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.Disconnected:
 							activeConnectionStatusMenuItem.Image = Norrizo.Ralvivia.ClientMainForm.Properties.Resources.NetworkFailure;
 							activeConnectionStatusMenuItem.ToolTipText = Norrizo.Ralvivia.Internationalization.Properties.Resources.SessionStateUserDisconnected;
 							break;
-						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.RoleSessionServerDisconnected:
+						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.ServerDisconnected:
 							activeConnectionStatusMenuItem.Image = Norrizo.Ralvivia.ClientMainForm.Properties.Resources.NetworkFailure;
 							activeConnectionStatusMenuItem.ToolTipText = Norrizo.Ralvivia.Internationalization.Properties.Resources.SessionStateServerDisconnected;
 							break;
-						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.RoleSessionDisconnectedByOtherSession:
+						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.Overwritten:
 							activeConnectionStatusMenuItem.Image = Norrizo.Ralvivia.ClientMainForm.Properties.Resources.NetworkFailure;
 							activeConnectionStatusMenuItem.ToolTipText = Norrizo.Ralvivia.Internationalization.Properties.Resources.SessionStateOverwritten;
 							break;
-						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.RoleSessionDisconnectedBySessionActivityTimeout:
+						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.TimedOut:
 							activeConnectionStatusMenuItem.Image = Norrizo.Ralvivia.ClientMainForm.Properties.Resources.NetworkFailure;
 							activeConnectionStatusMenuItem.ToolTipText = Norrizo.Ralvivia.Internationalization.Properties.Resources.SessionStateTimedOut;
 							break;
-						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.RoleSessionWaiting:
+						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.StandBy:
 							activeConnectionStatusMenuItem.Image = Norrizo.Ralvivia.ClientMainForm.Properties.Resources.NetworkWaiting;
 							activeConnectionStatusMenuItem.ToolTipText = Norrizo.Ralvivia.Internationalization.Properties.Resources.SessionStateStandBy;
 							break;
-						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.RoleSessionSharing:
-						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.RoleSessionConnectedFirstTime:
+						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.Logging:
+						case Norrizo.Ralvivia.CommunicationData.RoleSessionState.Connecting:
 							activeConnectionStatusMenuItem.Image = Norrizo.Ralvivia.ClientMainForm.Properties.Resources.ConnectWaiting;
 							activeConnectionStatusMenuItem.ToolTipText = Norrizo.Ralvivia.Internationalization.Properties.Resources.SessionStateConnecting;
 							break;
 					}
 
 					// can't connect as if we're already connected
-					if (networkConnection.RoleProxy.RoleSessionState == Norrizo.Ralvivia.CommunicationData.RoleSessionState.RoleSessionConnected)
+					if (networkConnection.RoleProxy.RoleSessionState == Norrizo.Ralvivia.CommunicationData.RoleSessionState.Connected)
 					{
 						connectAsToolStripMenuItem.Enabled = true;
 						ConnectAsToolStripButton.Enabled = true;
@@ -772,7 +772,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 				// Any non-network connection is cast to LocalConnection here. File sources show
 				// read-only or read-write access. Database sources hide the status item and show
 				// only the type.
-				if (((Norrizo.Ralvivia.Communication.LocalConnection)ActiveConnection).LocalServer.Source == Norrizo.Ralvivia.ClientControls.NodeSetSource.File)
+				if (((Norrizo.Ralvivia.Communication.LocalConnection)ActiveConnection).LocalServer.Source == Norrizo.Ralvivia.ClientControls.NodeSetSource.XML)
 				{
 					activeConnectionStatusMenuItem.Visible = true;
 
@@ -815,6 +815,8 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 		///	Action do when this TreeViewAndGrid is closed.
 		/// </summary>
 		/// <param name="args">To cancel the closing.</param>
+		private delegate void OnClosingDelegate(System.ComponentModel.CancelEventArgs args);
+
 		public void OnClosing(System.ComponentModel.CancelEventArgs args)
 		{
 			// Closing can be requested from a non-UI thread. The call is marshalled to the

@@ -8,7 +8,7 @@ using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.Communication;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.ExternalFunctions;
+using ExternalFunctions;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
@@ -16,6 +16,11 @@ using Norrizo.Tools.Gui;
 
 using Node = Norrizo.Ralvivia.Data.Node;
 using WritableNode = Norrizo.Ralvivia.WritableNodeSet.Node;
+using HeapNode = Norrizo.Ralvivia.Data.HeapNode;
+using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
+using OnlyNode = Norrizo.Ralvivia.Data.OnlyNode;
+using TreeNode = System.Windows.Forms.TreeNode;
+using LogTools = Norrizo.Tools.Common.LogTools;
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 {
@@ -205,7 +210,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                 int numberFound = treeViewNode.Find(pattern, caseSensitive, lookInLabels, lookInKeys, lookInfields, maxNumberLeft);
 
                 // Reaching the remaining budget is treated as truncation even if the count matched
-                // exactly, so resultsFoundTruncated can fire when exactly maxResults hits exist.
+                // exactly, so TooManyResults can fire when exactly maxResults hits exist.
                 if (numberFound >= maxNumberLeft)
                 {
                     hasBeenTruncated = true;
@@ -215,27 +220,27 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                 maxNumberLeft -= numberFound;
             }
 
-            // resultsFoundTruncated, when raised, is always raised before resultsSearched, so
+            // TooManyResults, when raised, is always raised before FindEnd, so
             // listeners see the truncation notice first.
             if (hasBeenTruncated)
             {
-                if (resultsFoundTruncated != null)
+                if (TooManyResults != null)
                 {
-                    resultsFoundTruncated(this, EventArgs.Empty);
+                    TooManyResults(this, EventArgs.Empty);
                 }
             }
-            // resultsSearched is raised after every search, including one that found nothing.
-            if (resultsSearched != null)
+            // FindEnd is raised after every search, including one that found nothing.
+            if (FindEnd != null)
             {
-                resultsSearched(this, EventArgs.Empty);
+                FindEnd(this, EventArgs.Empty);
             }
         }
 
         public void SendResultFound(TreeViewNodePath path, Icon icon)
         {
-            if (resultFound != null)
+            if (ResultFound != null)
             {
-                resultFound(this, path, icon); 
+                ResultFound(this, path, icon); 
             }
         }
         #endregion
@@ -409,7 +414,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                             MessageForm.Show(this.FindForm(),
                                 Internationalization.Properties.Resources.PasswordChangedSuccessfullyTitle,
                                 String.Format(Internationalization.Properties.Resources.PasswordChangedSuccessfullyBody, accessProxy.AccessLogin),
-                                MessageFormLevel.Normal);
+                                MessageFormLevel.Information);
 
                         }
                         catch (Exception exception)
@@ -468,11 +473,11 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
         {
             if (gridModeMenuItem.Checked)
             {
-                GridDisplayingMode = GridDisplayingMode.GridMode;
+                GridDisplayingMode = GridDisplayingMode.TabControl;
             }
             else
             {
-                GridDisplayingMode = GridDisplayingMode.TextMode;
+                GridDisplayingMode = GridDisplayingMode.GroupBox;
             }
 
             changeDisplayedModeOfPropertyGridToolStripMenuItem.Checked = gridModeMenuItem.Checked;
@@ -709,6 +714,8 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 
         #region Delete nodes
 
+        private enum deleteMode { SelectedOnly, AllNodes }
+
         /// <summary>
         /// Gets the confirmation to delete the nodes chosen in the selected view.
         /// </summary>
@@ -838,11 +845,11 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                 // Repainting now lets the wait cursor show before the slow swap.
                 this.Refresh();
 
-                if (newViewDisplayer is RalviviaDataGrid)
+                if (newViewDisplayer is DsetaDataGrid)
                 {
-                    ((RalviviaDataGrid)newViewDisplayer).BandsVisible = true;
+                    ((DsetaDataGrid)newViewDisplayer).BandsVisible = true;
                 }
-                else if (newViewDisplayer is RalviviaPropertyGrid)
+                else if (newViewDisplayer is DsetaPropertyGrid)
                 {
                     menuItemShowStructure.Enabled = pluginHost.DebugMenusVisible;
                 }
@@ -862,9 +869,9 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                 if (newViewDisplayer != null)
                 {
 
-                    RightPanel.Controls.Add(newViewDisplayer.GetControl());
+                    RightPanel.Controls.Add((Control)newViewDisplayer.GetControl());
                     // The width is copied from the panel so the new control fills it at once.
-                    newViewDisplayer.GetControl().Width = RightPanel.Width;
+                    ((Control)newViewDisplayer.GetControl()).Width = RightPanel.Width;
                 }
 
                 viewDisplayer = newViewDisplayer;

@@ -1,17 +1,12 @@
 using System.Windows.Forms;
 
 using Norrizo.Tools.Common;
-using Norrizo.Tools.Internationalization;
 using Norrizo.Tools.Gui;
-using Norrizo.Tools.Gui.Objects;
 
 using Norrizo.Ralvivia.ClientControls;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Communication;
-using Norrizo.Ralvivia.ExternalFunctions;
-using Norrizo.Ralvivia.NodeSet;
+using ExternalFunctions;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Tools.Expression;
 
 using System.Timers;
 

@@ -87,7 +87,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
         public void OnConnect(IPluginHost pluginHost, PluginConnectArgs args)
         {
             // find if one KindOfType of our plugin is in the role kind
-            ContributorKind contributorKind = args.Connection.WRole.Contributor.Kind;
+            Norrizo.Ralvivia.WritableNodeSet.Kind contributorKind = args.Connection.WRole.Contributor.Kind;
             bool found = false;
 
             Kind kindOfContributor = args.Connection.RuleSet.Root.Config.Kind(contributorKind.Code);

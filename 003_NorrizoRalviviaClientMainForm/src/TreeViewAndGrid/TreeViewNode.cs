@@ -6,7 +6,6 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
-using Norrizo.Ralvivia.RuleSetProcessor.RuleSetTools;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 
@@ -16,6 +15,7 @@ using System.ComponentModel;
 using Norrizo.Ralvivia.Multithreading;
 using System.Drawing;
 using System.Windows.Forms;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 {
@@ -237,6 +237,16 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
     public void LoadChildren(BaseTransaction transaction)
     {
       LoadChildren(this.GetEllipsedChildren(transaction), transaction);
+    }
+
+    /// <summary>
+    /// Loads the children of a preloaded node and expands it, without going through the icon
+    /// store of the expand handler.
+    /// </summary>
+    public void FastExpand(BaseTransaction transaction)
+    {
+      LoadChildren(transaction);
+      Expand();
     }
 
     //
@@ -488,6 +498,12 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
           this.treeViewAndGridControl.ViewDisplayer.RefreshTreeViewIcons(transaction);
         }
       }
+    }
+
+    protected void setColors(System.Drawing.Color backColor, System.Drawing.Color foreColor)
+    {
+      BackColor = backColor;
+      ForeColor = foreColor;
     }
 
     protected void refreshStyle(BaseTransaction transaction)

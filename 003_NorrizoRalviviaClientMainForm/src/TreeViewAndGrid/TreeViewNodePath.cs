@@ -7,6 +7,7 @@ using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
+using TreeNode = System.Windows.Forms.TreeNode;
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 {

@@ -10,12 +10,17 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.ClientControls;
-using Norrizo.Ralvivia.ExternalFunctions;
+using ExternalFunctions;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 using DataNode = Norrizo.Ralvivia.Data.Node;
 using TreeNode = System.Windows.Forms.TreeNode;
 using WritableTreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
+using Field = Norrizo.Ralvivia.WritableNodeSet.Field;
+using StringField = Norrizo.Ralvivia.WritableNodeSet.StringField;
+using StringKey = Norrizo.Ralvivia.WritableNodeSet.StringKey;
+using TreeKind = Norrizo.Ralvivia.WritableNodeSet.TreeKind;
+using LogTools = Norrizo.Tools.Common.LogTools;
 
 namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 {
@@ -196,7 +201,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
         {
             // Without lazy loading, any compatible next edge counts as a child. The lazy branch
             // instead inspects each edge so the answer matches what getChildren would build.
-            if (treeViewAndGridControl.ActiveConnection.RuleSet.WritableNodeSet.NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.NoLazyLoading)
+            if (treeViewAndGridControl.ActiveConnection.RuleSet.WritableNodeSet.NodeSet.LazyLoadingParams.LazyLoadingMode == LazyLoadingMode.Off)
             {
                 return (Vertex.GetCompatibleNextEdges(node.Node_, transaction).Count != 0);
             }
@@ -490,7 +495,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 
             //Look in the children
             bool mustKeepTheEdge = false;
-            bool found = Vertex.SubVertex.ContainsInSubGraph(Node, vertex2, node, ref mustKeepTheEdge, transaction);
+            bool found = Vertex.SubVertex.ContainsInSubGraph(Node, vertex2, node, out mustKeepTheEdge, transaction);
             if (found)
             {
                 return new TreeViewNodePath(this);

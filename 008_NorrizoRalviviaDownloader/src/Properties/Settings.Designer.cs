@@ -39,5 +39,29 @@ namespace Norrizo.Ralvivia.Downloader.Properties {
                 this["DefaultExponent"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(DsetaUpdaterSettings.CstDsetaClientManifestURL)]
+        public string DsetaClientManifestURL {
+            get {
+                return ((string)(this["DsetaClientManifestURL"]));
+            }
+            set {
+                this["DsetaClientManifestURL"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute(DsetaUpdaterSettings.CstDsetaClientUpdatingDictionariesURL)]
+        public string DsetaClientUpdatingDictionariesURL {
+            get {
+                return ((string)(this["DsetaClientUpdatingDictionariesURL"]));
+            }
+            set {
+                this["DsetaClientUpdatingDictionariesURL"] = value;
+            }
+        }
     }
 }

@@ -9,6 +9,7 @@ using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Tools.Common;
 
 using Norrizo.Ralvivia.RuleSetProcessor;
+using RankField = Norrizo.Ralvivia.Data.RankField;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {

@@ -2,7 +2,6 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {
 	using Norrizo.Ralvivia.Data;
 	using System.Windows.Forms;
-	using Norrizo.Ralvivia.TypedRuleSet.Constraint;
 	using WritableNodeSet = Norrizo.Ralvivia.WritableNodeSet;
 
 	/// <summary>

@@ -10,6 +10,7 @@ using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.CommunicationData;
+using Norrizo.Ralvivia.RuleSetProcessor;
 
 using IntField = Norrizo.Ralvivia.WritableNodeSet.IntField;
 using TreeKind = Norrizo.Ralvivia.WritableNodeSet.TreeKind;

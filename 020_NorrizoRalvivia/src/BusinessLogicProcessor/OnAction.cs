@@ -5,7 +5,6 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Parsing;
-using Norrizo.Ralvivia.Communication;
 using Norrizo.Tools.Common;
 
 #region Imports from OldModel.Resources
@@ -16,6 +15,10 @@ using Norrizo.Ralvivia.Internationalization;
 using AssemblyReferences = Norrizo.Ralvivia.Internationalization.Properties.Resources;
 
 using Resources = Norrizo.Ralvivia.Internationalization.Properties.Resources;
+using Key = Norrizo.Ralvivia.WritableNodeSet.Key;
+using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using Property = Norrizo.Ralvivia.WritableNodeSet.Property;
 
 #endregion
 

@@ -5,7 +5,6 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Parsing;
-using Norrizo.Ralvivia.Communication;
 using Norrizo.Tools.Common;
 
 #region Imports from OldModel.Resources
@@ -16,6 +15,8 @@ using Norrizo.Ralvivia.Internationalization;
 using AssemblyReferences = Norrizo.Ralvivia.Internationalization.Properties.Resources;
 
 using Resources = Norrizo.Ralvivia.Internationalization.Properties.Resources;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 
 #endregion
@@ -56,7 +57,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 					try
 					{
 						isError = false;
-						using (Transaction currentTransaction = businessLogicProcessor.WritableNodeSet.NodeSet.CreateTransaction())
+						using (Transaction currentTransaction = businessLogicProcessor.WritableNodeSet.NodeSet.CreateTransaction(null))
 						{
 							performBaseToBeSurrounded(currentTransaction);
 							currentTransaction.CheckConstraints();

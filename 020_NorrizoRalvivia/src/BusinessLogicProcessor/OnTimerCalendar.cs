@@ -1,9 +1,5 @@
 using System;
-using Norrizo.Ralvivia.Presentation;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Presentation.Queries;
-using Norrizo.Ralvivia.Presentation.PostComputing.Settings;
-using Norrizo.Ralvivia.Presentation.Parameters;
 using System.Threading;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Tools;

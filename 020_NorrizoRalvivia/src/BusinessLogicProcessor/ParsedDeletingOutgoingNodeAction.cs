@@ -6,6 +6,8 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Multithreading;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {

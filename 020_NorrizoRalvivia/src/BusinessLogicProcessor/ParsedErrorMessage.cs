@@ -3,6 +3,8 @@ using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Data;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {

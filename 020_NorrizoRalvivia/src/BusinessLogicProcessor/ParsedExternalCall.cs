@@ -2,7 +2,6 @@ using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Ralvivia.Expression.BooleanExpression;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Data;

@@ -8,6 +8,8 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Tools.Common;
+using DataType = Norrizo.Ralvivia.Expression.Functions.DataType;
+using LogTools = Norrizo.Tools.Common.LogTools;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {
@@ -35,7 +37,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                     parser,
                     fieldEvaluator.FieldValue,
                     OperationContext.Undefined,
-                    DataType.GetDataType(Field.GetDataType(transaction)),
+                    DataType.GetDataType(Field.DataType(transaction)),
                     writableNodeSet.Structure.Kind("Role"),
                     ParsedOutgoingAction.FindSourceKind(writableNodeSet, parentOutgoingNodeAction),
                     referenceKind,
@@ -71,7 +73,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                     parser,
                     oneToOneFieldEvaluator.FieldValue,
                     OperationContext.Undefined,
-                    DataType.GetDataType(Field.GetDataType(transaction)),
+                    DataType.GetDataType(Field.DataType(transaction)),
                     writableNodeSet.Structure.Kind("Role"),
                     ParsedOutgoingAction.FindSourceKind(writableNodeSet, parentOutgoingNodeAction),
                     referenceKind,
@@ -100,7 +102,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
         {
             ExecutionTree executionTree = new ExecutionTree();
             object value = ParsedInsertFieldValue.Evaluate(role, source, reference, target, executionTree, transaction);
-            Log.RalviviaDebug(rsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), LogTools.LogIcon.EvaluateWin_BLI_Value);
+            Log.RalviviaDebug(rsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), LogTools.LogIcon.FieldEvaluator);
             return new FieldValue(Field, value);
         }
     }

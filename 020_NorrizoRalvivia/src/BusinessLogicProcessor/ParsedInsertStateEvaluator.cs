@@ -6,6 +6,9 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using StateNode = Norrizo.Ralvivia.WritableNodeSet.StateNode;
+using LogTools = Norrizo.Tools.Common.LogTools;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {
@@ -75,7 +78,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 			ExecutionTree tree = new ExecutionTree();
 			WritableNodeSet.Node node = ParsedInsertStateParentNode.Evaluate(role, source, reference, target, tree, transaction);
 			
-			Log.RalviviaDebug(rsProperty.Code + " = " + tree.ToStringResult(), "BusinessLogic", tree.ToString(), LogTools.LogIcon.Debug_ObjectParameters);
+			Log.RalviviaDebug(rsProperty.Code + " = " + tree.ToStringResult(), "BusinessLogic", tree.ToString(), LogTools.LogIcon.StateEvaluator);
 			
 			return new StateNode(State, node);
 		}

@@ -4,7 +4,6 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Parsing;
-using Norrizo.Ralvivia.Communication;
 using Norrizo.Tools.Common;
 
 #region Imports from OldModel.Resources
@@ -15,7 +14,9 @@ using Norrizo.Ralvivia.Internationalization;
 using AssemblyReferences = Norrizo.Ralvivia.Internationalization.Properties.Resources;
 
 using Resources = Norrizo.Ralvivia.Internationalization.Properties.Resources;
-using RuleSetProcessor;
+using HeapKind = Norrizo.Ralvivia.WritableNodeSet.HeapKind;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 #endregion
 
@@ -85,7 +86,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 						Log.DsetaDebug("ContributorNode = " + executionTree2.ToStringResult(), executionTree2.ToString());
 						// The child is looked up by base kind and then kept only if it is of the
 						// exact heap kind; a sibling of another derived kind counts as absent.
-						Node node2 = node.Child(heapKind.BaseKind);
+						Node node2 = node.Child((HeapKind)heapKind.BaseKind);
 						if (node2 != null && !node2.Is(heapKind))
 						{
 							node2 = null;
@@ -95,10 +96,10 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 							// An existing child is updated only when
 							// ConvertsToUpdatingIfNodeAlreadyExists is set; otherwise a duplicate
 							// insert throws and stops the remaining reference nodes.
-							if (insertingHeapNodeAction.InsertingUpdatingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists)
+							if (insertingHeapNodeAction.InsertingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists)
 							{
 								UpdateNode(roleNode, sourceNode, item, node2, transaction);
-								insertOneToOneNodes(roleNode, sourceNode, item, node2, update: true, transaction);
+								insertOneToOneNodes(roleNode, sourceNode, item, node2, true, transaction);
 								continue;
 							}
 							throw new ApplicationErrorException("BusinessLogicInsertingAlreadyExistingNodeException", node2.Node_, insertingHeapNodeAction.Node.Node_);
@@ -129,9 +130,9 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 				 "InsertingHeapOutgoingNodeAction" +
 				"(Kind=" + insertingHeapNodeAction.InsertingUpdatingOutgoingNodeAction.TargetKind.Code +
 				";EvaluationOrder=" + insertingHeapNodeAction.InsertingUpdatingOutgoingNodeAction.EvaluationOrder +
-								";ReferenceNodes=" + insertingHeapNodeAction.InsertingUpdatingOutgoingNodeAction.ReferenceNodes +
+								";ReferenceNodes=" + insertingHeapNodeAction.InsertingOutgoingNodeAction.ReferenceNodes +
 								";ContributorNode=" + insertingHeapNodeAction.ContributorNode +
-												";ConvertsToUpdatingIfNodeAlreadyExists=" + insertingHeapNodeAction.InsertingUpdatingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists +
+												";ConvertsToUpdatingIfNodeAlreadyExists=" + insertingHeapNodeAction.InsertingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists +
 																"" + ")";
 		}
 	}

@@ -11,6 +11,7 @@ using Norrizo.Tools.Common;
 using KeyKind=Norrizo.Ralvivia.WritableNodeSet.KeyKind;
 using LinkKind=Norrizo.Ralvivia.WritableNodeSet.LinkKind;
 using Node=Norrizo.Ralvivia.WritableNodeSet.Node;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {
@@ -90,7 +91,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 			}
 			catch(Exception exception)
 			{
-				Log.DsetaDebug(exception);
+				Log.DsetaDebug(exception.ToString());
 				return null;
 			}
 		}
@@ -132,7 +133,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 						Node parentNode=parsedKeyKindTypedNodeActions[insertedKeyKind].ParsedKeyNode.Evaluate(roleNode,sourceNode,referenceNode,keyNodeExecutionTree,transaction);
 						if(parentNode==null) throw new ApplicationErrorException("BusinessLogicKeyNodeEvaluatedToNullException",
 							insertingLinkNodeAction.Node.Node_,insertedKeyKind.ToString(transaction),parsedKeyKindTypedNodeActions[insertedKeyKind].ParsedKeyNode.Expression,referenceNode.Node_);
-						Log.DsetaDebug("KeyNode["+keyKind.ToString()+"] = "+keyNodeExecutionTree.ToStringResult(),"BusinessLogic",keyNodeExecutionTree.ToString());
+						Log.DsetaDebug("KeyNode["+keyKind.ToString()+"] = "+keyNodeExecutionTree.ToStringResult(),"BusinessLogic",keyNodeExecutionTree.ToString(),Norrizo.Tools.Common.LogTools.LogIcon.Default);
 						// The evaluated parent must be of the key's parenthood kind. Otherwise the
 						// link would join nodes of the wrong kind.
 						if(!parentNode.Node_.Is(keyKind.ParenthoodKind,transaction)) throw new ApplicationErrorException("BusinessLogicKeyParentNodeKindMismatchException",
@@ -160,7 +161,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 					Node existingNode=firstParent.Child(keyParentNode,otherParents);
 					if(existingNode!=null)
 					{
-						if(insertingLinkNodeAction.InsertingUpdatingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists)
+						if(insertingLinkNodeAction.InsertingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists)
 						{
 							UpdateNode(roleNode,sourceNode,referenceNode,existingNode,transaction);
 							// This is the overload with the extra bool argument, unlike the call
@@ -203,8 +204,8 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 			foreach(KeyKind keyKind in parsedKeyKindTypedNodeActions.Keys) keyNodesString+=";keyNode["+keyKind.ToString(transaction)+"]="+parsedKeyKindTypedNodeActions[keyKind].KeyKindEvaluator.KeyParentNode;
 			return "InsertingLinkTypedNodeAction(Kind="+insertingLinkNodeAction.InsertingUpdatingOutgoingNodeAction.TargetKind.Code+
 				";EvaluationOrder="+insertingLinkNodeAction.InsertingUpdatingOutgoingNodeAction.EvaluationOrder+
-				";ReferenceNodes="+insertingLinkNodeAction.InsertingUpdatingOutgoingNodeAction.ReferenceNodes+
-				keyNodesString+";ConvertsToUpdatingIfNodeAlreadyExists="+insertingLinkNodeAction.InsertingUpdatingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists+")";
+				";ReferenceNodes="+insertingLinkNodeAction.InsertingOutgoingNodeAction.ReferenceNodes+
+				keyNodesString+";ConvertsToUpdatingIfNodeAlreadyExists="+insertingLinkNodeAction.InsertingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists+")";
 		}
 	}
 }

@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.WritableNodeSet;
 using tr = Norrizo.Ralvivia.TypedRuleSet;
-using Parser = Norrizo.Ralvivia.Expression.Parsing.TypedParser;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Tools.Common;
+using HeapKind = Norrizo.Ralvivia.WritableNodeSet.HeapKind;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using OnlyKind = Norrizo.Ralvivia.WritableNodeSet.OnlyKind;
+using LogTools = Norrizo.Tools.Common.LogTools;
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {
     public abstract class ParsedInsertingNodeAction : ParsedTypedNodeAction
@@ -147,7 +150,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                     // lock, so they are fixed for the rest of the transaction.
                     if (propertyOutgoingNodeAction.SetOnlyOncePerTransaction)
                     {
-                        target[insertedFieldValue.Field, WritableNodeSet.Node.LockStatusType.TransactionDependantLock] = insertedFieldValue.Value;
+                        target[insertedFieldValue.Field, WritableNodeSet.Node.LockStatusType.Locking] = insertedFieldValue.Value;
                     }
                     else
                     {
@@ -159,7 +162,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                     WritableNodeSet.StateNode insertedStateNode = ((ParsedInsertStateEvaluator)propertyOutgoingNodeAction).StateNode(role, source, reference, target, transaction);
                     if (propertyOutgoingNodeAction.SetOnlyOncePerTransaction)
                     {
-                        target[insertedStateNode.State, WritableNodeSet.Node.LockStatusType.TransactionDependantLock] = insertedStateNode.Node;
+                        target[insertedStateNode.State, WritableNodeSet.Node.LockStatusType.Locking] = insertedStateNode.Node;
                     }
                     else
                     {
@@ -238,7 +241,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
             // Keyed by kind, so a second evaluator for the same kind overwrites the earlier entry.
             // From then on, parent lookups for that kind see only the latest node.
             Dictionary<WritableNodeSet.Kind, WritableNodeSet.Node> insertedOneToOneNodes = new Dictionary<WritableNodeSet.Kind, WritableNodeSet.Node>();
-            using (Log.RalviviaDebugIndentor("", "BusinessLogic", Internationalization.Properties.Resources.BusinessLogicOneToOneEvaluatorsTitle, LogTools.LogIcon.Indent))
+            using (Log.RalviviaDebugIndentor("", "BusinessLogic", Internationalization.Properties.Resources.BusinessLogicOneToOneEvaluatorsTitle, LogTools.LogIcon.Default))
             {
                 foreach (KeyValuePair<tr.OneToOneEvaluator, List<ParsedPropertyEvaluator>> parsedOneToOneEvaluator in this.parsedOneToOneEvaluators)
                 {
@@ -256,7 +259,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                     insertedOneToOneNodes[oneToOneKind] = oneToOneKind is OnlyKind ? parentNode.Child((OnlyKind)oneToOneKind) : parentNode.Child((HeapKind)oneToOneKind);
                     if (insertedOneToOneNodes[oneToOneKind] != null)
                     {
-                        Log.RalviviaDebug("", "BusinessLogic", string.Format(Internationalization.Properties.Resources.BusinessLogicOneToOneEvaluatorsUpdating, oneToOneEvaluator.Kind.Node.Node_.LogLink, oneToOneEvaluator.Node.Node_.LogLink), LogTools.LogIcon.Information);
+                        Log.RalviviaDebug("", "BusinessLogic", string.Format(Internationalization.Properties.Resources.BusinessLogicOneToOneEvaluatorsUpdating, oneToOneEvaluator.Kind.Node.Node_.LogLink, oneToOneEvaluator.Node.Node_.LogLink), LogTools.LogIcon.InfoMessage);
                         // An existing optional single child is an error when inserting, unless the
                         // caller asked to convert to updating. A mandatory single child or a heap
                         // child is always updated in place instead.
@@ -272,7 +275,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                                 // shows the evaluation steps for the field value.
                                 ExecutionTree executionTree = new ExecutionTree();
                                 Object value = fieldEvaluator.ParsedInsertFieldValue.Evaluate(role, source, reference, target, executionTree, transaction);
-                                Log.RalviviaDebug(attributeEvaluator.RsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), LogTools.LogIcon.Information);
+                                Log.RalviviaDebug(attributeEvaluator.RsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), LogTools.LogIcon.InfoMessage);
                                 insertedOneToOneNodes[oneToOneKind][field] = value;
                             }
                             else if (attributeEvaluator is ParsedInsertStateEvaluator)
@@ -283,7 +286,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                                 // steps stay empty.
                                 ExecutionTree executionTree = new ExecutionTree();
                                 WritableNodeSet.Node parentSateNode = stateEvaluator.ParsedInsertStateParentNode.Evaluate(role, source, reference, target, transaction);
-                                Log.RalviviaDebug(attributeEvaluator.RsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), LogTools.LogIcon.Information);
+                                Log.RalviviaDebug(attributeEvaluator.RsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), LogTools.LogIcon.InfoMessage);
                                 insertedOneToOneNodes[oneToOneKind][state] = parentSateNode;
                             }
                             else
@@ -294,7 +297,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                     }
                     else
                     {
-                        Log.RalviviaDebug("", "BusinessLogic", string.Format(Internationalization.Properties.Resources.BusinessLogicOneToOneEvaluatorsInserting, oneToOneEvaluator.Kind.Node.Node_.LogLink, oneToOneEvaluator.Node.Node_.LogLink), LogTools.LogIcon.Insert);
+                        Log.RalviviaDebug("", "BusinessLogic", string.Format(Internationalization.Properties.Resources.BusinessLogicOneToOneEvaluatorsInserting, oneToOneEvaluator.Kind.Node.Node_.LogLink, oneToOneEvaluator.Node.Node_.LogLink), LogTools.LogIcon.Default);
                         List<PropertyObject> attributes = getPropertyObjects(attributeEvaluators, role, source,  reference, target, transaction);
                         // The new child is stored under its kind, so later one-to-one evaluators
                         // in this same call can use it as their parent.
@@ -320,7 +323,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                     // Evaluate is called without the execution tree, so the debug line logs an
                     // empty tree.
                     Object value = fieldEvaluator.ParsedInsertFieldValue.Evaluate(role, source, reference, target, transaction);
-                    Log.RalviviaDebug(attributeEvaluator.RsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), LogTools.LogIcon.Information);
+                    Log.RalviviaDebug(attributeEvaluator.RsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), LogTools.LogIcon.InfoMessage);
                     attributes.Add(new WritableNodeSet.FieldValue(field, value));
                 }
                 else if (attributeEvaluator is ParsedInsertStateEvaluator)
@@ -329,7 +332,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                     ExecutionTree executionTree = new ExecutionTree();
                     WritableNodeSet.State state = stateEvaluator.State;
                     WritableNodeSet.Node parentSateNode = stateEvaluator.ParsedInsertStateParentNode.Evaluate(role, source, reference, target, transaction);
-                    Log.RalviviaDebug(attributeEvaluator.RsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), LogTools.LogIcon.Information);
+                    Log.RalviviaDebug(attributeEvaluator.RsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), LogTools.LogIcon.InfoMessage);
                     attributes.Add(new WritableNodeSet.StateNode(state, parentSateNode));
                 }
             }

@@ -138,7 +138,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 					{
 						// An existing child is updated only when the action allows conversion;
 						// otherwise inserting a duplicate is an error.
-						if (insertingOnlyNodeAction.InsertingUpdatingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists)
+						if (insertingOnlyNodeAction.InsertingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists)
 						{
 							this.UpdateNode(roleNode, sourceNode, referenceNode, insertedNode, transaction);
 							this.insertOneToOneNodes(roleNode, sourceNode, referenceNode, insertedNode, true, transaction);
@@ -171,7 +171,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 
 		public override string ToString(BaseTransaction transaction)
 		{
-			return "InsertingOnlyOutgoingNodeAction(Kind=" + insertingOnlyNodeAction.InsertingUpdatingOutgoingNodeAction.TargetKind.Code + ";EvaluationOrder=" + insertingOnlyNodeAction.InsertingUpdatingOutgoingNodeAction.EvaluationOrder + ";ReferenceNodes=" + insertingOnlyNodeAction.InsertingUpdatingOutgoingNodeAction.ReferenceNodes + ";ParentNode=" + insertingOnlyNodeAction.ParentNode + ";ConvertsToUpdatingIfNodeAlreadyExists=" + insertingOnlyNodeAction.InsertingUpdatingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists + ")";
+			return "InsertingOnlyOutgoingNodeAction(Kind=" + insertingOnlyNodeAction.InsertingUpdatingOutgoingNodeAction.TargetKind.Code + ";EvaluationOrder=" + insertingOnlyNodeAction.InsertingUpdatingOutgoingNodeAction.EvaluationOrder + ";ReferenceNodes=" + insertingOnlyNodeAction.InsertingOutgoingNodeAction.ReferenceNodes + ";ParentNode=" + insertingOnlyNodeAction.ParentNode + ";ConvertsToUpdatingIfNodeAlreadyExists=" + insertingOnlyNodeAction.InsertingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists + ")";
 		}
 	}
 }

@@ -1,7 +1,6 @@
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Parsing;
-using Norrizo.Ralvivia.Expression.SyntacticTree;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.TypedRuleSet;
@@ -10,6 +9,11 @@ using Norrizo.Tools.Common;
 using KindLink = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
 using TreeKind = Norrizo.Ralvivia.WritableNodeSet.TreeKind;
+using AutoIncrementKey = Norrizo.Ralvivia.WritableNodeSet.AutoIncrementKey;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using RankKey = Norrizo.Ralvivia.WritableNodeSet.RankKey;
+using StringKey = Norrizo.Ralvivia.WritableNodeSet.StringKey;
+using LogTools = Norrizo.Tools.Common.LogTools;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {
@@ -72,7 +76,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                new NodeRoleSourceRefExpression(parser,
                                                insertingTreeNodeAction.ParentNode,
                                                writableNodeSet.Structure.Kind("Role"),
-                                               FindSourceKind(writableNodeSet, insertingTreeNodeAction.InsertingUpdatingOutgoingNodeAction),
+                                               ParsedOutgoingAction.FindSourceKind(writableNodeSet, insertingTreeNodeAction.InsertingUpdatingOutgoingNodeAction),
                                                parsedReferenceNodes.ReturnedKind,
                                                writableNodeSet.Structure.Kind(bufferedInsertedKind.GetParentKind(transaction).GetCode(transaction)));
          }
@@ -99,7 +103,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                   new StringRoleSourceRefExpression(parser,
                                                     insertingTreeNodeAction.KeyValue,
                                                     writableNodeSet.Structure.Kind("Role"),
-                                                    FindSourceKind(writableNodeSet, insertingTreeNodeAction.InsertingUpdatingOutgoingNodeAction),
+                                                    ParsedOutgoingAction.FindSourceKind(writableNodeSet, insertingTreeNodeAction.InsertingUpdatingOutgoingNodeAction),
                                                     parsedReferenceNodes.ReturnedKind);
             }
             else
@@ -108,7 +112,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                   new IntRoleSourceRefExpression(parser,
                                                  insertingTreeNodeAction.KeyValue,
                                                  writableNodeSet.Structure.Kind("Role"),
-                                                 FindSourceKind(writableNodeSet, insertingTreeNodeAction.InsertingUpdatingOutgoingNodeAction),
+                                                 ParsedOutgoingAction.FindSourceKind(writableNodeSet, insertingTreeNodeAction.InsertingUpdatingOutgoingNodeAction),
                                                  parsedReferenceNodes.ReturnedKind);
             }
          }
@@ -130,7 +134,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
       /// </summary>
       private TreeKind insertedTreeKindFromParentKind(Kind parentKind, BaseTransaction transaction)
       {
-         var children = parentKind.ChildConstraints.GetTreeChildren(insertedKind.GetParentRelation(transaction), transaction);
+         var children = parentKind.Kind_.ChildConstraints.GetTreeChildren(insertedKind.TreeKind_.GetParentRelation(transaction), transaction);
          if (children.Count == 1)
          {
             return writableNodeSet.Structure.TreeKind(children[0].GetCode(transaction));
@@ -185,7 +189,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                {
                   keyValue = parsedIntKeyValue.Evaluate(roleNode, sourceNode, referenceNode, keyValueExecutionTree, transaction);
                }
-               Log.RalviviaDebug("KeyValue = " + keyValueExecutionTree.ToStringResult(), "BusinessLogic", keyValueExecutionTree.ToString(), LogTools.LogIcon.BusinessLogic);
+               Log.RalviviaDebug("KeyValue = " + keyValueExecutionTree.ToStringResult(), "BusinessLogic", keyValueExecutionTree.ToString(), LogTools.LogIcon.Default);
                // A null key is accepted only for rank and auto-increment keys; every other key
                // kind must evaluate to a value.
                if (keyValue == null
@@ -206,7 +210,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                if (insertedNode != null
                    && !(insertedKind.Key is RankKey))
                {
-                  if (this.insertingTreeNodeAction.InsertingUpdatingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists)
+                  if (this.insertingTreeNodeAction.InsertingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists)
                   {
                      UpdateNode(roleNode, sourceNode, referenceNode, insertedNode, transaction);
                      // Passing true here, unlike the insert path, marks the one-to-one children as
@@ -250,10 +254,10 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
          return "InsertingTreeOutgoingAction(" +
                 "Kind=" + insertingTreeNodeAction.InsertingUpdatingOutgoingNodeAction.TargetKind.Code + ";" +
                 "EvaluationOrder=" + insertingTreeNodeAction.InsertingUpdatingOutgoingNodeAction.EvaluationOrder + ";" +
-                "ReferenceNodes=" + insertingTreeNodeAction.InsertingUpdatingOutgoingNodeAction.ReferenceNodes + ";" +
+                "ReferenceNodes=" + insertingTreeNodeAction.InsertingOutgoingNodeAction.ReferenceNodes + ";" +
                 "KeyValue=" + insertingTreeNodeAction.KeyValue + ";" +
                 "ParentNode=" + insertingTreeNodeAction.ParentNode + ";" +
-                "ConvertsToUpdatingIfNodeAlreadyExists=" + insertingTreeNodeAction.InsertingUpdatingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists +
+                "ConvertsToUpdatingIfNodeAlreadyExists=" + insertingTreeNodeAction.InsertingOutgoingNodeAction.ConvertsToUpdatingIfNodeAlreadyExists +
                 ")";
       }
 

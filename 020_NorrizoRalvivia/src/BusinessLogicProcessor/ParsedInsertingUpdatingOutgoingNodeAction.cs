@@ -6,6 +6,7 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Internationalization;
 
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {

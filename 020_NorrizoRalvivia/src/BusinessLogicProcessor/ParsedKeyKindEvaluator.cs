@@ -2,7 +2,6 @@ using System;
 
 using Norrizo.Tools.Common;
 
-using Norrizo.Ralvivia.Constants;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.Data;
@@ -81,7 +80,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                 // With JustPrint the error is logged here; it is rethrown in every case, prefixed
                 // with the node and attribute name.
                 if (errorBehavior == ErrorBehavior.JustPrint)
-                    Log.RalviviaError(string.Format(Properties.Resources.NodeExpressionParsingFailedMessage, KeyKindEvaluator.Node.Node_.LogLink, "KeyParentNode"), e.Message);
+                    Log.RalviviaError(string.Format(Internationalization.Properties.Resources.NodeExpressionParsingFailedMessage, KeyKindEvaluator.Node.Node_.LogLink, "KeyParentNode"), e.Message);
 
                 e.Prefix("NodeExpressionParsingFailedMessage", KeyKindEvaluator.Node.Node_, "KeyParentNode");
                 throw;

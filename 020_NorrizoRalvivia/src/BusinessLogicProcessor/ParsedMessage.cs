@@ -3,14 +3,14 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.Expression.BooleanExpression;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Communication;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Internationalization.Properties;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {

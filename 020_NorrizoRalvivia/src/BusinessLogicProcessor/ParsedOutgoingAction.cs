@@ -7,6 +7,12 @@ using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Multithreading;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using NodeSetEventArgs = Norrizo.Ralvivia.WritableNodeSet.NodeSetEventArgs;
+using Property = Norrizo.Ralvivia.TypedRuleSet.Property;
+using LogTools = Norrizo.Tools.Common.LogTools;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {
@@ -247,63 +253,63 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
         {
             if (OutgoingAction is DeletingOutgoingNodeAction)
             {
-                return LogTools.LogIcon.BusinessLogicDeletingNA;
+                return LogTools.LogIcon.DeletingOutgoingNodeAction;
             }
             else if (OutgoingAction is InfoMessage)
             {
-                return LogTools.LogIcon.BusinessLogicInfoMessage;
+                return LogTools.LogIcon.InfoMessage;
             }
             else if (OutgoingAction is ErrorMessage)
             {
-                return LogTools.LogIcon.BusinessLogicErrorMessage;
+                return LogTools.LogIcon.ErrorMessage;
             }
             else if (OutgoingAction is WarningMessage)
             {
-                return LogTools.LogIcon.BusinessLogicWarningMessage;
+                return LogTools.LogIcon.WarningMessage;
             }
             else if (OutgoingAction is InsertingUpdatingOutgoingNodeAction)
             {
                 TypedNodeAction tna = ((InsertingUpdatingOutgoingNodeAction)OutgoingAction).TypedNodeAction;
                 if (tna is InsertingTreeNodeAction)
                 {
-                    return LogTools.LogIcon.BusinessLogicInsertTreeNodeAction;
+                    return LogTools.LogIcon.InsertingTreeOutgoingNodeAction;
                 }
                 else if (tna is InsertingLinkNodeAction)
                 {
-                    return LogTools.LogIcon.BusinessLogicInsertLinkNodeAction;
+                    return LogTools.LogIcon.InsertingLinkOutgoingNodeAction;
                 }
                 else if (tna is InsertingOnlyNodeAction)
                 {
-                    return LogTools.LogIcon.BusinessLogicInsertOnlyNodeAction;
+                    return LogTools.LogIcon.InsertingOnlyOutgoingNodeAction;
                 }
                 else if (tna is InsertingHeapNodeAction)
                 {
-                    return LogTools.LogIcon.BusinessLogicInsertHeapNodeAction;
+                    return LogTools.LogIcon.InsertingHeapOutgoingNodeAction;
                 }
                 else if (tna is UpdatingTreeNodeAction)
                 {
-                    return LogTools.LogIcon.BusinessLogicUpdateTreeNodeAction;
+                    return LogTools.LogIcon.UpdatingTreeOutgoingNodeAction;
                 }
                 else if (tna is UpdatingLinkNodeAction)
                 {
-                    return LogTools.LogIcon.BusinessLogicUpdateLinkNodeAction;
+                    return LogTools.LogIcon.UpdatingLinkOutgoingNodeAction;
                 }
                 else if (tna is UpdatingOnlyNodeAction)
                 {
-                    return LogTools.LogIcon.BusinessLogicUpdateOnlyNodeAction;
+                    return LogTools.LogIcon.UpdatingOnlyOutgoingNodeAction;
                 }
                 else if (tna is UpdatingHeapNodeAction)
                 {
-                    return LogTools.LogIcon.BusinessLogicUpdateHeapNodeAction;
+                    return LogTools.LogIcon.UpdatingHeapOutgoingNodeAction;
                 }
                 else
                 {
-                    return LogTools.LogIcon.BusinessLogic;
+                    return LogTools.LogIcon.Default;
                 }
             }
             else
             {
-                return LogTools.LogIcon.BusinessLogic;
+                return LogTools.LogIcon.Default;
             }
         }
         #endregion

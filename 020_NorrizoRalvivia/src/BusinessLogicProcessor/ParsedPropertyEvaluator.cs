@@ -6,6 +6,7 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Internationalization.Properties;
+using Kind = Norrizo.Ralvivia.Data.Kind;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {

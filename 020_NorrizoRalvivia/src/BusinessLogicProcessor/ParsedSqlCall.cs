@@ -7,7 +7,6 @@ using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Ralvivia.Expression.BooleanExpression;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Data;
@@ -18,6 +17,19 @@ using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
 using TreeKind = Norrizo.Ralvivia.WritableNodeSet.TreeKind;
 using Field = Norrizo.Ralvivia.WritableNodeSet.Field;
 using Property = Norrizo.Ralvivia.WritableNodeSet.Property;
+using BoolField = Norrizo.Ralvivia.Data.BoolField;
+using DateTimeField = Norrizo.Ralvivia.Data.DateTimeField;
+using DecimalField = Norrizo.Ralvivia.Data.DecimalField;
+using DoubleField = Norrizo.Ralvivia.Data.DoubleField;
+using FieldValue = Norrizo.Ralvivia.WritableNodeSet.FieldValue;
+using FileField = Norrizo.Ralvivia.WritableNodeSet.FileField;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using IntField = Norrizo.Ralvivia.Data.IntField;
+using IntKey = Norrizo.Ralvivia.WritableNodeSet.IntKey;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using RankField = Norrizo.Ralvivia.Data.RankField;
+using StringField = Norrizo.Ralvivia.Data.StringField;
+using StringKey = Norrizo.Ralvivia.WritableNodeSet.StringKey;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {

@@ -4,12 +4,13 @@ using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Ralvivia.Expression.BooleanExpression;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Tools.Common;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {

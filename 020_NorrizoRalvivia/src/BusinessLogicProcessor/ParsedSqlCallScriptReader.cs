@@ -5,13 +5,14 @@ using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Ralvivia.Expression.BooleanExpression;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Tools.Common;
 using TreeKind = Norrizo.Ralvivia.WritableNodeSet.TreeKind;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {
@@ -42,7 +43,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
             {
                 sqlConnection.Open();
                 SqlCommand sqlCommand = new SqlCommand(commandText, sqlConnection);
-                Norrizo.Tools.Common.SqlRetryMode sqlRetryMode = (roleNode == null ? SqlRetryMode.StoreProcedure : SqlRetryMode.Transaction);
+                Norrizo.Tools.Common.SqlRetryMode sqlRetryMode = (roleNode == null ? SqlRetryMode.TableLocker : SqlRetryMode.RetryOnDeadlock);
                 SqlDataReader sqlReader = this.executeReader(sqlCommand, sqlRetryMode);
                 this.insertTargetNodes(sourceNode, roleNode, this.TargetKind, sqlReader);
             }

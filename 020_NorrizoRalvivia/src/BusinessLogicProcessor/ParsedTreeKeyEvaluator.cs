@@ -8,6 +8,7 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression.Functions;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Internationalization.Properties;
+using DataType = Norrizo.Ralvivia.Expression.Functions.DataType;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {

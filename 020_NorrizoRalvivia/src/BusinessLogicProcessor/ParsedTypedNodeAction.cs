@@ -8,6 +8,8 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.Internationalization.Properties;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {

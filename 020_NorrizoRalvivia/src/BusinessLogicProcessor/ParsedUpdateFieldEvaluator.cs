@@ -7,6 +7,10 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.Internationalization.Properties;
+using DataType = Norrizo.Ralvivia.Expression.Functions.DataType;
+using FieldValue = Norrizo.Ralvivia.WritableNodeSet.FieldValue;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {
@@ -76,7 +80,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 		{
 			ExecutionTree executionTree = new ExecutionTree();
 			object value = parsedUpdateFieldValue.Evaluate(role, source, target, executionTree, transaction);
-            Norrizo.Tools.Common.Log.RalviviaDebug(rsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), Norrizo.Tools.Common.LogTools.LogIcon.Set);
+            Norrizo.Tools.Common.Log.RalviviaDebug(rsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), Norrizo.Tools.Common.LogTools.LogIcon.FieldEvaluator);
 
 			return new FieldValue(Field, value);
 		}

@@ -6,6 +6,9 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.Internationalization.Properties;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using StateNode = Norrizo.Ralvivia.WritableNodeSet.StateNode;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {
@@ -70,7 +73,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 		{
 			ExecutionTree executionTree = new ExecutionTree();
 			Node newNode = ParsedUpdateStateParentNode.Evaluate(role, source, target, executionTree, transaction);
-            Norrizo.Tools.Common.Log.RalviviaDebug(rsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), Norrizo.Tools.Common.LogTools.LogIcon.Up);
+            Norrizo.Tools.Common.Log.RalviviaDebug(rsProperty.Code + " = " + executionTree.ToStringResult(), "BusinessLogic", executionTree.ToString(), Norrizo.Tools.Common.LogTools.LogIcon.StateEvaluator);
 
 			return new StateNode(State, newNode);
 		}

@@ -45,7 +45,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
             catch (ParsingException e)
             {
                 if (errorBehavior == ErrorBehavior.JustPrint)
-                    Log.RalviviaError(string.Format(Properties.Resources.NodeExpressionParsingFailedMessage, this.updatingNodeAction.InsertingUpdatingOutgoingNodeAction.Node.Node_.LogLink, "UpdatedNodes"), e.Message);
+                    Log.RalviviaError(string.Format(Internationalization.Properties.Resources.NodeExpressionParsingFailedMessage, this.updatingNodeAction.InsertingUpdatingOutgoingNodeAction.Node.Node_.LogLink, "UpdatedNodes"), e.Message);
 
                 e.Prefix("NodeExpressionParsingFailedMessage", this.updatingNodeAction.InsertingUpdatingOutgoingNodeAction.Node.Node_, "UpdatedNodes");
                 throw;
@@ -128,7 +128,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                             // SetOnlyOncePerTransaction writes with an immediate lock instead of
                             // the plain indexer.
                             if (parsedPropertyOutgoingNodeAction.SetOnlyOncePerTransaction)
-                                updatedNode[parsedUpdateFieldOutgoingNodeAction.Field, Node.LockStatusType.Immediate] = fieldValue;
+                                updatedNode[parsedUpdateFieldOutgoingNodeAction.Field, Node.LockStatusType.Locking] = fieldValue;
                             else
                                 updatedNode[parsedUpdateFieldOutgoingNodeAction.Field] = fieldValue;
                         }
@@ -139,7 +139,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 
                             Node stateNode = parsedUpdateStateOutgoingNodeAction.StateNode(roleNode, sourceNode, updatedNode, transaction).Node;
                             if (parsedPropertyOutgoingNodeAction.SetOnlyOncePerTransaction)
-                                updatedNode[parsedUpdateStateOutgoingNodeAction.State, Node.LockStatusType.Immediate] = stateNode;
+                                updatedNode[parsedUpdateStateOutgoingNodeAction.State, Node.LockStatusType.Locking] = stateNode;
                             else
                                 updatedNode[parsedUpdateStateOutgoingNodeAction.State] = stateNode;
                         }
@@ -178,7 +178,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                                 object fieldValue = parsedOneToOneFieldEvaluator.ParsedUpdateFieldValue.Evaluate(roleNode, sourceNode, updatedNode, transaction);
 
                                 if (parsedOneToOneFieldEvaluator.SetOnlyOncePerTransaction)
-                                    oneToOneChildNode[field, Node.LockStatusType.Immediate] = fieldValue;
+                                    oneToOneChildNode[field, Node.LockStatusType.Locking] = fieldValue;
                                 else
                                     oneToOneChildNode[field] = fieldValue;
                             }
@@ -191,7 +191,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                                 Node stateNode = parsedOneToOneStateEvaluator.ParsedUpdateStateParentNode.Evaluate(roleNode, sourceNode, updatedNode, transaction);
 
                                 if (parsedOneToOneStateEvaluator.SetOnlyOncePerTransaction)
-                                    oneToOneChildNode[state, Node.LockStatusType.Immediate] = stateNode;
+                                    oneToOneChildNode[state, Node.LockStatusType.Locking] = stateNode;
                                 else
                                     oneToOneChildNode[state] = stateNode;
                             }

@@ -5,6 +5,9 @@ using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using TreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
 
 namespace Norrizo.Ralvivia.BusinessLogicProcessor
 {
@@ -56,7 +59,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                     // in the debug log.
                     ExecutionTree ExecutionTree = new ExecutionTree();
                     object keyvalue = parsedTreeKeyTypedNodeAction.ParsedKeyValues.Evaluate(roleNode, sourceNode, nodeI, ExecutionTree, transaction);
-                    Tools.Common.Log.RalviviaDebug("'" + nodeI.ToString() + "' KeyValue = " + ExecutionTree.ToStringResult(), "BusinessLogic", ExecutionTree.ToString(), Tools.Common.LogTools.LogIcon.TreeKeyValue);
+                    Tools.Common.Log.RalviviaDebug("'" + nodeI.ToString() + "' KeyValue = " + ExecutionTree.ToStringResult(), "BusinessLogic", ExecutionTree.ToString(), Tools.Common.LogTools.LogIcon.TreeKeyEvaluator);
                     nodeI.UpdateKey(keyvalue);
                 }
             }
@@ -64,7 +67,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 
         public override string ToString(BaseTransaction transaction)
         {
-            return "UpdatingTreeOutgoingNodeAction(Kind=" + updatingTreeNodeAction.InsertingUpdatingOutgoingNodeAction.TargetKind.Code + ";EvaluationOrder=" + updatingTreeNodeAction.InsertingUpdatingOutgoingNodeAction.EvaluationOrder + ";UpdatedNodes=" + updatingTreeNodeAction.InsertingUpdatingOutgoingNodeAction.UpdatedNodes + ")";
+            return "UpdatingTreeOutgoingNodeAction(Kind=" + updatingTreeNodeAction.InsertingUpdatingOutgoingNodeAction.TargetKind.Code + ";EvaluationOrder=" + updatingTreeNodeAction.InsertingUpdatingOutgoingNodeAction.EvaluationOrder + ";UpdatedNodes=" + updatingTreeNodeAction.UpdatingOutgoingNodeAction.UpdatedNodes + ")";
         }
 
 

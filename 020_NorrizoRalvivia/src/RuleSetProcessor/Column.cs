@@ -7,6 +7,17 @@ using System.Windows.Forms;
 using Norrizo.Ralvivia.Multithreading;
 using System;
 using System.Drawing;
+using AutoIncrementKey = Norrizo.Ralvivia.WritableNodeSet.AutoIncrementKey;
+using DecimalField = Norrizo.Ralvivia.TypedRuleSet.DecimalField;
+using DoubleField = Norrizo.Ralvivia.TypedRuleSet.DoubleField;
+using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+using IntField = Norrizo.Ralvivia.TypedRuleSet.IntField;
+using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
+using RankField = Norrizo.Ralvivia.TypedRuleSet.RankField;
+using RankKey = Norrizo.Ralvivia.WritableNodeSet.RankKey;
+using StringField = Norrizo.Ralvivia.TypedRuleSet.StringField;
+using StringKey = Norrizo.Ralvivia.WritableNodeSet.StringKey;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor 
 {
@@ -528,7 +539,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
                     // The returned kind is only resolved for Node and NodeList getters; data-type
                     // getters leave it unset.
-                    if (this.getterExpressionCategory == GetterExpressionCategory.Node || this.getterExpressionCategory == GetterExpressionCategory.NodeList)
+                    if (this.getterExpressionCategory == GetterExpressionCategory.SingleNode || this.getterExpressionCategory == GetterExpressionCategory.NodeList)
                     {
                         this.getterExpressionReturnedKind = propertyColumn.Node.WritableNodeSet.FindKind(((NodeGetter)propertyColumn.Property).ReturnedKind.Code);
                         if (propertyColumn is SingleNodeGetterExpressionColumn)

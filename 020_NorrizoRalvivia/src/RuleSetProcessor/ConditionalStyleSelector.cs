@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
+using Kind = Norrizo.Ralvivia.WritableNodeSet.Kind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

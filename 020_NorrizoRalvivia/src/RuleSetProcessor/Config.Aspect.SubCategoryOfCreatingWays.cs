@@ -6,7 +6,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
   {
     private void SynthesisViews_RelatedOutgoingActionView()
     {
-      TreeView view = synthesis_RelatedIE_OutgoingActionVertex.InsertView(ruleSet.Global.Kind.DeletingOutgoingNodeAction);
+      TreeView view = (TreeView)synthesis_RelatedIE_OutgoingActionVertex.InsertView(ruleSet.Global.Kind.DeletingOutgoingNodeAction);
       // The label is an expression string evaluated per node, not C# code. The branches are tested
       // in order and the first non-null incoming event wins, so a KeyUpdating event hides any
       // others set on the same event. The KeyUpdating branch reads TreeKind.Code where the others
@@ -37,7 +37,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
       // Same layout as the deleting view above, repeated for inserting actions. All three share
       // the same parent and target-kind columns.
-      view = synthesis_RelatedIE_OutgoingActionVertex.InsertView(ruleSet.Global.Kind.InsertingOutgoingNodeAction);
+      view = (TreeView)synthesis_RelatedIE_OutgoingActionVertex.InsertView(ruleSet.Global.Kind.InsertingOutgoingNodeAction);
       view.AlternativeNodeLabel =
        "sourceInsertingOutgoingNodeAction.IncomingEvent.KeyUpdatingIncomingEvent != null ? sourceInsertingOutgoingNodeAction.IncomingEvent.KeyUpdatingIncomingEvent.TreeKind.Code " +
          "+ \" (KeyUpdating Incoming Event)\" +\" [\"+((OutgoingAction)sourceInsertingOutgoingNodeAction).EvaluationOrder+\"]\" : " +
@@ -58,7 +58,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
 
       // Same layout again for updating actions.
-      view = synthesis_RelatedIE_OutgoingActionVertex.InsertView(ruleSet.Global.Kind.UpdatingOutgoingNodeAction);
+      view = (TreeView)synthesis_RelatedIE_OutgoingActionVertex.InsertView(ruleSet.Global.Kind.UpdatingOutgoingNodeAction);
       view.AlternativeNodeLabel =
        "sourceUpdatingOutgoingNodeAction.IncomingEvent.KeyUpdatingIncomingEvent != null ? sourceUpdatingOutgoingNodeAction.IncomingEvent.KeyUpdatingIncomingEvent.TreeKind.Code " +
          "+ \" (KeyUpdating Incoming Event)\" +\" [\"+((OutgoingAction)sourceUpdatingOutgoingNodeAction).EvaluationOrder+\"]\" : " +
@@ -83,7 +83,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
     {
       // Summary of typed node actions under their outgoing action. The four inserting-related
       // columns are shown read-only, so edits go through the action's own editor.
-      OnlyView view = synthesis_RelatedIE_TypedNodeActionVertex.InsertView(ruleSet.Global.Kind.TypedNodeAction);
+      OnlyView view = (OnlyView)synthesis_RelatedIE_TypedNodeActionVertex.InsertView(ruleSet.Global.Kind.TypedNodeAction);
 
       view.InsertOnlyParentNodeColumn().WrappingWayVertex = synthesis_OutgoingActionVertex;
       var insertingTree_ParentNode = view.InsertPropertyColumn(ruleSet.Global.Property.InsertingTreeNodeAction_ParentNode);
@@ -100,7 +100,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
     private void SynthesisViews____ConditionalIconsAndNodeLabelStyleOfKinds()
     {
-      TreeView view = synthesis_NodeIconVertex.InsertView(ruleSet.Global.Kind.ConditionalNodeIcon);
+      TreeView view = (TreeView)synthesis_NodeIconVertex.InsertView(ruleSet.Global.Kind.ConditionalNodeIcon);
       var keyColumn = view.InsertTreeKeyColumn();
       PropertyColumn iconColumn = view.InsertPropertyColumn(ruleSet.Global.Property.ConditionalNodeIcon_Condition);
       // Icons are wrapped by the icon vertex and limited to application icons. The condition and
@@ -110,7 +110,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
       icon.FilteringCondition = "candidateIcon.IsApplicationIcon";
       var desc = view.InsertPropertyColumn(ruleSet.Global.Property.ConditionalNodeIcon_Description);
 
-      view = synthesis_NodeTextStyleVertex.InsertView(ruleSet.Global.Kind.ConditionalNodeLabelStyle);
+      view = (TreeView)synthesis_NodeTextStyleVertex.InsertView(ruleSet.Global.Kind.ConditionalNodeLabelStyle);
       var keycolumn = view.InsertTreeKeyColumn();
       PropertyColumn conditional = view.InsertPropertyColumn(ruleSet.Global.Property.ConditionalNodeLabelStyle_Condition);
       // Unlike the per-view label style further down, these colour and font columns get no
@@ -124,7 +124,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
     {
       // Per-view variant of the conditional icon. It uses the same icon wrapping and
       // application-icon filter as the kind-level one.
-      TreeView view = synthesis_ViewConditionalNodeIconVertex.InsertView(ruleSet.Global.Kind.ViewConditionalNodeIcon);
+      TreeView view = (TreeView)synthesis_ViewConditionalNodeIconVertex.InsertView(ruleSet.Global.Kind.ViewConditionalNodeIcon);
       var keyColumn = view.InsertTreeKeyColumn();
       var icon = (StateColumn)view.InsertPropertyColumn(ruleSet.Global.Property.ViewConditionalNodeIcon_Icon);
       icon.WrappingWayVertex = synthesis_IconVertex;
@@ -135,7 +135,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
     private void SynthesisViews______ViewConditionalNodeLabelStyle()
     {
-      TreeView view = synthesis_ViewConditionaLabelStyleVertex.InsertView(ruleSet.Global.Kind.ViewConditionalNodeLabelStyle);
+      TreeView view = (TreeView)synthesis_ViewConditionaLabelStyleVertex.InsertView(ruleSet.Global.Kind.ViewConditionalNodeLabelStyle);
       var keyColumn = view.InsertTreeKeyColumn();
       // Font and colour here are wrapped by their own vertices, so values are chosen from those
       // lists.
@@ -150,13 +150,13 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
     private void SynthesisViews_______ColumnTextStyle()
     {
       // Label and content column text styles share one text-style vertex for the style choice.
-      TreeView view = synthesis_LabelColumnTextStyleVertex.InsertView(ruleSet.Global.Kind.LabelColumnTextStyle);
+      TreeView view = (TreeView)synthesis_LabelColumnTextStyleVertex.InsertView(ruleSet.Global.Kind.LabelColumnTextStyle);
       var keyColumn = view.InsertTreeKeyColumn();
       var condition = view.InsertPropertyColumn(ruleSet.Global.Property.LabelColumnTextStyle_Condition);
       var style = (StateColumn)view.InsertPropertyColumn(ruleSet.Global.Property.LabelColumnTextStyle_TextStyle);
       style.WrappingWayVertex = synthesis_TextStyleVertex;
 
-      view = synthesis_ContentColumnTextStyleVertex.InsertView(ruleSet.Global.Kind.ContentColumnTextStyle);
+      view = (TreeView)synthesis_ContentColumnTextStyleVertex.InsertView(ruleSet.Global.Kind.ContentColumnTextStyle);
       var keycolumn = view.InsertTreeKeyColumn();
       var Condition = view.InsertPropertyColumn(ruleSet.Global.Property.ContentColumnTextStyle_Condition);
       var styl = (StateColumn)view.InsertPropertyColumn(ruleSet.Global.Property.ContentColumnTextStyle_TextStyle);
@@ -166,7 +166,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
     private void SynthesisViews__Printing()
     {
-      TreeView view = synthesis_PrintingVertex.InsertView(ruleSet.Global.Kind.Printing);
+      TreeView view = (TreeView)synthesis_PrintingVertex.InsertView(ruleSet.Global.Kind.Printing);
       // Printing nodes get a fixed icon instead of the icon of their kind.
       view.AlternativeNodeIcon = ruleSet.Global.Icon.Printing;
       var keyColumn = view.InsertTreeKeyColumn();
@@ -321,29 +321,29 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
     private void BaseKinds___RalviviaClass()
     {
-      baseKinds_RalviviaClassVertex = ruleSet.Global.Kind.RalviviaClass.InsertWayVertex(
+      baseKinds_DsetaClassVertex = ruleSet.Global.Kind.DsetaClass.InsertWayVertex(
         baseKinds_SubCategory.Path + ".Config.Kind.RalviviaClass");
       // Class nodes hang under both an inheritance layer and a base kind, and both parent vertices
       // must already exist. The named edges "InheritanceLayer" and "Kind" give the two parent
       // roles.
-      var inheritance= baseKinds_RalviviaClassVertex.InsertPreviousEdge(inheritanceLayer_InheritanceLayerVertex, "InheritanceLayer");
-      var kind= baseKinds_RalviviaClassVertex.InsertPreviousEdge(baseKinds_BaseKindVertex, "Kind");
+      var inheritance= baseKinds_DsetaClassVertex.InsertPreviousEdge(inheritanceLayer_InheritanceLayerVertex, "InheritanceLayer");
+      var kind= baseKinds_DsetaClassVertex.InsertPreviousEdge(baseKinds_BaseKindVertex, "Kind");
       kind.IsNextVertexHidden = true;
       inheritance.IsNextVertexHidden=true;
     }
     private void BaseKinds____RalviviaClassFilter()
     {
-      baseKinds_RalviviaClassFilterVertex = ruleSet.Global.Kind.RalviviaClassFilter.InsertWayVertex(
+      baseKinds_DsetaClassFilterVertex = ruleSet.Global.Kind.DsetaClassFilter.InsertWayVertex(
        baseKinds_ConfigCategory.Path + ".RalviviaClassFilter");
-      baseKinds_RalviviaClassFilterVertex.InsertPreviousEdge(baseKinds_ConfigCategory, "").IsNextVertexHidden = true;
+      baseKinds_DsetaClassFilterVertex.InsertPreviousEdge(baseKinds_ConfigCategory, "").IsNextVertexHidden = true;
      }
 
     private void BaseKinds____RalviviaClassFiltering()
     {
       // This path repeats ".RalviviaClass" after the class vertex path, whose own path already ends
       // in ".RalviviaClass". Other paths that rely on this one must use the same form.
-      baseKinds_RalviviaClassFilteringVertex = ruleSet.Global.Kind.RalviviaClassFiltering.InsertWayVertex(baseKinds_RalviviaClassVertex.Path + ".RalviviaClass.RalviviaClassFiltering");
-      baseKinds_RalviviaClassFilteringVertex.InsertPreviousEdge(baseKinds_RalviviaClassVertex, "").IsNextVertexHidden = true;
+      baseKinds_DsetaClassFilteringVertex = ruleSet.Global.Kind.DsetaClassFiltering.InsertWayVertex(baseKinds_DsetaClassVertex.Path + ".RalviviaClass.RalviviaClassFiltering");
+      baseKinds_DsetaClassFilteringVertex.InsertPreviousEdge(baseKinds_DsetaClassVertex, "").IsNextVertexHidden = true;
      }
 
   }

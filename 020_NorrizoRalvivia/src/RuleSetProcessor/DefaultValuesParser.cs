@@ -1,17 +1,25 @@
 using System;
 using System.Collections.Generic;
-using Norrizo.Ralvivia.Tools;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.RuleTools;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Parsing;
-using Norrizo.Ralvivia.CommonTools;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Internationalization;
 using Attribute = Norrizo.Ralvivia.Data.Attribute;
 using BaseKind = Norrizo.Ralvivia.TypedRuleSet.BaseKind;
+using BoolField = Norrizo.Ralvivia.Data.BoolField;
+using DateTimeField = Norrizo.Ralvivia.Data.DateTimeField;
+using DecimalField = Norrizo.Ralvivia.Data.DecimalField;
+using DoubleField = Norrizo.Ralvivia.Data.DoubleField;
+using FileField = Norrizo.Ralvivia.Data.FileField;
+using IntField = Norrizo.Ralvivia.Data.IntField;
+using Kind = Norrizo.Ralvivia.Data.Kind;
+using RankField = Norrizo.Ralvivia.Data.RankField;
+using State = Norrizo.Ralvivia.Data.State;
+using StringField = Norrizo.Ralvivia.Data.StringField;
+using TreeNode = Norrizo.Ralvivia.Data.TreeNode;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

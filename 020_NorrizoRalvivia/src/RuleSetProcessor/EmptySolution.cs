@@ -2,16 +2,12 @@ using System;
 
 using Norrizo.Tools.Common;
 
-using Norrizo.Ralvivia.Config;
-using Norrizo.Ralvivia.Config.Tools;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Data.Tools;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.RuleSetProcessor;
-using Norrizo.Ralvivia.RuleSetProcessor.WayExplorer;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.RuleSetInitializer;
 using Norrizo.Ralvivia.RuleSetConstraints;
@@ -27,7 +23,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         public static NodeSet Build()
         {
             // Building
-            NodeSet nodeSet = new NodeSet("", ConstraintsMode.NoConstraints);
+            NodeSet nodeSet = new NodeSet("", ConstraintsMode.None);
             using (WritableUsableTransaction usableTransaction = new WritableUsableTransaction(nodeSet))
             {
                 new RuleSetStructure(nodeSet, usableTransaction);

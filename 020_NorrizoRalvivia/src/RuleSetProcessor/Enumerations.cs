@@ -116,7 +116,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         Int,
         Double,
         Decimal,
-        DateTime
+        DateTime,
+        Virtual
     }
 
     /// <summary>

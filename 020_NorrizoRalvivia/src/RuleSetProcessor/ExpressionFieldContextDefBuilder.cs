@@ -5,6 +5,9 @@ using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using StringField = Norrizo.Ralvivia.Data.StringField;
+using GetterExpression = Norrizo.Ralvivia.TypedRuleSet.GetterExpression;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
@@ -198,7 +201,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
             {
                 if (wNode != null)
                 {
-                    Column node = (Column) ruleSet.Convert(wNode);
+                    TypedRuleSet.Column node = (TypedRuleSet.Column) ruleSet.Convert(wNode);
                     rootKind = convert(node.View.Kind);
                     callerKind = ruleSet.WritableNodeSet.FindKind("Role");
                 }
@@ -222,7 +225,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                     rootKind = RuleSetTools.GetColumnKind(node.Column);
                     // The state parent kind of the property becomes the target, so the condition
                     // can refer to candidate states.
-                    targetKind = convert(node.Property.StateParentKind);
+                    targetKind = convert(node.State.StateParentKind);
                     callerKind = ruleSet.WritableNodeSet.FindKind("Role");
                 }
             }
@@ -242,7 +245,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                     StateColumn node = (StateColumn) ruleSet.Convert(wNode);
                     // Here the state parent kind is the root, not the column kind, since the label
                     // describes the state node itself.
-                    rootKind = convert(node.Property.StateParentKind);
+                    rootKind = convert(node.State.StateParentKind);
                     callerKind = ruleSet.WritableNodeSet.FindKind("Role");
                 }
             }
@@ -385,7 +388,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                 if (wNode != null)
                 {
                     ContributorNodeColumnContributor node = (ContributorNodeColumnContributor) ruleSet.Convert(wNode);
-                    rootKind = convert(node.ContributionLink.ContributorRalviviaClass.KindContributor);
+                    rootKind = convert(node.ContributionLink.ContributorDsetaClass.KindContributor);
                     callerKind = ruleSet.WritableNodeSet.FindKind(ruleSet.Global.Kind.Role.Code);
                 }
             }

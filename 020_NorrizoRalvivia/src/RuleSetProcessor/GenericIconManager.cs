@@ -6,8 +6,6 @@ using System.Drawing;
 
 using Norrizo.Tools.Common;
 
-using Norrizo.Ralvivia.Gui;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;

@@ -4,6 +4,7 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Functions;
 using Norrizo.Ralvivia.WritableNodeSet;
+using DataType = Norrizo.Ralvivia.Expression.Functions.DataType;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

@@ -16,6 +16,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
     using BusinessLogicProcessor;
 	using Multithreading;
     using Gui;
+    using TreeNode = System.Windows.Forms.TreeNode;
 	
 	/// <summary>
 	/// When off of Server. Server and Client side contain different RuleSets.

@@ -2,6 +2,7 @@ using System.Linq;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

@@ -4,6 +4,7 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Tools.Common;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

@@ -106,11 +106,11 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                         wRoleKind, wKind);
                     this.parsedConditionalNodeIcons[rsKind.Code].Add(new ParsedConditionalNodeIcon(rsIcon, expression));
                 }
-                catch(Dseta.Expression.Parsing.ParsingException exception)
+                catch(Norrizo.Ralvivia.Expression.Parsing.ParsingException exception)
                 {
                     if (errorBehavior == ErrorBehavior.JustPrint)
                     {
-                        Log.DsetaError(string.Format(Dseta.Internationalization.Properties.Resources.NodeExpressionParsingFailedMessage,
+                        Log.DsetaError(string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.NodeExpressionParsingFailedMessage,
                             rsIcon.Node.Node_.LogLink, "Condition"), exception.Message);
                     }
                     else
@@ -168,11 +168,11 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                             this.parsedViewConditionalNodeIcons[k]
                                 .Add(new ParsedViewConditionalNodeIcon(rsIcon, expression));
                         }
-                        catch(Dseta.Expression.Parsing.ParsingException exception)
+                        catch(Norrizo.Ralvivia.Expression.Parsing.ParsingException exception)
                         {
                             if (errorBehavior == ErrorBehavior.JustPrint)
                             {
-                                Log.DsetaError(string.Format(Dseta.Internationalization.Properties.Resources.NodeExpressionParsingFailedMessage,
+                                Log.DsetaError(string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.NodeExpressionParsingFailedMessage,
                                     rsIcon.Node.Node_.LogLink, "Condition"), exception.Message);
                             }
                             else

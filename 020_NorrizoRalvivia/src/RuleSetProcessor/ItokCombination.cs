@@ -6,6 +6,7 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.RuleSetInitializer;
 using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Common.CommunicationData;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

@@ -5,6 +5,13 @@ using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Ralvivia.Internationalization;
+using HeapKind = Norrizo.Ralvivia.TypedRuleSet.HeapKind;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
+using OnlyKind = Norrizo.Ralvivia.TypedRuleSet.OnlyKind;
+using Property = Norrizo.Ralvivia.TypedRuleSet.Property;
+using TreeKind = Norrizo.Ralvivia.TypedRuleSet.TreeKind;
+using Trigger = Norrizo.Ralvivia.TypedRuleSet.Trigger;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
@@ -36,7 +43,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			// is still null.
 			NamingChecker nameChecker = new NamingChecker(null, errorBehavior);
 			foreach (Kind kind in ruleSet.Root.Config.Kinds)
-				if (kind.RalviviaClass.RalviviaClassFiltering(ruleSet.Global.RalviviaClassFilter.Application) != null)
+				if (kind.DsetaClass.DsetaClassFiltering(ruleSet.Global.DsetaClassFilter.Application) != null)
 				{
 					nameChecker.reset();
 					nameChecker.kind = kind;
@@ -68,7 +75,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			//Vérification unicité de ContributorXXXX
 			if (bk is BaseHeapKind)
 			{
-				foreach (Kind k in ((BaseHeapKind)bk).ContributionLinks.ContributorRalviviaClasses.KindsContributors)
+				foreach (Kind k in ((BaseHeapKind)bk).ContributionLinks.ContributorDsetaClasses.KindsContributors)
 				{
 					checkAndAdd(kindGetters, k.Code + "Contributor", k.Node.Node_.LogLink);
 					checkAndAdd(kindsGetters, k.GroupingNodeCode + "Contributors", k.Node.Node_.LogLink);
@@ -103,9 +110,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			}
 
 			//Vérification unicité des BaseHeapKinds
-			if (kind.RalviviaClass != null)
+			if (kind.DsetaClass != null)
 			{
-				foreach (HeapKind bhk in kind.RalviviaClass.ContributionLinks.BaseHeapKinds)
+				foreach (HeapKind bhk in kind.DsetaClass.ContributionLinks.BaseHeapKinds)
 				{
 					checkAndAdd(kindGetters, bhk.Code, bhk.Node.Node_.LogLink);
 					checkAndAdd(kindsGetters, bhk.GroupingNodeCode, bhk.Node.Node_.LogLink);

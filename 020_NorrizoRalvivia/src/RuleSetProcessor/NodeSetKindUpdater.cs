@@ -85,7 +85,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			checkDsetaClass(dsetaClass);
 			dsetaClass.TypedRuleSet.ExpressionParser.Invalidate();
 			// Deletion wins over implementation, so a deleted class never keeps a stored kind.
-			if (dsetaClass.Node.GetIsDeleted(transaction) || !isKindImplemented(dsetaClass))
+			if (dsetaClass.Node.IsDeleted || !isKindImplemented(dsetaClass))
 			{
 				if (nodeSet.ContainsKind(RuleSetTools.GetCode(dsetaClass), transaction))
 				{
@@ -186,19 +186,19 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		{
 			if (baseKind is BaseOnlyKind)
 			{
-				new Data.OnlyKind(nodeSet, transaction, baseKind.Code, KindType.BaseKind);
+				new Data.OnlyKind(nodeSet, transaction, baseKind.Code, KindType.Base);
 			}
 			else if (baseKind is BaseTreeKind)
 			{
-				new Data.TreeKind(nodeSet, transaction, baseKind.Code, KindType.BaseKind);
+				new Data.TreeKind(nodeSet, transaction, baseKind.Code, KindType.Base);
 			}
 			else if (baseKind is BaseLinkKind)
 			{
-				new Data.LinkKind(nodeSet, transaction, baseKind.Code, KindType.BaseKind);
+				new Data.LinkKind(nodeSet, transaction, baseKind.Code, KindType.Base);
 			}
 			else if (baseKind is BaseHeapKind)
 			{
-				new Data.HeapKind(nodeSet, transaction, baseKind.Code, KindType.BaseKind);
+				new Data.HeapKind(nodeSet, transaction, baseKind.Code, KindType.Base);
 			}
 		}
 		/// <summary>
@@ -208,15 +208,15 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		{
 			if (modeKind is ModeOnlyKind)
 			{
-				new Data.OnlyKind(nodeSet, transaction, modeKind.Code, KindType.ModeKind);
+				new Data.OnlyKind(nodeSet, transaction, modeKind.Code, KindType.Mode);
 			}
 			else if (modeKind is ModeTreeKind)
 			{
-				new Data.TreeKind(nodeSet, transaction, modeKind.Code, KindType.ModeKind);
+				new Data.TreeKind(nodeSet, transaction, modeKind.Code, KindType.Mode);
 			}
 			else if (modeKind is ModeLinkKind)
 			{
-				new Data.LinkKind(nodeSet, transaction, modeKind.Code, KindType.ModeKind);
+				new Data.LinkKind(nodeSet, transaction, modeKind.Code, KindType.Mode);
 			}
 			else
 			{
@@ -229,7 +229,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		/// </summary>
 		void createKind_ItokKind(InheritanceLayer inheritanceLayer, BaseTransaction transaction)
 		{
-			Data.TreeKind dKindItokClass = new Data.TreeKind(nodeSet, transaction, inheritanceLayer.Code, KindType.BaseKind);
+			Data.TreeKind dKindItokClass = new Data.TreeKind(nodeSet, transaction, inheritanceLayer.Code, KindType.Base);
 			StringKey dItokPrefixPropertyKey = new StringKey(dKindItokClass, transaction);
 			dItokPrefixPropertyKey.SetCode("ModePrefixName", transaction);
 			dItokPrefixPropertyKey.SetMinLength(1, transaction);
@@ -288,7 +288,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 					LazyLoading rsLazyLoading = baseKind.LazyLoading as LazyLoading;
 					if (rsLazyLoading == null)
 					{
-						throw new Data.ConstraintException("LazyLoadingStatusNotNull");
+						throw new ConstraintException("LazyLoadingStatusNotNull");
 					}
 					LazyLoadingStatus lazyLoadingStatus = (LazyLoadingStatus)
 						Enum.Parse(typeof(LazyLoadingStatus), rsLazyLoading.Mode);
@@ -392,7 +392,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			{
 				if (!dItokClass.GetIsComplete(transaction))
 				{
-					throw new Data.ConstraintException("NodeSetKindUpdaterItokWithoutParenthoodException");
+					throw new ConstraintException("NodeSetKindUpdaterItokWithoutParenthoodException");
 				}
 				BaseRuleSetStructure.GetModePrefixKind(nodeSet, transaction).GetContributorKinds(transaction).Add(dItokClass, transaction);
 			}

@@ -3,19 +3,24 @@
 using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.KindData;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Multithreading.SafeValue;
-using Norrizo.Ralvivia.NodeSetCacheManagement;
-using Norrizo.Ralvivia.NodeValues;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Global = Norrizo.Ralvivia.TypedRuleSet.Global;
-using Norrizo.Ralvivia.Data.Kinds;
 using Norrizo.Ralvivia.RuleSetConstraints;
 using Attribute=Norrizo.Ralvivia.TypedRuleSet.Attribute;
 using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
 using Norrizo.Tools.Common;
+using DateTimeField = Norrizo.Ralvivia.TypedRuleSet.DateTimeField;
+using DecimalField = Norrizo.Ralvivia.TypedRuleSet.DecimalField;
+using DoubleField = Norrizo.Ralvivia.TypedRuleSet.DoubleField;
+using Field = Norrizo.Ralvivia.TypedRuleSet.Field;
+using IntField = Norrizo.Ralvivia.TypedRuleSet.IntField;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+using LinkKind = Norrizo.Ralvivia.TypedRuleSet.LinkKind;
+using Property = Norrizo.Ralvivia.TypedRuleSet.Property;
+using State = Norrizo.Ralvivia.TypedRuleSet.State;
+using StringField = Norrizo.Ralvivia.TypedRuleSet.StringField;
 
 #endregion
 
@@ -148,7 +153,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			// The mapping is built once at start-up in its own transaction with SQL checks on.
 			// Constraints are checked before the commit so that an inconsistent starting state
 			// fails here, not in a later event.
-			using (WritableUsableTransaction transaction = new WritableUsableTransaction(ruleSet.WritableNodeSet.NodeSet, SQLCheckBehaviour.Check))
+			using (WritableUsableTransaction transaction = new WritableUsableTransaction(ruleSet.WritableNodeSet.NodeSet, SQLCheckBehaviour.Enabled))
 			{
 				refreshKindMapping(transaction);
 				transaction.CheckConstraints();

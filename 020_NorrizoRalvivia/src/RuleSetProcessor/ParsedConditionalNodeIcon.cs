@@ -5,6 +5,7 @@ using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Multithreading;
+using Cell = Norrizo.Ralvivia.NodeSetWriter.Cell;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

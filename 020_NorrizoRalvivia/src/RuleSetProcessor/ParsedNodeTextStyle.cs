@@ -4,8 +4,6 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Tools.Common;
-using Norrizo.Ralvivia.Config.Tools;
-using Norrizo.Tools.Common.Integer;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

@@ -4,6 +4,7 @@ using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
+using Cell = Norrizo.Ralvivia.NodeSetWriter.Cell;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

@@ -15,7 +15,6 @@ using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Expression;
 using System.Xml.Xsl;
-using Norrizo.Ralvivia.TypedRuleSet.Server;
 
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
@@ -54,7 +53,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				PerfWatcher perfWatcher = new PerfWatcher();
 				// Expressions must be loaded before the default values are parsed, because the
 				// parsing uses the expression parser filled by the load.
-				using (WritableUsableTransaction transaction = new WritableUsableTransaction(WritableNodeSet.NodeSet, SQLCheckBehaviour.CheckInDatabase))
+				using (WritableUsableTransaction transaction = new WritableUsableTransaction(WritableNodeSet.NodeSet, SQLCheckBehaviour.Enabled))
 				{
 					
 					//On commence par charger toutes les expressions pour le moteur de cálcul

@@ -10,17 +10,19 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 	using Norrizo.Tools.Gui;
 
 	using Dseta=Norrizo.Ralvivia;
-	using Dseta.Data;
-	using Dseta.NodeSetWriter;
-	using Dseta.WritableNodeSet;
-	using Dseta.TypedRuleSet;
-	using Dseta.Expression;
-	using Dseta.CommunicationData;
-	using Dseta.Expression.Parsing;
-	using Dseta.Multithreading;
-	using Dseta.RuleSetInitializer;
+	using Norrizo.Ralvivia.Data;
+	using Norrizo.Ralvivia.NodeSetWriter;
+	using Norrizo.Ralvivia.WritableNodeSet;
+	using Norrizo.Ralvivia.TypedRuleSet;
+	using Norrizo.Ralvivia.Expression;
+	using Norrizo.Ralvivia.CommunicationData;
+	using Norrizo.Ralvivia.Expression.Parsing;
+	using Norrizo.Ralvivia.Multithreading;
+	using Norrizo.Ralvivia.RuleSetInitializer;
+	using Cell = Norrizo.Ralvivia.NodeSetWriter.Cell;
+	using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+	using LogTools = Norrizo.Tools.Common.LogTools;
 
-	using Norrizo.Ralvivia.TypedRuleSet.RuleSetConstraints;
 
 	public static class RuleSetTools
 	{
@@ -309,19 +311,19 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			// Order matters if the event classes derive from one another: key-updating is tested
 			// before plain updating. Anything unmatched gets the generic event icon.
 			if (incomingEvent.Contributor is KeyUpdatingIncomingEvent)
-				return LogTools.LogIcon.EventRight;
+				return LogTools.LogIcon.KeyUpdatingIncomingEvent;
 			else if (incomingEvent.Contributor is UpdatingIncomingEvent)
-				return LogTools.LogIcon.EventUpdate;
+				return LogTools.LogIcon.UpdatingIncomingEvent;
 			else if (incomingEvent.Contributor is InsertingIncomingEvent)
-				return LogTools.LogIcon.EventInsert;
+				return LogTools.LogIcon.InsertingIncomingEvent;
 			else if (incomingEvent.Contributor is DeletingIncomingEvent)
-				return LogTools.LogIcon.EventDelete;
+				return LogTools.LogIcon.DeletingIncomingEvent;
 			else if (incomingEvent.Contributor is Dseta.TypedRuleSet.Property)
-				return LogTools.LogIcon.EventProperty;
+				return LogTools.LogIcon.PropertyUpdatingIncomingEvent;
 			else if (incomingEvent.Contributor is TimeBasedIncomingEvent)
-				return LogTools.LogIcon.EventTimeBased;
+				return LogTools.LogIcon.TimeBasedIncomingEvent;
 			else
-				return LogTools.LogIcon.Event;
+				return LogTools.LogIcon.Default;
 		}
 
 		/***************************************************************
@@ -635,9 +637,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			{
 				secureReporter.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Status, string.Format(Internationalization.Properties.Resources.GetEmptyNodeSetFromFile, rulesetVersion + ".emptyNodeSet(.gz)")));
 				// The status message names ".emptyNodeSet(.gz)", but only the gzip file name is
-				// loaded. The folder and version are joined with a backslash, so the folder should
-				// not end with one.
-				emptyNodeSet = ComNodeSet.Load(folder + "\\" + rulesetVersion + ".emptyNodeSet.gz");
+				// loaded.
+				emptyNodeSet = ComNodeSet.Load(System.IO.Path.Combine(folder, rulesetVersion + ".emptyNodeSet.gz"), ConstraintsMode.None);
 				using (Transaction transaction = emptyNodeSet.CreateTransaction(null))
 				{
 					// A version mismatch inside the file is only reported as a warning and the

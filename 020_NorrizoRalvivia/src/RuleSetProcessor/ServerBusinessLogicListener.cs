@@ -76,7 +76,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         if (insertingUpdatingOutgoingNodeAction is InsertingOutgoingNodeAction)
         {
           InsertingOutgoingNodeAction insertingOutgoingNodeAction = (InsertingOutgoingNodeAction)insertingUpdatingOutgoingNodeAction;
-          Properties allProperties = insertingOutgoingNodeAction.TargetKind.GetAllProperties;
+          TypedRuleSet.Properties allProperties = insertingOutgoingNodeAction.TargetKind.GetAllProperties;
 
           // delete property evaluators that are not in the list of properties of the node
           foreach (PropertyEvaluator propertyEvaluator in new List<PropertyEvaluator>(insertingOutgoingNodeAction.PropertyEvaluators))
@@ -370,7 +370,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
     private void updateKeyKindEvaluators(InsertingLinkNodeAction insertingLinkNodeAction)
     {
-      KeyKinds keyKinds = insertingLinkNodeAction.InsertingOutgoingNodeAction.TargetKind.GetBaseKind.KeyKinds;
+      KeyKinds keyKinds = ((BaseLinkKind)insertingLinkNodeAction.InsertingOutgoingNodeAction.TargetKind.GetBaseKind).KeyKinds;
       // delete obsolete key kind evaluators
       foreach (KeyKindEvaluator keyKindEvaluator in new List<KeyKindEvaluator>(insertingLinkNodeAction.KeyKindEvaluators))
       {
@@ -381,7 +381,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
       }
 
       // create evaluators that are needed
-      foreach (KeyKind keyKind in insertingLinkNodeAction.InsertingOutgoingNodeAction.TargetKind.GetBaseKind.KeyKinds)
+      foreach (KeyKind keyKind in ((BaseLinkKind)insertingLinkNodeAction.InsertingOutgoingNodeAction.TargetKind.GetBaseKind).KeyKinds)
       {
         if (insertingLinkNodeAction.KeyKindEvaluator(keyKind) == null)
         {

@@ -6,6 +6,12 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Data;
 using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
+using HeapKind = Norrizo.Ralvivia.TypedRuleSet.HeapKind;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+using LinkKind = Norrizo.Ralvivia.TypedRuleSet.LinkKind;
+using OnlyKind = Norrizo.Ralvivia.TypedRuleSet.OnlyKind;
+using State = Norrizo.Ralvivia.TypedRuleSet.State;
+using TreeKind = Norrizo.Ralvivia.TypedRuleSet.TreeKind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
@@ -21,8 +27,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			this.ruleSet = ruleSet;
 
 			eventsManager = new EventsManager();
-			eventsManager.Register(this.ruleSet.Global.TypedEdge, "AfterInsert", new Global.TypedEdgeGlobal.EventDelegate(TypedEdge_AfterInsert));
-			eventsManager.Register(this.ruleSet.Global.Edge, "AfterInsert", new Global.EdgeGlobal.EventDelegate(Edge_AfterInsert));
+			eventsManager.Register(this.ruleSet.Global.TypedEdge, "AfterInsert", new TypedRuleSet.Global.TypedEdgeGlobal.EventDelegate(TypedEdge_AfterInsert));
+			eventsManager.Register(this.ruleSet.Global.Edge, "AfterInsert", new TypedRuleSet.Global.EdgeGlobal.EventDelegate(Edge_AfterInsert));
 		}
 
 		/// <summary>
@@ -85,7 +91,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				else if (typedEdge is ForwardHeapEdge)
 				{
 					if (next is HeapKind)
-						foreach (Kind h in (next.GetBaseKind as BaseHeapKind).ContributionLinks.ContributorRalviviaClasses.KindsContributors)
+						foreach (Kind h in (next.GetBaseKind as BaseHeapKind).ContributionLinks.ContributorDsetaClasses.KindsContributors)
 						{
 							if (RuleSetTools.HaveCommonModeKind(previous, h, transaction)) return;
 						}
@@ -94,7 +100,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				else if (typedEdge is BackwardHeapEdge)
 				{
 					if (previous is HeapKind)
-						foreach (Kind h in (previous.GetBaseKind as BaseHeapKind).ContributionLinks.ContributorRalviviaClasses.KindsContributors)
+						foreach (Kind h in (previous.GetBaseKind as BaseHeapKind).ContributionLinks.ContributorDsetaClasses.KindsContributors)
 						{
 							if (RuleSetTools.HaveCommonModeKind(next, h, transaction)) return;
 						}
@@ -332,7 +338,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			if (next is HeapKind)
 			{
 				BaseHeapKind nextBase = next.GetBaseKind as BaseHeapKind;
-				foreach (Kind h in nextBase.ContributionLinks.ContributorRalviviaClasses.KindsContributors)
+				foreach (Kind h in nextBase.ContributionLinks.ContributorDsetaClasses.KindsContributors)
 				{
 					if (RuleSetTools.HaveCommonModeKind(h, previous, transaction))
 					{
@@ -343,7 +349,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			if (previous is HeapKind)
 			{
 				BaseHeapKind previousBase = previous.GetBaseKind as BaseHeapKind;
-				foreach (Kind h in previousBase.ContributionLinks.ContributorRalviviaClasses.KindsContributors)
+				foreach (Kind h in previousBase.ContributionLinks.ContributorDsetaClasses.KindsContributors)
 				{
 					if (RuleSetTools.HaveCommonModeKind(h, next, transaction))
 					{
@@ -434,7 +440,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			if ( next is HeapKind)
 			{
 				BaseHeapKind nextBase = next.GetBaseKind as BaseHeapKind;
-				foreach (Kind h in nextBase.ContributionLinks.ContributorRalviviaClasses.KindsContributors)
+				foreach (Kind h in nextBase.ContributionLinks.ContributorDsetaClasses.KindsContributors)
 				{
 					if (RuleSetTools.HaveCommonModeKind(h, previous, transaction))
 					{
@@ -445,7 +451,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			if (previous is HeapKind)
 			{
 				BaseHeapKind previousBase = previous.GetBaseKind as BaseHeapKind;
-				foreach (Kind h in previousBase.ContributionLinks.ContributorRalviviaClasses.KindsContributors)
+				foreach (Kind h in previousBase.ContributionLinks.ContributorDsetaClasses.KindsContributors)
 				{
 					if (RuleSetTools.HaveCommonModeKind(h, next, transaction))
 					{

@@ -5,6 +5,8 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.TypedRuleSet.Global;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
+using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
+using LinkKind = Norrizo.Ralvivia.TypedRuleSet.LinkKind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
@@ -57,7 +59,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
             public OnItokCodeUpdate_RenameModeKinds(ServerKindModifier serverKindModifier)
             {
                 this.serverKindModifier = serverKindModifier;
-                key = new EventKey(serverKindModifier.RuleSet.WritableNodeSet.Root, EventType.AfterUpdate);
+                key = new EventKey(serverKindModifier.RuleSet.WritableNodeSet.Root, EventType.Update);
                 // Subscribed last so that the rename sees the node after every other AfterUpdate
                 // subscriber has run.
                 subscriptionRank = NodeChangeEvents.LastSubscriptionRank;

@@ -3,6 +3,7 @@ using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Attribute = Norrizo.Ralvivia.TypedRuleSet.Attribute;
+using Global = Norrizo.Ralvivia.TypedRuleSet.Global;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
@@ -258,22 +259,22 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		#region Names refresh
 		private static void refreshKindName(Kind kind, Multithreading.BaseTransaction transaction)
 		{
-			kind.Name = kind.TypedRuleSet.WritableNodeSet.DefaultName(kind.Node, transaction);
+			kind.Name = kind.TypedRuleSet.WritableNodeSet.DefaultName((WritableNodeSet.TreeNode)kind.Node, transaction);
 		}
 
 		private static void refreshKindHeader(Kind kind, Multithreading.BaseTransaction transaction)
 		{
-			kind.Header = kind.TypedRuleSet.WritableNodeSet.DefaultHeader(kind.Node, transaction);
+			kind.Header = kind.TypedRuleSet.WritableNodeSet.DefaultHeader((WritableNodeSet.TreeNode)kind.Node, transaction);
 		}
 
 		private static void refreshKindGroupingNodeCode(Kind kind, Multithreading.BaseTransaction transaction)
 		{
-			kind.GroupingNodeCode = kind.TypedRuleSet.WritableNodeSet.DefaultGroupingNodeCode(kind.Node, transaction);
+			kind.GroupingNodeCode = kind.TypedRuleSet.WritableNodeSet.DefaultGroupingNodeCode((WritableNodeSet.TreeNode)kind.Node, transaction);
 		}
 
 		private static void refreshKindGroupingNodeLabel(Kind kind, Multithreading.BaseTransaction transaction)
 		{
-			kind.GroupingNodeLabel = kind.TypedRuleSet.WritableNodeSet.DefaultGroupingNodeLabel(kind.Node, transaction);
+			kind.GroupingNodeLabel = kind.TypedRuleSet.WritableNodeSet.DefaultGroupingNodeLabel((WritableNodeSet.TreeNode)kind.Node, transaction);
 		}
 
 		private static void refreshKeyKindCode(KeyKind keyKind)
@@ -291,37 +292,37 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
 		private static void refreshKeyKindName(KeyKind keyKind, Multithreading.BaseTransaction transaction)
 		{
-			keyKind.Name = keyKind.TypedRuleSet.WritableNodeSet.DefaultName(keyKind.Node, transaction);
+			keyKind.Name = keyKind.TypedRuleSet.WritableNodeSet.DefaultName((WritableNodeSet.TreeNode)keyKind.Node, transaction);
 		}
 
 		private static void refreshStateName(State state, Multithreading.BaseTransaction transaction)
 		{
-			state.Name = state.TypedRuleSet.WritableNodeSet.DefaultName(state.Node, transaction);
+			state.Name = state.TypedRuleSet.WritableNodeSet.DefaultName((WritableNodeSet.TreeNode)state.Node, transaction);
 		}
 
 		private static void refreshKeyKindHeader(KeyKind keyKind, Multithreading.BaseTransaction transaction)
 		{
-			keyKind.Header = keyKind.TypedRuleSet.WritableNodeSet.DefaultHeader(keyKind.Node, transaction);
+			keyKind.Header = keyKind.TypedRuleSet.WritableNodeSet.DefaultHeader((WritableNodeSet.TreeNode)keyKind.Node, transaction);
 		}
 
 		private static void refreshStateHeader(State state, Multithreading.BaseTransaction transaction)
 		{
-			state.Header = state.TypedRuleSet.WritableNodeSet.DefaultHeader(state.Node, transaction);
+			state.Header = state.TypedRuleSet.WritableNodeSet.DefaultHeader((WritableNodeSet.TreeNode)state.Node, transaction);
 		}
 
 		private static void refreshStateReverseName(State state, Multithreading.BaseTransaction transaction)
 		{
-			state.ReverseName = state.TypedRuleSet.WritableNodeSet.DefaultReverseName(state.Node, transaction);
+			state.ReverseName = state.TypedRuleSet.WritableNodeSet.DefaultReverseName((WritableNodeSet.TreeNode)state.Node, transaction);
 		}
 
 		private static void refreshStateReverseGroupingNodeLabel(State state, Multithreading.BaseTransaction transaction)
 		{
-			state.ReverseGroupingNodeLabel = state.TypedRuleSet.WritableNodeSet.DefaultReverseGroupingNodeLabel(state.Node, transaction);
+			state.ReverseGroupingNodeLabel = state.TypedRuleSet.WritableNodeSet.DefaultReverseGroupingNodeLabel((WritableNodeSet.TreeNode)state.Node, transaction);
 		}
 
 		private static void refreshKeyKindReverseGroupingNodeLabel(KeyKind keyKind, Multithreading.BaseTransaction transaction)
 		{
-			keyKind.ReverseGroupingNodeLabel = keyKind.TypedRuleSet.WritableNodeSet.DefaultReverseGroupingNodeLabel(keyKind.Node, transaction);
+			keyKind.ReverseGroupingNodeLabel = keyKind.TypedRuleSet.WritableNodeSet.DefaultReverseGroupingNodeLabel((WritableNodeSet.TreeNode)keyKind.Node, transaction);
 		}
 
 		#endregion
@@ -359,9 +360,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			else
 			{
 				if (property.Name == null)
-					property.Name = property.TypedRuleSet.WritableNodeSet.DefaultName(property.Node, transaction);
+					property.Name = property.TypedRuleSet.WritableNodeSet.DefaultName((WritableNodeSet.TreeNode)property.Node, transaction);
 				if (property.Header == null)
-					property.Header = property.TypedRuleSet.WritableNodeSet.DefaultHeader(property.Node, transaction);
+					property.Header = property.TypedRuleSet.WritableNodeSet.DefaultHeader((WritableNodeSet.TreeNode)property.Node, transaction);
 			}
 		}
 

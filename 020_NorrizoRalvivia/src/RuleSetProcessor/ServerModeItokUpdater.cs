@@ -8,6 +8,7 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Tools.Common;
 
 using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

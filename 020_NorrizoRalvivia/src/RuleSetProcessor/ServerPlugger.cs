@@ -6,6 +6,7 @@ using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.TypedRuleSet;
 using TypedRuleSet = Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
+using LogTools = Norrizo.Tools.Common.LogTools;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

@@ -7,6 +7,15 @@ using Norrizo.Ralvivia.TypedRuleSet.Global;
 using Norrizo.Tools.Common;
 using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
 using Attribute = Norrizo.Ralvivia.TypedRuleSet.Attribute;
+using DateTimeField = Norrizo.Ralvivia.TypedRuleSet.DateTimeField;
+using HeapKind = Norrizo.Ralvivia.TypedRuleSet.HeapKind;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+using LinkKind = Norrizo.Ralvivia.TypedRuleSet.LinkKind;
+using OnlyKind = Norrizo.Ralvivia.TypedRuleSet.OnlyKind;
+using Property = Norrizo.Ralvivia.TypedRuleSet.Property;
+using RankField = Norrizo.Ralvivia.TypedRuleSet.RankField;
+using State = Norrizo.Ralvivia.TypedRuleSet.State;
+using TreeKind = Norrizo.Ralvivia.TypedRuleSet.TreeKind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
@@ -427,6 +436,13 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
             attribute.PropertyGroup.Kind.Node.Node_, attribute.Node.Node_);
         }
       }
+    }
+
+    private void PublicRoleKind_AfterInsert(PublicRoleKind publicRoleKind, EventContextArgs advancedDetails)
+    {
+      // A kind that becomes a public role kind must not already hold a mandatory state or picture.
+      foreach (Attribute attribute in publicRoleKind.Kind.PropertyGroups.Attributes)
+        Attribute_AfterUpdateDefaultValue(attribute, advancedDetails);
     }
 
     private void DateTimeField_AfterInsert(

@@ -77,7 +77,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
       // Each abstract condition is the following plain condition plus hasAsCoreModes, so any node
       // matching it matches both. Order alone separates them.
-      IColumn optKind= view.InsertViewConditionalNodeIcon(ruleSet.Global.Icon.OnlyKind_Optional_Abstract);
+      ViewConditionalNodeIcon optKind= view.InsertViewConditionalNodeIcon(ruleSet.Global.Icon.OnlyKind_Optional_Abstract);
       optKind.Condition = optMonokind+ nonModalOpt+ hasAsCoreModes;
 
       optKind = view.InsertViewConditionalNodeIcon(ruleSet.Global.Icon.OnlyKind_Optional);

@@ -1,6 +1,5 @@
 using System.Drawing;
 using Norrizo.Ralvivia.CommunicationData;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.TypedRuleSet;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor

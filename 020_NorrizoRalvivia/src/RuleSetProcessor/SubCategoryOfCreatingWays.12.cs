@@ -1,10 +1,5 @@
 using System;
-using Norrizo.Ralvivia.RuleSetProcessor.Ways;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.RuleSetProcessor.RuleSets;
-using Norrizo.Ralvivia.RuleSetProcessor.RuleSets.Base;
-using Norrizo.Ralvivia.RuleSetProcessor.RuleSets.Base.Families;
-using Norrizo.Ralvivia.RuleSetProcessor.RuleSets.Structural;
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
 	internal partial class SubCategoryOfCreatingWays

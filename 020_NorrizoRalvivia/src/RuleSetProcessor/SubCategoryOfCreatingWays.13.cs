@@ -1,8 +1,6 @@
 using System;
 
 using Norrizo.Ralvivia.CommunicationData;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.RuleSetProcessor.RuleSet;
 using Norrizo.Ralvivia.TypedRuleSet;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor {

@@ -1,6 +1,5 @@
 using System.Drawing;
 
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.TypedRuleSet;
 
@@ -11,25 +10,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
     /// links on their way vertices. Each vertex must already exist before the matching method runs,
     /// because every method dereferences its vertex directly.
     /// </summary>
-    internal class SubCategoryOfCreatingWays
+    internal partial class SubCategoryOfCreatingWays
     {
-        private WayVertex synthesis_LazyLoadingVertex;
-        private WayVertex synthesis_MigrationBehaviourVertex;
-        private WayVertex synthesis_TextStyleVertex;
-        private WayVertex synthesis_TextAlignmentVertex;
-        private WayVertex synthesis_IconVertex;
-        private WayVertex synthesis_KindVertex;
-        private WayVertex synthesis_InheritanceLayerVertex;
-        private WayVertex synthesis_ApplyingOfInheritanceVertex;
-        private WayVertex synthesis_ModeGenesisVertex;
-        private WayVertex synthesis_LinkBetweenModeAndCoreVertex;
-        private WayVertex baseKinds_StorageMode;
-
-        /// <summary>
-        /// Every column and icon is looked up through the rule set's Global catalogue, so each
-        /// property, key kind and icon used here must exist there.
-        /// </summary>
-        private Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet ruleSet { get; }
 
         #region the function for defining the Views of Kind
 

@@ -142,8 +142,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
             var reverseKey_baseHeapKind = sourceContributionLinkRalviviaClassSelectOnlyView.InsertKeyParentNodeColumn(ruleSet.Global.KeyKind.ContributionLink_BaseHeapKind);
             reverseKey_baseHeapKind.WrappingWayVertex = synthesis_KindVertex;
 
-            var foreignKeyContributorRalviviaClass = sourceContributionLinkRalviviaClassSelectOnlyView.InsertKeyParentNodeColumn(ruleSet.Global.KeyKind.ContributionLink_ContributorRalviviaClass);
-            foreignKeyContributorRalviviaClass.WrappingWayVertex = synthesis_RalviviaClass;
+            var foreignKeyContributorRalviviaClass = sourceContributionLinkRalviviaClassSelectOnlyView.InsertKeyParentNodeColumn(ruleSet.Global.KeyKind.ContributionLink_ContributorDsetaClass);
+            foreignKeyContributorRalviviaClass.WrappingWayVertex = synthesis_DsetaClass;
             foreignKeyContributorRalviviaClass.Column.AlternativeName = "Contributor";
             // The contributor cannot be the base heap kind's own class. It must also be an
             // application kind and, if it is a ModeKind, an implemented one.

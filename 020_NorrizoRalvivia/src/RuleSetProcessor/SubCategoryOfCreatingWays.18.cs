@@ -1,13 +1,9 @@
 using System.Windows.Forms;
-using Norrizo.Ralvivia.Common;
-using Norrizo.Ralvivia.Gui;
-using Norrizo.Ralvivia.Gui.Common;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.RuleSetInitializer;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.RuleSetConstraints;

@@ -1,4 +1,3 @@
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.TypedRuleSet;

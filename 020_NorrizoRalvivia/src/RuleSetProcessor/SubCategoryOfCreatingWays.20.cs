@@ -1,10 +1,8 @@
 using Norrizo.Ralvivia.CommunicationData;
-using Norrizo.Ralvivia.Gui;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.TypedRuleSet.Constraint.RuleSet_Checker;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

@@ -1,8 +1,6 @@
 using System.Linq;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.UnitRuleSetter;
-using Norrizo.Ralvivia.InternalResource;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

@@ -1,6 +1,5 @@
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.Resources;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.RuleSetConstraints;
 using Norrizo.Ralvivia.Expression;
@@ -9,16 +8,12 @@ using System.Linq;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
-  internal class SubCategoryOfCreatingWays
+  internal partial class SubCategoryOfCreatingWays
   {
     /// <summary>
     /// Expression templates, kept as source text, that are used when views are created; the static
     /// constructor builds them once per application domain.
     /// </summary>
-    static string mergedViewColumnFilteringCondition;
-    static string mergedViewColumnSelectableNodes;
-    static string columnViewFilteringCondition;
-    static string columnViewFormula;
     static SubCategoryOfCreatingWays()
     {
       // A candidate view is kept when the source column's parent vertex is linked to it by a

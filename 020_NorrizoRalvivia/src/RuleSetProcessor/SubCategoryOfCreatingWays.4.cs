@@ -1,10 +1,8 @@
 using System;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.NodeSet;
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
-	using ruleSet=Norrizo.Ralvivia.TypedRuleSet.RuleSet;
     using tools=Tools;
 	///<summary>
 	///SubCategoryOfCreatingWays.

@@ -9,7 +9,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
     {
       // The GUI vertex refers to ways_KindVertex, so Ways__Kind must have run before this.
       startingOfWays_ContributionLinkDsetaClassKindGuiVertex = ruleSet.Global.Kind.Kind.InsertGuiVertex(startingOfWays_ContributionLinkDsetaClassVertex.Path + ".Kind", ways_KindVertex);
-      Edge edge = startingOfWays_ContributionLinkDsetaClassKindGuiVertex.InsertPreviousEdge(startingOfWays_ContributionLinkDsetaClassVertex);
+      Edge edge = startingOfWays_ContributionLinkDsetaClassKindGuiVertex.InsertPreviousEdge(startingOfWays_ContributionLinkDsetaClassVertex, "");
     }
     private void Ways__Kind()
     {
@@ -25,26 +25,26 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
       // The kind links on to the base DsetaClass vertex, and hiding the next vertex keeps that
       // class from showing as a child node.
-      Edge edge1 = baseKinds_DsetaClassVertex.InsertPreviousEdge(ways_KindVertex);
+      Edge edge1 = baseKinds_DsetaClassVertex.InsertPreviousEdge(ways_KindVertex, "");
       edge1.IsNextVertexHidden = true;
 
     }
     private void Ways___Vertex()
     {
       ways_VertexVertex = ruleSet.Global.Kind.Vertex.InsertWayVertex(ways_KindVertex.Path + ".Vertex");
-      Edge edge = ways_VertexVertex.InsertPreviousEdge(ways_KindVertex);
+      Edge edge = ways_VertexVertex.InsertPreviousEdge(ways_KindVertex, "");
       ((ForwardEdge)edge.TypedEdge).FilteringCondition = "candidateVertex.StartingPointKind != Kind.AppliArchitect && candidateVertex.StartingPointKind != Kind.Administrator"+
                                                          "&& candidateVertex.StartingPointKind != Kind.DataSupervisor";
     }
     private void Ways____WayBuilder()
     {
       ways_WayBuilderVertex = ruleSet.Global.Kind.WayBuilder.InsertWayVertex(ways_VertexVertex.Path + ".WayBuilder");
-      Edge edge = ways_WayBuilderVertex.InsertPreviousEdge(ways_VertexVertex);
+      Edge edge = ways_WayBuilderVertex.InsertPreviousEdge(ways_VertexVertex, "");
     }
     private void Ways____GuiWayBuilder()
     {
       ways_GuiWayBuilderVertex = ruleSet.Global.Kind.GuiWayBuilder.InsertWayVertex(ways_VertexVertex.Path + ".GuiWayBuilder");
-      Edge edge = ways_GuiWayBuilderVertex.InsertPreviousEdge(ways_VertexVertex);
+      Edge edge = ways_GuiWayBuilderVertex.InsertPreviousEdge(ways_VertexVertex, "");
     }
     private void Ways____PreviousEdge()
     {
@@ -80,7 +80,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
     private void Views____View()
     {
       views_ViewVertex = ruleSet.Global.Kind.View.InsertWayVertex(ways_VertexVertex.Path + ".View");
-      Edge edge = views_ViewVertex.InsertPreviousEdge(ways_VertexVertex);
+      Edge edge = views_ViewVertex.InsertPreviousEdge(ways_VertexVertex, "");
     }
     private void Views_____PropertyColumn()
     {
@@ -131,32 +131,32 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
       // Column is reached from each of the eight column kinds through its own forward edge, and
       // insertion is allowed on every one, so a column can be added under any specific column
       // kind.
-      ForwardEdge relation = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_PropertyColumnVertex).TypedEdge;
+      ForwardEdge relation = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_PropertyColumnVertex, "").TypedEdge;
       relation.AllowInsert = true;
-      ForwardEdge relation1 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_TreeParentNodeColumnVertex).TypedEdge;
+      ForwardEdge relation1 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_TreeParentNodeColumnVertex, "").TypedEdge;
       relation1.AllowInsert = true;
-      ForwardEdge relation2 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_TreeKeyColumnVertex).TypedEdge;
+      ForwardEdge relation2 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_TreeKeyColumnVertex, "").TypedEdge;
       relation2.AllowInsert = true;
-      ForwardEdge relation3 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_OnlyParentNodeColumnVertex).TypedEdge;
+      ForwardEdge relation3 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_OnlyParentNodeColumnVertex, "").TypedEdge;
       relation3.AllowInsert = true;
-      ForwardEdge relation4 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_KeyParentNodeColumnVertex).TypedEdge;
+      ForwardEdge relation4 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_KeyParentNodeColumnVertex, "").TypedEdge;
       relation4.AllowInsert = true;
-      ForwardEdge relation5 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_ContributorNodeColumnVertex).TypedEdge;
+      ForwardEdge relation5 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_ContributorNodeColumnVertex, "").TypedEdge;
       relation5.AllowInsert = true;
-      ForwardEdge relation6 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_UniqueChildMergedViewColumn).TypedEdge;
+      ForwardEdge relation6 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_UniqueChildMergedViewColumn, "").TypedEdge;
       relation6.AllowInsert = true;
-      ForwardEdge relation7 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_ChildLinkNodesColumnVertex).TypedEdge;
+      ForwardEdge relation7 = (ForwardEdge)views_ColumnVertex.InsertPreviousEdge(views_ChildLinkNodesColumnVertex, "").TypedEdge;
       relation7.AllowInsert = true;    
     }
     private void Views_______ColumnTextStyle()
     {
       views_LabelColumnTextStyleVertex = ruleSet.Global.Kind.LabelColumnTextStyle.InsertWayVertex(views_ColumnVertex.Path + ".LabelColumnTextStyle");
-      Edge edge1 = views_LabelColumnTextStyleVertex.InsertPreviousEdge(views_ColumnVertex);
+      Edge edge1 = views_LabelColumnTextStyleVertex.InsertPreviousEdge(views_ColumnVertex, "");
       // Text style vertices are hidden as next vertices. They are shown only through the GUI
       // vertices built in Views_______ColumnTextStyleGui.
       edge1.IsNextVertexHidden = true;
       views_ContentColumnTextStyleVertex = ruleSet.Global.Kind.ContentColumnTextStyle.InsertWayVertex(views_ColumnVertex.Path + ".ContentColumnTextStyle");
-      Edge edge = views_ContentColumnTextStyleVertex.InsertPreviousEdge(views_ColumnVertex);
+      Edge edge = views_ContentColumnTextStyleVertex.InsertPreviousEdge(views_ColumnVertex, "");
       edge.IsNextVertexHidden = true;
     }
     private void Views_______ColumnGui()
@@ -164,7 +164,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
       // This GUI vertex hangs Column directly under the view and points at views_ColumnVertex as
       // its way, so Views_______ColumnGui must run after Views_______Column.
       views_ColumnGuiVertex = ruleSet.Global.Kind.Column.InsertGuiVertex(views_ViewVertex.Path + ".Column", views_ColumnVertex);
-      ForwardEdge relation = (ForwardEdge)views_ColumnGuiVertex.InsertPreviousEdge(views_ViewVertex).TypedEdge;
+      ForwardEdge relation = (ForwardEdge)views_ColumnGuiVertex.InsertPreviousEdge(views_ViewVertex, "").TypedEdge;
       // Insertion is turned off here, unlike on the eight way edges into Column, so under a view a
       // column can only be added through a specific column kind.
       relation.AllowInsert = false;
@@ -177,33 +177,33 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
       // Each contributor GUI vertex sits under the column GUI vertex and refers to its matching
       // way vertex, so all those way vertices and views_ColumnGuiVertex must exist first.
       views_PropertyColumnGuiVertex = ruleSet.Global.Kind.PropertyColumn.InsertGuiVertex(views_ColumnGuiVertex.Path + ".PropertyColumn", views_PropertyColumnVertex);
-      Edge edge = views_PropertyColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex);
+      Edge edge = views_PropertyColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex, "");
       views_PropertyColumnGuiVertex.FollowNextReferenceEdges = false;
 
       views_TreeParentNodeColumnGuiVertex = ruleSet.Global.Kind.TreeParentNodeColumn.InsertGuiVertex(views_ColumnGuiVertex.Path + ".TreeParentNodeColumn", views_TreeParentNodeColumnVertex);
-      Edge edge1 = views_TreeParentNodeColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex);
+      Edge edge1 = views_TreeParentNodeColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex, "");
       views_TreeParentNodeColumnGuiVertex.FollowNextReferenceEdges = false;
 
       views_TreeKeyColumnGuiVertex = ruleSet.Global.Kind.TreeKeyColumn.InsertGuiVertex(views_ColumnGuiVertex.Path + ".TreeKeyColumn", views_TreeKeyColumnVertex);
-      Edge edge2 = views_TreeKeyColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex);
+      Edge edge2 = views_TreeKeyColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex, "");
       views_TreeKeyColumnGuiVertex.FollowNextReferenceEdges = false;
 
       views_OnlyParentNodeColumnGuiVertex = ruleSet.Global.Kind.OnlyParentNodeColumn.InsertGuiVertex(views_ColumnGuiVertex.Path + ".OnlyParentNodeColumn", views_OnlyParentNodeColumnVertex);
-      Edge edge3 = views_OnlyParentNodeColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex);
+      Edge edge3 = views_OnlyParentNodeColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex, "");
       views_OnlyParentNodeColumnGuiVertex.FollowNextReferenceEdges = false;
 
       views_KeyParentNodeColumnGuiVertex = ruleSet.Global.Kind.KeyParentNodeColumn.InsertGuiVertex(views_ColumnGuiVertex.Path + ".KeyParentNodeColumn", views_KeyParentNodeColumnVertex);
-      Edge edge4 = views_KeyParentNodeColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex);
+      Edge edge4 = views_KeyParentNodeColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex, "");
       views_KeyParentNodeColumnGuiVertex.FollowNextReferenceEdges = false;
 
       views_ContributorNodeColumnGuiVertex = ruleSet.Global.Kind.ContributorNodeColumn.InsertGuiVertex(views_ColumnGuiVertex.Path + ".ContributorNodeColumn", views_ContributorNodeColumnVertex);
-      Edge edge5 = views_ContributorNodeColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex);
+      Edge edge5 = views_ContributorNodeColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex, "");
       views_ContributorNodeColumnGuiVertex.FollowNextReferenceEdges = false;
 
       // The path segment is ".UniqueChildMergeViewColumn", while the way vertex uses
       // ".UniqueChildMergedViewColumn", so the two paths differ.
       views_UniqueChildMergeViewColumnColumnGuiVertex = ruleSet.Global.Kind.UniqueChildMergedViewColumn.InsertGuiVertex(views_ColumnGuiVertex.Path + ".UniqueChildMergeViewColumn", views_UniqueChildMergedViewColumn);
-      Edge edge6 = views_UniqueChildMergeViewColumnColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex);
+      Edge edge6 = views_UniqueChildMergeViewColumnColumnGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex, "");
       views_UniqueChildMergeViewColumnColumnGuiVertex.FollowNextReferenceEdges = false;
 
     }
@@ -212,11 +212,11 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
       // The text style GUI vertices refer to the hidden text style way vertices, so
       // Views_______ColumnTextStyle must run first.
       views_LabelColumnTextStyleGuiVertex = ruleSet.Global.Kind.LabelColumnTextStyle.InsertGuiVertex(views_ColumnGuiVertex.Path + ".LabelColumnTextStyle", views_LabelColumnTextStyleVertex);
-      Edge edge = views_LabelColumnTextStyleGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex);
+      Edge edge = views_LabelColumnTextStyleGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex, "");
       views_LabelColumnTextStyleGuiVertex.FollowNextReferenceEdges = false;
 
       views_ContentColumnTextStyleGuiVertex = ruleSet.Global.Kind.ContentColumnTextStyle.InsertGuiVertex(views_ColumnGuiVertex.Path + ".ContentColumnTextStyle", views_ContentColumnTextStyleVertex);
-      Edge edge1 = views_ContentColumnTextStyleGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex);
+      Edge edge1 = views_ContentColumnTextStyleGuiVertex.InsertPreviousEdge(views_ColumnGuiVertex, "");
       views_ContentColumnTextStyleGuiVertex.FollowNextReferenceEdges = false;
     }
     private void Views_ViewConditionalNodeIcon()
@@ -255,9 +255,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
       Synthesis__Cosmetic();
       Synthesis___Kind();
       Synthesis___InheritanceLayer();
-      Synthesis___DsetaClass();
-      Synthesis____DsetaClassFilter();
-      Synthesis____DsetaClassFiltering();
+      Synthesis___RalviviaClass();
+      Synthesis____RalviviaClassFilter();
+      Synthesis____RalviviaClassFiltering();
       Synthesis____ApplyingOfInheritance();
       Synthesis_____ModeGenesis();
       Synthesis___AppliCoreKind();

@@ -142,23 +142,23 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		}
 		void Synthesis___RalviviaClass()
 		{
-			synthesis_RalviviaClassVertex = ruleSet.Global.Kind.RalviviaClass.InsertWayVertex(synthesis_SubCategoryVertex.Path + ".Config.Kind.RalviviaClass");
+			synthesis_DsetaClassVertex = ruleSet.Global.Kind.DsetaClass.InsertWayVertex(synthesis_SubCategoryVertex.Path + ".Config.Kind.RalviviaClass");
 
 			// This vertex hangs under two parents: the inheritance layer and the kind node. Both
 			// synthesis_InheritanceLayerVertex and synthesis_KindVertex must already be assigned
 			// before this method runs.
-			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_Config_Kind_RalviviaClassEdge = synthesis_RalviviaClassVertex.InsertPreviousEdge(synthesis_InheritanceLayerVertex, "");
+			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_Config_Kind_DsetaClassEdge = synthesis_DsetaClassVertex.InsertPreviousEdge(synthesis_InheritanceLayerVertex, "");
 			// Only the edge from the kind node hides its next vertex. The edge from the
 			// inheritance layer keeps the default visibility.
-			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_RalviviaClassVertexEdge = synthesis_RalviviaClassVertex.InsertPreviousEdge(synthesis_KindVertex, "");
-			synthesis_RalviviaClassVertexEdge.IsNextVertexHidden = true;
+			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_DsetaClassVertexEdge = synthesis_DsetaClassVertex.InsertPreviousEdge(synthesis_KindVertex, "");
+			synthesis_DsetaClassVertexEdge.IsNextVertexHidden = true;
 		}
 
 		void Synthesis____RalviviaClassFilter()
 		{
-			synthesis_RalviviaClassFilterVertex = ruleSet.Global.Kind.RalviviaClassFilter.InsertWayVertex(synthesis_ConfigCategoryVertex.Path + ".RalviviaClassFilter");
-			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_RalviviaClassFilterVertexEdge = synthesis_RalviviaClassFilterVertex.InsertPreviousEdge(synthesis_ConfigCategoryVertex, "");
-			synthesis_RalviviaClassFilterVertexEdge.IsNextVertexHidden = true;
+			synthesis_DsetaClassFilterVertex = ruleSet.Global.Kind.DsetaClassFilter.InsertWayVertex(synthesis_ConfigCategoryVertex.Path + ".RalviviaClassFilter");
+			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_DsetaClassFilterVertexEdge = synthesis_DsetaClassFilterVertex.InsertPreviousEdge(synthesis_ConfigCategoryVertex, "");
+			synthesis_DsetaClassFilterVertexEdge.IsNextVertexHidden = true;
 		}
 		/// <summary>
 		/// This method requires synthesis_RalviviaClassVertex, which Synthesis___RalviviaClass
@@ -166,9 +166,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		/// </summary>
 		void Synthesis____RalviviaClassFiltering()
 		{
-			synthesis_RalviviaClassFilteringVertex = ruleSet.Global.Kind.RalviviaClassFiltering.InsertWayVertex(synthesis_RalviviaClassVertex.Path + ".RalviviaClass.RalviviaClassFiltering");
-			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_RalviviaClassFilteringVertexEdge = synthesis_RalviviaClassFilteringVertex.InsertPreviousEdge(synthesis_RalviviaClassVertex, "");
-			synthesis_RalviviaClassFilteringVertexEdge.IsNextVertexHidden = true;
+			synthesis_DsetaClassFilteringVertex = ruleSet.Global.Kind.DsetaClassFiltering.InsertWayVertex(synthesis_DsetaClassVertex.Path + ".RalviviaClass.RalviviaClassFiltering");
+			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_DsetaClassFilteringVertexEdge = synthesis_DsetaClassFilteringVertex.InsertPreviousEdge(synthesis_DsetaClassVertex, "");
+			synthesis_DsetaClassFilteringVertexEdge.IsNextVertexHidden = true;
 		}
 
 		/// <summary>
@@ -233,8 +233,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
 			// The path here is a literal rather than one built from synthesis_KindVertex.Path.
 			// Renaming the sub-category does not move this node.
-			synthesis_RalviviaClass = ruleSet.Global.Kind.RalviviaClass.InsertWayVertex("Synthesis.Kind.RalviviaClass");
-			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_KindVertexEdge = synthesis_RalviviaClass.InsertPreviousEdge(synthesis_KindVertex, "");
+			synthesis_DsetaClass = ruleSet.Global.Kind.DsetaClass.InsertWayVertex("Synthesis.Kind.RalviviaClass");
+			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_KindVertexEdge = synthesis_DsetaClass.InsertPreviousEdge(synthesis_KindVertex, "");
 			synthesis_KindVertexEdge.IsNextVertexHidden = true;
 		}
 		void Synthesis___InheritanceLayer()
@@ -242,7 +242,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			synthesis_InheritanceLayerVertex = tools.CreateWay(synthesis_ConfigCategoryVertex, ruleSet.Global.Kind.InheritanceLayer, "Synthesis.InheritanceLayer");
 			// This method reads synthesis_RalviviaClass, which Synthesis___Kind assigns.
 			// Synthesis___Kind must therefore run first, or this call is made on a null field.
-			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_InheritanceLayerVertexEdge = synthesis_RalviviaClass.InsertPreviousEdge(synthesis_InheritanceLayerVertex, "");
+			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_InheritanceLayerVertexEdge = synthesis_DsetaClass.InsertPreviousEdge(synthesis_InheritanceLayerVertex, "");
 			tools.GetEdge(synthesis_InheritanceLayerVertex).Edge.AreAllTheNextVerticesHidden = true;
 		}
 		void Synthesis____ApplyingOfInheritance()

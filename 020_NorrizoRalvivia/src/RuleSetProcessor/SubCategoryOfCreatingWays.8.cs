@@ -1,12 +1,7 @@
 namespace Norrizo.Ralvivia.RuleSetProcessor{
 	using System.ComponentModel.Design.Serialization;
 	using Norrizo.Ralvivia;
-	using Norrizo.Geco;
-	using Norrizo.Ralvivia.NodeSet;
-	using Norrizo.Ralvivia.Common;
 	using Norrizo.Ralvivia.TypedRuleSet;
-	using Norrizo.Ralvivia.Dsynapse;
-	using Norrizo.Ralvivia.RuleSetProcessor.Registry;
 	internal partial class SubCategoryOfCreatingWays{
 		/// <summary>
 		/// Builds one tree view per base kind on baseKinds_BaseKindVertex: string, int, rank,

@@ -3,7 +3,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor {
 	///<summary>
 	/// Builder of content of the rule set which represent creating.
 	///</summary>
-	internal class SubCategoryOfCreatingWays {	
+	internal partial class SubCategoryOfCreatingWays {	
 
 		// ======== View for kind   AutoIncrementTreeKeyProperties =============
 		#region View for kind AutoIncrementTreeKeyProperties
@@ -241,35 +241,5 @@ namespace Norrizo.Ralvivia.RuleSetProcessor {
 		}
 		#endregion // View for kind ModeMonoParentKind
 
-		// =========== Get the Typed Rule Set ================
-		#region Get the Typed Rule Set
-
-		Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet ruleSet {
-			// Every view builder reads the rule set through ways_KindVertex, so that field must be
-			// set before any of these methods run.
-			get { return ways_KindVertex.RuleSet; }
-		}
-		
-		#endregion // Get the Typed Rule Set
-		#region Fields of vertexes
-
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex ways_KindVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex synthesis_TextStyleVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex synthesis_TextAlignmentVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex baseKinds_Lazyloading;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex baseKinds_MigrationBehaviour;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex baseKinds_DsetaClassVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex baseKinds_AutoIncrementTreeKeyPropertiesVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex baseKinds_KeyKindVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex baseKinds_ContributionLinkVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex inheritanceLayer_InheritanceLayerVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex inheritanceApplying_BaseMonoParentKindVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex inheritanceApplying_ApplyingOfInheritanceVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex modeMonoParentKinds_ModeMonoParentKindVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex icons_ApplicationIconVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex styles_TextAlignmentVertex;
-		Norrizo.Ralvivia.TypedRuleSet.WayVertex styles_TextStyleVertex;
-
-		#endregion // Fields of vertexes
 	}
 }

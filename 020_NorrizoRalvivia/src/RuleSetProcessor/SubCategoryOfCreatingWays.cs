@@ -366,20 +366,20 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			// Linking back to the config category vertex is what makes the kind list appear
 			// beneath the configuration category. It needs ExternalServices__ConfigCategory to
 			// have run first, because the edge is created from the stored vertex.
-			V.Edge element_KindServices = externalServices_KindVertex.InsertPreviousEdge(externalServices__ConfigCategoryVertex);
+			V.Edge element_KindServices = externalServices_KindVertex.InsertPreviousEdge(externalServices__ConfigCategoryVertex, "");
 			// Only kinds that are application kinds and are not rule-set kinds pass this filter.
 			// Both tests must hold, so a kind flagged as both is left out. The condition is a
 			// string read by the rule-set engine with "candidateKind" as its input name, so a typo
 			// here is not caught at compile time.
-			element_KindServices.TypedEdge.FilteringCondition = "candidateKind.IsApplicationKind && !candidateKind.IsRuleSetKind";
+			element_KindServices.ForwardEdge.FilteringCondition = "candidateKind.IsApplicationKind && !candidateKind.IsRuleSetKind";
 			// Vertices after this edge are hidden, so the entry shows the filtered kinds without
 			// exposing the ways that continue from them.
 			element_KindServices.AreAllTheNextVerticesHidden = true;
 			// With this flag and the next one the edge lists kinds but cannot create or remove
 			// them. The kind list here is fixed by the filter above, not edited from this
 			// category.
-			element_KindServices.TypedEdge.AllowInsert = false;
-			element_KindServices.TypedEdge.AllowDelete = false;
+			element_KindServices.ForwardEdge.AllowInsert = false;
+			element_KindServices.ForwardEdge.AllowDelete = false;
 		}
 		#endregion
 	}

@@ -1,8 +1,5 @@
 using System;
 
-using Norrizo.Ralvivia.Common.Text;
-using Norrizo.Ralvivia.Common.Values;
-using Norrizo.Ralvivia.Common.Windows.Formats;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.NodeSetWriter;

@@ -10,6 +10,9 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Tools.Common;
+using AfterNodeActionDelegate = Norrizo.Ralvivia.CommunicationData.AfterNodeActionDelegate;
+using Cell = Norrizo.Ralvivia.NodeSetWriter.Cell;
+using NodeSetEventArgs = Norrizo.Ralvivia.CommunicationData.NodeSetEventArgs;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {

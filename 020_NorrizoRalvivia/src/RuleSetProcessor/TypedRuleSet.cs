@@ -9,6 +9,7 @@ using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Expression;
 using System.Data.SqlClient;
 using System.Data.OleDb;
+using TreeNode = Norrizo.Ralvivia.Data.TreeNode;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
@@ -319,7 +320,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         foreach (TypedRuleSet.ModeGenesis modeGenesis in ((TypedRuleSet.ModeMonoParentKind)RsKind).ModeGeneses)
         {
           HeapNode modePrefixNode=(HeapNode)modeGenesis.ModePrefix.Node.Node_;
-          TreeNode treeNode=modePrefixNode.GetContributor(transaction);
+          TreeNode treeNode=(TreeNode)modePrefixNode.GetContributor(transaction);
           string key=(string)treeNode.GetKey(transaction);
           // If the tree kind is not a column, IndexOf returns -1 and indexing the array throws.
           this[treeNode.GetTreeKind(transaction)]=key;

@@ -8,6 +8,14 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Tools.Common;
 using Norrizo.Tools.Gui;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
+using OnlyKind = Norrizo.Ralvivia.TypedRuleSet.OnlyKind;
+using Property = Norrizo.Ralvivia.TypedRuleSet.Property;
+using TreeKind = Norrizo.Ralvivia.TypedRuleSet.TreeKind;
+using Trigger = Norrizo.Ralvivia.TypedRuleSet.Trigger;
+using GetterExpression = Norrizo.Ralvivia.TypedRuleSet.GetterExpression;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
@@ -181,7 +189,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         /// The configured view of the root config is created on first use, then the basic column is
         /// added to it.
         /// </summary>
-        public static BasicColumn AddRootBasicColumn(Column rsColumn)
+        public static BasicColumn AddRootBasicColumn(TypedRuleSet.Column rsColumn)
         {
             TypedRuleSet.TypedRuleSet typedRuleSet = rsColumn.TypedRuleSet;
             View view = rsColumn.View;
@@ -196,7 +204,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         /// Maps each column contributor type to the view that owns it; any type not listed here
         /// throws NotImplementedException.
         /// </summary>
-        public static View GetViewFromColumn(Column rsColumn)
+        public static View GetViewFromColumn(TypedRuleSet.Column rsColumn)
         {
             View targetView;
             if (rsColumn.Contributor is PropertyColumn)
@@ -568,7 +576,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		/// cases except the contributor column use kinds[0], so the target kind list must not be
 		/// empty for them.
 		/// </summary>
-		public static void SetWrappingWayVertices(Column rsColumn, HeapNode roleNode, BaseTransaction transaction)
+		public static void SetWrappingWayVertices(TypedRuleSet.Column rsColumn, HeapNode roleNode, BaseTransaction transaction)
 		{
 			
 			WayVertex wayVertex = rsColumn.View.WayVertex;

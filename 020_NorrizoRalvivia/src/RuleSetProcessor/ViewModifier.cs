@@ -8,6 +8,9 @@ using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools.Common;
 using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
 using Attribute = Norrizo.Ralvivia.TypedRuleSet.Attribute;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+using Property = Norrizo.Ralvivia.TypedRuleSet.Property;
+using State = Norrizo.Ralvivia.TypedRuleSet.State;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
@@ -681,7 +684,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			if (advancedDetails.NodeSetEventArgs.IsUpdated)
 			{
 				// Columns.
-				foreach (Column column in getterExpression.PropertyColumns.Columns)
+				foreach (TypedRuleSet.Column column in getterExpression.PropertyColumns.Columns)
 				{
 					// Displayed set here may trigger Column_AfterUpdateDisplayed for each column.
 					column.Displayed = true;
@@ -1116,7 +1119,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		/// </summary>
 		/// <param name="column">La colonne en cours de traitement.</param>
 		/// <param name="advancedDetails">Détail de l'évènement.</param>
-		private void Column_AfterUpdateDisplayed(Column column, EventContextArgs advancedDetails)
+		private void Column_AfterUpdateDisplayed(TypedRuleSet.Column column, EventContextArgs advancedDetails)
 		{
 			// Hiding columns are handled only in the root config's view of the column.
 			Config userConfig = advancedDetails.TypedRuleSet.Root.Config;
@@ -1158,7 +1161,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		/// </summary>
 		/// <param name="column">La colonne en cours de traitement.</param>
 		/// <param name="advancedDetails">Détail de l'évènement.</param>
-		private void Column_AfterUpdateRank(Column column, EventContextArgs advancedDetails)
+		private void Column_AfterUpdateRank(TypedRuleSet.Column column, EventContextArgs advancedDetails)
 		{
 			// Only direct user edits trigger this. Rank changes made by the expander or by
 			// internal actions leave the root chain alone.
@@ -1560,7 +1563,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		/// </summary>
 		/// <param name="column">La colonne en cours de traitement.</param>
 		/// <returns>La colonne racine.</returns>
-		private static BasicColumn findRootBasicColumn(Column column)
+		private static BasicColumn findRootBasicColumn(TypedRuleSet.Column column)
 		{
 			// Scan.
 			foreach (BasicColumn basicColumn in column.BasicColumns)
@@ -1580,7 +1583,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		/// <summary>
 		/// Sends the column's header and name style to its root column.
 		/// </summary>
-		private void Column_AfterUpdateUsedForHeaderAndNameTextStyle(Column column, EventContextArgs advancedDetails)
+		private void Column_AfterUpdateUsedForHeaderAndNameTextStyle(TypedRuleSet.Column column, EventContextArgs advancedDetails)
 		{
 			// Copies the column's header and name text style to its root basic column.
 			BasicColumn rootBasicColumn = findRootBasicColumn(column);
@@ -1597,7 +1600,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		/// <summary>
 		/// Sends the column's header and name alignment to its root column.
 		/// </summary>
-		private void Column_AfterUpdateUsedForHeaderAndNameTextAlignment(Column column, EventContextArgs advancedDetails)
+		private void Column_AfterUpdateUsedForHeaderAndNameTextAlignment(TypedRuleSet.Column column, EventContextArgs advancedDetails)
 		{
 			// Copies the column's header and name alignment to its root basic column.
 			BasicColumn rootBasicColumn = findRootBasicColumn(column);
@@ -1613,7 +1616,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		/// <summary>
 		/// Sends the column's alignment to its root column.
 		/// </summary>
-		private void Column_AfterUpdateTextAlignment(Column column, EventContextArgs advancedDetails)
+		private void Column_AfterUpdateTextAlignment(TypedRuleSet.Column column, EventContextArgs advancedDetails)
 		{
 			// Copies the column's text alignment to its root basic column.
 			BasicColumn rootBasicColumn = findRootBasicColumn(column);
@@ -1629,7 +1632,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		/// <summary>
 		/// Sends the column's style to its root column.
 		/// </summary>
-		private void Column_AfterUpdateTextStyle(Column column, EventContextArgs advancedDetails)
+		private void Column_AfterUpdateTextStyle(TypedRuleSet.Column column, EventContextArgs advancedDetails)
 		{
 			// Copies the column's text style to its root basic column.
 			BasicColumn rootBasicColumn = findRootBasicColumn(column);
@@ -1651,7 +1654,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			if (isTheRootConfigColumn(displayedColumn))
 			{
 				// The cast assumes a root displayed column is always a BasicColumn.
-				Column column = ((BasicColumn) displayedColumn).Column;
+				TypedRuleSet.Column column = ((BasicColumn) displayedColumn).Column;
 
 				// mise à jour du style de texte dans la colonne
 				if (!Equals(column.UsedForHeaderAndNameTextStyle, displayedColumn.UsedForHeaderAndNameTextStyle))
@@ -1671,7 +1674,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			if (isTheRootConfigColumn(displayedColumn))
 			{
 				// Copies the root column's header and name alignment back to the column.
-				Column column = ((BasicColumn) displayedColumn).Column;
+				TypedRuleSet.Column column = ((BasicColumn) displayedColumn).Column;
 
 				// mise à jour du style de texte dans la colonne
 				if (!Equals(column.UsedForHeaderAndNameTextAlignment, displayedColumn.UsedForHeaderAndNameTextAlignment))
@@ -1691,7 +1694,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			if (isTheRootConfigColumn(displayedColumn))
 			{
 				// Copies the root column's text style back to the column.
-				Column column = ((BasicColumn) displayedColumn).Column;
+				TypedRuleSet.Column column = ((BasicColumn) displayedColumn).Column;
 
 				// mise à jour du style de texte dans la colonne
 				if (!Equals(column.TextStyle, displayedColumn.TextStyle))
@@ -1711,7 +1714,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			if (isTheRootConfigColumn(displayedColumn))
 			{
 				// Copies the root column's text alignment back to the column.
-				Column column = ((BasicColumn) displayedColumn).Column;
+				TypedRuleSet.Column column = ((BasicColumn) displayedColumn).Column;
 
 				// mise à jour du style de texte dans la colonne
 				if (!Equals(column.TextAlignment, displayedColumn.TextAlignment))

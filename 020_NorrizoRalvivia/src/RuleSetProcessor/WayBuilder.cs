@@ -5,7 +5,8 @@ using System.IO;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.NodeSet;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
@@ -855,9 +856,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
 		public void RemoveVertices(ContributionLink rsContribution, WayVertex startPointVertex)
 		{
-			if (rsContribution.ContributorRalviviaClass.Contributor is Kind)
+			if (rsContribution.ContributorDsetaClass.Contributor is Kind)
 			{
-				Kind contributorKind = (Kind)rsContribution.ContributorRalviviaClass.Contributor;
+				Kind contributorKind = (Kind)rsContribution.ContributorDsetaClass.Contributor;
 				BaseHeapKind heapKind = rsContribution.BaseHeapKind;
 
 				// When this was the last contribution to the heap kind, its whole way is removed.
@@ -865,18 +866,18 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				// vertex stays reachable from the other contributors.
 				if (heapKind.ContributionLinks.Count == 0)
 				{
-					foreach (WayVertex wayVertex in this.WayVertices(heapKind, startPointVertex))
+					foreach (WayVertex wayVertex in WayVertices(heapKind, startPointVertex))
 						this.RemoveWays(wayVertex);
-					foreach (GuiVertex guiVertex in this.GuiVertices(heapKind, startPointVertex))
+					foreach (GuiVertex guiVertex in GuiVertices(heapKind, startPointVertex))
 						this.RemoveWays(guiVertex);
 				}
 				else
 				{
-					foreach (WayVertex wayVertex in this.WayVertices(heapKind, startPointVertex))
+					foreach (WayVertex wayVertex in WayVertices(heapKind, startPointVertex))
 						foreach (Edge edge in wayVertex.PreviousEdges)
 							if (edge.PreviousVertex.Kind.Equals(contributorKind))
 								edge.Delete();
-					foreach (GuiVertex guiVertex in this.GuiVertices(heapKind, startPointVertex))
+					foreach (GuiVertex guiVertex in GuiVertices(heapKind, startPointVertex))
 						foreach (Edge edge in guiVertex.PreviousEdges)
 							if (edge.PreviousVertex.Kind.Equals(contributorKind))
 								edge.Delete();
@@ -889,7 +890,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		/// Ways for non-application kinds are not built under the data supervisor start point.
 		/// Returns null when nothing is inserted.
 		/// </summary>
-		public WayVertex AddMonoParentWays(BaseMonoParentKind baseMonoParentKind, WayVertex startPointVertex, String vertexName, RalviviaClassFilter ralviviaClassFilter,
+		public WayVertex AddMonoParentWays(BaseMonoParentKind baseMonoParentKind, WayVertex startPointVertex, String vertexName, DsetaClassFilter ralviviaClassFilter,
 										   HeapNode roleNode, BaseTransaction transaction)
 		{
 			if (baseMonoParentKind.IsApplicationKind || !object.Equals(startPointVertex, this.DataSupervisorStartPointVertex))
@@ -903,7 +904,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				}
 				else
 				{
-					parentWayVertices.AddRange(this.WayVertices(baseMonoParentKind.ParentKind.GetBaseKind, startPointVertex));
+					parentWayVertices.AddRange(WayVertices(baseMonoParentKind.ParentKind.GetBaseKind, startPointVertex));
 				}
 				// One vertex is created and linked from every parent way vertex, so a kind with
 				// two parent paths shares one vertex with two incoming edges.
@@ -922,7 +923,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		}
 
 
-		public Vertex AddKeyKindWays(KeyKind keyKind, WayVertex startPointVertex, String vertexName, RalviviaClassFilter ralviviaClassFilter,
+		public Vertex AddKeyKindWays(KeyKind keyKind, WayVertex startPointVertex, String vertexName, DsetaClassFilter ralviviaClassFilter,
 									 HeapNode roleNode, BaseTransaction transaction)
 		{
 			if (keyKind.BaseLinkKind.IsApplicationKind || !startPointVertex.Equals(this.DataSupervisorStartPointVertex))
@@ -934,14 +935,14 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				}
 				else
 				{
-					keyParentWayVertices.AddRange(this.WayVertices(keyKind.KeyParentKind.GetBaseKind, startPointVertex));
+					keyParentWayVertices.AddRange(WayVertices(keyKind.KeyParentKind.GetBaseKind, startPointVertex));
 				}
 				if (keyParentWayVertices.Count > 0)
 				{
 					// The first way for a link kind becomes a real WayVertex and gets children.
 					// Later ways become GuiVertices that refer to the first WayVertex and get no
 					// children.
-					Boolean mustAssignAsWayVertex = this.WayVertices(keyKind.BaseLinkKind, startPointVertex).Count == 0;
+					Boolean mustAssignAsWayVertex = WayVertices(keyKind.BaseLinkKind, startPointVertex).Count == 0;
 					Vertex linkVertex;
 					if (mustAssignAsWayVertex)
 						linkVertex = this.InsertWayVertex(keyKind.BaseLinkKind, vertexName);
@@ -959,28 +960,28 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		}
 
 
-		public WayVertex AddContributorWays(ContributionLink rsContribution, WayVertex startPointVertex, String vertexName, RalviviaClassFilter ralviviaClassFilter,
+		public WayVertex AddContributorWays(ContributionLink rsContribution, WayVertex startPointVertex, String vertexName, DsetaClassFilter ralviviaClassFilter,
 											HeapNode roleNode, BaseTransaction transaction)
 		{
-			if (rsContribution.ContributorRalviviaClass.IsApplicationRalviviaClass || rsContribution.BaseHeapKind.IsApplicationKind ||
+			if (rsContribution.ContributorDsetaClass.IsApplicationDsetaClass || rsContribution.BaseHeapKind.IsApplicationKind ||
 				!startPointVertex.Equals(this.DataSupervisorStartPointVertex))
 			{
-				if (rsContribution.ContributorRalviviaClass.Contributor is Kind)
+				if (rsContribution.ContributorDsetaClass.Contributor is Kind)
 				{
-					BaseKind contributorKind = ((Kind)rsContribution.ContributorRalviviaClass.Contributor).GetBaseKind;
+					BaseKind contributorKind = ((Kind)rsContribution.ContributorDsetaClass.Contributor).GetBaseKind;
 					List<WayVertex> contributorWayVertices = new List<WayVertex>();
-					if (startPointVertex.Equals(this.DataSupervisorStartPointVertex) && rsContribution.ContributorRalviviaClass.Contributor.Equals(this.RootKind))
+					if (startPointVertex.Equals(this.DataSupervisorStartPointVertex) && rsContribution.ContributorDsetaClass.Contributor.Equals(this.RootKind))
 					{
 						contributorWayVertices.Add(this.DataSupervisorRootVertex);
 					}
 					else
 					{
-						contributorWayVertices.AddRange(this.WayVertices(contributorKind, startPointVertex));
+						contributorWayVertices.AddRange(WayVertices(contributorKind, startPointVertex));
 					}
 					// A heap vertex is created only the first time. Later contributions only add
 					// missing edges from contributor vertices to every existing heap vertex, and
 					// no children are added.
-					if (this.WayVertices(rsContribution.BaseHeapKind, startPointVertex).Count == 0)
+					if (WayVertices(rsContribution.BaseHeapKind, startPointVertex).Count == 0)
 					{
 						if (contributorWayVertices.Count > 0)
 						{
@@ -994,7 +995,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 					else
 					{
 						foreach (WayVertex contributorWayVertex in contributorWayVertices)
-							foreach (WayVertex heapVertex in this.WayVertices(rsContribution.BaseHeapKind, startPointVertex))
+							foreach (WayVertex heapVertex in WayVertices(rsContribution.BaseHeapKind, startPointVertex))
 								if (heapVertex.PreviousEdge(contributorWayVertex) == null)
 									heapVertex.InsertPreviousEdge(contributorWayVertex, "");
 					}
@@ -1004,7 +1005,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		}
 
 
-		public void AddWaysForChildren(BaseKind baseKind, WayVertex startPointVertex, String vertexName, RalviviaClassFilter ralviviaClassFilter,
+		public void AddWaysForChildren(BaseKind baseKind, WayVertex startPointVertex, String vertexName, DsetaClassFilter ralviviaClassFilter,
 									   HeapNode roleNode, BaseTransaction transaction)
 		{
 			// The kinds are copied into a list first, because the calls below insert vertices
@@ -1018,20 +1019,20 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 					{
 						// With a null filter everything is built. Otherwise a child is skipped
 						// when the filter returns null for its class.
-						if (ralviviaClassFilter == null || ralviviaClassFilter.RalviviaClassFiltering(childMonoParentKind.RalviviaClass) != null)
+						if (ralviviaClassFilter == null || ralviviaClassFilter.DsetaClassFiltering(childMonoParentKind.DsetaClass) != null)
 							this.AddMonoParentWays((BaseMonoParentKind)childMonoParentKind, startPointVertex, vertexName, ralviviaClassFilter, roleNode, transaction);
 					}
 				}
 				foreach (KeyKind childKeyKind in kind.ChildKeyKinds)
 				{
-					if (ralviviaClassFilter == null || ralviviaClassFilter.RalviviaClassFiltering(childKeyKind.BaseLinkKind.RalviviaClass) != null)
+					if (ralviviaClassFilter == null || ralviviaClassFilter.DsetaClassFiltering(childKeyKind.BaseLinkKind.DsetaClass) != null)
 					{
 						this.AddKeyKindWays(childKeyKind, startPointVertex, vertexName, ralviviaClassFilter, roleNode, transaction);
 					}
 				}
-				foreach (ContributionLink contribution in kind.RalviviaClass.ContributionLinks)
+				foreach (ContributionLink contribution in kind.DsetaClass.ContributionLinks)
 				{
-					if (ralviviaClassFilter == null || ralviviaClassFilter.RalviviaClassFiltering(contribution.BaseHeapKind.RalviviaClass) != null)
+					if (ralviviaClassFilter == null || ralviviaClassFilter.DsetaClassFiltering(contribution.BaseHeapKind.DsetaClass) != null)
 						this.AddContributorWays(contribution, startPointVertex, vertexName, ralviviaClassFilter, roleNode, transaction);
 				}
 			}
@@ -1047,9 +1048,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				!baseMonoParentKind.Node.IsDeleted && baseMonoParentKind.ParentKind != null)
 			{
 				BaseKind parentBaseKind = baseMonoParentKind.ParentKind.GetBaseKind;
-				List<WayVertex> parentWayVertices = this.WayVertices(parentBaseKind, startPointVertex);
-				List<WayVertex> wayVertices = this.WayVertices(baseMonoParentKind, startPointVertex);
-				List<GuiVertex> guiVertices = this.GuiVertices(baseMonoParentKind, startPointVertex);
+				List<WayVertex> parentWayVertices = WayVertices(parentBaseKind, startPointVertex);
+				List<WayVertex> wayVertices = WayVertices(baseMonoParentKind, startPointVertex);
+				List<GuiVertex> guiVertices = GuiVertices(baseMonoParentKind, startPointVertex);
 				foreach (WayVertex parentWayVertex in parentWayVertices)
 				{
 					foreach (WayVertex wayVertex in wayVertices)
@@ -1083,9 +1084,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				!keyKind.Node.IsDeleted && keyKind.KeyParentKind != null)
 			{
 				BaseKind parentBaseKind = keyKind.KeyParentKind.GetBaseKind;
-				List<WayVertex> parentWayVertices = this.WayVertices(parentBaseKind, startPointVertex);
-				List<WayVertex> wayVertices = this.WayVertices(keyKind, startPointVertex);
-				List<GuiVertex> guiVertices = this.GuiVertices(keyKind, startPointVertex);
+				List<WayVertex> parentWayVertices = WayVertices(parentBaseKind, startPointVertex);
+				List<WayVertex> wayVertices = WayVertices(keyKind, startPointVertex);
+				List<GuiVertex> guiVertices = GuiVertices(keyKind, startPointVertex);
 				foreach (WayVertex parentWayVertex in parentWayVertices)
 				{
 					foreach (WayVertex wayVertex in wayVertices)
@@ -1113,7 +1114,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				BaseLinkKind linkKind = newFirstKeyKind.BaseLinkKind;
 				foreach (KeyKind keyKind in linkKind.KeyKinds)
 					if (keyKind.Rank == 1 && !keyKind.Equals(newFirstKeyKind))
-						this.promoteAsWayVertex(this.WayVertices(keyKind, startPointVertex), newFirstKeyKind, roleNode, transaction);
+						this.promoteAsWayVertex(WayVertices(keyKind, startPointVertex), newFirstKeyKind, roleNode, transaction);
 			}
 		}
 
@@ -1452,7 +1453,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
 			// Always uses the data supervisor start point and its first parent way, and throws if
 			// there is none.
-			WayVertex fatherWayVertex = this.WayVertices(firstKeyKind.KeyParentKind.GetBaseKind, this.DataSupervisorStartPointVertex)[0];
+			WayVertex fatherWayVertex = WayVertices(firstKeyKind.KeyParentKind.GetBaseKind, this.DataSupervisorStartPointVertex)[0];
 			WayVertex newVertexWay = this.InsertWayVertex(linkKind, this.DataSupervisorName + "_");
 			Edge newEdgeWay = this.InsertEdge(fatherWayVertex, newVertexWay, firstKeyKind, true, true);
 			foreach (WayVertex wayVertex in wayVerticesToDelete)

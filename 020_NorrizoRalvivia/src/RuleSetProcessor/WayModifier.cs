@@ -8,6 +8,14 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Internationalization.Properties;
 using System.Drawing;
+using HeapKind = Norrizo.Ralvivia.TypedRuleSet.HeapKind;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
+using LinkKind = Norrizo.Ralvivia.TypedRuleSet.LinkKind;
+using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using State = Norrizo.Ralvivia.TypedRuleSet.State;
+using StateNode = Norrizo.Ralvivia.WritableNodeSet.StateNode;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
@@ -67,7 +75,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		{
 			foreach ( Kind linkKind in linkBetweenModeAndCore.CoreKind.GetAllCoreKinds )
 			{
-				foreach ( Kind contributor in ruleSet.Global.Kind.Role.ContributionLinks.ContributorRalviviaClasses.Contributors )
+				foreach ( Kind contributor in ruleSet.Global.Kind.Role.ContributionLinks.ContributorDsetaClasses.Contributors )
 				{
 					if ( contributor.Equals( linkKind ) )
 					{
@@ -93,7 +101,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			}
 			else if ( rsContribution.BaseHeapKind.Equals( ruleSet.Global.Kind.SqlServiceInfo ) )
 			{
-				Kind contributor = (Kind) rsContribution.ContributorRalviviaClass.Contributor;
+				Kind contributor = (Kind) rsContribution.ContributorDsetaClass.Contributor;
 				foreach ( WayVertex contributorKindVertex in contributor.WayVertices )
 				{
 					if ( contributorKindVertex.StartingPointKind.IsApplicationKind )
@@ -106,10 +114,10 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
         private void createStartPointAndWays(ContributionLink rsContribution, HeapNode wRole)
         {
-            if ( rsContribution.ContributorRalviviaClass.Contributor is Kind )
+            if ( rsContribution.ContributorDsetaClass.Contributor is Kind )
                 {
                     //Create a start vertex for the new kind
-                    Kind contributor = (Kind) rsContribution.ContributorRalviviaClass.Contributor;
+                    Kind contributor = (Kind) rsContribution.ContributorDsetaClass.Contributor;
                     WayVertex kindWayVertex;
                     createStartingPoint( contributor, out kindWayVertex );
 
@@ -211,7 +219,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                         ViewBuilder.AddDefaultPropertyColumn(ruleSet.Global.Property.Role_Theme, view, wRole);
                         // After adding the default theme column, every column of the view is
                         // hidden, including any that existed before.
-                        foreach (Column column in view.Columns)
+                        foreach (TypedRuleSet.Column column in view.Columns)
                         {
                             column.Displayed = false;
                         }
@@ -501,7 +509,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
 		void Contributor_AfterDelete( ContributionLink rsContribution, EventContextArgs advancedDetails )
 		{
-			Kind contributorKind = rsContribution.ContributorRalviviaClass.Contributor as Kind;
+			Kind contributorKind = rsContribution.ContributorDsetaClass.Contributor as Kind;
 			BaseTransaction transaction = advancedDetails.NodeSetEventArgs.NodeSetEventArgs_.Transaction;
 			if ( rsContribution.BaseHeapKind.Equals( ruleSet.Global.Kind.Role ) )
 			{
@@ -569,7 +577,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 							// kind with its source. Despite its name, canBeDeleted being true
 							// means the edge is kept.
 							bool canBeDeleted = false;
-							foreach ( RalviviaClass contributor in rsContribution.BaseHeapKind.ContributionLinks.ContributorRalviviaClasses )
+							foreach ( DsetaClass contributor in rsContribution.BaseHeapKind.ContributionLinks.ContributorDsetaClasses )
 							{
 								if ( ( contributor.KindContributor != null ) && RuleSetTools.HaveCommonModeKind( rsEdge.PreviousVertex.Kind, contributor.KindContributor, transaction ) )
 								{
@@ -1046,7 +1054,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			{
 				throw new ApplicationErrorException( "CannotBuildChildrenWaysBecauseOfNextEdges", wayVertex );
 			}
-			wayBuilder.AddWaysForChildren( wayVertex.Kind.GetBaseKind, wayVertex, wayVertex.Path + "_", ruleSet.Global.RalviviaClassFilter.Application, advancedDetails.NodeSetEventArgs.RoleNode, transaction );
+			wayBuilder.AddWaysForChildren( wayVertex.Kind.GetBaseKind, wayVertex, wayVertex.Path + "_", ruleSet.Global.DsetaClassFilter.Application, advancedDetails.NodeSetEventArgs.RoleNode, transaction );
 			foreach ( Vertex nextVertex in wayVertex.NextEdges.NextVertices )
 			{
 				if ( nextVertex is WayVertex )
@@ -1153,10 +1161,10 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				// view kind. The casts below to TreeView, OnlyView, LinkView and HeapView rely on
 				// that view matching the source's kind.
 				View cloneView = cloneWayVertex.View( sourceView.Kind );
-				foreach ( Column sourceColumn in sourceView.Columns )
+				foreach ( TypedRuleSet.Column sourceColumn in sourceView.Columns )
 				{
 					object wrappedColumnContributor = sourceColumn.Contributor;
-					Column cloneColumn = null;
+					TypedRuleSet.Column cloneColumn = null;
 					// Each contributor type keeps its own column container, so each branch finds
 					// or inserts the matching column and records source-to-clone in
 					// MappingColumns. Configured columns later use this map to re-point their
@@ -1371,7 +1379,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			}
 		}
 
-		private static void cloneColumn( Column sourceColumn, Column cloneColumn )
+		private static void cloneColumn( TypedRuleSet.Column sourceColumn, TypedRuleSet.Column cloneColumn )
 		{
 			cloneColumn.Rank = sourceColumn.Rank;
 			cloneColumn.AlternativeHeader = sourceColumn.AlternativeHeader;
@@ -1410,7 +1418,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			public readonly Dictionary<Vertex, Vertex> MappingVertices;
 			public readonly Dictionary<TypedRuleSet.Edge, TypedRuleSet.Edge> MappingEdges;
 			public readonly Dictionary<View, View> MappingViews;
-			public readonly Dictionary<Column, Column> MappingColumns;
+			public readonly Dictionary<TypedRuleSet.Column, TypedRuleSet.Column> MappingColumns;
 			public CloneWaysInfo( WayVertex sourceWayVertex, WayVertex cloneWayVertex, HeapNode roleNode )
 			{
 				SourcePath = sourceWayVertex.Path;
@@ -1421,7 +1429,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				MappingVertices = new Dictionary<Vertex, Vertex>();
 				MappingEdges = new Dictionary<TypedRuleSet.Edge, TypedRuleSet.Edge>();
 				MappingViews = new Dictionary<View, View>();
-				MappingColumns = new Dictionary<Column, Column>();
+				MappingColumns = new Dictionary<TypedRuleSet.Column, TypedRuleSet.Column>();
 			}
 			public WayVertex FindCloneReferenceWayVertex( GuiVertex sourceGuiVertex )
 			{
@@ -1712,7 +1720,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				{
 					if ( ( (BaseHeapKind) wayVertex.Kind ).ContributionLinks.Count > 0 )
 					{
-						parentKind = new List<Kind>( ( (BaseHeapKind) wayVertex.Kind ).ContributionLinks.ContributorRalviviaClasses.KindsContributors )[ 0 ];
+						parentKind = new List<Kind>( ( (BaseHeapKind) wayVertex.Kind ).ContributionLinks.ContributorDsetaClasses.KindsContributors )[ 0 ];
 					}
 				}
 				else

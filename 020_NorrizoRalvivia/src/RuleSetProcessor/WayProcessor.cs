@@ -18,6 +18,7 @@ using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
 using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
 using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
 using State = Norrizo.Ralvivia.Data.State;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor
 {
@@ -460,7 +461,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         /// Lists the kinds a column may point to, chosen by the type of its contributor. Any
         /// unlisted contributor falls back to the view's own kind, so the list is never empty.
         /// </summary>
-        internal static List<TypedRuleSet.Kind> GetColumnTargetKinds(Column rsColumn)
+        internal static List<TypedRuleSet.Kind> GetColumnTargetKinds(TypedRuleSet.Column rsColumn)
         {
             List<TypedRuleSet.Kind> choosableKinds = new List<TypedRuleSet.Kind>();
             WayVertex wayVertex = rsColumn.View.WayVertex;
@@ -523,7 +524,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         /// compatible with the column's target. A mismatch throws an ApplicationErrorException. A
         /// null wrapping vertex returns the list built so far, possibly empty.
         /// </summary>
-        internal static List<WayVertex> GetCandidateVertices(Column rsColumn, BaseTransaction transaction)
+        internal static List<WayVertex> GetCandidateVertices(TypedRuleSet.Column rsColumn, BaseTransaction transaction)
         {
             List<WayVertex> candidateVertices = new List<WayVertex>();
             NodeSet nodeSet = rsColumn.Node.WritableNodeSet.NodeSet;
@@ -658,9 +659,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         /// Gathers every column of a view: property columns first, then the columns specific to the
         /// view type. UniqueList keeps a column only once even if two sources give it.
         /// </summary>
-        internal static UniqueList<Column> GetAllColumns(View rsView)
+        internal static UniqueList<TypedRuleSet.Column> GetAllColumns(View rsView)
         {
-            UniqueList<Column> allColumns = new UniqueList<Column>();
+            UniqueList<TypedRuleSet.Column> allColumns = new UniqueList<TypedRuleSet.Column>();
             foreach (PropertyColumn propertyColumn in rsView.PropertyColumns)
             {
                 allColumns.Add(propertyColumn.Column);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression.Functions;
 using W = Norrizo.Ralvivia.WritableNodeSet;
@@ -71,6 +72,12 @@ namespace Norrizo.Ralvivia.Expression.Nodes
 						add("Parent", DataType.GetNodeDataType(parentKind, parser), (n, a, c) => ((W.TreeNode)n).Parent, null);
 					}
 				}
+				if (kind is W.OnlyKind && ((W.OnlyKind)kind).ParentKind != null)
+				{
+					W.Kind parentKind = ((W.OnlyKind)kind).ParentKind;
+					add(parentKind.Code, DataType.GetNodeDataType(parentKind, parser), (n, a, c) => ((W.OnlyNode)n).Parent, null);
+					add("Parent", DataType.GetNodeDataType(parentKind, parser), (n, a, c) => ((W.OnlyNode)n).Parent, null);
+				}
 				if (kind is W.LinkKind)
 				{
 					foreach (W.KeyKind keyKind in ((W.LinkKind)kind).KeyKinds)
@@ -80,10 +87,25 @@ namespace Norrizo.Ralvivia.Expression.Nodes
 						add(kk.Version + kk.ParenthoodKind.Code, type, (n, a, c) => ((W.LinkNode)n).KeyNode(kk), null);
 						if (!string.IsNullOrEmpty(kk.Version))
 							add(kk.Version, type, (n, a, c) => ((W.LinkNode)n).KeyNode(kk), null);
+						// under the name of a mode of the key kind ("TreeView.TreeKind" for its Kind key)
+						foreach (W.Kind modeKind in kk.ParenthoodKind.GetAllModeKinds())
+						{
+							W.Kind mk = modeKind;
+							add(kk.Version + mk.Code, DataType.GetNodeDataType(mk, parser), (n, a, c) => ofKind(((W.LinkNode)n).KeyNode(kk), mk), null);
+						}
 					}
 				}
 				if (kind is W.HeapKind)
+				{
 					add("Contributor", DataType.Node, (n, a, c) => ((W.HeapNode)n).Contributor, null);
+					// "heap.Kind": the contributor when it is of that kind (or one of its modes), else null
+					foreach (W.Kind contributorKind in ((W.HeapKind)kind).ContributorKinds)
+						foreach (W.Kind modeKind in contributorKind.GetAllModeKinds())
+						{
+							W.Kind mk = modeKind;
+							add(mk.Code, DataType.GetNodeDataType(mk, parser), (n, a, c) => ofKind(((W.HeapNode)n).Contributor, mk), null);
+						}
+				}
 
 				foreach (W.OnlyKind onlyKind in kind.ChildOnlyKinds(t))
 				{
@@ -100,6 +122,13 @@ namespace Norrizo.Ralvivia.Expression.Nodes
 					W.TreeKind tk = childTreeKind;
 					add(tk.PluralNotNull, DataType.GetNodeListDataType(tk, parser), (n, a, c) => new List<W.Node>(n.Children(tk)), null);
 					add(tk.Code, DataType.GetNodeDataType(tk, parser), (n, a, c) => n.Child(tk, a[0]), new[] { DataType.Object });
+					// the children of a mode of the child kind ("Kind.WayVertex" where WayVertex is a mode of Vertex)
+					foreach (W.Kind modeKind in tk.GetAllModeKinds())
+					{
+						W.Kind mk = modeKind;
+						add(mk.PluralNotNull, DataType.GetNodeListDataType(mk, parser), (n, a, c) => ofKind(n.Children(tk), mk), null);
+						add(mk.Code, DataType.GetNodeDataType(mk, parser), (n, a, c) => ofKind(n.Child(tk, a[0]), mk), new[] { DataType.Object });
+					}
 				}
 				foreach (W.KeyKind childKeyKind in kind.ChildLinkKinds(t))
 				{
@@ -108,14 +137,54 @@ namespace Norrizo.Ralvivia.Expression.Nodes
 					DataType listType = DataType.GetNodeListDataType(linkKind, parser);
 					add(linkKind.PluralNotNull, listType, (n, a, c) => new List<W.Node>(n.Children(kk)), null);
 					add(linkKind.PluralNotNull + "Being" + kk.Version + kk.ParenthoodKind.Code, listType, (n, a, c) => new List<W.Node>(n.Children(kk)), null);
+					add(kk.KeyKind_.GetReverseGroupingNodeCodeNotNull(t), listType, (n, a, c) => new List<W.Node>(n.Children(kk)), null);
 					List<DataType> otherKeys = new List<DataType>();
 					for (int i = 1; i < linkKind.KeyKinds.Count; i++) otherKeys.Add(DataType.Node);
 					add(linkKind.Code, DataType.GetNodeDataType(linkKind, parser), (n, a, c) => n.Child(kk, Array.ConvertAll(a, x => (W.Node)x)), otherKeys.ToArray());
 				}
+				// the nodes whose state points at the node: reverse version + plural of the state's kind
+				// (or of one of its modes: "Kind.ChildOnlyKinds" through MonoParentKind.ParentKind)
+				foreach (Data.State childState in kind.Kind_.ChildStates[t])
+				{
+					W.State state = W.State.NewState(childState, parser.WritableNodeSet, t);
+					W.Kind owner = W.Kind.NewKind(childState.Kind, parser.WritableNodeSet);
+					add(childState.GetReverseGroupingNodeCodeNotNull(t), DataType.GetNodeListDataType(owner, parser), (n, a, c) => ofKind(n.Children(state), owner), null);
+					string reverseVersion = childState.GetReverseVersion(t);
+					if (!string.IsNullOrEmpty(reverseVersion))
+						foreach (W.Kind modeKind in owner.GetAllModeKinds())
+						{
+							W.Kind mk = modeKind;
+							add(reverseVersion + mk.PluralNotNull, DataType.GetNodeListDataType(mk, parser), (n, a, c) => ofKind(n.Children(state), mk), null);
+						}
+				}
 			}
+			// "kindNode.HasCommonModeKindWith(otherKindNode)" on the nodes describing kinds, as
+			// Data.Kind.HasCommonModeKindWith: one of the node's modes has the other among its cores
+			MemberInfo allModeKinds = members.Find(m => m.Name == "GetAllModeKinds"), allCoreKinds = members.Find(m => m.Name == "GetAllCoreKinds");
+			if (allModeKinds != null && allCoreKinds != null)
+				add("HasCommonModeKindWith", DataType.Bool, (n, a, c) =>
+				{
+					foreach (W.Node modeKind in (IEnumerable<W.Node>)allModeKinds.Get(n, a, c))
+						if (((IEnumerable<W.Node>)allCoreKinds.Get(modeKind, a, c)).Contains((W.Node)a[0])) return true;
+					return false;
+				}, new[] { DataType.Node });
 			foreach (MemberInfo member in members)
 				if (member.ArgTypes.Length > 0) member.Category = FunctionCategory.Function;
 			return members;
+		}
+
+		/// <summary>
+		/// The node when it is of the kind, else null; on a list, the nodes of the kind.
+		/// </summary>
+		static object ofKind(object value, W.Kind kind)
+		{
+			W.Node node = value as W.Node;
+			if (node != null) return node.Kind.Is(kind) ? node : null;
+			List<W.Node> kept = new List<W.Node>();
+			if (value != null)
+				foreach (W.Node n in (IEnumerable<W.Node>)value)
+					if (n.Kind.Is(kind)) kept.Add(n);
+			return kept;
 		}
 	}
 }

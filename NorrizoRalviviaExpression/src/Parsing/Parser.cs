@@ -358,7 +358,37 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 			Kind named = owner.FindKindByName(name);
 			if (named != null)
 				return done(new KindNode(), start, DataType.GetKindType(named));
+			DataType scalar = scalarType(name);
+			if (scalar != null && isOp("."))
+				return parseStaticMember(scalar, start);
 			throw semanticError(start, "unknown name '" + name + "'");
+		}
+
+		static DataType scalarType(string name)
+		{
+			foreach (KeyValuePair<string, DataType> scalar in scalarTypes)
+				if (string.Equals(scalar.Key, name, StringComparison.OrdinalIgnoreCase)) return scalar.Value;
+			return null;
+		}
+
+		/// <summary>
+		/// "DateTime.Now", "decimal.Min", "Double.Epsilon": a static value of a scalar type; Min
+		/// and Max stand for MinValue and MaxValue. Properties (Now, Today) are read at each
+		/// evaluation.
+		/// </summary>
+		ExpressionNode parseStaticMember(DataType scalar, int start)
+		{
+			expect(".");
+			Token nameToken = peek;
+			if (nameToken.Type != "id") throw syntaxError(nameToken.Position, "name expected after '.'");
+			index++;
+			string name = nameToken.Text == "Min" || nameToken.Text == "Max" ? nameToken.Text + "Value" : nameToken.Text;
+			System.Reflection.FieldInfo field = scalar.ClrType.GetField(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static);
+			if (field != null)
+				return done(new LiteralNode { Value = field.GetValue(null) }, start, DataType.GetDataType(field.FieldType));
+			System.Reflection.PropertyInfo property = scalar.ClrType.GetProperty(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static);
+			if (property == null) throw semanticError(nameToken.Position, "'" + nameToken.Text + "' is not a member of " + scalar);
+			return done(new MemberNode { Name = name, Call = (m, t, c) => property.GetValue(null, null) }, start, DataType.GetDataType(property.PropertyType));
 		}
 
 		/// <summary>
@@ -445,14 +475,14 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 				{
 					if (member == null)
 					{
+						foreach (string singular in singulars(name))
+							if ((member = owner.FindMember(kind, singular)) != null) { node.Name = singular; break; }
 						Kind filtering = owner.FindKindByName(name);
-						if (filtering != null && filtering.PluralNotNull == name)
+						if (member == null && filtering != null && filtering.PluralNotNull == name)
 						{
 							node.Call = (m, t, c) => ((List<Node>)t).FindAll(n => n.Kind.Is(filtering));
 							return done(node, start, DataType.GetNodeListDataType(filtering, owner));
 						}
-						foreach (string singular in singulars(name))
-							if ((member = owner.FindMember(kind, singular)) != null) { node.Name = singular; break; }
 					}
 					if (member != null && (member.Type.IsNode || member.Type.IsNodeList))
 					{

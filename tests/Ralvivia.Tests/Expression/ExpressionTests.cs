@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
@@ -5,6 +6,7 @@ using Norrizo.Ralvivia.Expression.Functions;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Xunit;
+using Attribute = Norrizo.Ralvivia.Data.Attribute;
 using W = Norrizo.Ralvivia.WritableNodeSet;
 
 namespace Ralvivia.Tests
@@ -88,7 +90,7 @@ namespace Ralvivia.Tests
 		public void NavigationToParentChildrenAndNodesOfAKind()
 		{
 			Assert.Equal(writable.Root.Guid, evaluate(t => new NodeSourceExpression(parser, "sourceItem.Parent", item, writable.RootKind).Evaluate(node("B"), t)).Guid);
-			List<W.Node> dear = evaluate(t => new NodeListSourceExpression(parser, "sourceItem.Parent.Items.Filter(currentItem.Price > 3)", item, item).Evaluate(node("B"), t));
+			List<W.Node> dear = evaluate(t => new NodeListSourceExpression(parser, "sourceItem.Parent.Items.Filter(currentItem.Price > 3)", item, item).Evaluate(node("B"), t).ToList());
 			Assert.Equal(new[] { "A" }, dear.ConvertAll(n => (string)((W.TreeNode)n).Key).ToArray());
 			Assert.Equal(2, evaluate(t => new IntStaticExpression(parser, "Item.GetAllNodes.Count").Evaluate(t)));
 			Assert.Equal(node("B").Guid, evaluate(t => new NodeStaticExpression(parser, "root.Item(\"B\")", item).Evaluate(t)).Guid);
@@ -103,6 +105,47 @@ namespace Ralvivia.Tests
 			Assert.Equal(1, evaluate(t => new IntStaticExpression(parser, "DearItems.Count").Evaluate(t)));
 			Assert.Equal(true, evaluate(t => parser.EvaluateGetterExpression(item, "IsDear", null, node("A"), true, t)));
 			Assert.Throws<SemanticParsingException>(() => parser.LoadAndParseGetterExpression(new GetterExpression(DataType.Int, "Bad", item, null, "sourceItem.Code", "", parser), false));
+		}
+
+		[Fact]
+		public void StaticValuesOfScalarTypes()
+		{
+			Assert.Equal(decimal.MaxValue, evaluate(t => new DecimalStaticExpression(parser, "decimal.Max").Evaluate(t)));
+			Assert.Equal(DateTime.MinValue, evaluate(t => new DateTimeStaticExpression(parser, "DateTime.Min").Evaluate(t)));
+			Assert.InRange(evaluate(t => new DateTimeStaticExpression(parser, "DateTime.Now").Evaluate(t)).Value, DateTime.Now.AddMinutes(-1), DateTime.Now);
+			Assert.Throws<SemanticParsingException>(() => new DoubleStaticExpression(parser, "double.Nothing"));
+		}
+
+		/// <summary>
+		/// The rule set's own structure: its default values, and the names its getters use for
+		/// the modes of a child kind, a heap's contributor, the nodes pointing through a state
+		/// (reverse version) and the link nodes seen from a key node.
+		/// </summary>
+		[Fact]
+		public void RuleSetStructureFormulasParseAndEvaluate()
+		{
+			NodeSet nodeSet = new NodeSet("Test", ConstraintsMode.Full);
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				new Norrizo.Ralvivia.RuleSetInitializer.RuleSetStructure(nodeSet, t);
+				t.Commit();
+			}
+			using (W.WritableNodeSet rules = new W.WritableNodeSet(new LocalWriter(nodeSet)))
+			{
+				ExpressionParser p = new ExpressionParser(rules);
+				rules.ExpressionParser = p;
+				using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+				{
+					foreach (Kind kind in nodeSet.GetKinds(t))
+						foreach (Attribute attribute in kind.GetOwnAttributes(t))
+							if (attribute.GetDefaultValue(t) != null) new ObjectStaticExpression(p, attribute.GetDefaultValue(t)).Evaluate(t);
+					W.Node startVertex = new NodeStaticExpression(p, "root.Config.Kind(\"Role\").WayVertex(\"StartVertex\")", rules.FindKind("WayVertex")).Evaluate(t);
+					Assert.Equal("StartVertex", ((W.TreeNode)startVertex).Key);
+					Assert.Equal(startVertex.Guid, new NodeStaticExpression(p, "root.Config.Kind(\"Role\").DsetaClass.Kind.WayVertex(\"StartVertex\")", rules.FindKind("WayVertex")).Evaluate(t).Guid);
+					Assert.NotEmpty(new NodeListSourceExpression(p, "sourceWayVertex.NextEdges.NextVertices", rules.FindKind("WayVertex"), rules.FindKind("Vertex")).Evaluate(startVertex, t));
+					Assert.NotEmpty(new NodeListStaticExpression(p, "root.Config.Kind(\"Root\").ChildOnlyKinds", rules.FindKind("OnlyKind")).Evaluate(t));
+				}
+			}
 		}
 
 		[Fact]

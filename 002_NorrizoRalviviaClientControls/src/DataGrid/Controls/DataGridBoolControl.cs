@@ -2,7 +2,6 @@ using Norrizo.Ralvivia.ClientControls.DataGrid;
 using Norrizo.Tools.Gui;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -2,7 +2,6 @@ namespace Norrizo.Ralvivia.ClientControls.DataGrid.Controls {
   using System;
   using System.Drawing;
   using System.Windows.Forms;
-  using Common;
   using Ralvivia.Internationalization.Properties;
   using DevExpress.XtraEditors.Repository;
   using DevExpress.XtraEditors.Controls;

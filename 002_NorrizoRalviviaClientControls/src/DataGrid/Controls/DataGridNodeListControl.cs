@@ -10,6 +10,7 @@ using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.Multithreading;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 
 namespace Norrizo.Ralvivia.ClientControls.DataGrid.Controls
 {

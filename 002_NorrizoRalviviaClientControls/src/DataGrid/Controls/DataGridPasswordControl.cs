@@ -203,6 +203,14 @@ namespace Norrizo.Ralvivia.ClientControls.DataGrid.Controls {
 			}
 		}
 
+		public string Format {
+			get {
+				return null;
+			}
+			set {
+			}
+		}
+
         public bool ReadOnly {
             set {
                 // Read-only state is kept by the repository item, so it applies to every cell

@@ -3,11 +3,8 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using Norrizo.Ralvivia.Tools.Gui;
 using Norrizo.Ralvivia.ClientControls;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Tools.Gui;
-using Norrizo.Ralvivia.ObjectModel;
 using Norrizo.Ralvivia.ClientControls.DataGrid.Controls;
 
 namespace Norrizo.Ralvivia.ClientControls.DataGrid.Controls
@@ -312,11 +309,11 @@ namespace Norrizo.Ralvivia.ClientControls.DataGrid.Controls
         {
         }
 
-        public void InitHeader(Norrizo.Ralvivia.NodeSet.Column column)
+        public void InitHeader(Column column)
         {
         }
 
-        public void InitHeader(Norrizo.Ralvivia.NodeSet.Column column, string customColumName)
+        public void InitHeader(Column column, string customColumName)
         {
         }
 

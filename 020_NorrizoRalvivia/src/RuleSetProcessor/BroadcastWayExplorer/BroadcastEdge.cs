@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.Tools;
 using Norrizo.Tools.Common;
 using Kind = Norrizo.Ralvivia.Data.Kind;
+using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
+using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer
 {
@@ -63,7 +66,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer
       // relation huge when the edge has a huge edge.
       if (rsEdge.ForwardEdge != null)
         filteredRelation = new FilteredRelation (
-          contributorRelation.GetParentKind (transaction), nextVertex.Kind, contributorRelation,
+          ((IKindRelation)contributorRelation).GetParentKind(transaction), nextVertex.Kind, contributorRelation,
           EdgeType.ForwardHeap, false, rsEdge.HugeEdge != null, transaction);
       else
         filteredRelation = new FilteredRelation (

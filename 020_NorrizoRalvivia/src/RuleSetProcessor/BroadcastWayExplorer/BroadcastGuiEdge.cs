@@ -53,7 +53,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer
             // init must run first, because this reads the stored rsEdge.
             if (this.rsEdge.ForwardEdge != null)
             {
-                this.filteredRelation = new FilteredRelation(contributorRelation.GetParentKind(transaction), this.nextGuiVertex.Kind, contributorRelation,
+                this.filteredRelation = new FilteredRelation(((IKindRelation)contributorRelation).GetParentKind(transaction), this.nextGuiVertex.Kind, contributorRelation,
                 EdgeType.ForwardHeap, true, rsEdge.HugeEdge != null, transaction);
             }
             else

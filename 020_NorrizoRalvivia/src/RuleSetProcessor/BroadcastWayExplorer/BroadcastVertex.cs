@@ -8,6 +8,11 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer {
 	using Norrizo.Ralvivia.TypedRuleSet;
 	using Norrizo.Tools.Common;
 	using State = Norrizo.Ralvivia.Data.State;
+	using Field = Norrizo.Ralvivia.Data.Field;
+	using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+	using Kind = Norrizo.Ralvivia.Data.Kind;
+	using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
+	using Trigger = Norrizo.Ralvivia.Data.Trigger;
 
 	/// <summary>
 	/// One point of the broadcast graph for a single rule-set way vertex. It records the edges

@@ -10,6 +10,11 @@ using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Tools.Common;
 using Action = Norrizo.Ralvivia.CommunicationData.Action;
 using Kind = Norrizo.Ralvivia.Data.Kind;
+using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+using KeyKind = Norrizo.Ralvivia.Data.KeyKind;
+using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
+using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer {
 
@@ -447,7 +452,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer {
 
 		public IndexedCollection<Node> GetReachableNodesOfRole(NodeSet nodeSet, HeapNode roleNode, LazyLoadingMode clientLazyLoadingMode, BaseTransaction transaction) {
 			PerfWatcher watcher = new PerfWatcher();
-			IndexedCollection<Node> result = getReachableNodes(roleNode, clientLazyLoadingMode == LazyLoadingMode.Enabled, transaction);
+			IndexedCollection<Node> result = getReachableNodes(roleNode, clientLazyLoadingMode == LazyLoadingMode.On, transaction);
 			watcher.TraceAndLog("BroadcatsWayExplorer.GetReachableNodesOfRole()");
 			return result;
 		}
@@ -732,7 +737,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer {
 		/// The action is dropped when no role sees the impacted node. Otherwise the received action
 		/// and any derived parent insert or delete actions are stored with the roles they concern.
 		/// </summary>
-		private void inflateAndAddToActionListByRole(NodeAction receivedNodeAction, BaseTransaction transaction) {
+		public void InflateAndAddToActionListByRole(NodeAction receivedNodeAction, BaseTransaction transaction) {
 			Dictionary<Node, Dictionary<BroadcastVertex, IndexedCollection<HeapNode>>> alreadyComputedVisibilities = new Dictionary<Node, Dictionary<BroadcastVertex, IndexedCollection<HeapNode>>>();
 			IndexedCollection<HeapNode> impactedRoles = getRolesSeeingNode(receivedNodeAction.GetImpactedNode(transaction), ref alreadyComputedVisibilities, transaction);
 			if(impactedRoles.Count > 0) {
@@ -777,7 +782,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer {
 						continue;
 					}
 					NodeAction createParentNodeAction = InsertNodeAction.FromNode(parentNode, transaction);
-					createParentNodeAction.Source = ActionSource.LogicParentCreation;
+					createParentNodeAction.Source = ActionSource.Broadcast;
 					foreach(HeapNode newRoleNode in getRolesSeeingNode(parentNode, ref alreadyComputedVisibilities, transaction)) {
 						if(transactionalInformations[transaction].RolesSeeingRelatedNodesBeforeApply[parentNode].Contains(newRoleNode)) {
 							continue;
@@ -793,7 +798,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer {
 						continue;
 					}
 					NodeAction updateParentNodeAction = DeleteNodeAction.FromNode(nodeSet, parentNode, transaction);
-					updateParentNodeAction.Source = ActionSource.LogicParentCreation;
+					updateParentNodeAction.Source = ActionSource.Broadcast;
 					IndexedCollection<HeapNode> newRoleNodes = getRolesSeeingNode(parentNode, ref alreadyComputedVisibilities, transaction);
 					foreach(HeapNode oldRoleNode in transactionalInformations[transaction].RolesSeeingRelatedNodesBeforeApply[parentNode]) {
 						if(newRoleNodes.Contains(oldRoleNode)) {
@@ -809,8 +814,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer {
 				foreach(Node parentNode in transactionalInformations[transaction].RolesSeeingRelatedNodesBeforeApply.Keys) {
 					NodeAction insertParentNodeAction = InsertNodeAction.FromNode(parentNode, transaction);
 					NodeAction deleteParentNodeAction = DeleteNodeAction.FromNode(nodeSet, parentNode, transaction);
-					insertParentNodeAction.Source = ActionSource.LogicParentCreation;
-					deleteParentNodeAction.Source = ActionSource.LogicParentCreation;
+					insertParentNodeAction.Source = ActionSource.Broadcast;
+					deleteParentNodeAction.Source = ActionSource.Broadcast;
 					IndexedCollection<HeapNode> roleNodes = getRolesSeeingNode(parentNode, ref alreadyComputedVisibilities, transaction);
 					foreach(HeapNode newRoleNode in roleNodes) {
 						if(transactionalInformations[transaction].RolesSeeingRelatedNodesBeforeApply[parentNode].Contains(newRoleNode)) {

@@ -11,6 +11,11 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.TypedRuleSet.Global;
 using Norrizo.Ralvivia.Internationalization.Properties;
+using Color = System.Drawing.Color;
+using FontFamily = System.Drawing.FontFamily;
+using FontStyle = System.Drawing.FontStyle;
+using Icon = System.Drawing.Icon;
+using ImageLayout = System.Windows.Forms.ImageLayout;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.Gui
 {
@@ -24,7 +29,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.Gui
         public ThemeManager(Role role, Icon defaultWindowIcon)
         {
             this.role = role;
-            this.defaultWindowIcon = defaultWindowIcon != null ? defaultWindowIcon : Resource.Ralvivia;
+            this.defaultWindowIcon = defaultWindowIcon != null ? defaultWindowIcon : Resource.Dseta;
 
             eventsManager = new EventsManager();
             eventsManager.Register(role.TypedRuleSet.Global.Theme, "AfterUpdateWindowTitle", new ThemeGlobal.EventDelegate(Theme_AfterUpdateWindowTitle));
@@ -192,7 +197,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.Gui
                         {
                             // The node label takes precedence over the contributor name when a
                             // baptizer is set.
-                            return role.TypedRuleSet.WritableNodeSet.NodeSet.NodeBaptizer.GetNodeLabel(role.Node.Node_, role.Contributor.Node.Node_, transaction);
+                            return role.TypedRuleSet.WritableNodeSet.NodeSet.NodeBaptizer.GetNodeLabel((Data.HeapNode)role.Node.Node_, role.Contributor.Node.Node_, transaction);
                         }
 
                         // no theme tabTitle and no nodeLabels, use the contributor
@@ -524,7 +529,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.Gui
         private static Color defaultPropertyGridBackgroundColor = SystemColors.ControlLight;
         private static Color defaultPropertyGridDefaultForegroundColor = Color.Black;
 
-        private static Image defaultGridBackgroundImage = Resource.RalviviaTiled;
+        private static Image defaultGridBackgroundImage = Resource.DsetaTiled;
         private static ImageLayout defaultGridBackgroundImageLayout = ImageLayout.Tile;
         private Icon defaultWindowIcon;
         private Role role;

@@ -40,6 +40,14 @@ using DoubleField__ = Norrizo.Ralvivia.TypedRuleSet.DoubleField;
 using DecimalField__ = Norrizo.Ralvivia.TypedRuleSet.DecimalField;
 using RankField__ = Norrizo.Ralvivia.TypedRuleSet.RankField;
 using StringField__ = Norrizo.Ralvivia.TypedRuleSet.StringField;
+using AutoIncrementKey = Norrizo.Ralvivia.WritableNodeSet.AutoIncrementKey;
+using DateTimeKey = Norrizo.Ralvivia.WritableNodeSet.DateTimeKey;
+using DecimalKey = Norrizo.Ralvivia.WritableNodeSet.DecimalKey;
+using IntKey = Norrizo.Ralvivia.WritableNodeSet.IntKey;
+using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
+using RankKey = Norrizo.Ralvivia.WritableNodeSet.RankKey;
+using StringKey = Norrizo.Ralvivia.WritableNodeSet.StringKey;
+using GetterExpression = Norrizo.Ralvivia.TypedRuleSet.GetterExpression;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 {

@@ -3,27 +3,27 @@ using System.Linq;
 using System.Text;
 using Norrizo.Ralvivia.Data;
 using System;
-using Norrizo.Ralvivia.Common;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.RuleSetInitializer;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Norrizo.Ralvivia.Gui.Dialog;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Expression.Parsing;
-using Norrizo.Ralvivia.Resources;
 using Norrizo.Ralvivia.RuleSetConstraints;
-using Norrizo.Ralvivia.Gui;
-using Norrizo.Ralvivia.Common.XmlSerializer;
 
 using UifColor = System.Drawing.Color;
 using UifIcon = System.Drawing.Icon;
 using UifRectangle = System.Drawing.Rectangle;
 using UifCursor = System.Windows.Forms.Cursor;
 using Norrizo.Tools.Common;
-using CellAlignment = Norrizo.Ralvivia.NodeSetWriter.Cell.CellAlignment;
 using Node = Norrizo.Ralvivia.Data.Node;
+using Cell = Norrizo.Ralvivia.NodeSetWriter.Cell;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using KeyKind = Norrizo.Ralvivia.Data.KeyKind;
+using Kind = Norrizo.Ralvivia.Data.Kind;
+using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
+using State = Norrizo.Ralvivia.Data.State;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 {

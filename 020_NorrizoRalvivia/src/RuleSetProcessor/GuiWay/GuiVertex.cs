@@ -11,6 +11,8 @@ using Norrizo.Ralvivia.Expression;
 
 using Kind = Norrizo.Ralvivia.Data.Kind;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
+using Cell = Norrizo.Ralvivia.NodeSetWriter.Cell;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 {

@@ -2,30 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using NodeSet = Norrizo.Ralvivia.NodeSet.NodeSet;
-using NodeSetObject = Norrizo.Ralvivia.NodeSet.NodeSetObject;
-using Norrizo.Ralvivia.Batch;
-using Norrizo.Ralvivia.BroadcastRuleSet;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
-using Norrizo.Ralvivia.Expression.Object_;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.NodeSetProcessor;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.RuleSetInitializer;
 using Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.UI.Dialogs;
-using Norrizo.Ralvivia.UI.DiagramView;
-using Norrizo.Ralvivia.UI.Widgets;
 using Norrizo.Tools.Common;
 
-using Image = Norrizo.Ralvivia.NodeSetWriter.Image;
 using Path = System.IO.Path;
 using Resources = Norrizo.Ralvivia.Internationalization.Properties.Resources;
 using Norrizo.Ralvivia.RuleSetConstraints;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+using State = Norrizo.Ralvivia.TypedRuleSet.State;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 {
@@ -196,7 +188,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 			// transaction.
 			if (nextVertex.RsVertex.Kind is BaseMonoParentKind)
 			{
-				inheritanceTreeMenu = new InheritanceTreeMenu(((BaseMonoParentKind)nextVertex.RsVertex.Kind).GetBaseKind);
+				inheritanceTreeMenu = new InheritanceTreeMenu((BaseMonoParentKind)((BaseMonoParentKind)nextVertex.RsVertex.Kind).GetBaseKind);
 			}
 			else
 			{
@@ -211,7 +203,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 			// Otherwise the filter runs from the previous vertex's kind as a backward heap.
 			if (rsEdge.ForwardEdge != null)
 			{
-				filteredRelation = new FilteredRelation(contributorRelation.GetParentKind(transaction), next.Kind, contributorRelation, EdgeType.ForwardHeap, true, rsEdge.HugeEdge != null, transaction);
+				filteredRelation = new FilteredRelation(((IKindRelation)contributorRelation).GetParentKind(transaction), next.Kind, contributorRelation, EdgeType.ForwardHeap, true, rsEdge.HugeEdge != null, transaction);
 			}
 			else
 			{
@@ -223,7 +215,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 
 			if (rsEdge.NextVertex.Kind is BaseMonoParentKind)
 			{
-				inheritanceTreeMenu = new InheritanceTreeMenu(((BaseMonoParentKind)rsEdge.NextVertex.Kind).GetBaseKind);
+				inheritanceTreeMenu = new InheritanceTreeMenu((BaseMonoParentKind)((BaseMonoParentKind)rsEdge.NextVertex.Kind).GetBaseKind);
 			}
 			else
 			{
@@ -243,7 +235,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 
 			if (rsEdge.NextVertex.Kind is BaseMonoParentKind)
 			{
-				inheritanceTreeMenu = new InheritanceTreeMenu(((BaseMonoParentKind)rsEdge.NextVertex.Kind).GetBaseKind);
+				inheritanceTreeMenu = new InheritanceTreeMenu((BaseMonoParentKind)((BaseMonoParentKind)rsEdge.NextVertex.Kind).GetBaseKind);
 			}
 			else
 			{

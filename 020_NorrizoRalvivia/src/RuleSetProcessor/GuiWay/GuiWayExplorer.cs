@@ -5,17 +5,13 @@ using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Gui.Common; 
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Gui.NodeSetDisplayer; 
 using Norrizo.Ralvivia.WritableNodeSet; 
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.CommunicationData;
-using Norrizo.Gui.DsetaTree;
-using Norrizo.Ralvivia.Gui;
 using System.Windows.Forms;
-using Norrizo.Ralvivia.Gui.Tree;
 using System.Windows;
+using View = Norrizo.Ralvivia.TypedRuleSet.View;
 
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay

@@ -36,7 +36,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 
         public GuiWayNodeSelector(ConfigColumn configColumn, string filteringConditionExpr, string selectableNodesExpr, Data.Node expressionsNodes, WritableNodeSet.Kind sourceKind, ErrorBehavior errorBehavior, BaseTransaction transaction)
         {
-            kindRelation = configColumn.KindFeature;
+            kindRelation = (IKindRelation)configColumn.KindFeature;
 
             // For child-link columns the candidates are parents through the second key of the
             // link. In that case the target kind and second key come from the column's second key,

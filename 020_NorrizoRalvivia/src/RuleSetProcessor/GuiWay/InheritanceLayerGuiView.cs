@@ -5,11 +5,12 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.WritableNodeSet;
 using System.Collections;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Tools.Common.TreeTools;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
 using Kind = Norrizo.Ralvivia.Data.Kind;
 using Icon = Norrizo.Ralvivia.TypedRuleSet.Icon;
+using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 {

@@ -8,6 +8,10 @@ using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Parsing;
 using Norrizo.Tools.Common;
 using IT = Norrizo.Ralvivia.Internationalization.Properties.Resources;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
+using OnlyKind = Norrizo.Ralvivia.TypedRuleSet.OnlyKind;
+using TreeKind = Norrizo.Ralvivia.TypedRuleSet.TreeKind;
 namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 {
 	public class RuleSetGuiView : GuiView

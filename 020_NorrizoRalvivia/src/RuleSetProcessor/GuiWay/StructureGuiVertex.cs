@@ -2,7 +2,6 @@ using System;
 
 using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Data;
-using Norrizo.Ralvivia.Data.Interface;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Expression.Parsing;
@@ -157,7 +156,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
                 }
                 catch (ParsingException e)
                 {
-                    Log.Warning(string.Format(Properties.Resources.NodeExpressionParsingFailedMessage, rsKind.Node.Node_.LogLink, "NodeTooltip"), e.Message);
+                    Log.Warning(string.Format(Internationalization.Properties.Resources.NodeExpressionParsingFailedMessage, rsKind.Node.Node_.LogLink, "NodeTooltip"), e.Message);
                 }
                 catch (Exception e)
                 {

@@ -5,6 +5,17 @@ using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
+using Field = Norrizo.Ralvivia.TypedRuleSet.Field;
+using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
+using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
+using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
+using Property = Norrizo.Ralvivia.TypedRuleSet.Property;
+using State = Norrizo.Ralvivia.TypedRuleSet.State;
+using StringField = Norrizo.Ralvivia.TypedRuleSet.StringField;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
+using Trigger = Norrizo.Ralvivia.TypedRuleSet.Trigger;
+using GetterExpression = Norrizo.Ralvivia.TypedRuleSet.GetterExpression;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 {

@@ -4,9 +4,7 @@ using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Tools;
 using Norrizo.Tools.Common;
 using System.Windows.Forms;
-using Norrizo.Ralvivia.RuleSetProcessor.Comparer;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.InternalLanguage;
 using Norrizo.Ralvivia.Data;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay

@@ -13,6 +13,9 @@ using LinkKind = Norrizo.Ralvivia.WritableNodeSet.LinkKind;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 using OnlyKind = Norrizo.Ralvivia.WritableNodeSet.OnlyKind;
 using TreeKind = Norrizo.Ralvivia.WritableNodeSet.TreeKind;
+using Cell = Norrizo.Ralvivia.NodeSetWriter.Cell;
+using HeapKind = Norrizo.Ralvivia.TypedRuleSet.HeapKind;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay {
 	#region Delegate

@@ -9,6 +9,9 @@ using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Node = Norrizo.Ralvivia.Data.Node;
+using Cell = Norrizo.Ralvivia.NodeSetWriter.Cell;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
+using Kind = Norrizo.Ralvivia.Data.Kind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 {

@@ -1,16 +1,14 @@
 using System;
 using System.Collections.Generic;
 
-using Norrizo.Ralvivia.Broadcasting;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Internationalization;
 using Norrizo.Ralvivia.Multithreading;
-using Norrizo.Ralvivia.NodeSet;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer;
 using Norrizo.Ralvivia.TypedRuleSet;
-using Norrizo.Ralvivia.UI.Widgets;
 using Norrizo.Tools.Common;
+using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.VtvWayExplorer
 {

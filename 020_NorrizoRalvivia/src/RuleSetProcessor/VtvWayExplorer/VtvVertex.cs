@@ -8,6 +8,10 @@ using Kind = Norrizo.Ralvivia.Data.Kind;
 using KeyKind = Norrizo.Ralvivia.TypedRuleSet.KeyKind;
 using RsProperty = Norrizo.Ralvivia.TypedRuleSet.Property;
 using RsColumn = Norrizo.Ralvivia.TypedRuleSet.Column;
+using HeapKind = Norrizo.Ralvivia.Data.HeapKind;
+using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
+using OnlyKind = Norrizo.Ralvivia.Data.OnlyKind;
+using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.VtvWayExplorer
 {

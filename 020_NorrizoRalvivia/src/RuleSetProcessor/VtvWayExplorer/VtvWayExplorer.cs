@@ -8,6 +8,7 @@ using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.Data;
+using Kind = Norrizo.Ralvivia.TypedRuleSet.Kind;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.VtvWayExplorer
 {

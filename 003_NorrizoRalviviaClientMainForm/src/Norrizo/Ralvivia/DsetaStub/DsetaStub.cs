@@ -9,6 +9,7 @@ using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.Expression;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Tools.Common;
+using HeapNode = Norrizo.Ralvivia.WritableNodeSet.HeapNode;
 
 namespace Norrizo.Ralvivia.DsetaStub
 {
@@ -32,7 +33,7 @@ namespace Norrizo.Ralvivia.DsetaStub
 			{
 				// Over the network this needs a bound role, since roleProxy is null until
 				// ConnectRole.
-				if (ServerDescription.Protocole == ProxyType.FILE_MODE)
+				if (ServerDescription.Protocole == ProxyType.File)
 					return fileNodeSet;
 				return roleProxy.Writer.NodeSet;
 			}
@@ -66,7 +67,7 @@ namespace Norrizo.Ralvivia.DsetaStub
 				if (!accessConnected)
 					throw new ArgumentException("ConnectAccess first");
 				
-                if (ServerDescription.Protocole == ProxyType.FILE_MODE)
+                if (ServerDescription.Protocole == ProxyType.File)
 				{				
                     // In file mode the roles come from the rule set, so this needs a bound role
                     // first; before ConnectRole RuleSet is null.
@@ -109,12 +110,12 @@ namespace Norrizo.Ralvivia.DsetaStub
 			if (ServerDescription == null)
 				throw new NullReferenceException("Given server description for DsetaStub is null");
 			
-		    if (ServerDescription.Protocole == ProxyType.FILE_MODE)
+		    if (ServerDescription.Protocole == ProxyType.File)
             {
 				if (reporter != null)
 					reporter.ReportInfo(new ProgressionInformationsEventArgs(ProgressionInformationsEventArgs.Level.Detail, "Loading file '" + ServerDescription.URI + "'"));
 				
-                fileNodeSet = ComNodeSet.Load(ServerDescription.URI, ConstraintsMode.USE_KEEP_CHECKSTREAKS);
+                fileNodeSet = ComNodeSet.Load(ServerDescription.URI, ConstraintsMode.Full);
 				LocalWriter localWriter = new LocalWriter(fileNodeSet);
 				writableNodeSet = new WritableNodeSet.WritableNodeSet(localWriter);			    
 			}
@@ -134,7 +135,7 @@ namespace Norrizo.Ralvivia.DsetaStub
 			
 			if (!roleConnected)
             {
-			    if (ServerDescription.Protocole != ProxyType.FILE_MODE)
+			    if (ServerDescription.Protocole != ProxyType.File)
                 {
 			        // Over the network the writable node set wraps the role proxy's writer; in
 			        // file mode it was already built over the loaded file by ConnectAccess.
@@ -145,11 +146,11 @@ namespace Norrizo.Ralvivia.DsetaStub
 			    HeapNode wr = RuleSetTools.GetWRole(roleInfo, writableNodeSet);
 			    ruleSet = new TypedRuleSet.TypedRuleSet(writableNodeSet, wr);
 			    rsRole = RuleSetTools.GetRsRole(roleInfo, ruleSet);			   
-			    if (ServerDescription.Protocole == ProxyType.FILE_MODE)
+			    if (ServerDescription.Protocole == ProxyType.File)
 			    {
 	    		    // With no server to validate changes in file mode, a local modifier is plugged
 	    		    // into the rule set instead of a receive loop.
-	    		    RuleSetListeners.PlugServerModifier(ruleSet, ApplicationType.CLIENT_SEMIAUTO, ServerMode.VALIDATE, true);
+	    		    RuleSetListeners.PlugServerModifier(ruleSet, ApplicationType.Client, ServerMode.Regular, true);
 			    }
 			    else
 			    {
@@ -179,7 +180,7 @@ namespace Norrizo.Ralvivia.DsetaStub
 			ConnectAccess(reporter);
 			
 			RoleInfo roleInfo = null;
-            if (ServerDescription.Protocole == ProxyType.FILE_MODE)
+            if (ServerDescription.Protocole == ProxyType.File)
 				roleInfo = new RoleInfo(ServerDescription.RolePkString, ServerDescription.RoleGuid, ServerDescription.RoleName);
 			else
             {
@@ -238,7 +239,7 @@ namespace Norrizo.Ralvivia.DsetaStub
 			clonedStub.rsRole = null;
 			clonedStub.ruleSet = null;
 
-		    if (ServerDescription.Protocole == ProxyType.FILE_MODE)
+		    if (ServerDescription.Protocole == ProxyType.File)
 			{
 				// In file mode the copy shares the loaded node set and its writer; over the
 				// network it gets its own when it binds a role.
