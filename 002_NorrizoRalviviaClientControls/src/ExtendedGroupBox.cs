@@ -32,6 +32,11 @@ namespace Norrizo.Ralvivia.ClientControls
 		protected bool forceToBeVisible = false;
 		#endregion
 
+		/// <summary>
+		/// Raised when the focus enters the box's tab page (tab control mode).
+		/// </summary>
+		public event EventHandler TabPageEnterEvent;
+
 		public ExtendedGroupBox()
 		{
 			iconBox.SizeMode = PictureBoxSizeMode.StretchImage;
@@ -194,6 +199,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		protected void createTabPage(Control headerControl)
 		{
 			tabPage = new TabPage(headerShort ?? headerLabel.Text);
+			tabPage.Enter += delegate { if (TabPageEnterEvent != null) TabPageEnterEvent(this, EventArgs.Empty); };
 			this.Controls.Remove(contentPanel);
 			contentPanel.Dock = DockStyle.Fill;
 			contentPanel.Visible = true;

@@ -17,6 +17,13 @@ namespace Norrizo.Tools.Gui
 
 		public event EventHandler BufferedTextChanged;
 
+		/// <summary>
+		/// Raised when the user pastes into the box, just before the pasted text is inserted.
+		/// </summary>
+		public event EventHandler PasteDone;
+
+		private const int WM_PASTE = 0x0302;
+
 		public BufferedTextBox()
 		{
 			this.timer.Interval = 300;
@@ -101,6 +108,26 @@ namespace Norrizo.Tools.Gui
 				return;
 			timer.Stop();
 			timer.Start();
+		}
+
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (keyData == (Keys.Control | Keys.V) || keyData == (Keys.Shift | Keys.Insert))
+				onPaste();
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
+		protected override void WndProc(ref Message m)
+		{
+			if (m.Msg == WM_PASTE)
+				onPaste();
+			base.WndProc(ref m);
+		}
+
+		private void onPaste()
+		{
+			if (PasteDone != null)
+				PasteDone(this, EventArgs.Empty);
 		}
 
 		protected override void OnEnter(EventArgs e)
