@@ -113,7 +113,10 @@ namespace Ralvivia.Tests
 			for (int i = 0; i < settingsFiles.Length; i++)
 			{
 				if (keptSettings[i] != null)
+				{
+					Directory.CreateDirectory(Path.GetDirectoryName(settingsFiles[i]));
 					File.WriteAllBytes(settingsFiles[i], keptSettings[i]);
+				}
 				else if (File.Exists(settingsFiles[i]))
 					File.Delete(settingsFiles[i]);
 			}
