@@ -457,8 +457,12 @@ namespace Norrizo.Ralvivia.ClientMainForm
 				&& selectedToolStrip.Items.Count != 0;
 
 			// This reverts every merge into the main toolbar, unlike LoadMenu and LoadStatus,
-			// which revert only the strip they last loaded.
-			ToolStripManager.RevertMerge(this.toolStrip);
+			// which revert only the strip they last loaded. Nothing is merged while no strip is
+			// loaded (Mono throws on a revert with no merge).
+			if (this.loadedToolStrip != null)
+			{
+				ToolStripManager.RevertMerge(this.toolStrip);
+			}
 
 			this.loadedToolStrip = selectedToolStrip;
 			if (selectedToolStrip != null)

@@ -108,9 +108,9 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
             List<string> kindsToScan = this.KindsToScan(transaction);
             foreach (HeapNode heapNode in dsetaClass.GetAllHeapNodes(transaction))
             {
-                // Only mode kinds whose Implemented_Field is false are taken; an empty scan list
+                // Base kinds and implemented mode kinds are taken; an empty scan list
                 // means every such kind is included.
-                if (heapNode.Contributor.Is(this.RuleSet.ModeKind) && !heapNode.Contributor[this.RuleSet.ModeKind.Implemented_Field])
+                if (!heapNode.Contributor.Is(this.RuleSet.ModeKind) || heapNode.Contributor[this.RuleSet.ModeKind.Implemented_Field])
                 if (kindsToScan.Count == 0 || kindsToScan.Contains(heapNode.ContributorTreeNode.StringKey))
                 {
                     // Related kinds are still loaded so relations resolve, but only kinds deriving

@@ -1228,6 +1228,9 @@ namespace Norrizo.Ralvivia.SqlPersistence
                     }
                 }
 
+                // No instanciable mode at all: the column is the constant 'None' (a CASE needs a WHEN).
+                if (!script.Contains("WHEN"))
+                    return "'None' AS " + parentTypeColumnName + Environment.NewLine;
                 script += "  ELSE 'None'" + System.Environment.NewLine;
                 script += "END AS " + parentTypeColumnName + System.Environment.NewLine;
                 return script;

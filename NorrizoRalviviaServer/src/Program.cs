@@ -7,6 +7,7 @@ using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Communication;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.NodeSetWriter;
+using Norrizo.Ralvivia.Expression;
 using Action = Norrizo.Ralvivia.CommunicationData.Action;
 using BroadcastWayExplorer = Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer.BroadcastWayExplorer;
 
@@ -23,22 +24,28 @@ namespace Norrizo.Ralvivia.Server
 		private readonly RuleSetListeners ruleSetListeners;
 		private readonly CommunicationServer communicationServer;
 		private volatile bool running = true;
+		// The transaction of the client actions being applied; the server's own writes (sessions,
+		// logged flags) are not broadcast.
+		private Transaction broadcastTransaction;
 
 		public RalviviaServer(string nodeSetFile, int port, string remoteObjectName)
 		{
 			nodeSet = ComNodeSet.Load(nodeSetFile, ConstraintsMode.Full);
 			WritableNodeSet.WritableNodeSet writableNodeSet = new WritableNodeSet.WritableNodeSet(new LocalWriter(nodeSet));
+			writableNodeSet.ExpressionParser = new ExpressionParser(writableNodeSet);
 			ruleSet = new TypedRuleSet.TypedRuleSet(writableNodeSet, null);
 			ruleSetListeners = RuleSetListeners.PlugServerModifier(ruleSet, ApplicationType.Server, ServerMode.Regular, true);
 
 			// Visibility before and after each applied action gives the roles each action reaches.
 			writableNodeSet.Writer.NodeChangeEvents.BeforeNodeAction += delegate(Node node, NodeSetEventArgs args)
 			{
-				broadcast.ComputeRolesSeeingRelatedNodesBeforeApply(args.Action, args.Transaction);
+				if (args.Transaction == broadcastTransaction)
+					broadcast.ComputeRolesSeeingRelatedNodesBeforeApply(args.Action, args.Transaction);
 			};
 			writableNodeSet.Writer.NodeChangeEvents.AfterNodeAction += delegate(Node node, NodeSetEventArgs args)
 			{
-				broadcast.InflateAndAddToActionListByRole(args.NodeAction, args.Transaction);
+				if (args.Transaction == broadcastTransaction)
+					broadcast.InflateAndAddToActionListByRole(args.NodeAction, args.Transaction);
 			};
 
 			communicationServer = new CommunicationServer(ruleSet, port, remoteObjectName);
@@ -82,6 +89,7 @@ namespace Norrizo.Ralvivia.Server
 				try
 				{
 					broadcast.InitBroadcast(new IndexedCollection<HeapNode>(roleSessions.Keys), transaction);
+					broadcastTransaction = transaction;
 					broadcast.CheckAuthorization(actions, transaction);
 					ruleSet.WritableNodeSet.Writer.Execute(actions, transaction);
 					transaction.CheckConstraints();
@@ -100,6 +108,7 @@ namespace Norrizo.Ralvivia.Server
 				}
 				finally
 				{
+					broadcastTransaction = null;
 					broadcast.EndBroadcast(transaction);
 				}
 			}
@@ -166,7 +175,9 @@ namespace Norrizo.Ralvivia.Server
 
 		public static void Main(string[] args)
 		{
-			RalviviaServer server = new RalviviaServer(args.Length > 0 ? args[0] : Properties.Settings.Default.NodeSetFile, Properties.Settings.Default.Port, Properties.Settings.Default.RemoteObjectName);
+			Log.PlugFileLogger();
+			Log.Begin("Ralvivia Server");
+			RalviviaServer server = new RalviviaServer(args.Length > 0 ? args[0] : Properties.Settings.Default.NodeSetFile, args.Length > 1 ? int.Parse(args[1]) : Properties.Settings.Default.Port, Properties.Settings.Default.RemoteObjectName);
 			Console.CancelKeyPress += delegate(object sender, ConsoleCancelEventArgs e) { e.Cancel = true; server.Stop(); };
 			server.Run();
 		}

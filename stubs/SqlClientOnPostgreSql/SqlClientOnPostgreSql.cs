@@ -1,7 +1,8 @@
 // Stand-in for SQL Server (System.Data.SqlClient): no SQL Server can run here. This ADO.NET provider is
-// registered under the invariant name System.Data.SqlClient (DbProviderFactories section of the app.config)
-// and hands every command on to PostgreSQL through Npgsql, after TSqlTranslator has rewritten the T-SQL the
-// program sends. Only the members the program calls.
+// registered under the invariant name SqlClientOnPostgreSql (DbProviderFactories section of the app.config;
+// Mono keeps its own System.Data.SqlClient first) and hands every command on to PostgreSQL through Npgsql,
+// after TSqlTranslator has rewritten the T-SQL the program sends. Only the members the program calls.
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using Npgsql;
@@ -9,7 +10,7 @@ using Npgsql;
 namespace SqlClientOnPostgreSql
 {
 	/// <summary>
-	/// The factory DbProviderFactories.GetFactory("System.Data.SqlClient") hands out (found through Instance).
+	/// The factory DbProviderFactories.GetFactory("SqlClientOnPostgreSql") hands out (found through Instance).
 	/// </summary>
 	public sealed class SqlClientOnPostgreSqlFactory : DbProviderFactory
 	{
@@ -101,10 +102,32 @@ namespace SqlClientOnPostgreSql
 		public override void Prepare() { inner.Prepare(); }
 		protected override DbParameter CreateDbParameter() { return inner.CreateParameter(); }
 
+		/// <summary>
+		/// The rows are read at once and handed out from memory: the program keeps several readers open on one
+		/// connection (SQL Server's multiple active result sets), which PostgreSQL connections do not allow.
+		/// </summary>
 		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
 		{
 			translate();
-			return inner.ExecuteReader(behavior);
+			List<DataTable> tables = new List<DataTable>();
+			using (NpgsqlDataReader reader = inner.ExecuteReader(behavior))
+			{
+				do
+				{
+					DataTable table = new DataTable();
+					for (int i = 0; i < reader.FieldCount; i++)
+						table.Columns.Add(table.Columns.Contains(reader.GetName(i)) ? reader.GetName(i) + "_" + i : reader.GetName(i), reader.GetFieldType(i));
+					object[] values = new object[reader.FieldCount];
+					while (reader.Read())
+					{
+						reader.GetValues(values);
+						table.Rows.Add(values);
+					}
+					tables.Add(table);
+				}
+				while (reader.NextResult());
+			}
+			return new DataTableReader(tables.ToArray());
 		}
 
 		public override int ExecuteNonQuery()

@@ -17,14 +17,14 @@ using Norrizo.Ralvivia.ClientControls.FormTools;
 using Norrizo.Ralvivia.TypedRuleSet;
 using Norrizo.Tools.Common;
 using AfterNodeActionDelegate = Norrizo.Ralvivia.CommunicationData.AfterNodeActionDelegate;
-using AfterTransactionCommitDelegate = Norrizo.Ralvivia.CommunicationData.AfterTransactionCommitDelegate;
+using AfterTransactionCommitDelegate = Norrizo.Ralvivia.WritableNodeSet.AfterTransactionCommitDelegate;
 using Field = Norrizo.Ralvivia.Data.Field;
 using FieldValue = Norrizo.Ralvivia.Data.FieldValue;
 using Kind = Norrizo.Ralvivia.Data.Kind;
 using NodeSetEventArgs = Norrizo.Ralvivia.CommunicationData.NodeSetEventArgs;
 using RankField = Norrizo.Ralvivia.Data.RankField;
 using RankKey = Norrizo.Ralvivia.Data.RankKey;
-using TransactionCommitEventArgs = Norrizo.Ralvivia.CommunicationData.TransactionCommitEventArgs;
+using TransactionCommitEventArgs = Norrizo.Ralvivia.WritableNodeSet.TransactionCommitEventArgs;
 using TreeKind = Norrizo.Ralvivia.Data.TreeKind;
 using TreeNode = System.Windows.Forms.TreeNode;
 

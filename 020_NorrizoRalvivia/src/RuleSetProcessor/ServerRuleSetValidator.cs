@@ -166,7 +166,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         return;
 
       // Check ModeKinds naming
-      foreach (ModeKind modeKind in property.PropertyGroup.Kind.GetAllModeKinds)
+      foreach (Kind modeKind in property.PropertyGroup.Kind.GetAllModeKinds)
       {
         NamingChecker namingChecker = new NamingChecker(modeKind, ErrorBehavior.ThrowError);
         namingChecker.Check();

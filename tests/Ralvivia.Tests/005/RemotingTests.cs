@@ -1,0 +1,43 @@
+using Norrizo.Ralvivia.Communication;
+using Norrizo.Ralvivia.Data;
+using Xunit;
+
+namespace Ralvivia.Tests
+{
+	public class RemotingTests
+	{
+		[Fact]
+		public void EditOfOneClientIsAcknowledgedAndReachesTheOtherAndAForbiddenEditIsRefused()
+		{
+			using (ServerProcess server = new ServerProcess())
+			{
+				RoleProxy administrator = ServerProcess.Connect(server.RemotingUrl, "administrator", "administrator");
+				RoleProxy supervisor = ServerProcess.Connect(server.RemotingUrl, "supervisor", "supervisor");
+				// The challenge fails on a wrong password.
+				Assert.Throws<ApplicationErrorException>(() => new AccessProxy(server.RemotingUrl).SecureConnectAccess("supervisor", "wrong"));
+				try
+				{
+					administrator.StartReceiveLoop();
+					supervisor.StartReceiveLoop();
+					Assert.Equal(administrator.RuleSet.Root.ServiceName, supervisor.RuleSet.Root.ServiceName);
+
+					// Returns once the server acknowledged it.
+					administrator.RuleSet.Root.ServiceName = "Edited";
+					Assert.Equal("Edited", administrator.RuleSet.Root.ServiceName);
+					ServerProcess.WaitFor(() => supervisor.RuleSet.Root.ServiceName == "Edited");
+
+					// A supervisor may not change the server's key.
+					string key = supervisor.RuleSet.Root.RsaPublicKey.RsaPublicKeyXml;
+					Assert.Throws<ApplicationErrorException>(() => supervisor.RuleSet.Root.RsaPublicKey.RsaPublicKeyXml = "forged");
+					Assert.Equal(key, supervisor.RuleSet.Root.RsaPublicKey.RsaPublicKeyXml);
+					Assert.Equal(key, administrator.RuleSet.Root.RsaPublicKey.RsaPublicKeyXml);
+				}
+				finally
+				{
+					administrator.Dispose();
+					supervisor.Dispose();
+				}
+			}
+		}
+	}
+}
