@@ -69,9 +69,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor {
             Assembly assembly = Assembly.GetExecutingAssembly();
             // These are manifest resource names, so they must match the embedded files' namespace
             // path exactly.
-            ellipsisIcons = DrawingTools.StreamToIcons(assembly.GetManifestResourceStream("Norrizo.Dseta.RuleSetProcessor.Resources.ellipsis.ico"));
-            defaultIcons = DrawingTools.StreamToIcons(assembly.GetManifestResourceStream("Norrizo.Dseta.RuleSetProcessor.Resources.default.ico"));
-            defaultPluralIcons = DrawingTools.StreamToIcons(assembly.GetManifestResourceStream("Norrizo.Dseta.RuleSetProcessor.Resources.default_plural.ico"));
+            ellipsisIcons = DrawingTools.StreamToIcons(assembly.GetManifestResourceStream("Norrizo.Ralvivia.RuleSetProcessor.Resources.ellipsis.ico"));
+            defaultIcons = DrawingTools.StreamToIcons(assembly.GetManifestResourceStream("Norrizo.Ralvivia.RuleSetProcessor.Resources.default.ico"));
+            defaultPluralIcons = DrawingTools.StreamToIcons(assembly.GetManifestResourceStream("Norrizo.Ralvivia.RuleSetProcessor.Resources.default_plural.ico"));
 
             // The handler stays attached to the writer's events until eventsManager is disposed in
             // Dispose.

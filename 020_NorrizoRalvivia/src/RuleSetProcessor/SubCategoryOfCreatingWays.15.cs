@@ -147,7 +147,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
             foreignKeyContributorRalviviaClass.Column.AlternativeName = "Contributor";
             // The contributor cannot be the base heap kind's own class. It must also be an
             // application kind and, if it is a ModeKind, an implemented one.
-            foreignKeyContributorRalviviaClass.FilteringCondition = "candidateRalviviaClass != sourceContributionLink.BaseHeapKind.RalviviaClass && candidateRalviviaClass.Kind.IsApplicationKind && (candidateRalviviaClass.Kind is ModeKind ? ((ModeKind)(candidateRalviviaClass.Kind)).Implemented : true)";
+            foreignKeyContributorRalviviaClass.FilteringCondition = "candidateDsetaClass != sourceContributionLink.BaseHeapKind.DsetaClass && candidateDsetaClass.Kind.IsApplicationKind && (candidateDsetaClass.Kind is ModeKind ? ((ModeKind)(candidateDsetaClass.Kind)).Implemented : true)";
 
             var viewConceptParentStyle = (StateColumn) sourceContributionLinkRalviviaClassSelectOnlyView.InsertPropertyColumn(ruleSet.Global.Property.ContributionLink_NodeTextStyle);
             viewConceptParentStyle.WrappingWayVertex = synthesis_TextStyleVertex;
@@ -156,7 +156,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
             viewNodeTextAlignment.WrappingWayVertex = synthesis_TextAlignmentVertex;
 
             // Contribution link nodes are labelled by the contributor class's kind code.
-            sourceContributionLinkRalviviaClassSelectOnlyView.AlternativeNodeLabel = "sourceContributionLink.ContributorRalviviaClass.Kind.Code";
+            sourceContributionLinkRalviviaClassSelectOnlyView.AlternativeNodeLabel = "sourceContributionLink.ContributorDsetaClass.Kind.Code";
         }
         /// <summary>
         ///     ///PropertyGroup

@@ -26,7 +26,7 @@ namespace Ralvivia.Tests
 			string folder = Path.Combine(Path.GetTempPath(), "Typed" + Guid.NewGuid().ToString("N"));
 			try
 			{
-				new TypedNodeGenerator().Generate(nodeSet, new LocalWriter(nodeSet), "Application", folder, "Shop.Typed", true, false, null);
+				new TypedNodeGenerator().Generate(nodeSet, new LocalWriter(nodeSet), "Application", folder, "ShopTyped", true, false, null);
 				string[] files = Directory.GetFiles(folder, "*.cs", SearchOption.AllDirectories);
 				Assert.NotEmpty(files);
 				Assert.Contains(files, f => Path.GetFileName(f) == "Role.cs");

@@ -40,13 +40,13 @@ using DoubleField__ = Norrizo.Ralvivia.TypedRuleSet.DoubleField;
 using DecimalField__ = Norrizo.Ralvivia.TypedRuleSet.DecimalField;
 using RankField__ = Norrizo.Ralvivia.TypedRuleSet.RankField;
 using StringField__ = Norrizo.Ralvivia.TypedRuleSet.StringField;
-using AutoIncrementKey = Norrizo.Ralvivia.WritableNodeSet.AutoIncrementKey;
-using DateTimeKey = Norrizo.Ralvivia.WritableNodeSet.DateTimeKey;
-using DecimalKey = Norrizo.Ralvivia.WritableNodeSet.DecimalKey;
-using IntKey = Norrizo.Ralvivia.WritableNodeSet.IntKey;
+using AutoIncrementKey = Norrizo.Ralvivia.Data.AutoIncrementKey;
+using DateTimeKey = Norrizo.Ralvivia.Data.DateTimeKey;
+using DecimalKey = Norrizo.Ralvivia.Data.DecimalKey;
+using IntKey = Norrizo.Ralvivia.Data.IntKey;
 using LinkKind = Norrizo.Ralvivia.Data.LinkKind;
-using RankKey = Norrizo.Ralvivia.WritableNodeSet.RankKey;
-using StringKey = Norrizo.Ralvivia.WritableNodeSet.StringKey;
+using RankKey = Norrizo.Ralvivia.Data.RankKey;
+using StringKey = Norrizo.Ralvivia.Data.StringKey;
 using GetterExpression = Norrizo.Ralvivia.TypedRuleSet.GetterExpression;
 
 namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay

@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using Norrizo.Ralvivia.CommunicationData;
+using Norrizo.Ralvivia.Data;
+using Norrizo.Ralvivia.Expression;
+using Norrizo.Ralvivia.NodeSetWriter;
+using Norrizo.Ralvivia.RuleSetProcessor;
+using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
+using Norrizo.Ralvivia.TypedRuleSet;
+using Xunit;
+using WritableNodeSet = Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet;
+
+namespace Ralvivia.Tests
+{
+	public class RuleSetProcessorTests
+	{
+		// EmptySolution.Build() takes minutes under Mono: it is built once, saved as
+		// <version>.emptyNodeSet.gz and each test reads its own copy back through GetEmptyNodeSet.
+		static readonly Lazy<string[]> built = new Lazy<string[]>(() =>
+		{
+			NodeSet nodeSet = EmptySolution.Build();
+			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			Directory.CreateDirectory(folder);
+			string version;
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				Assert.NotNull(nodeSet.FindKind("Role", t));
+				version = RuleSetTools.GetRuleSetVersion(nodeSet, t);
+			}
+			ComNodeSet.Save(nodeSet, Path.Combine(folder, version + ".emptyNodeSet.gz"));
+			return new[] { version, folder };
+		});
+
+		// The empty solution opened as the server opens it, with the rule-set listeners plugged.
+		static TypedRuleSet open(out RuleSetListeners listeners)
+		{
+			NodeSet nodeSet = RuleSetTools.GetEmptyNodeSet(built.Value[0], built.Value[1], true, null);
+			WritableNodeSet writableNodeSet = new WritableNodeSet(new LocalWriter(nodeSet));
+			writableNodeSet.ExpressionParser = new ExpressionParser(writableNodeSet);
+			TypedRuleSet ruleSet = new TypedRuleSet(writableNodeSet, null);
+			listeners = RuleSetListeners.PlugServerModifier(ruleSet, ApplicationType.Server, ServerMode.NewSolution, true);
+			return ruleSet;
+		}
+
+		[Fact]
+		public void EmptySolutionIsBuiltAndLoadedBackFromItsFile()
+		{
+			NodeSet loaded = RuleSetTools.GetEmptyNodeSet(built.Value[0], built.Value[1], true, null);
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(loaded))
+				Assert.NotNull(loaded.FindKind("Role", t));
+			// A missing file of another version is no empty solution to build from code.
+			Assert.Throws<ArgumentException>(() => RuleSetTools.GetEmptyNodeSet("1999-01-01.0", built.Value[1], true, null));
+		}
+
+		[Fact]
+		public void ClassAddedToTheRuleSetGetsItsDataKindAndLosesItOnDelete()
+		{
+			RuleSetListeners listeners;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
+			BaseStringTreeKind planet;
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				planet = ruleSet.Root.Config.InsertBaseStringTreeKind("Planet", ruleSet.Global.Kind.Root);
+				t.Commit();
+			}
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+				Assert.True(nodeSet.ContainsKind("Planet", t));
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				planet.Delete();
+				t.Commit();
+			}
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+				Assert.False(nodeSet.ContainsKind("Planet", t));
+		}
+
+		[Fact]
+		public void GuiWayExplorerBuildsTheWaysOfARole()
+		{
+			RuleSetListeners listeners;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				Role role = null;
+				foreach (Node node in nodeSet.FindKind("Role", t).GetAllNodes(t))
+					if (ruleSet.Role(node.Guid).Name == "Administrator") role = ruleSet.Role(node.Guid);
+				GuiWayExplorer explorer = new GuiWayExplorer(role);
+				explorer.Init(t);
+				explorer.Build(listeners.RootInitializer.NodeLabelBaptizer, ErrorBehavior.ThrowError, false);
+				Assert.NotNull(explorer.StartVertex);
+				Assert.NotEmpty(explorer.Edges);
+			}
+		}
+	}
+}
