@@ -131,7 +131,7 @@ namespace Norrizo.Ralvivia.GenericClient
             }
 
             string StarterAdminPath = null;
-            using (Microsoft.Win32.RegistryKey registry = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Norrizo\Ralvivia Framework Client"))
+            using (Microsoft.Win32.RegistryKey registry = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Norrizo\Dseta Framework Client"))
             {
                 if (registry != null)
                 {

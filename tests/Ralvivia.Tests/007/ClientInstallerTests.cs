@@ -13,8 +13,10 @@ namespace Ralvivia.Tests
 	{
 		/// <summary>
 		/// Runs the installer the way InstallUtil does with /TargetDir=...: Install, Commit, then Uninstall.
-		/// Mono's installutil.exe passes no /Name=value parameters and never calls Uninstall, so the context
-		/// is given here. UpdateServer puts the machine's updater settings back afterwards.
+		/// Mono's installutil.exe cannot: it never gives the installer a Context (null, so Commit fails),
+		/// stops with its usage text at any switch it does not know (/TargetDir=...) and its /u calls
+		/// Install, not Uninstall; so the context is given here. UpdateServer puts the machine's updater
+		/// settings back afterwards.
 		/// </summary>
 		[Fact]
 		public void CommitWritesTheUpdaterSettingsAndUninstallRemovesThem()

@@ -55,18 +55,30 @@ namespace Ralvivia.Tests
 			}
 		}
 
+		/// <summary>
+		/// The update path end to end: GenericClient stages version 2.0 in the updater's Temp folder
+		/// and starts the real StarterAdmin (its path from the registry key both read), which moves
+		/// Temp into the folder of the client registered for branch V02 and starts that client.
+		/// </summary>
 		[Fact]
-		public void AcceptedUpdateStartsTheStarterWithXcopy()
+		public void AcceptedUpdateStartsTheStarterWhichMovesTheVersionAndStartsTheClient()
 		{
-			bool hadCompanyKey = Registry.LocalMachine.OpenSubKey(@"Software\Norrizo") != null;
+			const string clientKey = @"Software\Norrizo\Dseta Framework Client";
+			bool hadClientKey = Registry.LocalMachine.OpenSubKey(clientKey) != null;
+			string bin = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Norrizo", "Dseta Framework Client", "bin");
 			using (UpdateServer server = new UpdateServer())
-			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Software\Norrizo\Ralvivia Framework Client"))
+			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(clientKey))
+			using (RegistryKey branches = key.CreateSubKey("Branches"))
 			{
-				object keptStarterPath = key.GetValue("StarterAdminPath");
-				string starter = Path.Combine(server.Root, "StarterAdmin.sh"), arguments = Path.Combine(server.Root, "arguments.txt");
-				File.WriteAllText(starter, "#!/bin/sh\necho \"$@\" > '" + arguments + "'\n");
-				System.Diagnostics.Process.Start("chmod", "+x '" + starter + "'").WaitForExit();
-				key.SetValue("StarterAdminPath", starter);
+				object keptStarterPath = key.GetValue("StarterAdminPath"), keptClientPath = branches.GetValue("V02");
+				string client = Path.Combine(bin, "GenericClient.exe"), ran = Path.Combine(server.Root, "ran.txt");
+				Directory.CreateDirectory(bin);
+				File.WriteAllText(client, "#!/bin/sh\necho \"$PWD|$@\" > '" + ran + "'\n");
+				System.Diagnostics.Process.Start("chmod", "+x '" + client + "'").WaitForExit();
+				key.SetValue("StarterAdminPath", typeof(Norrizo.Ralvivia.Starter.StarterAdmin).Assembly.Location);
+				branches.SetValue("V02", client);
+				key.Flush();
+				branches.Flush();
 				Norrizo.Ralvivia.Downloader.Properties.Settings.Default.DsetaClientManifestURL = server.Publish("2.0.0.0", null, "ClientMainForm.txt", "client 2.0");
 				RSAKey rsaKey = RSAKey.FromXmlString(server.PublicKey);
 				Norrizo.Ralvivia.Downloader.Properties.Settings.Default.DefaultModulus = rsaKey.Modulus;
@@ -78,16 +90,21 @@ namespace Ralvivia.Tests
 					installed.DefaultUpdateMode = UpdateMode.AUTO;
 					installed.Save();
 					runClosingForms(false, "-HideSplashScreen");
-					for (int i = 0; i < 50 && !File.Exists(arguments); i++)
+					for (int i = 0; i < 300 && !File.Exists(ran); i++)
 						Thread.Sleep(100);
-					Assert.StartsWith("-xcopy -branch=V02", File.ReadAllText(arguments));
-					Assert.Equal("client 2.0", File.ReadAllText(Path.Combine(installed.GetTempDirectory(), "ClientMainForm.txt")));
+					Thread.Sleep(200);
+					Assert.Equal(bin + "|-HideSplashScreen", File.ReadAllText(ran).Trim());
+					Assert.Equal("client 2.0", File.ReadAllText(Path.Combine(bin, "ClientMainForm.txt")));
 				}
 				finally
 				{
-					if (!hadCompanyKey) Registry.LocalMachine.DeleteSubKeyTree(@"Software\Norrizo");
-					else if (keptStarterPath == null) key.DeleteValue("StarterAdminPath");
-					else key.SetValue("StarterAdminPath", keptStarterPath);
+					Directory.Delete(bin, true);
+					if (!hadClientKey) Registry.LocalMachine.DeleteSubKeyTree(clientKey);
+					else
+					{
+						if (keptStarterPath == null) key.DeleteValue("StarterAdminPath"); else key.SetValue("StarterAdminPath", keptStarterPath);
+						if (keptClientPath == null) branches.DeleteValue("V02"); else branches.SetValue("V02", keptClientPath);
+					}
 					Norrizo.Ralvivia.Downloader.Properties.Settings.Default.Reload();
 				}
 			}
