@@ -1,5 +1,3 @@
-using System.Collections;
-using System.Configuration.Install;
 using System.IO;
 using Norrizo.Ralvivia.Deployment;
 using Norrizo.Ralvivia.Downloader;
@@ -12,10 +10,9 @@ namespace Ralvivia.Tests
 	public class ClientInstallerTests
 	{
 		/// <summary>
-		/// Runs the installer the way InstallUtil does with /TargetDir=...: Install, Commit, then Uninstall.
-		/// Mono's installutil.exe cannot: it never gives the installer a Context (null, so Commit fails),
-		/// stops with its usage text at any switch it does not know (/TargetDir=...) and its /u calls
-		/// Install, not Uninstall; so the context is given here. UpdateServer puts the machine's updater
+		/// Runs the installer through InstallUtil with /TargetDir=...: Install and Commit, then /u Uninstall.
+		/// Mono's installutil.exe cannot (no Context for the installer, usage text at /TargetDir=..., /u
+		/// calls Install), so the InstallUtil stand-in is used. UpdateServer puts the machine's updater
 		/// settings back afterwards.
 		/// </summary>
 		[Fact]
@@ -25,12 +22,8 @@ namespace Ralvivia.Tests
 			{
 				string target = Path.Combine(server.Root, "Client");
 				string configFile = Path.Combine(UpdateServer.ConfigFolder, BranchInfo.ConfigFileName);
-				ClientInstaller installer = new ClientInstaller();
-				installer.Context = new InstallContext();
-				installer.Context.Parameters["TargetDir"] = target + "\\";
-				Hashtable state = new Hashtable();
-				installer.Install(state);
-				installer.Commit(state);
+				string installerAssembly = typeof(ClientInstaller).Assembly.Location;
+				Assert.Equal(0, InstallUtil.Program.Main(new[] { "/TargetDir=" + target + "\\", installerAssembly }));
 
 				Assert.True(File.Exists(configFile));
 				DsetaUpdater updater = new DsetaUpdater(null);
@@ -38,7 +31,7 @@ namespace Ralvivia.Tests
 				Assert.Equal(UpdateMode.Internet, updater.DefaultUpdateMode);
 				Assert.Equal(0, updater.DownloadDelay);
 
-				installer.Uninstall(state);
+				Assert.Equal(0, InstallUtil.Program.Main(new[] { "/u", "/TargetDir=" + target + "\\", installerAssembly }));
 				Assert.False(File.Exists(configFile));
 			}
 		}
