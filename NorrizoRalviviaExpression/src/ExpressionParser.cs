@@ -19,7 +19,9 @@ namespace Norrizo.Ralvivia.Expression
 		public readonly W.WritableNodeSet WritableNodeSet;
 		readonly List<GetterExpression> getterExpressions = new List<GetterExpression>();
 		Dictionary<string, W.Kind> kindsByName;
-		readonly Dictionary<string, List<MemberInfo>> membersByKind = new Dictionary<string, List<MemberInfo>>();
+		// keyed by the data kind, whose code would take a transaction to read on every lookup
+		readonly Dictionary<Data.Kind, List<MemberInfo>> membersByKind = new Dictionary<Data.Kind, List<MemberInfo>>();
+		readonly Dictionary<Data.Kind, Dictionary<string, MemberInfo>> membersByName = new Dictionary<Data.Kind, Dictionary<string, MemberInfo>>();
 
 		public ExpressionParser(W.WritableNodeSet writableNodeSet)
 		{
@@ -52,16 +54,35 @@ namespace Norrizo.Ralvivia.Expression
 
 		internal List<MemberInfo> Members(W.Kind kind)
 		{
-			List<MemberInfo> members;
 			lock (membersByKind)
-				if (!membersByKind.TryGetValue(kind.Code, out members))
-					membersByKind[kind.Code] = members = MemberInfo.Build(kind, this);
-			return members;
+				return membersOf(kind);
 		}
 
+		/// <summary>
+		/// The first member of the name, as listed by Members; null if none.
+		/// </summary>
 		internal MemberInfo FindMember(W.Kind kind, string name)
 		{
-			return Members(kind).Find(m => m.Name == name);
+			MemberInfo member;
+			lock (membersByKind)
+			{
+				membersOf(kind);
+				return membersByName[kind.Kind_].TryGetValue(name, out member) ? member : null;
+			}
+		}
+
+		List<MemberInfo> membersOf(W.Kind kind)
+		{
+			List<MemberInfo> members;
+			if (!membersByKind.TryGetValue(kind.Kind_, out members))
+			{
+				membersByKind[kind.Kind_] = members = MemberInfo.Build(kind, this);
+				Dictionary<string, MemberInfo> byName = new Dictionary<string, MemberInfo>();
+				foreach (MemberInfo member in members)
+					if (!byName.ContainsKey(member.Name)) byName[member.Name] = member;
+				membersByName[kind.Kind_] = byName;
+			}
+			return members;
 		}
 
 		/// <summary>
@@ -85,8 +106,17 @@ namespace Norrizo.Ralvivia.Expression
 		public void Invalidate()
 		{
 			kindsByName = null;
-			lock (membersByKind) membersByKind.Clear();
+			clearMembers();
 			foreach (GetterExpression getterExpression in getterExpressions) getterExpression.Invalidate();
+		}
+
+		void clearMembers()
+		{
+			lock (membersByKind)
+			{
+				membersByKind.Clear();
+				membersByName.Clear();
+			}
 		}
 		#endregion
 
@@ -117,7 +147,7 @@ namespace Norrizo.Ralvivia.Expression
 				getterExpressions.RemoveAll(g => g.Kind.Equals(getter.Kind) && g.Code == getter.Code);
 				getterExpressions.Add(getter);
 			}
-			lock (membersByKind) membersByKind.Clear();
+			clearMembers();
 		}
 
 		/// <summary>
@@ -160,7 +190,7 @@ namespace Norrizo.Ralvivia.Expression
 		public void UnloadGetterExpression(GetterExpression getter, bool justPrint)
 		{
 			getterExpressions.RemoveAll(g => g.Kind.Equals(getter.Kind) && g.Code == getter.Code);
-			lock (membersByKind) membersByKind.Clear();
+			clearMembers();
 		}
 
 		public void ReloadAndParseGetterExpression(GetterExpression getter, bool justPrint)

@@ -45,8 +45,21 @@ namespace Norrizo.Ralvivia.Expression
 
 		public object Evaluate(WritableNodeSet.Node roleNode, WritableNodeSet.Node sourceNode, BaseTransaction transaction)
 		{
+			return evaluate(new EvaluationContext { Parser = parser, Transaction = transaction, Role = roleNode, Source = sourceNode });
+		}
+
+		/// <summary>
+		/// Taken as a member within an evaluation: same role and transaction, and the values
+		/// already taken in it.
+		/// </summary>
+		internal object Evaluate(WritableNodeSet.Node sourceNode, EvaluationContext outer)
+		{
+			return evaluate(new EvaluationContext { Parser = parser, Transaction = outer.Transaction, Role = outer.Role, Source = sourceNode, Values = outer.Values });
+		}
+
+		object evaluate(EvaluationContext context)
+		{
 			if (parsed == null) Parse();
-			EvaluationContext context = new EvaluationContext { Parser = parser, Transaction = transaction, Role = roleNode, Source = sourceNode };
 			return CastNode.Convert(parsed.Run(context), ReturnedType, context);
 		}
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.WritableNodeSet;
@@ -19,5 +20,10 @@ namespace Norrizo.Ralvivia.Expression.Nodes
 		public Node Candidate;
 		internal readonly List<Node> Loops = new List<Node>();
 		internal ExecutionNode Trace;
+		/// <summary>
+		/// The values of the members without arguments already taken on a node during this
+		/// evaluation, shared with the getters it runs (see MemberInfo.Build).
+		/// </summary>
+		internal Dictionary<ValueTuple<MemberInfo, Guid>, object> Values;
 	}
 }

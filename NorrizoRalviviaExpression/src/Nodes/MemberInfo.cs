@@ -38,7 +38,7 @@ namespace Norrizo.Ralvivia.Expression.Nodes
 			{
 				GetterExpression g = getter;
 				if (kind.Is(g.Kind))
-					members.Add(new MemberInfo { Name = g.Code, Type = g.ReturnedType, Description = g.Description, Get = (n, a, c) => g.Evaluate(c.Role, n, c.Transaction) });
+					members.Add(new MemberInfo { Name = g.Code, Type = g.ReturnedType, Description = g.Description, Get = (n, a, c) => g.Evaluate(n, c) });
 			}
 			using (ReadableUsableTransaction t = new ReadableUsableTransaction(parser.WritableNodeSet.NodeSet))
 			{
@@ -170,7 +170,26 @@ namespace Norrizo.Ralvivia.Expression.Nodes
 				}, new[] { DataType.Node });
 			foreach (MemberInfo member in members)
 				if (member.ArgTypes.Length > 0) member.Category = FunctionCategory.Function;
+				else member.Get = remembered(member, member.Get);
 			return members;
+		}
+
+		/// <summary>
+		/// The node set does not change while an expression runs, so a member without arguments
+		/// gives the same value each time it is taken on a node: the first value is kept in the
+		/// evaluation context and given again.
+		/// </summary>
+		static Func<W.Node, object[], EvaluationContext, object> remembered(MemberInfo member, Func<W.Node, object[], EvaluationContext, object> get)
+		{
+			return (n, a, c) =>
+			{
+				if (n == null) return get(n, a, c);
+				if (c.Values == null) c.Values = new Dictionary<ValueTuple<MemberInfo, Guid>, object>();
+				ValueTuple<MemberInfo, Guid> key = ValueTuple.Create(member, n.Guid);
+				object value;
+				if (!c.Values.TryGetValue(key, out value)) c.Values[key] = value = get(n, a, c);
+				return value;
+			};
 		}
 
 		/// <summary>

@@ -1,14 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
+using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.RuleSetProcessor.GuiWay;
 using Norrizo.Ralvivia.TypedRuleSet;
+using Norrizo.Tools.Common;
 using Xunit;
 using WritableNodeSet = Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet;
+using DataHeapNode = Norrizo.Ralvivia.Data.HeapNode;
+using BroadcastWayExplorer = Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer.BroadcastWayExplorer;
 
 namespace Ralvivia.Tests
 {
@@ -91,6 +96,74 @@ namespace Ralvivia.Tests
 				explorer.Build(listeners.RootInitializer.NodeLabelBaptizer, ErrorBehavior.ThrowError, false);
 				Assert.NotNull(explorer.StartVertex);
 				Assert.NotEmpty(explorer.Edges);
+			}
+		}
+
+		static DataHeapNode roleNamed(NodeSet nodeSet, string name, BaseTransaction t)
+		{
+			foreach (Node node in nodeSet.FindKind("Role", t).GetAllNodes(t))
+				if (nodeSet.NodeBaptizer.GetNodeName(node, t) == name) return (DataHeapNode)node;
+			return null;
+		}
+
+		[Fact]
+		public void SystemStartSendsItsInfoMessageToTheRoles()
+		{
+			RuleSetListeners listeners;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
+			List<ServerMessageAction> sent = new List<ServerMessageAction>();
+			ruleSet.WritableNodeSet.Writer.NodeChangeEvents.OnWarningReceived += (sender, args) => sent.Add(args.MessageAction);
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				ruleSet.Global.SystemIncomingEvent.SystemStart.IncomingEvent.InsertInfoMessage("\"Started\"", "\"Server\"", "Role.GetAllNodes");
+				t.Commit();
+			}
+			// Actions are parsed on Init: the rule set's InitBusinessLogic trigger runs it again.
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				ruleSet.Root.InitBusinessLogicClick();
+				t.Commit();
+			}
+			listeners.RootInitializer.BusinessLogicProcessor.SendSystemIncomingEvent(ruleSet.Global.SystemIncomingEvent.SystemStart, listeners.ServerAddons, null);
+			ServerMessageAction message = Assert.Single(sent);
+			Assert.Equal("Server", message.ServerMessageTitle);
+			Assert.Equal("Started", message.ServerMessageBody);
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+				Assert.Contains(roleNamed(nodeSet, "Administrator", t), message.Adressees);
+		}
+
+		[Fact]
+		public void NodeLabelBaptizerLabelsTheNodesOfTheNodeSet()
+		{
+			RuleSetListeners listeners;
+			NodeSet nodeSet = open(out listeners).WritableNodeSet.NodeSet;
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				DataHeapNode administrator = roleNamed(nodeSet, "Administrator", t);
+				Assert.NotNull(administrator);
+				Assert.Equal("Administrator", nodeSet.NodeBaptizer.GetNodeLabel(administrator, administrator, t));
+				Assert.Equal("Reference data", nodeSet.NodeBaptizer.GetNodeLabel(administrator, nodeSet.Root, t));
+			}
+		}
+
+		[Fact]
+		public void BroadcastWayExplorerTellsWhichRolesReachWhichNodes()
+		{
+			RuleSetListeners listeners;
+			NodeSet nodeSet = open(out listeners).WritableNodeSet.NodeSet;
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				DataHeapNode administrator = roleNamed(nodeSet, "Administrator", t), webServer = roleNamed(nodeSet, "WebServer", t);
+				BroadcastWayExplorer explorer = listeners.RootInitializer.BroadcastWayExplorer;
+				IndexedCollection<Node> reachedByAdministrator = explorer.GetReachableNodesOfRole(nodeSet, administrator, LazyLoadingMode.Off, t);
+				IndexedCollection<Node> reachedByWebServer = explorer.GetReachableNodesOfRole(nodeSet, webServer, LazyLoadingMode.Off, t);
+				// The administrator walks the whole structure; the web server sees its own role only.
+				Assert.Contains(webServer, reachedByWebServer);
+				Assert.DoesNotContain(administrator, reachedByWebServer);
+				Assert.Contains(administrator, reachedByAdministrator);
+				foreach (Node node in reachedByWebServer)
+					Assert.Contains(node, reachedByAdministrator);
 			}
 		}
 	}
