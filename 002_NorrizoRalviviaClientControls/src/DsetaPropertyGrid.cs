@@ -116,6 +116,8 @@ namespace Norrizo.Ralvivia.ClientControls
 			this.MinimumSize = new System.Drawing.Size(180, 0);
 			this.Name = "DsetaPropertyGrid";
 			this.VisibleChanged += new System.EventHandler(this.dsetaPropertyGrid_VisibleChanged);
+			// Mono raises no VisibleChanged when the grid is added to a shown panel: it is sized on ParentChanged too.
+			this.ParentChanged += new System.EventHandler(this.dsetaPropertyGrid_VisibleChanged);
 			this.panelButtons.ResumeLayout(false);
 			this.ResumeLayout(false);
 

@@ -173,7 +173,8 @@ namespace Norrizo.Ralvivia.ClientControls
             this.Icon = SimpleMessageForm.GetLevelIcon(this.level);
             this.labelLevelImage.Image = SimpleMessageForm.GetLevelImage(this.level);
             this.richTextBoxMessage.Text = "";
-            ExtendedRichTextBox.AppendTextWithExternalLinks(this.richTextBoxMessage, message, this.Font);
+            // An ApplicationErrorException adds its own text below; other exceptions show the text chosen above.
+            ExtendedRichTextBox.AppendTextWithExternalLinks(this.richTextBoxMessage, this.exception is ApplicationErrorException ? message : this.message, this.Font);
 
             // Only ApplicationErrorException carries suggestions and hyperlinked text. For other
             // cases the suggestions pane is hidden. An ErrorMessageException's own Title replaces

@@ -579,7 +579,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 			else remove();
 		}
 
-		public void BestFitColumns() { if (grid != null) grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
+		/// <summary>Widens each shown column to its caption and the display texts of the shown rows (the grid is virtual: it cannot measure them itself).</summary>
+		public void BestFitColumns()
+		{
+			if (grid == null) return;
+			int first = Math.Max(grid.FirstDisplayedScrollingRowIndex, 0), last = Math.Min(rows.Count, first + grid.DisplayedRowCount(true) + 1);
+			foreach (GridColumn c in VisibleColumns)
+			{
+				int width = TextRenderer.MeasureText(c.Caption ?? "", grid.ColumnHeadersDefaultCellStyle.Font ?? grid.Font).Width;
+				for (int row = first; row < last; row++)
+					width = Math.Max(width, TextRenderer.MeasureText(GetRepositoryItem(row, c).GetDisplayText(GetRowCellValue(row, c.FieldName)) ?? "", grid.DefaultCellStyle.Font ?? grid.Font).Width);
+				c.Cell.Width = Math.Max(c.Cell.MinimumWidth, width + 16);
+			}
+		}
 
 		public BandedGridHitInfo CalcHitInfo(int x, int y)
 		{

@@ -75,6 +75,17 @@ namespace Ralvivia.Tests
 		[Fact]
 		public void MessageFormShowsTheMessageAndReturnsOk()
 		{
+			MessageFormDialogResult result = MessageFormDialogResult.Cancel;
+			string shown = shownMessage(() => result = MessageForm.Show(null, "Atlas", "The node set was saved.", MessageFormLevel.Information));
+			Assert.Contains("The node set was saved.", shown);
+			Assert.Equal(MessageFormDialogResult.Ok, result);
+			// Without a message, an exception that is no ApplicationErrorException shows the internal-error text.
+			shown = shownMessage(() => MessageForm.Show(null, "Atlas", new InvalidOperationException("lost")));
+			Assert.Equal(Norrizo.Ralvivia.Internationalization.Properties.Resources.InternalErrorTitle, shown.Trim());
+		}
+
+		static string shownMessage(Action show)
+		{
 			string shown = null;
 			Timer timer = new Timer();
 			timer.Interval = 200;
@@ -96,10 +107,9 @@ namespace Ralvivia.Tests
 				}
 			};
 			timer.Start();
-			MessageFormDialogResult result = MessageForm.Show(null, "Atlas", "The node set was saved.", MessageFormLevel.Information);
+			show();
 			timer.Dispose();
-			Assert.Contains("The node set was saved.", shown);
-			Assert.Equal(MessageFormDialogResult.Ok, result);
+			return shown;
 		}
 	}
 }

@@ -6,6 +6,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.ClientMainForm;
+using Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid;
+using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using Norrizo.Ralvivia.Communication;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.RuleSetInitializer.Test;
@@ -82,6 +84,8 @@ namespace Ralvivia.Tests
 							role.Selected = role.Text == "architect";
 						((Button)window.AcceptButton).PerformClick();
 					}
+					else if (window is ExternalFunctions.ChooseUpdateOrDuplicateForm)
+						((Button)window.Controls.Find("buttonInsert", true)[0]).PerformClick();
 					else if (window is MessageForm && accept && seen.Count == 1)
 						((Button)window.AcceptButton).PerformClick();
 					else
@@ -157,6 +161,90 @@ namespace Ralvivia.Tests
 				Assert.Single(seen);
 				Assert.StartsWith("PreferencesForm", seen[0]);
 			}
+		}
+
+		// Opens a node set file as a file dropped on the window is opened, the role selector answered.
+		internal static List<string> opened(MainWindowForm form, string path)
+		{
+			MethodInfo dropped = typeof(MainWindowForm).GetMethod("control_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
+			DragEventArgs drop = new DragEventArgs(new DataObject("FileNameW", new[] { path }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+			return answering(form, () => dropped.Invoke(form, new object[] { form, drop }), false, true);
+		}
+
+		[Fact]
+		public void DroppedNodeSetFileOpensInTheDataTab()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "ralvivia-" + Path.GetRandomFileName() + ".xml.gz");
+			UnitTest structure = new UnitTest();
+			structure.SetUp();
+			structure.TestRuleSetStructure();
+			ComNodeSet.Save(structure.NodeSet, path);
+			using (MainWindowForm form = started(new MainWindowFormStartOptions()))
+			{
+				form.Show();
+				List<string> seen = opened(form, path);
+				Assert.Equal(1, tabs(form).TabPages.Count);
+				Assert.Contains(seen, s => s.StartsWith("FormRoleItemSelector"));
+				Assert.Equal("architect", tabs(form).TabPages[0].Text);
+				Assert.IsType<TreeViewAndGridControl>(tabs(form).TabPages[0].Controls[0]);
+			}
+		}
+
+		// A copy of the empty solution that 020's tests build once.
+		static string emptySolutionCopy()
+		{
+			string[] built = ((Lazy<string[]>)typeof(RuleSetProcessorTests).GetField("built", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Value;
+			string path = Path.Combine(Path.GetTempPath(), "ralvivia-" + Path.GetRandomFileName() + ".xml.gz");
+			File.Copy(Path.Combine(built[1], built[0] + ".emptyNodeSet.gz"), path);
+			return path;
+		}
+
+		static TreeNode child(TreeNodeCollection nodes, string text)
+		{
+			foreach (TreeNode node in nodes)
+				if (node.Text.StartsWith(text))
+				{
+					node.Expand();
+					for (DateTime end = DateTime.Now.AddSeconds(2); DateTime.Now < end; Thread.Sleep(20))
+						Application.DoEvents();
+					return node;
+				}
+			return null;
+		}
+
+		[Fact]
+		public void CopiedNodeIsPastedAsADuplicateThroughTheDataTabMenus()
+		{
+			using (MainWindowForm form = started(new MainWindowFormStartOptions()))
+			{
+				form.Show();
+				opened(form, emptySolutionCopy());
+				TreeViewAndGridControl control = (TreeViewAndGridControl)tabs(form).TabPages[0].Controls[0];
+				Norrizo.Tools.Gui.ExtendedTreeView tree = control.TreeView;
+				TreeNode styles = child(child(tree.Nodes, "J)").Nodes, "TextStyles");
+				VertexTreeViewNode meaningless = (VertexTreeViewNode)child(styles.Nodes, "Meaningless");
+				Func<int> count = () =>
+				{
+					using (ReadableUsableTransaction t = new ReadableUsableTransaction(control.NodeSet))
+						return meaningless.Node.Kind.GetAllNodes(t).Count;
+				};
+				int before = count();
+
+				tree.SelectedNodes = new List<TreeNode> { meaningless };
+				List<string> seen = answering(form, () => menu(control, "copyMenuItem").PerformClick(), false, false);
+				Assert.StartsWith("Dseta Version 1.0", Clipboard.GetText());
+				tree.SelectedNodes = new List<TreeNode> { styles };
+				seen.AddRange(answering(form, () => menu(control, "pasteMenuItem").PerformClick(), false, false));
+
+				Assert.Equal(before + 1, count());
+				Assert.Contains("ChooseUpdateOrDuplicateForm: Update or duplicate", seen);
+				Assert.DoesNotContain(seen, s => s.StartsWith("MessageForm"));
+			}
+		}
+
+		static ToolStripItem menu(TreeViewAndGridControl control, string name)
+		{
+			return (ToolStripItem)typeof(TreeViewAndGridControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
 		}
 	}
 }
