@@ -817,7 +817,8 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
 		/// <summary>
 		/// A base link kind without modes is always implementable. So is a kind that does not break
 		/// on successful combination checking, and so is an unimplemented mode. Any other kind is
-		/// implementable only when at least one of its cores is an allowed link mode.
+		/// implementable only when at least one of its cores is an allowed link mode, computed here
+		/// since the graph may hold a core after its mode (a node set read from a database).
 		/// </summary>
 		private bool computeLinkModeIsImplementable()
 		{
@@ -835,7 +836,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
 				{
                     foreach (Kind k in this.CoreKinds)
 					{
-						if(k.IsAllowedLinkMode)
+						if(k.computeLinkModeIsImplementable())
 						{
 							return true ;
 						}

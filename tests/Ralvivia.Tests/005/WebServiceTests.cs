@@ -49,6 +49,9 @@ namespace Ralvivia.Tests
 		[Fact]
 		public void LoginAndEditGoThroughTheWebService()
 		{
+			// Under Mono the SOAP client puts System.Web's configuration in the process's place, which looks for the
+			// entry assembly's config: a test host has none, so the providers of App.config are read (and kept) first.
+			System.Data.Common.DbProviderFactories.GetFactoryClasses();
 			using (ServerProcess server = new ServerProcess())
 			using (WebHost web = new WebHost(server))
 			{
