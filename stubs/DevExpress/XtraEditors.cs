@@ -211,7 +211,8 @@ namespace DevExpress.XtraEditors
 		}
 		public RepositoryItemImageComboBox Properties { get; private set; }
 		public event EventHandler SelectedValueChanged;
-		public int SelectedIndex { get { return ((ComboBox)Inner).SelectedIndex; } set { ((ComboBox)Inner).SelectedIndex = value; } }
+		// An index into items added while Items is being updated fills the list first, as Properties.Items holds them already.
+		public int SelectedIndex { get { return ((ComboBox)Inner).SelectedIndex; } set { if (value >= ((ComboBox)Inner).Items.Count) fill(); ((ComboBox)Inner).SelectedIndex = value; } }
 		public object SelectedItem { get { return ((ComboBox)Inner).SelectedItem; } set { ((ComboBox)Inner).SelectedItem = value; } }
 
 		protected override object GetValue()

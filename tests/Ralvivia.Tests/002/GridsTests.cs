@@ -175,5 +175,69 @@ namespace Ralvivia.Tests
 				Assert.DoesNotContain("IconSize(Large)", names);
 			}
 		}
+
+		[Fact]
+		public void PropertyGridEditorsWriteTheirValues()
+		{
+			using (MainWindowForm form = started())
+			{
+				// F4 on a colour's row opens it in the property grid: text boxes for numbers, a check box, the icon editor.
+				DsetaDataGrid dataGrid = showing<DsetaDataGrid>(form, "J) Displaying", "Colorses");
+				DevExpress.XtraGrid.GridControl gridControl = field<DevExpress.XtraGrid.GridControl>(dataGrid, "gridControl");
+				dataGrid.advBandedGridView.FocusedRowHandle = 0;
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gridControl, new object[] { new KeyEventArgs(Keys.F4) });
+				pump(() => field<DsetaPropertyGrid>(dataGrid, "propertyGrid") != null);
+				DsetaPropertyGrid grid = field<DsetaPropertyGrid>(dataGrid, "propertyGrid");
+				Assert.NotEmpty(grid.Controls.Find("IconControl", true));
+				TextBox red = null;
+				foreach (Control each in grid.Controls.Find("textBox", true))
+					if (each.Text == "240")
+						red = (TextBox)each;
+				form.Activate();
+				red.Focus();
+				pump(() => red.Focused);
+				red.Text = "17";
+				pump(() => field<Button>(grid, "buttonApply").Enabled);
+				typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(red, new object[] { EventArgs.Empty });
+				CheckBox canBeDeleted = (CheckBox)grid.Controls.Find("BoolControl", true)[0].Controls.Find("checkBox", true)[0];
+				canBeDeleted.Checked = !canBeDeleted.Checked;
+				field<Button>(grid, "buttonApply").PerformClick();
+				NodeSet nodeSet = grid.Connection.RuleSet.WritableNodeSet.NodeSet;
+				using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+				{
+					Kind color = nodeSet.FindKind("Color", t);
+					Dictionary<string, object> values = new Dictionary<string, object>();
+					foreach (Node each in color.GetAllNodes(t))
+						if (each.GetStringIdentifier(null, t) == "Color(AliceBlue)")
+							foreach (Field f in color.GetOwnFields(t))
+								values[f.GetCode(t)] = each.GetValue(f, t);
+					Assert.Equal(17, Convert.ToInt32(values["Red"]));
+					Assert.Equal(canBeDeleted.Checked, values["CanBeDeleted"]);
+				}
+			}
+		}
+	
+		[Fact]
+		public void GridContextMenuOffersToInsertWhereTheWayAllowsIt()
+		{
+			using (MainWindowForm form = started())
+			{
+				DsetaDataGrid grid = showing<DsetaDataGrid>(form, "J) Displaying", "TextStyleses");
+				DevExpress.XtraGrid.GridControl gridControl = field<DevExpress.XtraGrid.GridControl>(grid, "gridControl");
+				System.Drawing.Rectangle cell = gridControl.GetCellDisplayRectangle(gridControl.Columns.Count - 1, 0, true);
+				mouseDown(gridControl, MouseButtons.Right, cell.X + 2, cell.Y + 2);
+				ContextMenuStrip menu = field<ContextMenuStrip>(grid, "contextMenuStripCancelChange");
+				pump(() => menu.Visible);
+				ToolStripMenuItem insert = field<ToolStripMenuItem>(grid, "menuItemInsertNewRow");
+				Assert.True(insert.Visible);
+				menu.Close();
+				// The insert entry opens a new text style in the property grid, ready for its name.
+				(insert.DropDownItems.Count > 0 ? (ToolStripMenuItem)insert.DropDownItems[0] : insert).PerformClick();
+				pump(() => field<DsetaPropertyGrid>(grid, "propertyGrid") != null);
+				DsetaPropertyGrid propertyGrid = field<DsetaPropertyGrid>(grid, "propertyGrid");
+				Assert.True(propertyGrid.PropertyGridManager.Node.IsDetached);
+				Assert.NotEmpty(propertyGrid.Controls.Find("textBox", true));
+			}
+		}
 	}
 }

@@ -242,6 +242,66 @@ namespace Ralvivia.Tests
 			}
 		}
 
+		// Clicks a tree node as the user clicks it.
+		static void click(TreeViewAndGridControl control, TreeNode node)
+		{
+			node.EnsureVisible();
+			Application.DoEvents();
+			MouseEventArgs at = new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2, 0);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control.TreeView, new object[] { at });
+			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control.TreeView, new object[] { at });
+			for (DateTime end = DateTime.Now.AddSeconds(2); DateTime.Now < end; Thread.Sleep(20))
+				Application.DoEvents();
+		}
+
+		// Types the name in the shown property grid as the user does, then applies it.
+		static void applied(MainWindowForm form, TreeViewAndGridControl control, string text)
+		{
+			DsetaPropertyGrid grid = (DsetaPropertyGrid)control.RightPanel.Controls[0];
+			TextBox name = (TextBox)grid.Controls.Find("textBox", true)[0];
+			Button apply = (Button)grid.Controls.Find("buttonApply", true)[0];
+			form.Activate();
+			name.Focus();
+			for (DateTime end = DateTime.Now.AddSeconds(10); !name.Focused && DateTime.Now < end; Thread.Sleep(20))
+				Application.DoEvents();
+			name.Text = text;
+			for (DateTime end = DateTime.Now.AddSeconds(30); !apply.Enabled && DateTime.Now < end; Thread.Sleep(20))
+				Application.DoEvents();
+			typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(name, new object[] { EventArgs.Empty });
+			apply.PerformClick();
+			for (DateTime end = DateTime.Now.AddSeconds(2); DateTime.Now < end; Thread.Sleep(20))
+				Application.DoEvents();
+		}
+
+		static List<string> styleNames(TreeViewAndGridControl control)
+		{
+			List<string> names = new List<string>();
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(control.NodeSet))
+				foreach (Norrizo.Ralvivia.Data.Node style in control.NodeSet.FindKind("TextStyle", t).GetAllNodes(t))
+					names.Add(style.GetStringIdentifier(null, t));
+			return names;
+		}
+
+		[Fact]
+		public void InsertedNodeIsFilledAndAppliedThroughThePropertyGrid()
+		{
+			using (MainWindowForm form = started(new MainWindowFormStartOptions()))
+			{
+				form.Show();
+				form.SetBounds(0, 0, 1270, 890);
+				opened(form, emptySolutionCopy());
+				TreeViewAndGridControl control = (TreeViewAndGridControl)tabs(form).TabPages[0].Controls[0];
+				TreeNode styles = child(child(control.TreeView.Nodes, "J)").Nodes, "TextStyles");
+				click(control, styles);
+				ToolStripDropDownButton insert = (ToolStripDropDownButton)menu(control, "insertMenuItem");
+				Assert.True(insert.Enabled);
+				insert.DropDownItems[0].PerformClick();
+				applied(form, control, "Huge");
+				Assert.Contains("TextStyle(Huge)", styleNames(control));
+				Assert.NotNull(child(styles.Nodes, "Huge"));
+			}
+		}
+
 		static ToolStripItem menu(TreeViewAndGridControl control, string name)
 		{
 			return (ToolStripItem)typeof(TreeViewAndGridControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);

@@ -56,7 +56,7 @@ namespace Ralvivia.Tests
 			using (WebHost web = new WebHost(server))
 			{
 				RoleProxy administrator = null;
-				DateTime end = DateTime.Now.AddSeconds(60);
+				DateTime end = DateTime.Now.AddSeconds(240);
 				// The first requests wait for the web application to compile.
 				while (administrator == null)
 				{
