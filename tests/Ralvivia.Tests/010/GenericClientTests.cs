@@ -28,7 +28,9 @@ namespace Ralvivia.Tests
 					foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
 					{
 						seen.Add(form.GetType().Name);
-						if (form.Modal || !modalOnly) form.Close();
+						// A main window is disposed, not closed: closing it ends the process (Environment.Exit).
+						if (form is Norrizo.Ralvivia.ClientMainForm.MainWindowForm) form.Dispose();
+						else if (form.Modal || !modalOnly) form.Close();
 					}
 				};
 				closer.Start();
