@@ -35,12 +35,18 @@ namespace Ralvivia.Tests
 
 			public void Dispose()
 			{
-				// nginx stops its workers on its own stop signal.
+				// nginx stops its workers on its own stop signal; a process that ends meanwhile can't be killed.
 				Process.Start(new ProcessStartInfo("nginx", "-c " + conf + " -s stop") { UseShellExecute = false }).WaitForExit(10000);
 				foreach (Process process in new Process[] { nginx, fastCgi })
 				{
-					if (!process.HasExited)
-						process.Kill();
+					try
+					{
+						if (!process.WaitForExit(process == nginx ? 10000 : 0))
+							process.Kill();
+					}
+					catch (System.ComponentModel.Win32Exception)
+					{
+					}
 					process.WaitForExit(10000);
 				}
 			}
