@@ -19,7 +19,7 @@ namespace Ralvivia.Tests
 	public class ClientMainFormTests
 	{
 		// Menu items by name, searched through the drop-downs.
-		private static ToolStripMenuItem menuItem(MainWindowForm form, string name)
+		internal static ToolStripMenuItem menuItem(MainWindowForm form, string name)
 		{
 			return find(form.MainMenuStrip.Items, name);
 		}
@@ -38,7 +38,7 @@ namespace Ralvivia.Tests
 		}
 
 		// The main window with its two plugins, as MainWindowForm.Start builds it.
-		private static MainWindowForm started(MainWindowFormStartOptions options)
+		internal static MainWindowForm started(MainWindowFormStartOptions options)
 		{
 			MainWindowForm form = new MainWindowForm(options, false);
 			form.AddPlugin(new Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid.TreeViewAndGridPlugin());
@@ -46,7 +46,7 @@ namespace Ralvivia.Tests
 			return form;
 		}
 
-		private static DevExpress.XtraTab.XtraTabControl tabs(MainWindowForm form)
+		internal static DevExpress.XtraTab.XtraTabControl tabs(MainWindowForm form)
 		{
 			return (DevExpress.XtraTab.XtraTabControl)form.Controls.Find("pluginsTabControl", true)[0];
 		}
@@ -302,7 +302,7 @@ namespace Ralvivia.Tests
 			}
 		}
 
-		static ToolStripItem menu(TreeViewAndGridControl control, string name)
+		internal static ToolStripItem menu(TreeViewAndGridControl control, string name)
 		{
 			return (ToolStripItem)typeof(TreeViewAndGridControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
 		}
