@@ -203,9 +203,10 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 this.createFilledTextNode(doc, rootNode, nodeElemElem, baseKindElem, transaction);
                 // A mode kind is written only when the node's core kinds include one with the same
                 // code; the break stops a second matching core kind from appending a duplicate
-                // element.
+                // element. The base kind itself, first among its modes, was written just above.
                 foreach (Data.Kind modeKindElem in baseKindElem.Kind_.GetAllModeKindsTopologic(transaction))
                 {
+                    if (modeKindElem == baseKindElem.Kind_) continue;
                     foreach (Data.Kind coreKindElem in nodeElemElem.Kind.Kind_.GetAllCoreKinds(transaction))
                     {
                         if (coreKindElem.GetCode(transaction) == modeKindElem.GetCode(transaction))

@@ -108,7 +108,7 @@ namespace Norrizo.Tools.Gui
 	/// </summary>
 	public class ImagesSuppliedCheckedListBox : CheckedListBox
 	{
-		private ImageList imageList;
+		private ImageList imageList = new ImageList();
 		private readonly List<object> highlightedItems = new List<object>();
 
 		public ImageList ImageList

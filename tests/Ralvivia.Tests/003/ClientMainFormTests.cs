@@ -53,10 +53,10 @@ namespace Ralvivia.Tests
 
 		// Runs a menu action while a timer answers the windows it opens: the first question with
 		// its accept button when asked to, the role selector with the architect role; any other
-		// window is closed. The busy window closes itself (or is closed after 5 minutes). Then
-		// waits (as long at most) for a data tab when asked to, or for an unasked message. Gives
-		// the type and text of each window seen.
-		private static List<string> answering(MainWindowForm form, System.Action action, bool accept, bool waitForTab)
+		// window that the given answer does not take is closed. The busy window closes itself (or
+		// is closed after 5 minutes). Then waits (as long at most) for a data tab when asked to, or
+		// for an unasked message. Gives the type and text of each window seen.
+		internal static List<string> answering(MainWindowForm form, System.Action action, bool accept, bool waitForTab, Func<Form, bool> answer = null)
 		{
 			List<string> seen = new List<string>();
 			List<Form> handled = new List<Form>();
@@ -77,6 +77,8 @@ namespace Ralvivia.Tests
 						continue;
 					handled.Add(window);
 					seen.Add(name + ": " + (window is MessageForm ? window.Controls.Find("richTextBoxMessage", true)[0].Text : window.Text));
+					if (answer != null && answer(window))
+						continue;
 					if (window is FormRoleItemSelector)
 					{
 						ListView roles = (ListView)window.Controls.Find("listView", true)[0];
@@ -191,7 +193,7 @@ namespace Ralvivia.Tests
 		}
 
 		// A copy of the empty solution that 020's tests build once.
-		static string emptySolutionCopy()
+		internal static string emptySolutionCopy()
 		{
 			string[] built = ((Lazy<string[]>)typeof(RuleSetProcessorTests).GetField("built", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Value;
 			string path = Path.Combine(Path.GetTempPath(), "ralvivia-" + Path.GetRandomFileName() + ".xml.gz");
@@ -199,7 +201,7 @@ namespace Ralvivia.Tests
 			return path;
 		}
 
-		static TreeNode child(TreeNodeCollection nodes, string text)
+		internal static TreeNode child(TreeNodeCollection nodes, string text)
 		{
 			foreach (TreeNode node in nodes)
 				if (node.Text.StartsWith(text))
@@ -243,7 +245,7 @@ namespace Ralvivia.Tests
 		}
 
 		// Clicks a tree node as the user clicks it.
-		static void click(TreeViewAndGridControl control, TreeNode node)
+		internal static void click(TreeViewAndGridControl control, TreeNode node)
 		{
 			node.EnsureVisible();
 			Application.DoEvents();
@@ -273,7 +275,7 @@ namespace Ralvivia.Tests
 				Application.DoEvents();
 		}
 
-		static List<string> styleNames(TreeViewAndGridControl control)
+		internal static List<string> styleNames(TreeViewAndGridControl control)
 		{
 			List<string> names = new List<string>();
 			using (ReadableUsableTransaction t = new ReadableUsableTransaction(control.NodeSet))
