@@ -559,12 +559,11 @@ namespace Norrizo.Ralvivia.ClientControls
 					return;
 				}
 
-				// A refresh runs when nothing was reported since the last tick (level 0) or when
-				// new commits arrived since the previous tick. While the level keeps changing
-				// between ticks, the refresh fires; once it is stable and non-zero, the next tick
-				// only records it. Example: levels 3 then 3 again skip the refresh and keep
-				// waiting until the count moves or is reset to 0.
-				if ((newRefreshLevel == 0) || (oldRefreshLevel != newRefreshLevel))
+				// A refresh runs once commits were reported and no new one arrived since the
+				// previous tick. While the level keeps changing between ticks, the tick only
+				// records it. Example: levels 3 then 3 again refresh; with nothing reported
+				// (level 0) there is nothing to refresh.
+				if ((newRefreshLevel != 0) && (oldRefreshLevel == newRefreshLevel))
 				{
 					// Both counters go back to zero so the next ReportActionOnNode starts a new
 					// count from 1.

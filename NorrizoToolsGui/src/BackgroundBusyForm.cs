@@ -187,6 +187,9 @@ namespace Norrizo.Tools.Gui
 
 		protected override void Dispose(bool disposing)
 		{
+			// Mono enables the windows a modal form disabled only when it closes: a shown form whose work ended is closed first.
+			if (disposing && this.Modal && this.Visible && this.workEnded)
+				Close();
 			if (disposing)
 				worker.Dispose();
 			base.Dispose(disposing);

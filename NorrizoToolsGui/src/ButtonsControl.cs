@@ -30,6 +30,11 @@ namespace Norrizo.Tools.Gui
 		}
 
 		/// <summary>
+		/// The first added button, the form's default (accept) button.
+		/// </summary>
+		public Button FirstButton { get; private set; }
+
+		/// <summary>
 		/// Adds a button on the left of the previous ones.
 		/// </summary>
 		public Button AddButton(string text, Image image, MessageFormDialogResult buttonResult)
@@ -54,6 +59,8 @@ namespace Norrizo.Tools.Gui
 			// inserted at the start to keep the given order from left to right.
 			this.panel.Controls.Add(button);
 			this.panel.Controls.SetChildIndex(button, 0);
+			if (this.FirstButton == null)
+				this.FirstButton = button;
 			this.Width += Math.Max(button.PreferredSize.Width, 80) + button.Margin.Horizontal;
 			return button;
 		}

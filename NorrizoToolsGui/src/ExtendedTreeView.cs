@@ -50,6 +50,7 @@ namespace Norrizo.Tools.Gui
 		private Color customPaintedBackColor;
 		private bool allowNodeMove;
 		private bool controlPressed;
+		private bool selectingByCode;
 
 		public ExtendedTreeView()
 		{
@@ -88,12 +89,33 @@ namespace Norrizo.Tools.Gui
 			{
 				foreach (TreeNode node in selectedNodes)
 					paintSelected(node, false);
+				if (value.Count > 0 && this.SelectedNode != value[0])
+					this.SelectedNode = value[0];
 				selectedNodes = new List<TreeNode>(value);
 				foreach (TreeNode node in selectedNodes)
 					paintSelected(node, true);
-				if (selectedNodes.Count > 0 && this.SelectedNode != selectedNodes[0])
-					this.SelectedNode = selectedNodes[0];
 				onSelectedNodesChanged();
+			}
+		}
+
+		/// <summary>
+		/// The selected node. A selection set here by code reports TreeViewAction.Expand (the tree
+		/// is opened down to the node), not Unknown, which the tree's users cancel.
+		/// </summary>
+		public new TreeNode SelectedNode
+		{
+			get { return base.SelectedNode; }
+			set
+			{
+				selectingByCode = true;
+				try
+				{
+					base.SelectedNode = value;
+				}
+				finally
+				{
+					selectingByCode = false;
+				}
 			}
 		}
 
@@ -165,12 +187,19 @@ namespace Norrizo.Tools.Gui
 		protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
 		{
 			controlPressed = (Control.ModifierKeys & Keys.Control) == Keys.Control;
-			base.OnBeforeSelect(e);
+			if (selectingByCode && e.Action == TreeViewAction.Unknown)
+			{
+				TreeViewCancelEventArgs byCode = new TreeViewCancelEventArgs(e.Node, e.Cancel, TreeViewAction.Expand);
+				base.OnBeforeSelect(byCode);
+				e.Cancel = byCode.Cancel;
+			}
+			else
+				base.OnBeforeSelect(e);
 		}
 
 		protected override void OnAfterSelect(TreeViewEventArgs e)
 		{
-			base.OnAfterSelect(e);
+			base.OnAfterSelect(selectingByCode && e.Action == TreeViewAction.Unknown ? new TreeViewEventArgs(e.Node, TreeViewAction.Expand) : e);
 			if (controlPressed && e.Node != null)
 			{
 				if (selectedNodes.Contains(e.Node) && selectedNodes.Count > 1)

@@ -128,7 +128,8 @@ namespace Norrizo.Tools.Gui
 
 		/// <summary>
 		/// The buttons control for standard buttons. Closing the form without a button gives
-		/// Cancel, or No when there is no Cancel button, or Ok for the single OK button.
+		/// Cancel, or No when there is no Cancel button, or Ok for the single OK button. The first
+		/// button is the form's accept button.
 		/// </summary>
 		public static IMessageFormButtonsControl GetCorrespondingControl(Form form, MessageFormButtons buttons)
 		{
@@ -170,6 +171,7 @@ namespace Norrizo.Tools.Gui
 					control = new ButtonsOkControl();
 					break;
 			}
+			form.AcceptButton = control.FirstButton;
 			return control;
 		}
 

@@ -33,7 +33,7 @@ namespace Ralvivia.Tests
 			return path;
 		});
 
-		static void pump(Func<bool> done)
+		internal static void pump(Func<bool> done)
 		{
 			DateTime end = DateTime.Now.AddSeconds(30);
 			do
@@ -44,19 +44,19 @@ namespace Ralvivia.Tests
 			while (!done() && DateTime.Now < end);
 		}
 
-		static T field<T>(object owner, string name)
+		internal static T field<T>(object owner, string name)
 		{
 			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 		}
 
-		static void mouseDown(Control control, MouseButtons button, int x, int y)
+		internal static void mouseDown(Control control, MouseButtons button, int x, int y)
 		{
 			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
 		}
 
 		// The empty solution opened as File > New empty solution opens it (closing any other window),
 		// then the tree node at the path clicked as a user clicks it; gives what the right panel shows.
-		static T showing<T>(MainWindowForm form, params string[] path) where T : Control
+		internal static T showing<T>(MainWindowForm form, params string[] path) where T : Control
 		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
 			timer.Tick += delegate
@@ -99,7 +99,7 @@ namespace Ralvivia.Tests
 			return (T)control.RightPanel.Controls[0];
 		}
 
-		static MainWindowForm started()
+		internal static MainWindowForm started()
 		{
 			MainWindowForm form = new MainWindowForm(new MainWindowFormStartOptions(), false);
 			form.AddPlugin(new TreeViewAndGridPlugin());
@@ -112,7 +112,7 @@ namespace Ralvivia.Tests
 		{
 			using (MainWindowForm form = started())
 			{
-				DsetaDataGrid grid = showing<DsetaDataGrid>(form, "J) Displaying", "Colorses");
+				DsetaDataGrid grid = showing<DsetaDataGrid>(form, "J) Displaying", "Colors");
 				Assert.Equal(127, grid.advBandedGridView.DataRowCount);
 				// A condition letting through only the first row it is asked about.
 				Norrizo.Ralvivia.WritableNodeSet.Node kept = null;
@@ -128,7 +128,7 @@ namespace Ralvivia.Tests
 		{
 			using (MainWindowForm form = started())
 			{
-				DsetaDataGrid grid = showing<DsetaDataGrid>(form, "J) Displaying", "TextAlignmentses");
+				DsetaDataGrid grid = showing<DsetaDataGrid>(form, "J) Displaying", "Text alignments");
 				DevExpress.XtraGrid.GridControl gridControl = field<DevExpress.XtraGrid.GridControl>(grid, "gridControl");
 				System.Drawing.Rectangle cell = gridControl.GetCellDisplayRectangle(gridControl.Columns.Count - 1, 0, true);
 				mouseDown(gridControl, MouseButtons.Right, cell.X + 2, cell.Y + 2);
@@ -152,7 +152,7 @@ namespace Ralvivia.Tests
 		{
 			using (MainWindowForm form = started())
 			{
-				DsetaPropertyGrid grid = showing<DsetaPropertyGrid>(form, "J) Displaying", "IconSizeses", "Large");
+				DsetaPropertyGrid grid = showing<DsetaPropertyGrid>(form, "J) Displaying", "Icon sizes", "Large");
 				Assert.True(grid.Height > 100);
 				TextBox name = null;
 				foreach (Control each in grid.Controls.Find("textBox", true))
@@ -182,7 +182,7 @@ namespace Ralvivia.Tests
 			using (MainWindowForm form = started())
 			{
 				// F4 on a colour's row opens it in the property grid: text boxes for numbers, a check box, the icon editor.
-				DsetaDataGrid dataGrid = showing<DsetaDataGrid>(form, "J) Displaying", "Colorses");
+				DsetaDataGrid dataGrid = showing<DsetaDataGrid>(form, "J) Displaying", "Colors");
 				DevExpress.XtraGrid.GridControl gridControl = field<DevExpress.XtraGrid.GridControl>(dataGrid, "gridControl");
 				dataGrid.advBandedGridView.FocusedRowHandle = 0;
 				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gridControl, new object[] { new KeyEventArgs(Keys.F4) });
@@ -222,7 +222,7 @@ namespace Ralvivia.Tests
 		{
 			using (MainWindowForm form = started())
 			{
-				DsetaDataGrid grid = showing<DsetaDataGrid>(form, "J) Displaying", "TextStyleses");
+				DsetaDataGrid grid = showing<DsetaDataGrid>(form, "J) Displaying", "Text styles");
 				DevExpress.XtraGrid.GridControl gridControl = field<DevExpress.XtraGrid.GridControl>(grid, "gridControl");
 				System.Drawing.Rectangle cell = gridControl.GetCellDisplayRectangle(gridControl.Columns.Count - 1, 0, true);
 				mouseDown(gridControl, MouseButtons.Right, cell.X + 2, cell.Y + 2);

@@ -223,7 +223,7 @@ namespace Ralvivia.Tests
 				opened(form, emptySolutionCopy());
 				TreeViewAndGridControl control = (TreeViewAndGridControl)tabs(form).TabPages[0].Controls[0];
 				Norrizo.Tools.Gui.ExtendedTreeView tree = control.TreeView;
-				TreeNode styles = child(child(tree.Nodes, "J)").Nodes, "TextStyles");
+				TreeNode styles = child(child(tree.Nodes, "J)").Nodes, "Text styles");
 				VertexTreeViewNode meaningless = (VertexTreeViewNode)child(styles.Nodes, "Meaningless");
 				Func<int> count = () =>
 				{
@@ -293,7 +293,7 @@ namespace Ralvivia.Tests
 				form.SetBounds(0, 0, 1270, 890);
 				opened(form, emptySolutionCopy());
 				TreeViewAndGridControl control = (TreeViewAndGridControl)tabs(form).TabPages[0].Controls[0];
-				TreeNode styles = child(child(control.TreeView.Nodes, "J)").Nodes, "TextStyles");
+				TreeNode styles = child(child(control.TreeView.Nodes, "J)").Nodes, "Text styles");
 				click(control, styles);
 				ToolStripDropDownButton insert = (ToolStripDropDownButton)menu(control, "insertMenuItem");
 				Assert.True(insert.Enabled);

@@ -64,7 +64,7 @@ namespace Ralvivia.Tests
 
 		static TreeNode styles(TreeViewAndGridControl control)
 		{
-			return C.child(C.child(control.TreeView.Nodes, "J)").Nodes, "TextStyles");
+			return C.child(C.child(control.TreeView.Nodes, "J)").Nodes, "Text styles");
 		}
 
 		static T find<T>(Form window, string name) where T : Control
