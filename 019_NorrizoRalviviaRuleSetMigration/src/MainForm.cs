@@ -126,12 +126,12 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                         return;
                     }
 
-                    // The text between the last backslash and the extension is read as the
+                    // The text between the last separator and the extension is read as the
                     // rule-set version of the empty node set. For example,
                     // "C:\d\X.emptyNodeSet.gz" yields "X". If it equals the version this build
                     // migrates to, the run would map a version onto itself, so it stops.
-                    if ((uri.EndsWith(".emptyNodeSet") && uri.Substring(uri.LastIndexOf("\\") + 1, uri.IndexOf(".emptyNodeSet") - uri.LastIndexOf("\\") - 1) == "2011-02-07.0") || 
-                         (uri.EndsWith(".emptyNodeSet.gz") && uri.Substring(uri.LastIndexOf("\\") + 1, uri.IndexOf(".emptyNodeSet.gz") - uri.LastIndexOf("\\") - 1) == "2011-02-07.0"))
+                    if ((uri.EndsWith(".emptyNodeSet") && uri.Substring(uri.LastIndexOf(Path.DirectorySeparatorChar) + 1, uri.IndexOf(".emptyNodeSet") - uri.LastIndexOf(Path.DirectorySeparatorChar) - 1) == "2011-02-07.0") || 
+                         (uri.EndsWith(".emptyNodeSet.gz") && uri.Substring(uri.LastIndexOf(Path.DirectorySeparatorChar) + 1, uri.IndexOf(".emptyNodeSet.gz") - uri.LastIndexOf(Path.DirectorySeparatorChar) - 1) == "2011-02-07.0"))
                     {
                         MessageForm.Show(this, Resources.ErrorSameRuleSetVersionConflictTitle,
                             string.Format(Resources.ErrorSameRuleSetVersionConflictMessage, "2011-02-07.0"),
@@ -470,10 +470,14 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                         textBoxDictionnary.Text, null, !checkBoxUseExistingDictionary.Checked, checkBoxSaveBuiltItems.Checked?textBoxBuiltItemsFolder.Text:null, null, false, null);
                     minorUpdaterForm.DictionaryBuilt += minorUpdaterForm_DictionaryBuilt;
                     minorUpdaterForm.ShowDialog();
-                    // The source lock is released once the updater dialog closes.
+                    // Both locks are released once the updater dialog closes.
                     if (sourceNodeSetAsFileLock != null)
                     {
                         sourceNodeSetAsFileLock.Dispose();
+                    }
+                    if (targetNodeSetAsFileLock != null)
+                    {
+                        targetNodeSetAsFileLock.Dispose();
                     }
                     
                 }

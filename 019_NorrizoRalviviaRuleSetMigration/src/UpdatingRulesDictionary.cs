@@ -1344,8 +1344,8 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     bool found = false;
                     foreach (String f in fileNames)
                     {
-                        if (f.Substring(f.LastIndexOf('\\') + 1) == (dictionary.TargetVersion + ".emptyNodeSet") ||
-                            f.Substring(f.LastIndexOf('\\') + 1) == (dictionary.TargetVersion + ".emptyNodeSet.gz"))
+                        if (f.Substring(f.LastIndexOf(Path.DirectorySeparatorChar) + 1) == (dictionary.TargetVersion + ".emptyNodeSet") ||
+                            f.Substring(f.LastIndexOf(Path.DirectorySeparatorChar) + 1) == (dictionary.TargetVersion + ".emptyNodeSet.gz"))
                         {
                             found = true;
                             break;

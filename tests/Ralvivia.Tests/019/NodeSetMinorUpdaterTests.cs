@@ -32,7 +32,7 @@ namespace Ralvivia.Tests
 		/// <summary>
 		/// An older structure where the TextStyle kind was named TextLook, holding one more login, and the current one.
 		/// </summary>
-		static void twoStructures(out NodeSet source, out NodeSet target)
+		internal static void twoStructures(out NodeSet source, out NodeSet target)
 		{
 			source = structure((n, t) =>
 			{

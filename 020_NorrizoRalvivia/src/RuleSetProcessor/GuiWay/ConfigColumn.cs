@@ -693,9 +693,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
       ownerKind = dKind;
       name = rsGetterExpression.Code;
       header = rsGetterExpression.Header;
-      // Bool and NodeList getters return nodes, so the returned kind is resolved in the getter
+      // SingleNode and NodeList getters return nodes, so the returned kind is resolved in the getter
       // node's own writable node set.
-      if(this.getterExpressionCategory == GetterExpressionCategory.Bool ||
+      if(this.getterExpressionCategory == GetterExpressionCategory.SingleNode ||
          this.getterExpressionCategory == GetterExpressionCategory.NodeList)
       {
         getterExpressionReturnedKind = ((NodeGetter)rsGetterExpression).Node.WritableNodeSet.FindKind(((NodeGetter)rsGetterExpression).ReturnedKind.Code);
