@@ -80,10 +80,10 @@ namespace Norrizo.Ralvivia.ClientMainForm
                         if (cont == MessageFormDialogResult.Yes)
                         {
                             // Location is the full path of the executing assembly; cutting after
-                            // the last backslash keeps the directory with its trailing separator,
-                            // so the settings value can be concatenated straight on.
+                            // the last directory separator keeps the directory with its trailing
+                            // separator, so the settings value can be concatenated straight on.
                             string assemblyDir = Assembly.GetExecutingAssembly().Location;
-                            assemblyDir = assemblyDir.Substring(0, assemblyDir.LastIndexOf('\\') + 1);
+                            assemblyDir = assemblyDir.Substring(0, assemblyDir.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             // A null result means no chain of updating dictionaries leads from the
                             // file's version to the fixed target version in the local directory.
                             List<UpdatingRulesDictionary> updatingRulesDictionaries = UpdatingRulesDictionary.FindPath(string.Concat(assemblyDir, Properties.Settings.Default.UpdatingDictionariesDirectory), targetVersion, "2011-02-07.0");
@@ -169,7 +169,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                             List<UpdatingRulesDictionary> updatingRulesDictionaries = new List<UpdatingRulesDictionary>();
                             updatingRulesDictionaries.Add(updatingRulesDictionary);
                             string assemblyDir = Assembly.GetExecutingAssembly().Location;
-                            assemblyDir = assemblyDir.Substring(0, assemblyDir.LastIndexOf('\\') + 1);
+                            assemblyDir = assemblyDir.Substring(0, assemblyDir.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                             MinorUpdaterForm updateForm = new MinorUpdaterForm(nodeSet, localServerDescription.URI, localServerDescription.Protocole == ProxyType.File ? NodeSetSource.XML : NodeSetSource.SQL, fileLock,null, updatingRulesDictionaries, false, string.Concat(assemblyDir, Properties.Settings.Default.UpdatingDictionariesDirectory));
                             updateForm.ShowDialog();
                             if (updateForm.TargetNodeSet == null)
