@@ -448,7 +448,7 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 					node.Call = (m, t, c) => new List<Node>(((Kind)t).GetAllNodes(c.Transaction));
 					return done(node, start, DataType.GetNodeListDataType(kind, owner));
 				}
-				node.Call = (m, t, c) => ((Kind)t).FindNodeByPK(m.Name);
+				node.Call = findByKey;
 				return done(node, start, DataType.GetNodeDataType(kind, owner));
 			}
 			if (type.IsNode && (name == "AddRecurse" || name == "FindRecurse"))
@@ -532,6 +532,21 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 		#endregion
 
 		#region evaluation of list functions
+		/// <summary>
+		/// "Kind.AppliArchitect": the node of the kind with that key, among the root's own nodes,
+		/// as the global accessors find it: the key of a heap kind above it (Config above Kind) is
+		/// the root's key string, e.g. ("Root()", "AppliArchitect").
+		/// </summary>
+		static object findByKey(MemberNode m, object target, EvaluationContext c)
+		{
+			List<object> keys = new List<object>();
+			List<Data.Kind> keyKinds = ((Kind)target).Kind_.GetAbsoluteParentKindKeyList(c.Transaction);
+			for (int i = 0; i < keyKinds.Count - 1; i++)
+				if (keyKinds[i] is Data.HeapKind) keys.Add(c.Parser.WritableNodeSet.Root.Node_.GetPKString(c.Transaction));
+			keys.Add(m.Name);
+			return ((Kind)target).FindNodeByPK(keys.ToArray());
+		}
+
 		static List<Node> union(List<Node> left, List<Node> right)
 		{
 			List<Node> result = new List<Node>(left);

@@ -89,6 +89,22 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void EditFindSearchesTheWholeTree()
+		{
+			using (MainWindowForm form = call<MainWindowForm>("started", new MainWindowFormStartOptions()))
+			{
+				TreeViewAndGridControl control = openedCopy(form);
+				((ToolStripMenuItem)call<ToolStripItem>("menu", control, "findToolStripMenuItem")).PerformClick();
+				FindForm find = (FindForm)typeof(TreeViewAndGridControl).GetField("findForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+				// The search the Find button starts on its own thread, run here so that its failure fails the test.
+				control.Find((List<TreeNode>)typeof(FindForm).GetField("startNodes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(find), "Administrator", false, true, true, true, 200);
+				ListView results = (ListView)((Control)typeof(FindForm).GetField("nodePathsListControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(find)).Controls[0];
+				find.Dispose();
+				Assert.NotEmpty(results.Items);
+			}
+		}
+
+		[Fact]
 		public void InsertedNodeIsUpdatedFromTheSameGrid()
 		{
 			using (MainWindowForm form = call<MainWindowForm>("started", new MainWindowFormStartOptions()))
