@@ -151,6 +151,7 @@ namespace Norrizo.Ralvivia.Expression
 				signatures.Add(new Signature("First", FunctionCategory.Property, node, "First node, null if none"));
 				signatures.Add(new Signature("Filter", FunctionCategory.Function, type, "Nodes meeting the condition (currentXxx is the node tested)", DataType.Bool));
 				signatures.Add(new Signature("Union", FunctionCategory.Function, type, "Nodes of both lists", type));
+				signatures.Add(new Signature("Min", FunctionCategory.Function, type, "Nodes with the smallest value (currentXxx is the node valued)", DataType.Object));
 				signatures.Add(new Signature("Contains", FunctionCategory.Function, DataType.Bool, "Whether the node is in the list", node));
 			}
 			else

@@ -179,7 +179,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			// Functions are offered only when the action is an SqlCall, and then only the SQL
 			// functions of the incoming event's source kind; for any other external call the
 			// expression gives null.
-			externalFunctionColumn.SelectableNodes = "sourceExternalCall is SqlCall ? sourceExternalCall.IncomingEvent.SourceKind.SqlFunctions_by_Source : null";
+			externalFunctionColumn.SelectableNodes = "sourceExternalCall is SqlCall ? sourceExternalCall.IncomingEvent.SourceKind.SqlFunctionsBeingSourceKind : null";
 			// AlwaysFill is set together with the SelectableNodes expression above, so the combo
 			// box is filled from that expression's result.
 			externalFunctionColumn.ComboBoxBehavior = ruleSet.Global.ComboBoxBehavior.AlwaysFill;

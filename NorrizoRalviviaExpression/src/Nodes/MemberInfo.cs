@@ -141,6 +141,9 @@ namespace Norrizo.Ralvivia.Expression.Nodes
 					List<DataType> otherKeys = new List<DataType>();
 					for (int i = 1; i < linkKind.KeyKinds.Count; i++) otherKeys.Add(DataType.Node);
 					add(linkKind.Code, DataType.GetNodeDataType(linkKind, parser), (n, a, c) => n.Child(kk, Array.ConvertAll(a, x => (W.Node)x)), otherKeys.ToArray());
+					// the same under the reverse code ("vertex.PreviousEdge(otherVertex)")
+					if (kk.KeyKind_.GetReverseCodeNotNull(t) != linkKind.Code)
+						add(kk.KeyKind_.GetReverseCodeNotNull(t), DataType.GetNodeDataType(linkKind, parser), (n, a, c) => n.Child(kk, Array.ConvertAll(a, x => (W.Node)x)), otherKeys.ToArray());
 				}
 				// the nodes whose state points at the node: reverse version + plural of the state's kind
 				// (or of one of its modes: "Kind.ChildOnlyKinds" through MonoParentKind.ParentKind)
@@ -156,6 +159,33 @@ namespace Norrizo.Ralvivia.Expression.Nodes
 							W.Kind mk = modeKind;
 							add(reverseVersion + mk.PluralNotNull, DataType.GetNodeListDataType(mk, parser), (n, a, c) => ofKind(n.Children(state), mk), null);
 						}
+				}
+				// a state under the name of a mode of its kind ("SqlCall.SqlFunction" for its
+				// ExternalFunction state), after the other members so as not to hide them
+				foreach (W.Attribute attribute in kind.GetAllAttributes())
+					if (attribute is W.State)
+					{
+						W.State state = (W.State)attribute;
+						foreach (W.Kind modeKind in state.StateKind.GetAllModeKinds())
+						{
+							W.Kind mk = modeKind;
+							add(state.State_.GetVersion(t) + mk.Code, DataType.GetNodeDataType(mk, parser), (n, a, c) => ofKind(n[state], mk), null);
+						}
+					}
+			}
+			// "kindNode.DefaultName" and the other default texts of the rule set's kinds, properties
+			// and key kinds, as the writable node set makes them
+			W.WritableNodeSet nodeSet = parser.WritableNodeSet;
+			foreach (string ruleSetKind in new[] { "Kind", "Property", "KeyKind" })
+			{
+				W.Kind described = parser.FindKindByName(ruleSetKind);
+				if (kind is W.TreeKind && described != null && kind.Is(described))
+				{
+					add("DefaultName", DataType.String, (n, a, c) => nodeSet.DefaultName((W.TreeNode)n, c.Transaction), null);
+					add("DefaultHeader", DataType.String, (n, a, c) => nodeSet.DefaultHeader((W.TreeNode)n, c.Transaction), null);
+					add("DefaultGroupingNodeCode", DataType.String, (n, a, c) => nodeSet.DefaultGroupingNodeCode((W.TreeNode)n, c.Transaction), null);
+					add("DefaultGroupingNodeLabel", DataType.String, (n, a, c) => nodeSet.DefaultGroupingNodeLabel((W.TreeNode)n, c.Transaction), null);
+					break;
 				}
 			}
 			// "kindNode.HasCommonModeKindWith(otherKindNode)" on the nodes describing kinds, as

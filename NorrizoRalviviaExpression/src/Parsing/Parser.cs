@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text.RegularExpressions;
+using Norrizo.Tools.Common;
 using Norrizo.Ralvivia.Expression.Functions;
 using Norrizo.Ralvivia.Expression.Nodes;
 using Norrizo.Ralvivia.WritableNodeSet;
@@ -40,7 +41,7 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 			{ "string", DataType.String }, { "int", DataType.Int }, { "double", DataType.Double }, { "decimal", DataType.Decimal },
 			{ "bool", DataType.Bool }, { "DateTime", DataType.DateTime }, { "object", DataType.Object }
 		};
-		static readonly string[] listFunctions = { "Count", "First", "Filter", "Union", "Contains" };
+		static readonly string[] listFunctions = { "Count", "First", "Filter", "Union", "Contains", "Min" };
 
 		readonly ExpressionParser owner;
 		readonly string text;
@@ -100,6 +101,14 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 			while (true)
 			{
 				while (i < text.Length && char.IsWhiteSpace(text[i])) i++;
+				// a comment "/* ... */" counts as white space
+				if (string.CompareOrdinal(text, i, "/*", 0, 2) == 0)
+				{
+					int end = text.IndexOf("*/", i + 2, StringComparison.Ordinal);
+					if (end < 0) throw syntaxError(i, "comment not closed");
+					i = end + 2;
+					continue;
+				}
 				Token token = new Token { Position = i };
 				if (i >= text.Length) { token.Type = "end"; token.Text = "end of expression"; tokens.Add(token); return; }
 				char ch = text[i];
@@ -408,14 +417,14 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 		}
 
 		/// <summary>
-		/// Parses "(a, b...)" when present. The arguments of Filter, AddRecurse and FindRecurse
+		/// Parses "(a, b...)" when present. The arguments of Filter, Min, AddRecurse and FindRecurse
 		/// are parsed inside a loop whose current node is of the given type.
 		/// </summary>
 		List<ExpressionNode> parseArguments(DataType loopType, string function)
 		{
 			List<ExpressionNode> args = new List<ExpressionNode>();
 			if (!accept("(")) return args;
-			bool isLoop = function == "Filter" || function == "AddRecurse" || function == "FindRecurse";
+			bool isLoop = function == "Filter" || function == "Min" || function == "AddRecurse" || function == "FindRecurse";
 			if (isLoop) scope.Loops.Add(syntaxOnly ? DataType.Object : loopType);
 			try
 			{
@@ -451,6 +460,8 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 				node.Call = findByKey;
 				return done(node, start, DataType.GetNodeDataType(kind, owner));
 			}
+			if (type == DataType.String)
+				return stringFunction(node, nameToken, start);
 			if (type.IsNode && (name == "AddRecurse" || name == "FindRecurse"))
 			{
 				if (args.Count != 3) throw semanticError(nameToken.Position, name + " needs a condition, a value and the next nodes");
@@ -519,6 +530,9 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 					checkType(node.Args[0], DataType.Node);
 					node.Call = (m, t, c) => { object n = m.Args[0].Run(c); return ((List<Node>)t).Exists(x => BinaryNode.AreEqual(x, n)); };
 					return done(node, start, DataType.Bool);
+				case "Min":
+					node.Call = min;
+					return done(node, start, type);
 				case "Union":
 					checkType(node.Args[0], DataType.NodeList);
 					node.Call = (m, t, c) => union((List<Node>)t, m.Args[0].Run(c) as List<Node>);
@@ -528,6 +542,87 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 					node.Call = filter;
 					return done(node, start, type);
 			}
+		}
+
+		/// <summary>
+		/// The functions of strings: "Name.StartsWith(\"'\")", "Version.Decamelize()",
+		/// "Header.SubString(1)", "Code.Camelize().UpperCaseFirstLetter()", "Code.Plural",
+		/// "Path.SplitAndGet(0, \".\")", "Code.Distance(otherCode)", "Description.Length".
+		/// </summary>
+		ExpressionNode stringFunction(MemberNode node, Token nameToken, int start)
+		{
+			switch (node.Name)
+			{
+				case "Length": return stringFunction(node, nameToken, start, DataType.Int, 0, (s, a) => s.Length);
+				case "StartsWith": return stringFunction(node, nameToken, start, DataType.Bool, 1, (s, a) => s.StartsWith((string)a[0], StringComparison.Ordinal), DataType.String);
+				// "Description.SubString(0, 32)": the length is cut at the end of the text
+				case "SubString": return stringFunction(node, nameToken, start, DataType.String, 1, (s, a) =>
+					{
+						int from = Convert.ToInt32(a[0]);
+						return a.Length == 1 ? s.Substring(from) : s.Substring(from, Math.Min(Convert.ToInt32(a[1]), s.Length - from));
+					}, DataType.Int, DataType.Int);
+				// "Code.Decamelize(true)" gives "My code", "Version.Decamelize()" "my code", as StringTools.Decamelize
+				case "Decamelize": return stringFunction(node, nameToken, start, DataType.String, 0, (s, a) => StringTools.Decamelize(s, a.Length > 0 && Convert.ToBoolean(a[0])), DataType.Bool);
+				case "Camelize": return stringFunction(node, nameToken, start, DataType.String, 0, (s, a) => camelize(s));
+				case "UpperCaseFirstLetter": return stringFunction(node, nameToken, start, DataType.String, 0, (s, a) => s.Length == 0 ? s : char.ToUpperInvariant(s[0]) + s.Substring(1));
+				case "Plural": return stringFunction(node, nameToken, start, DataType.String, 0, (s, a) => StringTools.DefaultPlural(s));
+				// "Path.SplitAndGet(0, \".\")": the part of the given number, null past the last one
+				case "SplitAndGet": return stringFunction(node, nameToken, start, DataType.String, 2, (s, a) =>
+					{
+						string[] parts = s.Split(new[] { (string)a[1] }, StringSplitOptions.None);
+						int number = Convert.ToInt32(a[0]);
+						return number < parts.Length ? parts[number] : null;
+					}, DataType.Int, DataType.String);
+				case "Distance": return stringFunction(node, nameToken, start, DataType.Int, 1, (s, a) => distance(s, (string)a[0]), DataType.String);
+			}
+			throw semanticError(nameToken.Position, "'" + node.Name + "' is not a member of " + DataType.String);
+		}
+
+		/// <summary>
+		/// A function of a string taking at least min of the given arguments; null in the string
+		/// or an argument gives null.
+		/// </summary>
+		ExpressionNode stringFunction(MemberNode node, Token nameToken, int start, DataType type, int min, Func<string, object[], object> call, params DataType[] argTypes)
+		{
+			if (node.Args.Count < min || node.Args.Count > argTypes.Length)
+				throw semanticError(nameToken.Position, "'" + node.Name + "' takes " + (min < argTypes.Length ? min + " to " : "") + argTypes.Length + " argument(s)");
+			for (int i = 0; i < node.Args.Count; i++) checkType(node.Args[i], argTypes[i]);
+			node.Call = (m, t, c) =>
+			{
+				object[] args = m.EvaluateArgs(c);
+				return Array.IndexOf(args, null) >= 0 ? null : call((string)t, args);
+			};
+			return done(node, start, type);
+		}
+		#endregion
+
+		#region evaluation of string functions
+		/// <summary>
+		/// "my code name" gives "myCodeName": the words joined, each after the first starting
+		/// with a capital.
+		/// </summary>
+		static string camelize(string text)
+		{
+			string[] words = text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			for (int i = 1; i < words.Length; i++) words[i] = char.ToUpperInvariant(words[i][0]) + words[i].Substring(1);
+			return string.Join("", words);
+		}
+
+		/// <summary>
+		/// The number of characters to insert, delete or replace to make one text of the other.
+		/// </summary>
+		static int distance(string a, string b)
+		{
+			int[] previous = new int[b.Length + 1], current = new int[b.Length + 1];
+			for (int j = 0; j <= b.Length; j++) previous[j] = j;
+			for (int i = 1; i <= a.Length; i++)
+			{
+				current[0] = i;
+				for (int j = 1; j <= b.Length; j++)
+					current[j] = Math.Min(Math.Min(current[j - 1], previous[j]) + 1, previous[j - 1] + (a[i - 1] == b[j - 1] ? 0 : 1));
+				int[] swap = previous; previous = current; current = swap;
+			}
+			return previous[b.Length];
 		}
 		#endregion
 
@@ -563,6 +658,30 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 			{
 				c.Loops.Add(node);
 				try { if (ExpressionNode.AsBool(m.Args[0].Run(c)) == true) kept.Add(node); }
+				finally { c.Loops.RemoveAt(c.Loops.Count - 1); }
+			}
+			return kept;
+		}
+
+		/// <summary>
+		/// The nodes of the list whose value is the smallest, in their order; nodes without a
+		/// value are left out.
+		/// </summary>
+		static object min(MemberNode m, object target, EvaluationContext c)
+		{
+			List<Node> kept = new List<Node>();
+			IComparable smallest = null;
+			foreach (Node node in (List<Node>)target)
+			{
+				c.Loops.Add(node);
+				try
+				{
+					IComparable value = m.Args[0].Run(c) as IComparable;
+					if (value == null) continue;
+					int order = smallest == null ? -1 : value is string ? string.CompareOrdinal((string)value, (string)smallest) : value.CompareTo(smallest);
+					if (order < 0) { smallest = value; kept.Clear(); }
+					if (order <= 0) kept.Add(node);
+				}
 				finally { c.Loops.RemoveAt(c.Loops.Count - 1); }
 			}
 			return kept;

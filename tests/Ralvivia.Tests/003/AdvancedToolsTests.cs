@@ -29,12 +29,12 @@ namespace Ralvivia.Tests
 
 		// Clicks each item of the main window's menu and toolbar, or else of the data tab's menu
 		// (Mono merges that menu into the main window once only, before the tools join it), and
-		// gives the windows seen and the code errors logged (expressions that don't parse yet are
-		// logged as functional errors).
+		// gives the windows seen, the code errors logged and the expressions that don't parse
+		// (logged as functional errors telling the line and column).
 		static List<string> clicked(bool accept, params string[] names)
 		{
 			List<string> seen = new List<string>();
-			WriterHandler logged = (s, m) => { if (m.Level == LogLevel.CodeError) lock (seen) seen.Add("Log: " + m.Title + m.Message); };
+			WriterHandler logged = (s, m) => { if (m.Level == LogLevel.CodeError || m.Level == LogLevel.FunctionalError && (m.Title + m.Message).Contains(" error at line ")) lock (seen) seen.Add("Log: " + m.Title + m.Message); };
 			using (MainWindowForm form = ClientMainFormTests.started(new MainWindowFormStartOptions()))
 			{
 				form.Show();

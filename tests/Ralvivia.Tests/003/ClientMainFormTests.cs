@@ -83,7 +83,7 @@ namespace Ralvivia.Tests
 					{
 						ListView roles = (ListView)window.Controls.Find("listView", true)[0];
 						foreach (ListViewItem role in roles.Items)
-							role.Selected = role.Text == "architect";
+							role.Selected = string.Equals(role.Text, "architect", StringComparison.OrdinalIgnoreCase);
 						((Button)window.AcceptButton).PerformClick();
 					}
 					else if (window is ExternalFunctions.ChooseUpdateOrDuplicateForm)
@@ -187,7 +187,7 @@ namespace Ralvivia.Tests
 				List<string> seen = opened(form, path);
 				Assert.Equal(1, tabs(form).TabPages.Count);
 				Assert.Contains(seen, s => s.StartsWith("FormRoleItemSelector"));
-				Assert.Equal("architect", tabs(form).TabPages[0].Text);
+				Assert.Equal("Architect", tabs(form).TabPages[0].Text);
 				Assert.IsType<TreeViewAndGridControl>(tabs(form).TabPages[0].Controls[0]);
 			}
 		}

@@ -42,7 +42,7 @@ namespace Ralvivia.Tests
 				List<string> seen = ClientMainFormTests.answering(form, () => item.PerformClick(), true, true);
 				DevExpress.XtraTab.XtraTabControl tabs = call<DevExpress.XtraTab.XtraTabControl>("tabs", form);
 				Assert.Equal(new[] { "MessageForm: Build new solution body" }, seen);
-				Assert.Equal("architect", tabs.TabPages[0].Text);
+				Assert.Equal("Architect", tabs.TabPages[0].Text);
 				Assert.IsType<TreeViewAndGridControl>(tabs.TabPages[0].Controls[0]);
 			}
 		}

@@ -116,13 +116,8 @@ namespace Ralvivia.Tests
 			Assert.Throws<SemanticParsingException>(() => new DoubleStaticExpression(parser, "double.Nothing"));
 		}
 
-		/// <summary>
-		/// The rule set's own structure: its default values, and the names its getters use for
-		/// the modes of a child kind, a heap's contributor, the nodes pointing through a state
-		/// (reverse version) and the link nodes seen from a key node.
-		/// </summary>
-		[Fact]
-		public void RuleSetStructureFormulasParseAndEvaluate()
+		// Runs the checks on the rule set's own structure, built in code.
+		static void onRuleSetStructure(System.Action<NodeSet, W.WritableNodeSet, ExpressionParser, ReadableUsableTransaction> check)
 		{
 			NodeSet nodeSet = new NodeSet("Test", ConstraintsMode.Full);
 			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
@@ -135,6 +130,19 @@ namespace Ralvivia.Tests
 				ExpressionParser p = new ExpressionParser(rules);
 				rules.ExpressionParser = p;
 				using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+					check(nodeSet, rules, p, t);
+			}
+		}
+
+		/// <summary>
+		/// The rule set's own structure: its default values, and the names its getters use for
+		/// the modes of a child kind, a heap's contributor, the nodes pointing through a state
+		/// (reverse version) and the link nodes seen from a key node.
+		/// </summary>
+		[Fact]
+		public void RuleSetStructureFormulasParseAndEvaluate()
+		{
+			onRuleSetStructure((nodeSet, rules, p, t) =>
 				{
 					foreach (Kind kind in nodeSet.GetKinds(t))
 						foreach (Attribute attribute in kind.GetOwnAttributes(t))
@@ -144,8 +152,33 @@ namespace Ralvivia.Tests
 					Assert.Equal(startVertex.Guid, new NodeStaticExpression(p, "root.Config.Kind(\"Role\").DsetaClass.Kind.WayVertex(\"StartVertex\")", rules.FindKind("WayVertex")).Evaluate(t).Guid);
 					Assert.NotEmpty(new NodeListSourceExpression(p, "sourceWayVertex.NextEdges.NextVertices", rules.FindKind("WayVertex"), rules.FindKind("Vertex")).Evaluate(startVertex, t));
 					Assert.NotEmpty(new NodeListStaticExpression(p, "root.Config.Kind(\"Root\").ChildOnlyKinds", rules.FindKind("OnlyKind")).Evaluate(t));
-				}
-			}
+				});
+		}
+
+		/// <summary>
+		/// The functions the rule set's default formulas call: of strings, of lists (Min), the
+		/// default texts of a kind, a state named after a mode of its kind, a link node reached
+		/// by its reverse code; and comments.
+		/// </summary>
+		[Fact]
+		public void RuleSetDefaultFormulasCallTheirFunctions()
+		{
+			onRuleSetStructure((nodeSet, rules, p, t) =>
+				{
+					W.Kind kind = rules.FindKind("Kind");
+					W.Node textStyle = new NodeStaticExpression(p, "root.Config.Kind(\"TextStyle\")", kind).Evaluate(t);
+					System.Func<string, string> text = formula => new StringSourceExpression(p, formula, kind).Evaluate(textStyle, t);
+					Assert.Equal("Text style|text style|TextStyle|TextStyles|Text|b|c", text("sourceKind.Code.Decamelize(true) + \"|\" + sourceKind.Code.Decamelize() + \"|\" + \"text style\".Camelize().UpperCaseFirstLetter()"
+						+ " + \"|\" + sourceKind.Code.Plural + \"|\" + (\"'Text\".StartsWith(\"'\") ? \"'Text\".SubString(1, 99).SubString(0, 4) : \"\") + \"|\" + \"a.b.c\".SplitAndGet(1, \".\")"
+						+ " + /* the last part */ \"|\" + \"a.b.c\".SplitAndGet(2, \".\")"));
+					Assert.Equal("Text style|Text style|TextStyles|Text styles", text("sourceKind.DefaultName + \"|\" + sourceKind.DefaultHeader + \"|\" + sourceKind.DefaultGroupingNodeCode + \"|\" + sourceKind.DefaultGroupingNodeLabel"));
+					Assert.Equal(10, new IntSourceExpression(p, "sourceKind.Code.Length + sourceKind.Code.Distance(\"TextStyles\")", kind).Evaluate(textStyle, t));
+					Assert.Equal(textStyle.Guid, new NodeStaticExpression(p, "root.Config.Kinds.Min(currentKind.Code.Distance(\"TxtStyle\")).First", kind).Evaluate(t).Guid);
+					W.Node startVertex = new NodeStaticExpression(p, "root.Config.Kind(\"Role\").WayVertex(\"StartVertex\")", rules.FindKind("WayVertex")).Evaluate(t);
+					Assert.True(new BoolSourceExpression(p, "sourceWayVertex.NextEdge(sourceWayVertex.NextEdges.First.NextVertex) == sourceWayVertex.NextEdges.First", rules.FindKind("WayVertex")).Evaluate(startVertex, t));
+					Assert.Equal("SqlFunction", new NodeSourceExpression(p, "sourceSqlCall.SqlFunction", rules.FindKind("SqlCall"), rules.FindKind("SqlFunction")).ReturnedType.Kind.Code);
+					Assert.Throws<SemanticParsingException>(() => new StringSourceExpression(p, "sourceKind.Code.SubString()", kind));
+				});
 		}
 
 		[Fact]
