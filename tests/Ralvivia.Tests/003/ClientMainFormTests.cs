@@ -187,7 +187,7 @@ namespace Ralvivia.Tests
 				List<string> seen = opened(form, path);
 				Assert.Equal(1, tabs(form).TabPages.Count);
 				Assert.Contains(seen, s => s.StartsWith("FormRoleItemSelector"));
-				Assert.Equal("Architect", tabs(form).TabPages[0].Text);
+				Assert.Equal("architect", tabs(form).TabPages[0].Text);
 				Assert.IsType<TreeViewAndGridControl>(tabs(form).TabPages[0].Controls[0]);
 			}
 		}

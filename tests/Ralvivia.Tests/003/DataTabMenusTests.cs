@@ -159,6 +159,8 @@ namespace Ralvivia.Tests
 			using (MainWindowForm form = ClientMainFormTests.started(new MainWindowFormStartOptions()))
 			{
 				form.Show();
+				// The file window opens in the file's folder (a new user's default folder may not exist here).
+				GridsTests.field<OpenFileDialog>(form, "openFileDialogLoadNodeSet").InitialDirectory = Path.GetDirectoryName(path);
 				// The user types the file's name in the file window; the migration question is closed (Cancel).
 				List<string> seen = ClientMainFormTests.answering(form, () => ClientMainFormTests.menuItem(form, "connectFromFileMenuItem").PerformClick(), false, false, window =>
 				{
