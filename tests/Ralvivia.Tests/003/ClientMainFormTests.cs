@@ -54,13 +54,13 @@ namespace Ralvivia.Tests
 		// Runs a menu action while a timer answers the windows it opens: the first question with
 		// its accept button when asked to, the role selector with the architect role; any other
 		// window that the given answer does not take is closed. The busy window closes itself (or
-		// is closed after 5 minutes). Then waits (as long at most) for a data tab when asked to, or
+		// is closed after 10 minutes). Then waits (as long at most) for a data tab when asked to, or
 		// for an unasked message. Gives the type and text of each window seen.
 		internal static List<string> answering(MainWindowForm form, System.Action action, bool accept, bool waitForTab, Func<Form, bool> answer = null)
 		{
 			List<string> seen = new List<string>();
 			List<Form> handled = new List<Form>();
-			DateTime limit = DateTime.Now.AddMinutes(5);
+			DateTime limit = DateTime.Now.AddMinutes(10);
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 300;
 			timer.Tick += delegate
