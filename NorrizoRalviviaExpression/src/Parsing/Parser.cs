@@ -561,7 +561,7 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 						int from = Convert.ToInt32(a[0]);
 						return a.Length == 1 ? s.Substring(from) : s.Substring(from, Math.Min(Convert.ToInt32(a[1]), s.Length - from));
 					}, DataType.Int, DataType.Int);
-				// "Code.Decamelize(true)" gives "My code", "Version.Decamelize()" "my code", as StringTools.Decamelize
+				// "Code.Decamelize(true)" gives "My code", "Version.Decamelize()" "My Code", as StringTools.Decamelize
 				case "Decamelize": return stringFunction(node, nameToken, start, DataType.String, 0, (s, a) => StringTools.Decamelize(s, a.Length > 0 && Convert.ToBoolean(a[0])), DataType.Bool);
 				case "Camelize": return stringFunction(node, nameToken, start, DataType.String, 0, (s, a) => camelize(s));
 				case "UpperCaseFirstLetter": return stringFunction(node, nameToken, start, DataType.String, 0, (s, a) => s.Length == 0 ? s : char.ToUpperInvariant(s[0]) + s.Substring(1));

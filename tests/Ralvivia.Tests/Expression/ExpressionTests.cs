@@ -168,7 +168,7 @@ namespace Ralvivia.Tests
 					W.Kind kind = rules.FindKind("Kind");
 					W.Node textStyle = new NodeStaticExpression(p, "root.Config.Kind(\"TextStyle\")", kind).Evaluate(t);
 					System.Func<string, string> text = formula => new StringSourceExpression(p, formula, kind).Evaluate(textStyle, t);
-					Assert.Equal("Text style|text style|TextStyle|TextStyles|Text|b|c", text("sourceKind.Code.Decamelize(true) + \"|\" + sourceKind.Code.Decamelize() + \"|\" + \"text style\".Camelize().UpperCaseFirstLetter()"
+					Assert.Equal("Text style|Text Style|TextStyle|TextStyles|Text|b|c", text("sourceKind.Code.Decamelize(true) + \"|\" + sourceKind.Code.Decamelize() + \"|\" + \"text style\".Camelize().UpperCaseFirstLetter()"
 						+ " + \"|\" + sourceKind.Code.Plural + \"|\" + (\"'Text\".StartsWith(\"'\") ? \"'Text\".SubString(1, 99).SubString(0, 4) : \"\") + \"|\" + \"a.b.c\".SplitAndGet(1, \".\")"
 						+ " + /* the last part */ \"|\" + \"a.b.c\".SplitAndGet(2, \".\")"));
 					Assert.Equal("Text style|Text style|TextStyles|Text styles", text("sourceKind.DefaultName + \"|\" + sourceKind.DefaultHeader + \"|\" + sourceKind.DefaultGroupingNodeCode + \"|\" + sourceKind.DefaultGroupingNodeLabel"));
