@@ -358,6 +358,10 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                                 // false.
                                 TreeViewNodePath.RestoreSelectedNodes(selectedNodesPaths, treeView, NodeSet, true);
                             }
+                            // A tree left with nothing selected disables the menus, as a click
+                            // that leaves nothing selected does.
+                            if (treeView.SelectedNode == null)
+                                DisableAllToolStripMenus();
 
                             IsValid = true;
 

@@ -9,12 +9,13 @@ using Norrizo.Ralvivia.ClientMainForm;
 using Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
+using Norrizo.Ralvivia.RuleSetMigration;
 using TreeNode = System.Windows.Forms.TreeNode;
 using Xunit;
 
 namespace Ralvivia.Tests
 {
-	/// <summary>The data tab's export, import and cut menus; the main window's updater, help and File > Open of an old file.</summary>
+	/// <summary>The data tab's export, import, cut and copy sub-tree menus; the main window's updater, help and File > Open of an old file.</summary>
 	public class DataTabMenusTests
 	{
 		static TreeViewAndGridControl openedSolution(MainWindowForm form)
@@ -102,6 +103,23 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void CopySubTreeIsOffWithNothingSelectedAndCopiesTheSelectedSubTreeAsTabSeparatedText()
+		{
+			using (MainWindowForm form = ClientMainFormTests.started(new MainWindowFormStartOptions()))
+			{
+				TreeViewAndGridControl control = openedSolution(form);
+				ToolStripItem copySubTree = ClientMainFormTests.menu(control, "copySubTreeToolStripMenuItem");
+				// The new tab has nothing selected: Edit > Copy sub-tree is off and does nothing.
+				Assert.Empty(ClientMainFormTests.answering(form, copySubTree.PerformClick, false, false));
+				ClientMainFormTests.click(control, ClientMainFormTests.child(ClientMainFormTests.child(control.TreeView.Nodes, "J)").Nodes, "Text styles"));
+				Clipboard.Clear();
+				Assert.Empty(ClientMainFormTests.answering(form, copySubTree.PerformClick, false, false));
+				Assert.StartsWith("Dseta Version 1.0", Clipboard.GetText());
+				Assert.Contains("\tTextStyle\t", Clipboard.GetText());
+			}
+		}
+
+		[Fact]
 		public void UpdaterOptionsStartTheGenericClientBesideTheClientWithItsConfigurationOption()
 		{
 			// A stand-in for the generic client beside the client's assembly, that writes the options it was started with.
@@ -144,11 +162,11 @@ namespace Ralvivia.Tests
 			}
 		}
 
-		[Fact]
-		public void OldVersionFileOpenedFromTheFileMenuIsOfferedTheMigrationAndNotOpenedWhenDeclined()
+		// The empty solution as an older rule-set version wrote it, opened from the File menu: the
+		// user types the file's name in the file window; answer takes the windows that follow. When
+		// migrated, waits for the data tab.
+		static List<string> openedOldVersionFile(MainWindowForm form, string path, bool migrated, Func<Form, bool> answer)
 		{
-			// The empty solution as an older rule-set version wrote it.
-			string path = ClientMainFormTests.emptySolutionCopy();
 			NodeSet old = ComNodeSet.Load(path, ConstraintsMode.None);
 			using (WritableUsableTransaction t = new WritableUsableTransaction(old))
 			{
@@ -156,24 +174,72 @@ namespace Ralvivia.Tests
 				t.Commit();
 			}
 			ComNodeSet.Save(old, path);
+			form.Show();
+			// The file window opens in the file's folder (a new user's default folder may not exist here).
+			GridsTests.field<OpenFileDialog>(form, "openFileDialogLoadNodeSet").InitialDirectory = Path.GetDirectoryName(path);
+			return ClientMainFormTests.answering(form, () => ClientMainFormTests.menuItem(form, "connectFromFileMenuItem").PerformClick(), migrated, migrated, window =>
+			{
+				if (window.GetType().Name != "DialogForm")
+					return answer(window);
+				foreach (Control box in window.Controls)
+					if (box is ComboBox && ((ComboBox)box).DropDownStyle == ComboBoxStyle.DropDown)
+						box.Text = path;
+				clickButton(window, "Open");
+				return true;
+			});
+		}
+
+		[Fact]
+		public void OldVersionFileOpenedFromTheFileMenuIsOfferedTheMigrationAndNotOpenedWhenDeclined()
+		{
 			using (MainWindowForm form = ClientMainFormTests.started(new MainWindowFormStartOptions()))
 			{
-				form.Show();
-				// The file window opens in the file's folder (a new user's default folder may not exist here).
-				GridsTests.field<OpenFileDialog>(form, "openFileDialogLoadNodeSet").InitialDirectory = Path.GetDirectoryName(path);
-				// The user types the file's name in the file window; the migration question is closed (Cancel).
-				List<string> seen = ClientMainFormTests.answering(form, () => ClientMainFormTests.menuItem(form, "connectFromFileMenuItem").PerformClick(), false, false, window =>
-				{
-					if (window.GetType().Name != "DialogForm")
-						return false;
-					foreach (Control box in window.Controls)
-						if (box is ComboBox && ((ComboBox)box).DropDownStyle == ComboBoxStyle.DropDown)
-							box.Text = path;
-					clickButton(window, "Open");
-					return true;
-				});
+				// The migration question is closed (Cancel).
+				List<string> seen = openedOldVersionFile(form, ClientMainFormTests.emptySolutionCopy(), false, window => false);
 				Assert.Equal(new[] { "DialogForm: Open", "MessageForm: Opening old file rule set body" }, seen);
 				Assert.Equal(0, ClientMainFormTests.tabs(form).TabPages.Count);
+			}
+		}
+
+		[Fact]
+		public void OldVersionFileIsMigratedAndOpenedWhenTheMigrationIsAccepted()
+		{
+			// The client's dictionaries folder holds the dictionary from the old version to the
+			// current one, and the current empty solution that the migration fills.
+			string path = ClientMainFormTests.emptySolutionCopy();
+			string folder = Path.Combine(Path.GetDirectoryName(typeof(MainWindowForm).Assembly.Location), "UpdatingDictionaries");
+			UpdatingRulesDictionary dictionary = new UpdatingRulesDictionary { SourceVersion = "2010-06-01.0", TargetVersion = "2011-02-07.0" };
+			Directory.CreateDirectory(folder);
+			dictionary.Save(Path.Combine(folder, dictionary.GetFilename()));
+			File.Copy(path, Path.Combine(folder, "2011-02-07.0.emptyNodeSet.gz"), true);
+			try
+			{
+				using (MainWindowForm form = ClientMainFormTests.started(new MainWindowFormStartOptions()))
+				{
+					// The migration question is answered Yes; the migration window is closed once it is done.
+					int questions = 0;
+					List<string> seen = openedOldVersionFile(form, path, true, window =>
+					{
+						Button close = (window as MinorUpdaterForm)?.buttonClose;
+						if (close != null)
+							close.VisibleChanged += delegate { window.BeginInvoke((MethodInvoker)delegate { if (close.Visible) close.PerformClick(); }); };
+						else if (window is MessageForm && questions++ == 0)
+							((Button)window.AcceptButton).PerformClick();
+						else
+							return false;
+						return true;
+					});
+					Assert.Equal(new[] { "DialogForm: Open", "MessageForm: Opening old file rule set body", "MinorUpdaterForm: Node set updater", "FormRoleItemSelector: Role item selector" }, seen);
+					Assert.Equal(1, ClientMainFormTests.tabs(form).TabPages.Count);
+					TreeViewAndGridControl control = (TreeViewAndGridControl)ClientMainFormTests.tabs(form).TabPages[0].Controls[0];
+					using (ReadableUsableTransaction t = new ReadableUsableTransaction(control.NodeSet))
+						Assert.Equal("2011-02-07.0", control.NodeSet.Root.GetValue(control.NodeSet.RootKind.Fields["RuleSetVersion", t], t));
+				}
+			}
+			finally
+			{
+				File.Delete(Path.Combine(folder, dictionary.GetFilename()));
+				File.Delete(Path.Combine(folder, "2011-02-07.0.emptyNodeSet.gz"));
 			}
 		}
 	}
