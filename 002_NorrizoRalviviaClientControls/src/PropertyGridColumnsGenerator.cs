@@ -264,7 +264,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     {
                         column.UsableKind = kindFeature.Kind;
                     }
-                    else if (col.Category == ColumnCategory.KeyKind)
+                    else if (col.Category == ColumnCategory.ChildLinkNodes)
                     {
                         // This cast assumes child node features are KeyKind.
                         column.UsableKind = ((KeyKind)kindFeature).ParenthoodKind.GetMostGeneralCommonModeKindWith(colEntry.Key, transaction);

@@ -112,15 +112,15 @@ namespace Norrizo.Ralvivia.Data
 		}
 		
 		/// <summary>
-		/// Walks down the mode kinds of the link kind. A non-implementable link kind is a leaf and
-		/// is kept only when this parent kind is the kind its constraint assigns to the key kind;
-		/// implementable ones recurse into every mode kind.
+		/// Walks down the mode kinds of the link kind. An implementable link kind is a leaf and is
+		/// kept only when this parent kind is the kind its constraint assigns to the key kind;
+		/// non-implementable (abstract) ones recurse into every mode kind.
 		/// </summary>
 		private List<LinkKind> GetLinkChildren (KeyKind keyKind, LinkKind curLinkKind, BaseTransaction transaction)
 		{
 			List<LinkKind> retVal = new List<LinkKind>();
 			
-			if (!curLinkKind.LinkParentConstraints.GetIsImplementable(transaction))
+			if (curLinkKind.LinkParentConstraints.GetIsImplementable(transaction))
 			{
 				if (ParentKind.Is(curLinkKind.LinkParentConstraints.KeyKindConstraints[keyKind, transaction], transaction))
 				{

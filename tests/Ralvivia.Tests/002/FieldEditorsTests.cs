@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Norrizo.Ralvivia.ClientControls;
@@ -11,7 +12,7 @@ using static Ralvivia.Tests.GridsTests;
 
 namespace Ralvivia.Tests
 {
-	/// <summary>The property grid's date-time and rank editors, on the empty solution's structure nodes.</summary>
+	/// <summary>The property grid's field editors, on the empty solution's structure nodes and data tab.</summary>
 	public class FieldEditorsTests
 	{
 		static IEnumerable<Control> all(Control parent)
@@ -60,6 +61,26 @@ namespace Ralvivia.Tests
 			return null;
 		}
 
+		// The editing manager the grid built for the column of that header.
+		static object manager(DsetaPropertyGrid grid, string header)
+		{
+			foreach (ColumnContainer container in (IEnumerable<ColumnContainer>)typeof(PropertyGridManager).GetProperty("ColumnContainers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid.PropertyGridManager))
+				foreach (Norrizo.Ralvivia.RuleSetProcessor.IColumn column in container.Columns)
+					if ((column as Column)?.Header == header)
+						return field<object>(column, "columnManager");
+			return null;
+		}
+
+		// Types the text in the box as the user does.
+		static void type(Form form, TextBox box, string text)
+		{
+			form.Activate();
+			box.Focus();
+			pump(() => box.Focused);
+			box.Text = text;
+			typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+		}
+
 		// Apply, once the grid enables it (the grid's errors otherwise).
 		static void apply(DsetaPropertyGrid grid)
 		{
@@ -97,13 +118,86 @@ namespace Ralvivia.Tests
 				DsetaPropertyGrid grid = structure(form, "KeyKind");
 				int rank = Convert.ToInt32(valueOf(grid, "KeyKind", "Rank"));
 				TextBox box = (TextBox)Array.Find(new List<Control>(all(grid)).ToArray(), each => each is TextBox && each.Text == rank.ToString());
-				form.Activate();
-				box.Focus();
-				pump(() => box.Focused);
-				box.Text = (rank + 1).ToString();
-				typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+				type(form, box, (rank + 1).ToString());
 				apply(grid);
 				Assert.Equal(rank + 1, Convert.ToInt32(valueOf(grid, "KeyKind", "Rank")));
+			}
+		}
+
+		[Fact]
+		public void PasswordEditorWritesTheHashOfThePasswordTypedTwice()
+		{
+			using (MainWindowForm form = started())
+			{
+				// The rule set's access: its password, typed in the box and its confirmation, is stored salted and hashed.
+				DsetaPropertyGrid grid = structure(form, "Access");
+				object password = manager(grid, "Password");
+				Assert.Equal("PasswordColumnManager", password.GetType().Name);
+				List<Control> boxes = new List<Control>(all(field<PasswordControl>(password, "columnDisplayerControl").MainControl)).FindAll(each => each is TextBox);
+				type(form, (TextBox)boxes[0], "s3cret");
+				type(form, (TextBox)boxes[1], "s3cret");
+				apply(grid);
+				byte[] stored = Convert.FromBase64String((string)valueOf(grid, "Access", "Password"));
+				byte[] hash = Norrizo.Tools.Common.SecurityProvider.CreateHashPassword("s3cret", Norrizo.Tools.Common.SecurityProvider.RetrieveSalt(stored));
+				Assert.Equal(Convert.ToBase64String(hash), Convert.ToBase64String(stored, stored.Length - hash.Length, hash.Length));
+			}
+		}
+
+		[Fact]
+		public void ChildLinkNodesEditorLinksTheCheckedNode()
+		{
+			using (MainWindowForm form = started())
+			{
+				// A default icon, opened from the icons grid's menu: the icon filters it belongs to, checked in a list.
+				DsetaDataGrid icons = showing<DsetaDataGrid>(form, "J) Displaying", "Default Icons");
+				DevExpress.XtraGrid.GridControl gridControl = field<DevExpress.XtraGrid.GridControl>(icons, "gridControl");
+				System.Drawing.Rectangle cell = gridControl.GetCellDisplayRectangle(0, 0, true);
+				mouseDown(gridControl, MouseButtons.Right, cell.X + 2, cell.Y + 2);
+				ContextMenuStrip menu = field<ContextMenuStrip>(icons, "contextMenuStripCancelChange");
+				pump(() => menu.Visible);
+				menu.Close();
+				field<ToolStripMenuItem>(icons, "menuItemShowPanel2").PerformClick();
+				pump(() => field<DsetaPropertyGrid>(icons, "propertyGrid") != null);
+				DsetaPropertyGrid grid = field<DsetaPropertyGrid>(icons, "propertyGrid");
+				ChildLinkNodesControl filters = (ChildLinkNodesControl)Array.Find(new List<Control>(all(grid)).ToArray(), each => each is ChildLinkNodesControl);
+				CheckedListBox list = field<CheckedListBox>(filters, "control");
+				int filter = Enumerable.Range(0, list.Items.Count).First(i => !list.GetItemChecked(i));
+				Node icon = grid.Node.Node_, chosen = ((Norrizo.Ralvivia.WritableNodeSet.Node)((Norrizo.Tools.Gui.ImageSuppliedListBoxItem)list.Items[filter]).Tag).Node_;
+				form.Activate();
+				list.Focus();
+				pump(() => list.Focused);
+				list.SetItemChecked(filter, true);
+				apply(grid);
+				NodeSet nodeSet = grid.Connection.RuleSet.WritableNodeSet.NodeSet;
+				using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+					Assert.Contains(nodeSet.FindKind("IconFiltering", t).GetAllNodes(t), link => link.GetParents(t).Contains(icon) && link.GetParents(t).Contains(chosen));
+			}
+		}
+
+		[Fact]
+		public void ParentEditorShowsTheParentOfAStoredNodeReadOnly()
+		{
+			using (MainWindowForm form = started())
+			{
+				// A kind's incoming events, as the data tab shows them with the kind: their parent, the kind, in a combo box a stored node cannot change.
+				DsetaPropertyGrid grid = showing<DsetaPropertyGrid>(form, "I ) Business Logic", "Incoming Events on Kinds", "Role (Incoming Events)");
+				object parent = manager(grid, "Kind");
+				Assert.Equal("ReadOnlyParent1RelationManager", parent.GetType().Name);
+				DevExpress.XtraEditors.ImageComboBoxEdit box = field<DevExpress.XtraEditors.ImageComboBoxEdit>(field<SingleComboBoxControl>(parent, "columnDisplayerControl"), "comboBox");
+				Assert.True(box.Properties.ReadOnly);
+				Assert.Equal("Role (Incoming Events)", box.SelectedItem.ToString());
+				Assert.Equal(grid.Node, ((ColumnManager)parent).DisplayedValue);
+			}
+		}
+
+		[Fact]
+		public void KeyOfAStructureNodeIsHeadedByItsCodeWhereTheKindNamesNoKey()
+		{
+			using (MainWindowForm form = started())
+			{
+				// The color kind names no key: its key's row in the structure view takes the key's code as name and header.
+				DsetaPropertyGrid grid = structure(form, "Color");
+				Assert.Equal("Code_StringKey", ((ColumnManager)manager(grid, "Code")).NameIndexer(null));
 			}
 		}
 	}

@@ -96,7 +96,11 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 
       if (kKind is TreeKind)
       {
-        ConfigColumn kindColumn = new ConfigColumn(explorer, ((TreeKind)kKind).GetKey(transaction), ((BaseTreeKind)rsKind.GetBaseKind).KeyName, ((BaseTreeKind)rsKind.GetBaseKind).KeyHeader, true, transaction);
+        // As in the view columns, an unset key name or header falls back to the key's code.
+        string keyCode = ((TreeKind)kKind).GetKey(transaction).GetCode(transaction);
+        string keyName = ((BaseTreeKind)rsKind.GetBaseKind).KeyName;
+        string keyHeader = ((BaseTreeKind)rsKind.GetBaseKind).KeyHeader;
+        ConfigColumn kindColumn = new ConfigColumn(explorer, ((TreeKind)kKind).GetKey(transaction), keyName == null || keyName == "" ? keyCode : keyName, keyHeader == null || keyHeader == "" ? keyCode : keyHeader, true, transaction);
         structureColumns.Add(kindColumn);
       }
 
