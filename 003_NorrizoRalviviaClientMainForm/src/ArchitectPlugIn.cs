@@ -103,13 +103,10 @@ namespace Norrizo.Ralvivia.ClientMainForm
 			FormAdvancedToolsMenu form = new FormAdvancedToolsMenu( pluginHost, args.Connection.RuleSet, treeViewAndGridControl );
 
 
-			// The menu and toolbar items are moved as a merge appends them: Mono merges no strip that is
-			// merged itself, and the data browser's menu and toolbar are merged into the main window's.
-			// The toolbar items leave the form's strip first, which would lay them out again under Mono.
+			// The menu items are moved as a merge appends them: Mono merges no strip that is merged
+			// itself, and the data browser's menu is merged into the main window's.
 			treeViewAndGridControl.Menu.Items.AddRange( form.MenuStrip.Items.Cast<ToolStripItem>().ToArray() );
-			ToolStripItem[] toolItems = form.toolStrip.Items.Cast<ToolStripItem>().ToArray();
-			form.toolStrip.Items.Clear();
-			treeViewAndGridControl.ToolBar.Items.AddRange( toolItems );
+			ToolStripManager.Merge( form.toolStrip, treeViewAndGridControl.ToolBar );
 
 			// Kept so OnDisconnect can dispose the form.
 			this.forms[args.Connection] = form;
