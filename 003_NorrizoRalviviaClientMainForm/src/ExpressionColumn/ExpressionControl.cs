@@ -17,7 +17,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
 	/// <summary>
 	/// This control implements a text box that may have a null 
 	/// </summary>
-    public partial class ExpressionControl : UserControl, IExpressionControl
+    public partial class ExpressionControl : UserControl, IExpressionControl, IPropertyGridControl
     {
         #region Private Fields
 
