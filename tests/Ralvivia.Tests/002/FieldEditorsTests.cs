@@ -62,7 +62,7 @@ namespace Ralvivia.Tests
 		}
 
 		// The editing manager the grid built for the column of that header.
-		static object manager(DsetaPropertyGrid grid, string header)
+		internal static object manager(DsetaPropertyGrid grid, string header)
 		{
 			foreach (ColumnContainer container in (IEnumerable<ColumnContainer>)typeof(PropertyGridManager).GetProperty("ColumnContainers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid.PropertyGridManager))
 				foreach (Norrizo.Ralvivia.RuleSetProcessor.IColumn column in container.Columns)

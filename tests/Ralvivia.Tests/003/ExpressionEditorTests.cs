@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using Norrizo.Ralvivia.ClientControls;
@@ -36,11 +35,7 @@ namespace Ralvivia.Tests
 				// The role kind's node label formula: the user types the source role and a dot, the list
 				// offers its members, "Na" narrows it to Name, Enter completes it, Apply stores it.
 				DsetaPropertyGrid grid = showing<DsetaPropertyGrid>(form, "Synthesis", "Kinds", "Role");
-				ExpressionFieldManager manager = null;
-				foreach (ColumnContainer container in (IEnumerable<ColumnContainer>)typeof(PropertyGridManager).GetProperty("ColumnContainers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid.PropertyGridManager))
-					foreach (Norrizo.Ralvivia.RuleSetProcessor.IColumn column in container.Columns)
-						if ((column as Column)?.Header == "Node label formula")
-							manager = field<ExpressionFieldManager>(column, "columnManager");
+				ExpressionFieldManager manager = (ExpressionFieldManager)FieldEditorsTests.manager(grid, "Node label formula");
 				TextBoxBase box = field<TextBoxBase>(field<ExpressionControl>(manager, "columnDisplayerControl"), "textBoxValue");
 				ExpressionHelper helper = field<ExpressionHelper>(manager, "expressionHelper");
 				form.Activate();
