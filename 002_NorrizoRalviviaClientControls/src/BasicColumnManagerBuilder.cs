@@ -243,11 +243,13 @@ namespace Norrizo.Ralvivia.ClientControls
                 }
 
                 column.ReadOnlyOnInsert = true;
+                column.ReadOnlyOnUpdate = true;
                 return new ReadOnlyParent1RelationManager(column, new SingleComboBoxControl(), transaction);
 			}
 			if(kf is OnlyParentRelation)
 			{
 				column.ReadOnlyOnInsert = true;
+				column.ReadOnlyOnUpdate = true;
 				return new ReadOnlyParent1RelationManager(column, new SingleComboBoxControl(), transaction);
 			}
 			if(kf is KeyKind)
@@ -265,7 +267,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
                 // A detached link node that has no key node for this kind yet lets the user pick
                 // one. If the key is already set, or there is no property node, the field is
-                // read-only on insert. The cast assumes the property node is a LinkNode.
+                // read-only on insert and on update. The cast assumes the property node is a LinkNode.
                 if(propNode != null && propNode.IsDetached && ((LinkNode)propNode).KeyNode(key) == null)
                 {
                     column.ReadOnlyOnInsert = false;
@@ -273,6 +275,7 @@ namespace Norrizo.Ralvivia.ClientControls
                 }
 
                 column.ReadOnlyOnInsert = true;                
+                column.ReadOnlyOnUpdate = true;
                 return new ReadOnlyKeyKindManager(column, key, new SingleComboBoxControl(), transaction);
             }
 			// Contributor and ContributorList get the same manager and control.
@@ -411,8 +414,7 @@ namespace Norrizo.Ralvivia.ClientControls
 			{
                 Node propNode = column.GetPropertyNode();
 
-                // Same rule as in the property panel, but the read-only branch here also locks the
-                // field on update.
+                // Same rule as in the property panel.
                 if(propNode != null && propNode.IsDetached && ((TreeNode)propNode).Parent == null)
                 {
                     column.ReadOnlyOnInsert = false;
@@ -440,8 +442,7 @@ namespace Norrizo.Ralvivia.ClientControls
 				KeyKind key = (KeyKind) kf;
 				Node propNode = column.GetPropertyNode();
 
-				// Same rule as in the property panel. The read-only branch here also locks the
-				// field on update, which the property panel does not do.
+				// Same rule as in the property panel.
 				if(propNode != null && propNode.IsDetached && ((LinkNode)propNode).KeyNode(key) == null)
 				{
     				column.ReadOnlyOnInsert = false;

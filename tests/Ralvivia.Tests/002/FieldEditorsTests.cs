@@ -191,6 +191,32 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void ParentEditorOfAStoredNodeIsReadOnlyInItsDebugView()
+		{
+			using (MainWindowForm form = started())
+			{
+				// A colour in the debug view: its parent, the root, in a combo box a stored node cannot change.
+				DsetaPropertyGrid grid = structure(form, "Color");
+				object parent = manager(grid, "Root");
+				Assert.Equal("ReadOnlyParent1RelationManager", parent.GetType().Name);
+				Assert.True(field<DevExpress.XtraEditors.ImageComboBoxEdit>(field<SingleComboBoxControl>(parent, "columnDisplayerControl"), "comboBox").Properties.ReadOnly);
+			}
+		}
+
+		[Fact]
+		public void KeyEditorOfAStoredLinkIsReadOnlyInItsDebugView()
+		{
+			using (MainWindowForm form = started())
+			{
+				// An icon filtering (a link) in the debug view: its icon, a key it cannot change, in a read-only combo box.
+				DsetaPropertyGrid grid = structure(form, "IconFiltering");
+				object icon = manager(grid, "Icon");
+				Assert.Equal("ReadOnlyKeyKindManager", icon.GetType().Name);
+				Assert.True(field<DevExpress.XtraEditors.ImageComboBoxEdit>(field<SingleComboBoxControl>(icon, "columnDisplayerControl"), "comboBox").Properties.ReadOnly);
+			}
+		}
+
+		[Fact]
 		public void KeyOfAStructureNodeIsHeadedByItsCodeWhereTheKindNamesNoKey()
 		{
 			using (MainWindowForm form = started())
