@@ -146,9 +146,12 @@ namespace Norrizo.Ralvivia.ClientControls
         private void textBoxControls_ColumnValueChanged(object sender,EventArgs e)
         {
             String newValue=textBoxControlValue.Value;
-            // Hashing wins over encryption when both flags are set.
+            // Hashing wins over encryption when both flags are set. Until the user types or ticks
+            // null, the boxes only show the placeholder of the stored value, which is no password.
+            bool edited=hasBeenEdited||textBoxControlValue.NullValueState==NullValueState.Null;
             if (isHashed)
             {
+                if (edited)
                 try
                 {
                     if (newValue==null||newValue=="")
@@ -163,7 +166,7 @@ namespace Norrizo.Ralvivia.ClientControls
             }
             else
             {
-                if (isEncrypted)
+                if (isEncrypted&&edited)
                 {
                     try
                     {

@@ -71,12 +71,13 @@ namespace Ralvivia.Tests
 			return null;
 		}
 
-		// Types the text in the box as the user does.
+		// Types the text in the box as the user does (the first key press clears a null value's mark).
 		static void type(Form form, TextBox box, string text)
 		{
 			form.Activate();
 			box.Focus();
 			pump(() => box.Focused);
+			typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs(text[0]) });
 			box.Text = text;
 			typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
 		}
@@ -140,6 +141,115 @@ namespace Ralvivia.Tests
 				byte[] stored = Convert.FromBase64String((string)valueOf(grid, "Access", "Password"));
 				byte[] hash = Norrizo.Tools.Common.SecurityProvider.CreateHashPassword("s3cret", Norrizo.Tools.Common.SecurityProvider.RetrieveSalt(stored));
 				Assert.Equal(Convert.ToBase64String(hash), Convert.ToBase64String(stored, stored.Length - hash.Length, hash.Length));
+			}
+		}
+
+		// The empty solution opened, a right click on the group's edge node in the tree, its context menu's insert entry:
+		// the new node in the property grid (click clicks the edge node again as the user does).
+		static DsetaPropertyGrid inserted(MainWindowForm form, string group, string edge, out Action<MouseButtons> click)
+		{
+			Control c = showing<DsetaDataGrid>(form, "J) Displaying", "Colors");
+			while (!(c is TreeViewAndGridControl))
+				c = c.Parent;
+			TreeViewAndGridControl control = (TreeViewAndGridControl)c;
+			System.Windows.Forms.TreeNode parent = control.TreeView.Nodes.Cast<System.Windows.Forms.TreeNode>().First(each => each.Text.Trim() == group);
+			parent.Expand();
+			pump(() => parent.IsExpanded);
+			Func<System.Windows.Forms.TreeNode> node = () => parent.Nodes.Cast<System.Windows.Forms.TreeNode>().First(each => each.Text.Trim() == edge);
+			click = button =>
+			{
+				System.Drawing.Rectangle bounds = node().Bounds;
+				mouseDown(control.TreeView, button, bounds.X + 5, bounds.Y + 5);
+				typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control.TreeView, new object[] { new MouseEventArgs(button, 1, bounds.X + 5, bounds.Y + 5, 0) });
+			};
+			node().EnsureVisible();
+			pump(() => true);
+			click(MouseButtons.Right);
+			ContextMenuStrip menu = field<ContextMenuStrip>(control, "contextMenuStrip");
+			pump(() => menu.Visible);
+			ToolStripItem insert = menu.Items[0];
+			menu.Close();
+			insert.PerformClick();
+			pump(() => control.RightPanel.Controls.Count > 0 && control.RightPanel.Controls[0] is DsetaPropertyGrid);
+			return (DsetaPropertyGrid)control.RightPanel.Controls[0];
+		}
+
+		[Fact]
+		public void EncryptedPasswordEditorWritesThePasswordEncryptedAndReadsItBack()
+		{
+			using (MainWindowForm form = started())
+			{
+				// A new SQL service, inserted from the tree's context menu on the external services (their grid shows no empty list).
+				Action<MouseButtons> click;
+				DsetaPropertyGrid grid = inserted(form, "L) External Services", "External services", out click);
+				foreach (string header in new[] { "Name", "Server", "Database", "Login" })
+					type(form, (TextBox)field<Control>(manager(grid, header), "columnDisplayerControl").Controls.Find("textBox", true)[0], "my" + header);
+				// The password, typed twice, is stored encrypted with the rule set's public key: its private key decrypts it.
+				object password = manager(grid, "Password");
+				Assert.Equal("EncryptedPasswordColumnManager", password.GetType().Name);
+				List<Control> boxes = new List<Control>(all(field<PasswordControl>(password, "columnDisplayerControl").MainControl)).FindAll(each => each is TextBox);
+				type(form, (TextBox)boxes[0], "s3cret");
+				type(form, (TextBox)boxes[1], "s3cret");
+				apply(grid);
+				string stored = (string)valueOf(grid, "SqlService", "Password");
+				Assert.Equal("s3cret", Norrizo.Tools.Common.SecurityProvider.DecryptPassword(stored, (string)valueOf(grid, "RootPrivate", "RsaPrivateKeyXml")));
+				// Opened again from the services' grid (F4), the editor holds the stored password, unchanged.
+				Control panel = grid.Parent;
+				click(MouseButtons.Left);
+				pump(() => panel.Controls.Count > 0 && panel.Controls[0] is DsetaDataGrid);
+				DsetaDataGrid dataGrid = (DsetaDataGrid)panel.Controls[0];
+				dataGrid.advBandedGridView.FocusedRowHandle = 0;
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(field<DevExpress.XtraGrid.GridControl>(dataGrid, "gridControl"), new object[] { new KeyEventArgs(Keys.F4) });
+				pump(() => field<DsetaPropertyGrid>(dataGrid, "propertyGrid") != null);
+				ColumnManager reopened = (ColumnManager)manager(field<DsetaPropertyGrid>(dataGrid, "propertyGrid"), "Password");
+				DateTime settled = DateTime.Now.AddSeconds(1);
+				pump(() => DateTime.Now > settled);
+				Assert.Equal(stored, reopened.DisplayedValue);
+				Assert.Equal(Norrizo.Ralvivia.RuleSetProcessor.ColumnState.Unchanged, reopened.ColumnState);
+			}
+		}
+
+		[Fact]
+		public void ImageEditorWritesTheFileChosenInItsOpenDialog()
+		{
+			using (MainWindowForm form = started())
+			{
+				// A new theme, inserted from the tree's context menu: its grid background image, a PNG chosen in the editor's open dialog.
+				// Mono's open dialog starts on the desktop folder and stops with a message box where there is none.
+				System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+				string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ralvivia-background.png");
+				using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(6, 4))
+				{
+					bitmap.SetPixel(1, 2, System.Drawing.Color.Red);
+					bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+				}
+				Action<MouseButtons> click;
+				DsetaPropertyGrid grid = inserted(form, "J) Displaying", "Themes", out click);
+				type(form, (TextBox)field<Control>(manager(grid, "Name"), "columnDisplayerControl").Controls.Find("textBox", true)[0], "Dark");
+				ImageControl image = field<ImageControl>(manager(grid, "Grid background image"), "columnDisplayerControl");
+				Timer timer = new Timer { Interval = 300 };
+				timer.Tick += delegate
+				{
+					Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(each => each != form && each.Visible);
+					if (dialog == null)
+						return;
+					timer.Stop();
+					all(dialog).First(each => each is ComboBox && ((ComboBox)each).DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+					((Button)all(dialog).First(each => each is Button && each.Text == "Open")).PerformClick();
+				};
+				timer.Start();
+				form.Activate();
+				Button open = (Button)image.Controls.Find("buttonOpenFile", true)[0];
+				open.Focus();
+				pump(() => open.Focused);
+				open.PerformClick();
+				timer.Dispose();
+				apply(grid);
+				using (System.Drawing.Bitmap stored = new System.Drawing.Bitmap(new System.IO.MemoryStream((byte[])valueOf(grid, "Theme", "GridBackgroundImage"))))
+				{
+					Assert.Equal(new System.Drawing.Size(6, 4), stored.Size);
+					Assert.Equal(System.Drawing.Color.Red.ToArgb(), stored.GetPixel(1, 2).ToArgb());
+				}
 			}
 		}
 
