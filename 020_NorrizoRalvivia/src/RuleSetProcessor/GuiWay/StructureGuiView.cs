@@ -76,7 +76,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 
       // Any data kind that is not an OnlyKind is cast to TreeKind here, so a LinkKind or HeapKind
       // found for the layer code would throw an InvalidCastException.
-      ConfigColumn kindColumn = new ConfigColumn(explorer, ((TreeKind)kKind).GetKey(transaction), "Mode Prefix", "Mode Prefix", true, transaction);
+      ConfigColumn kindColumn = new ConfigColumn(explorer, ((TreeKind)kKind).GetKey(transaction), rsInheritanceLayer);
       structureColumns.Add(kindColumn);
 
     }
