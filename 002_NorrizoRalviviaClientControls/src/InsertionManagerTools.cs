@@ -124,8 +124,7 @@ namespace Norrizo.Ralvivia.ClientControls
             ToolStripMenuItem item = new ToolStripMenuItem();
             // The way is stored by value in Tag; the handlers unbox their own copy of it.
             item.Tag = Way;
-            SubVertex subV = edge.NextVertex.SubVertex.GetCoreVertex();
-            item.Text = GetToolStripItemText(subV.Kind, edge.NextVertex);
+            item.Text = GetToolStripItemText(kindToInsert, edge.NextVertex);
             if (iconManager != null)
             {
                 item.Image = this.iconManager.GetPluralIcon(kindToInsert, transaction).ToBitmap();

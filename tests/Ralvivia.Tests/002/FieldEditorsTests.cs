@@ -32,7 +32,11 @@ namespace Ralvivia.Tests
 			Control c = showing<DsetaDataGrid>(form, "J) Displaying", "Colors");
 			while (!(c is TreeViewAndGridControl))
 				c = c.Parent;
-			TreeViewAndGridControl control = (TreeViewAndGridControl)c;
+			return structure(form, (TreeViewAndGridControl)c, kind);
+		}
+
+		static DsetaPropertyGrid structure(MainWindowForm form, TreeViewAndGridControl control, string kind)
+		{
 			using (ReadableUsableTransaction t = new ReadableUsableTransaction(control.NodeSet))
 			{
 				Norrizo.Ralvivia.WritableNodeSet.Node node = control.RuleSet.WritableNodeSet.Convert(control.NodeSet.FindKind(kind, t).GetAllNodes(t)[0]).GetBufferedNode();
@@ -206,6 +210,59 @@ namespace Ralvivia.Tests
 				pump(() => DateTime.Now > settled);
 				Assert.Equal(stored, reopened.DisplayedValue);
 				Assert.Equal(Norrizo.Ralvivia.RuleSetProcessor.ColumnState.Unchanged, reopened.ColumnState);
+			}
+		}
+
+		[Fact]
+		public void HyperlinkEditorOfAStringPropertyAddedByTheArchitectWritesTheTypedLink()
+		{
+			using (MainWindowForm form = started())
+			{
+				// The architect inserts a string field among the role's properties (Synthesis > Kinds > Role), from the tree's context menu.
+				Control c = showing<DsetaDataGrid>(form, "J) Displaying", "Colors");
+				while (!(c is TreeViewAndGridControl))
+					c = c.Parent;
+				TreeViewAndGridControl control = (TreeViewAndGridControl)c;
+				System.Windows.Forms.TreeNode properties = control.TreeView.Nodes.Cast<System.Windows.Forms.TreeNode>().First(each => each.Text.Trim() == "Synthesis");
+				foreach (string text in new[] { "Kinds", "Role", "Property groups", "Properties" })
+				{
+					properties.Expand();
+					pump(() => properties.IsExpanded);
+					properties = properties.Nodes.Cast<System.Windows.Forms.TreeNode>().First(each => each.Text.Trim() == text);
+				}
+				properties.EnsureVisible();
+				pump(() => true);
+				mouseDown(control.TreeView, MouseButtons.Right, properties.Bounds.X + 5, properties.Bounds.Y + 5);
+				typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control.TreeView, new object[] { new MouseEventArgs(MouseButtons.Right, 1, properties.Bounds.X + 5, properties.Bounds.Y + 5, 0) });
+				ContextMenuStrip menu = field<ContextMenuStrip>(control, "contextMenuStrip");
+				pump(() => menu.Visible);
+				Func<ToolStripItemCollection, IEnumerable<ToolStripItem>> items = null;
+				items = each => each.OfType<ToolStripMenuItem>().SelectMany(item => new ToolStripItem[] { item }.Concat(items(item.DropDownItems)));
+				ToolStripItem stringField = items(menu.Items).First(item => item.Text == "'Field' ('String')");
+				menu.Close();
+				stringField.PerformClick();
+				pump(() => control.RightPanel.Controls[0] is DsetaPropertyGrid);
+				DsetaPropertyGrid grid = (DsetaPropertyGrid)control.RightPanel.Controls[0];
+				type(form, (TextBox)field<Control>(manager(grid, "Code"), "columnDisplayerControl").Controls.Find("textBox", true)[0], "Homepage");
+				// Its editor, chosen in the list of editors.
+				DevExpress.XtraEditors.ImageComboBoxEdit editor = field<DevExpress.XtraEditors.ImageComboBoxEdit>(field<SingleComboBoxControl>(manager(grid, "Node Editor"), "columnDisplayerControl"), "comboBox");
+				form.Activate();
+				editor.Focus();
+				pump(() => editor.ContainsFocus);
+				editor.SelectedItem = editor.Properties.Items.Cast<object>().First(item => item.ToString() == "Hyperlink");
+				string insert = field<Button>(grid, "buttonApply").Text;
+				apply(grid);
+				// Inserted, the property is shown again for update once the tree has settled.
+				pump(() => field<Button>(grid, "buttonApply").Text != insert);
+				DateTime settled = DateTime.Now.AddSeconds(5);
+				pump(() => DateTime.Now > settled);
+				// A role in the debug view: the new field in the hyperlink editor, a link typed in it.
+				grid = structure(form, control, "Role");
+				object hyperlink = manager(grid, "Homepage");
+				Assert.Equal("HyperlinkFieldManager", hyperlink.GetType().Name);
+				type(form, field<TextBox>(field<HyperlinkControl>(hyperlink, "columnDisplayerControl"), "textBox"), "http://www.example.org/");
+				apply(grid);
+				Assert.Equal("http://www.example.org/", valueOf(grid, "Role", "Homepage"));
 			}
 		}
 
