@@ -29,10 +29,16 @@ namespace Ralvivia.Tests
 		// (its context menu) shows a node: every field of the kind, through its structure vertex.
 		static DsetaPropertyGrid structure(MainWindowForm form, string kind)
 		{
+			return structure(form, dataTab(form), kind);
+		}
+
+		// The empty solution's data tab, opened on J) Displaying > Colors.
+		static TreeViewAndGridControl dataTab(MainWindowForm form)
+		{
 			Control c = showing<DsetaDataGrid>(form, "J) Displaying", "Colors");
 			while (!(c is TreeViewAndGridControl))
 				c = c.Parent;
-			return structure(form, (TreeViewAndGridControl)c, kind);
+			return (TreeViewAndGridControl)c;
 		}
 
 		static DsetaPropertyGrid structure(MainWindowForm form, TreeViewAndGridControl control, string kind)
@@ -152,10 +158,7 @@ namespace Ralvivia.Tests
 		// the new node in the property grid (click clicks the edge node again as the user does).
 		static DsetaPropertyGrid inserted(MainWindowForm form, string group, string edge, out Action<MouseButtons> click)
 		{
-			Control c = showing<DsetaDataGrid>(form, "J) Displaying", "Colors");
-			while (!(c is TreeViewAndGridControl))
-				c = c.Parent;
-			TreeViewAndGridControl control = (TreeViewAndGridControl)c;
+			TreeViewAndGridControl control = dataTab(form);
 			System.Windows.Forms.TreeNode parent = control.TreeView.Nodes.Cast<System.Windows.Forms.TreeNode>().First(each => each.Text.Trim() == group);
 			parent.Expand();
 			pump(() => parent.IsExpanded);
@@ -219,10 +222,7 @@ namespace Ralvivia.Tests
 			using (MainWindowForm form = started())
 			{
 				// The architect inserts a string field among the role's properties (Synthesis > Kinds > Role), from the tree's context menu.
-				Control c = showing<DsetaDataGrid>(form, "J) Displaying", "Colors");
-				while (!(c is TreeViewAndGridControl))
-					c = c.Parent;
-				TreeViewAndGridControl control = (TreeViewAndGridControl)c;
+				TreeViewAndGridControl control = dataTab(form);
 				System.Windows.Forms.TreeNode properties = control.TreeView.Nodes.Cast<System.Windows.Forms.TreeNode>().First(each => each.Text.Trim() == "Synthesis");
 				foreach (string text in new[] { "Kinds", "Role", "Property groups", "Properties" })
 				{
