@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Norrizo.Ralvivia.Communication;
 using System.Windows.Forms;
 using Norrizo.Ralvivia.ClientControls;
@@ -103,9 +102,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 			FormAdvancedToolsMenu form = new FormAdvancedToolsMenu( pluginHost, args.Connection.RuleSet, treeViewAndGridControl );
 
 
-			// The menu items are moved as a merge appends them: Mono merges no strip that is merged
-			// itself, and the data browser's menu is merged into the main window's.
-			treeViewAndGridControl.Menu.Items.AddRange( form.MenuStrip.Items.Cast<ToolStripItem>().ToArray() );
+			ToolStripManager.Merge( form.MenuStrip, treeViewAndGridControl.Menu );
 			ToolStripManager.Merge( form.toolStrip, treeViewAndGridControl.ToolBar );
 
 			// Kept so OnDisconnect can dispose the form.

@@ -77,6 +77,9 @@ namespace Norrizo.Ralvivia.ClientMainForm
         private MenuStrip loadedMenuStrip = null;
         private ToolStrip loadedToolStrip = null;
         private StatusStrip loadedStatusStrip = null;
+        // The tab items merged into the main menu and toolbar, each with its collection and index there.
+        private readonly Stack<Tuple<ToolStripItem, ToolStripItemCollection, int>> mergedMenuItems = new Stack<Tuple<ToolStripItem, ToolStripItemCollection, int>>();
+        private readonly Stack<Tuple<ToolStripItem, ToolStripItemCollection, int>> mergedToolItems = new Stack<Tuple<ToolStripItem, ToolStripItemCollection, int>>();
 
         private LogMessagesManager logMessagesManager = null;
 

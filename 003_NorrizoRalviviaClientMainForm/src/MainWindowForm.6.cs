@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 using System.Reflection;
 using System.Xml.Serialization;
@@ -422,21 +423,62 @@ namespace Norrizo.Ralvivia.ClientMainForm
 
 
 
+		/// <summary>
+		/// Moves a tab's strip items into a strip of the main window, as a merge does, and records
+		/// where each came from. A MatchOnly menu item brings only its sub-items, into the main
+		/// window's item of the same text. The window keeps its own record because sorting the
+		/// merged menu makes its items the main menu's own, and Mono reverts a merge by the items'
+		/// owners; it also takes the items a plug-in adds to a tab's strip after its first merge.
+		/// </summary>
+		private static void mergeItems(ToolStripItemCollection source, ToolStripItemCollection target, Stack<Tuple<ToolStripItem, ToolStripItemCollection, int>> mergedItems)
+		{
+			foreach (ToolStripItem item in new List<ToolStripItem>(source.Cast<ToolStripItem>()))
+			{
+				if (item.MergeAction != MergeAction.MatchOnly)
+				{
+					mergedItems.Push(Tuple.Create(item, source, source.IndexOf(item)));
+					source.Remove(item);
+					target.Add(item);
+				}
+				else
+				{
+					ToolStripMenuItem match = target.OfType<ToolStripMenuItem>().FirstOrDefault(targetItem => targetItem.Text == item.Text);
+					if (match != null && item is ToolStripMenuItem)
+					{
+						mergeItems(((ToolStripMenuItem)item).DropDownItems, match.DropDownItems, mergedItems);
+					}
+				}
+			}
+		}
+
+
+
+		/// <summary>
+		/// Puts each merged item back where it came from, the last merged first.
+		/// </summary>
+		private static void revertMergedItems(Stack<Tuple<ToolStripItem, ToolStripItemCollection, int>> mergedItems)
+		{
+			while (mergedItems.Count > 0)
+			{
+				Tuple<ToolStripItem, ToolStripItemCollection, int> merged = mergedItems.Pop();
+				merged.Item2.Insert(merged.Item3, merged.Item1);
+			}
+		}
+
+
+
 		private void LoadMenu(MenuStrip selectedMenuStrip)
 		{
 			// The previous tab's menu has to be reverted before another is merged. Otherwise its
 			// items would stay inside the main menu and pile up on every tab switch.
-			if (this.loadedMenuStrip != null)
-			{
-				ToolStripManager.RevertMerge(this.menuStrip, this.loadedMenuStrip);
-			}
+			revertMergedItems(this.mergedMenuItems);
 			this.loadedMenuStrip = selectedMenuStrip;
 			if (selectedMenuStrip != null)
 			{
 				// The source strip is hidden because its items now live in the main strip after
 				// the merge.
 				selectedMenuStrip.Visible = false;
-				ToolStripManager.Merge(selectedMenuStrip, this.menuStrip);
+				mergeItems(selectedMenuStrip.Items, this.menuStrip.Items, this.mergedMenuItems);
 				SortMenuItemByIndex(this.menuStrip.Items);
 				// The cast assumes every top-level item of the merged main menu is a
 				// ToolStripMenuItem. A separator or any other item type would throw here.
@@ -456,19 +498,13 @@ namespace Norrizo.Ralvivia.ClientMainForm
 			bool newToolBarVisible = selectedToolStrip != null
 				&& selectedToolStrip.Items.Count != 0;
 
-			// This reverts every merge into the main toolbar, unlike LoadMenu and LoadStatus,
-			// which revert only the strip they last loaded. Nothing is merged while no strip is
-			// loaded (Mono throws on a revert with no merge).
-			if (this.loadedToolStrip != null)
-			{
-				ToolStripManager.RevertMerge(this.toolStrip);
-			}
+			revertMergedItems(this.mergedToolItems);
 
 			this.loadedToolStrip = selectedToolStrip;
 			if (selectedToolStrip != null)
 			{
 				selectedToolStrip.Visible = false;
-				ToolStripManager.Merge(selectedToolStrip, this.toolStrip);
+				mergeItems(selectedToolStrip.Items, this.toolStrip.Items, this.mergedToolItems);
 			}
 
 			// With no tab toolbar, the bar stays visible only if one of its own items is visible,

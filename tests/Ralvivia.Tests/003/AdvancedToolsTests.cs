@@ -27,10 +27,9 @@ namespace Ralvivia.Tests
 			return null;
 		}
 
-		// Clicks each item of the main window's menu and toolbar, or else of the data tab's menu
-		// (Mono merges that menu into the main window once only, before the tools join it), and
-		// gives the windows seen, the code errors logged and the expressions that don't parse
-		// (logged as functional errors telling the line and column).
+		// Clicks each item of the main window's menu or toolbar, and gives the windows seen, the
+		// code errors logged and the expressions that don't parse (logged as functional errors
+		// telling the line and column).
 		static List<string> clicked(bool accept, params string[] names)
 		{
 			List<string> seen = new List<string>();
@@ -39,13 +38,12 @@ namespace Ralvivia.Tests
 			{
 				form.Show();
 				ClientMainFormTests.opened(form, ClientMainFormTests.emptySolutionCopy());
-				TreeViewAndGridControl control = (TreeViewAndGridControl)ClientMainFormTests.tabs(form).TabPages[0].Controls[0];
 				Log.Singleton.NewMessage += logged;
 				try
 				{
 					foreach (string name in names)
 					{
-						ToolStripItem item = find(form.MainMenuStrip.Items, name) ?? find(control.Menu.Items, name);
+						ToolStripItem item = find(form.MainMenuStrip.Items, name);
 						foreach (Control bar in form.Controls.Find("toolStrip", true))
 							item = item ?? find(((ToolStrip)bar).Items, name);
 						seen.AddRange(ClientMainFormTests.answering(form, () =>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -54,7 +55,7 @@ namespace Ralvivia.Tests
 		// Runs a menu action while a timer answers the windows it opens: the first question with
 		// its accept button when asked to, the role selector with the architect role; any other
 		// window that the given answer does not take is closed. The busy window closes itself (or
-		// is closed after 10 minutes). Then waits (as long at most) for a data tab when asked to, or
+		// is closed after 10 minutes). Then waits (as long at most) for a new data tab when asked to, or
 		// for an unasked message. Gives the type and text of each window seen.
 		internal static List<string> answering(MainWindowForm form, System.Action action, bool accept, bool waitForTab, Func<Form, bool> answer = null)
 		{
@@ -95,10 +96,11 @@ namespace Ralvivia.Tests
 				}
 			};
 			timer.Start();
+			int tabCount = tabs(form).TabPages.Count;
 			try
 			{
 				action();
-				while (waitForTab && tabs(form).TabPages.Count == 0 && DateTime.Now < limit && seen.FindAll(s => s.StartsWith("MessageForm")).Count <= (accept ? 1 : 0))
+				while (waitForTab && tabs(form).TabPages.Count == tabCount && DateTime.Now < limit && seen.FindAll(s => s.StartsWith("MessageForm")).Count <= (accept ? 1 : 0))
 				{
 					Application.DoEvents();
 					Thread.Sleep(50);
@@ -301,6 +303,30 @@ namespace Ralvivia.Tests
 				applied(form, control, "Huge");
 				Assert.Contains("TextStyle(Huge)", styleNames(control));
 				Assert.NotNull(child(styles.Nodes, "Huge"));
+			}
+		}
+
+		// Each data tab, once selected, brings its own menu, the architect's tools and its toolbar
+		// into the main window's, and takes them back when another tab is selected.
+		[Fact]
+		public void SelectedDataTabBringsItsMenusAndTheArchitectToolsIntoTheMainWindow()
+		{
+			using (MainWindowForm form = started(new MainWindowFormStartOptions()))
+			{
+				form.Show();
+				opened(form, emptySolutionCopy());
+				opened(form, emptySolutionCopy());
+				ToolStrip toolStrip = (ToolStrip)typeof(MainWindowForm).GetField("toolStrip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				foreach (int page in new[] { 1, 0, 1 })
+				{
+					tabs(form).SelectedTabPage = tabs(form).TabPages[page];
+					TreeViewAndGridControl control = (TreeViewAndGridControl)tabs(form).TabPages[page].Controls[0];
+					Assert.Same(menu(control, "saveToolStripMenuItem"), menuItem(form, "saveToolStripMenuItem"));
+					Assert.Single(menuItem(form, "fileMenu").DropDownItems.Find("saveToolStripMenuItem", false));
+					Assert.Single(form.MainMenuStrip.Items.Find("appliAdvancedToolsToolStripMenuItem", false));
+					Assert.Contains(menu(control, "toolStripButtonHistoryPrevious"), toolStrip.Items.Cast<ToolStripItem>());
+					Assert.Single(toolStrip.Items.Find("toolStripButtonHistoryPrevious", false));
+				}
 			}
 		}
 
