@@ -432,7 +432,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 		/// </summary>
 		private static void mergeItems(ToolStripItemCollection source, ToolStripItemCollection target, Stack<Tuple<ToolStripItem, ToolStripItemCollection, int>> mergedItems)
 		{
-			foreach (ToolStripItem item in new List<ToolStripItem>(source.Cast<ToolStripItem>()))
+			foreach (ToolStripItem item in source.Cast<ToolStripItem>().ToArray())
 			{
 				if (item.MergeAction != MergeAction.MatchOnly)
 				{

@@ -316,7 +316,7 @@ namespace Ralvivia.Tests
 				form.Show();
 				opened(form, emptySolutionCopy());
 				opened(form, emptySolutionCopy());
-				ToolStrip toolStrip = (ToolStrip)typeof(MainWindowForm).GetField("toolStrip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				ToolStrip toolStrip = GridsTests.field<ToolStrip>(form, "toolStrip");
 				foreach (int page in new[] { 1, 0, 1 })
 				{
 					tabs(form).SelectedTabPage = tabs(form).TabPages[page];
