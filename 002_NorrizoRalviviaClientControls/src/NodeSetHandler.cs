@@ -827,7 +827,7 @@ namespace Norrizo.Ralvivia.ClientControls
 				//
 				//Save file inside temporary file
                 //
-                ComNodeSet.Save(nodeSet, tempFile);
+                ComNodeSet.Save(nodeSet, tempFile, destinationPath.ToLower().EndsWith(".gz"));
             
 				//
 				//Open steam for temporary file

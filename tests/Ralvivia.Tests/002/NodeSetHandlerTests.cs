@@ -28,11 +28,13 @@ namespace Ralvivia.Tests
 			return nodeSet;
 		}
 
-		[Fact]
-		public void SavedFileLoadsBackThroughTheHandler()
+		[Theory]
+		[InlineData(".gz")]
+		[InlineData(".xml")]
+		public void SavedFileLoadsBackThroughTheHandler(string extension)
 		{
-			// Node set files are gzipped (the handler writes through a .gz temporary file).
-			string path = Path.Combine(Path.GetTempPath(), "ralvivia-" + Path.GetRandomFileName() + ".gz");
+			// The handler writes through a .gz temporary file; the file is compressed as its own name says.
+			string path = Path.Combine(Path.GetTempPath(), "ralvivia-" + Path.GetRandomFileName() + extension);
 			// The busy form's worker reports back through the WinForms context, as in the client.
 			SynchronizationContext previous = SynchronizationContext.Current;
 			SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());

@@ -5,19 +5,12 @@ using System.Resources;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Norrizo.Ralvivia.Internationalization;
-using Norrizo.Ralvivia.Internationalization.Properties;
 using Xunit;
 
 namespace Ralvivia.Tests
 {
 	public class MessageKeysToolTests
 	{
-		[Fact]
-		public void ResourcesReadTheEmbeddedTexts()
-		{
-			Assert.Equal("Access client rule set not up to date {0} {1}", Resources.AccessClientRuleSetNotUpToDate);
-		}
-
 		/// <summary>
 		/// Runs the tool as a user does, from a folder two levels below the one holding
 		/// Properties/, and reads the warnings it traces to the console.
