@@ -47,10 +47,14 @@ namespace Norrizo.Ralvivia.Starter
                         string admin, password;
                         if (extractAdminInfo(argList, out admin, out password))
                         {
-                            // The return code is not checked, so on a failed logon userHandle
-                            // stays zero and the WindowsIdentity constructor throws, which the
-                            // outer catch reports.
+                            // A refused logon (LogonUser returns 0) throws here, which the outer
+                            // catch reports; a zero token can't be left to the WindowsIdentity
+                            // constructor, as under Mono it stands for root.
                             int rc = LogonUser(admin, "local", password, 2 /* Interactive */, 0 /* Native */, ref userHandle);
+                            if (rc == 0)
+                            {
+                                throw new UnauthorizedAccessException();
+                            }
                             identity = new WindowsIdentity(userHandle);
                             impersonationContext = identity.Impersonate();
                         }

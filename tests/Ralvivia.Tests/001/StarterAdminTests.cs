@@ -39,12 +39,14 @@ namespace Ralvivia.Tests
             psi.UseShellExecute = false;
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = registry;
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // Without a display an error box ends the run instead of waiting for a click.
+            psi.EnvironmentVariables.Remove("DISPLAY");
             using (Process p = Process.Start(psi))
                 Assert.True(p.WaitForExit(60000));
             for (int i = 0; i < 100 && !File.Exists(output); i++)
                 Thread.Sleep(100);
             Thread.Sleep(200);
-            return File.ReadAllText(output).Trim();
+            return File.Exists(output) ? File.ReadAllText(output).Trim() : null;
         }
 
         [Fact]
@@ -68,6 +70,27 @@ namespace Ralvivia.Tests
                 Assert.Equal("new", File.ReadAllText(Path.Combine(install, "top.txt")));
                 Assert.True(File.Exists(Path.Combine(install, "sub", "a.txt")));
                 Assert.False(Directory.Exists(Path.Combine(root, "Temp")));
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
+        public void RefusedLogonLeavesTheStagedFilesInPlace()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "t001_" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                string output = Path.Combine(root, "ran.txt");
+                string client = fakeClient(Path.Combine(root, "Client"), output);
+                Directory.CreateDirectory(Path.Combine(root, "Temp"));
+                File.WriteAllText(Path.Combine(root, "Temp", "top.txt"), "new");
+                string registry = writeRegistry(root, "/nowhere/GenericClient.exe", "V02", client);
+
+                Assert.Null(runStarter(registry, output, "-xcopy", "-branch=V02", "-admin=root", "-password=wrong"));
+                Assert.True(File.Exists(Path.Combine(root, "Temp", "top.txt")));
             }
             finally
             {
