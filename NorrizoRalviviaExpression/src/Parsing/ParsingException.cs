@@ -16,10 +16,11 @@ namespace Norrizo.Ralvivia.Expression.Parsing
 		public ParsingException(string messageKey, params object[] args) : base(messageKey, args) { }
 
 		/// <summary>
-		/// A message written by the parser itself (not a translation key), prefixed with where.
+		/// A message written by the parser itself, prefixed with where. It has no translation, so it
+		/// shows as written, while the messages callers prefix to it are still translated.
 		/// </summary>
 		protected ParsingException(int line, int column, string why)
-			: base("Expression error at line {0}, column {1}: {2}", TranslationMode.Off, line, column, why)
+			: base(string.Format("Expression error at line {0}, column {1}: {2}", line, column, why))
 		{
 			Line = line;
 			Column = column;

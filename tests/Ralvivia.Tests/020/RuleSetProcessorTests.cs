@@ -4,6 +4,8 @@ using System.IO;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
+using Norrizo.Ralvivia.Expression.Parsing;
+using Norrizo.Ralvivia.Internationalization.Properties;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Norrizo.Ralvivia.RuleSetProcessor;
@@ -131,6 +133,25 @@ namespace Ralvivia.Tests
 			Assert.Equal("Started", message.ServerMessageBody);
 			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
 				Assert.Contains(roleNamed(nodeSet, "Administrator", t), message.Adressees);
+		}
+
+		[Fact]
+		public void ParseErrorOfAnActionTellsItsNodeAndFieldAndWhere()
+		{
+			RuleSetListeners listeners;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
+			InfoMessage info;
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				info = ruleSet.Global.SystemIncomingEvent.SystemStart.IncomingEvent.InsertInfoMessage("\"Started\" +", "\"Server\"", "Role.GetAllNodes");
+				t.Commit();
+			}
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				ParsingException e = Assert.Throws<SyntacticParsingException>(() => listeners.RootInitializer.BusinessLogicProcessor.InitOutgoingActions(ErrorBehavior.ThrowError, t));
+				Assert.StartsWith(string.Format(Resources.NodeExpressionParsingFailedMessage, info.Node.Node_, "MessageText") + " Expression error at line 1, column 12:", e.Message);
+			}
 		}
 
 		[Fact]
