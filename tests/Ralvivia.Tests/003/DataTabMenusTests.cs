@@ -59,14 +59,14 @@ namespace Ralvivia.Tests
 				TreeViewAndGridControl control = openedSolution(form);
 				int before = ClientMainFormTests.styleNames(control).Count;
 				Clipboard.Clear();
-				// The user picks the text style kind in the export window and exports all its nodes.
+				// The user picks the text style kind in the export window (where its box can be reached) and exports all its nodes.
 				List<string> seen = ClientMainFormTests.answering(form, () => ClientMainFormTests.menu(control, "exportMenuItem").PerformClick(), false, false, window =>
 				{
 					if (!(window is ExportForm))
 						return false;
 					ComboBox kinds = first<ComboBox>(window);
 					foreach (object item in kinds.Items)
-						if (item.ToString() == "TextStyle")
+						if (item.ToString() == "TextStyle" && uncovered(kinds))
 							kinds.SelectedItem = item;
 					((Button)window.Controls.Find("ExportAllNodes", true)[0]).PerformClick();
 					return true;
@@ -77,6 +77,16 @@ namespace Ralvivia.Tests
 				Assert.Equal(new[] { "ExportForm: Export", "ChooseUpdateOrDuplicateForm: Update or duplicate" }, seen);
 				Assert.Equal(2 * before, ClientMainFormTests.styleNames(control).Count);
 			}
+		}
+
+		// Whether the control lies inside its parent's client area with no visible sibling over it, at each level up to its window.
+		internal static bool uncovered(Control control)
+		{
+			for (; !(control is Form); control = control.Parent)
+				foreach (Control sibling in control.Parent.Controls)
+					if (!control.Parent.ClientRectangle.Contains(control.Bounds) || sibling != control && sibling.Visible && sibling.Bounds.IntersectsWith(control.Bounds))
+						return false;
+			return true;
 		}
 
 		[Fact]

@@ -72,8 +72,8 @@ namespace Ralvivia.Tests
 			return (T)window.Controls.Find(name, true)[0];
 		}
 
-		// Sets the templates folder in the printing options opened from the data tab, creating the
-		// schema of the selected node's kind there first.
+		// Sets the templates folder in the printing options opened from the data tab (where its box can be
+		// reached), creating the schema of the selected node's kind there first.
 		static List<string> templatesFolderSet(MainWindowForm form, TreeViewAndGridControl control, string templates)
 		{
 			ToolStripSplitButton print = (ToolStripSplitButton)C.menu(control, "printMenuItem");
@@ -81,7 +81,9 @@ namespace Ralvivia.Tests
 			{
 				if (!(window is PrintingOptionsForm))
 					return false;
-				find<TextBox>(window, "textBoxTemplatesFolder").Text = templates;
+				TextBox folderBox = find<TextBox>(window, "textBoxTemplatesFolder");
+				if (DataTabMenusTests.uncovered(folderBox))
+					folderBox.Text = templates;
 				find<TabControl>(window, "tabControl").SelectedIndex = 1;
 				find<CheckedListBox>(window, "imagesSuppliedCheckedListBoxKinds").SetItemChecked(0, true);
 				window.BeginInvoke((MethodInvoker)delegate
