@@ -454,14 +454,15 @@ namespace Norrizo.Ralvivia.ClientMainForm
 
 
 		/// <summary>
-		/// Puts each merged item back where it came from, the last merged first.
+		/// Puts each merged item back where it came from, the last merged first (at most at the
+		/// end: a tab closed from its header has disposed its strips' own items already).
 		/// </summary>
 		private static void revertMergedItems(Stack<Tuple<ToolStripItem, ToolStripItemCollection, int>> mergedItems)
 		{
 			while (mergedItems.Count > 0)
 			{
 				Tuple<ToolStripItem, ToolStripItemCollection, int> merged = mergedItems.Pop();
-				merged.Item2.Insert(merged.Item3, merged.Item1);
+				merged.Item2.Insert(Math.Min(merged.Item3, merged.Item2.Count), merged.Item1);
 			}
 		}
 

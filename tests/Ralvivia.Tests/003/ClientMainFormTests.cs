@@ -330,6 +330,27 @@ namespace Ralvivia.Tests
 			}
 		}
 
+		// A data tab closed from its header (a double click there) leaves the main menu and toolbar
+		// with the items they held before its merge (the merge's sort may reorder the window's own).
+		[Fact]
+		public void DataTabClosedFromItsHeaderGivesTheMainWindowItsMenusBack()
+		{
+			using (MainWindowForm form = started(new MainWindowFormStartOptions()))
+			{
+				form.Show();
+				ToolStrip toolStrip = GridsTests.field<ToolStrip>(form, "toolStrip");
+				Func<List<string>> items = () => form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>().Select(i => m.Text + " > " + i.Name).Prepend(m.Text)).Concat(toolStrip.Items.Cast<ToolStripItem>().Select(i => i.Name)).OrderBy(i => i).ToList();
+				List<string> before = items();
+				opened(form, emptySolutionCopy());
+				System.Drawing.Rectangle header = tabs(form).GetTabRect(0);
+				MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 2, header.X + header.Width / 2, header.Y + header.Height / 2, 0);
+				List<string> seen = answering(form, () => typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tabs(form), new object[] { click }), false, false);
+				Assert.Empty(seen);
+				Assert.Empty(tabs(form).TabPages);
+				Assert.Equal(before, items());
+			}
+		}
+
 		internal static ToolStripItem menu(TreeViewAndGridControl control, string name)
 		{
 			return (ToolStripItem)typeof(TreeViewAndGridControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
