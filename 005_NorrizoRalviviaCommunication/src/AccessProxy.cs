@@ -272,6 +272,11 @@ namespace Norrizo.Ralvivia.Communication
                     string.Format(Resources.ConnectingRegisteringOnServer, "1/7")));
                 roleConnection = dsetaChannel.ConnectRole(roleInfo, accessConnection);
 
+                // The server's invalid access session comes back as a plain application error.
+                if (roleConnection.CommException is SerializableApplicationErrorException && ((SerializableApplicationErrorException)roleConnection.CommException).ExceptionMessages.Exists(m => m.messageKey == "InvalidSession"))
+                {
+                    throw new InvalidAccessSessionException(accessConnection.SessionID);
+                }
                 if (roleConnection.CommException != null)
                 {
                     throw SerializableException.Deserialize(roleConnection.CommException);

@@ -85,7 +85,7 @@ namespace Norrizo.Ralvivia.Communication
             byte[] proof = decrypt(clientProof.Proof);
             if (!SecurityProvider.AreBytesArrayEquals(proof, SecurityProvider.CreateHash(concat(session.ServerChallenge, storedHash))))
             {
-                throw new ApplicationErrorException("WrongLogin");
+                throw new ApplicationErrorException("WrongLogin", session.AccessSession.RsAccess.Login);
             }
 
             byte[] clientChallenge = decrypt(clientProof.ClientChallenge);

@@ -94,6 +94,9 @@ namespace Norrizo.Tools.Gui
 			statusStrip.Items.Remove(label);
 			statusStrip.Items.Remove(progressBar);
 			statusStrip.Items.Remove(buttonAbort);
+			label.Dispose();
+			progressBar.Dispose();
+			buttonAbort.Dispose();
 			try
 			{
 				if (completed != null)

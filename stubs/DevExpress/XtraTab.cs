@@ -99,6 +99,7 @@ namespace DevExpress.XtraTab
 					base.TabPages.Remove(shown[i]);
 					base.TabPages.Insert(i, shown[i]);
 				}
+			if (SelectedIndex >= shown.Count) SelectedIndex = shown.Count - 1;
 			while (base.TabPages.Count > shown.Count)
 				base.TabPages.RemoveAt(shown.Count);
 			foreach (XtraTabPage page in shown)

@@ -151,6 +151,46 @@ namespace Ralvivia.Tests
 			}
 		}
 
+		[Fact]
+		public void SessionTakenByAnotherLoginIsLoggedInAgainOnYesAndOnNoLeavesTheClientOpen()
+		{
+			using (ServerProcess server = new ServerProcess())
+			using (MainWindowForm form = ClientMainFormTests.started(new MainWindowFormStartOptions()))
+			{
+				settings["URLHistory"] = null;
+				settings["URLDefaultRemoting"] = server.RemotingUrl;
+				form.Show();
+				DevExpress.XtraTab.XtraTabControl tabs = ClientMainFormTests.tabs(form);
+				// Another client logs in with the same login (the first time setting its password) and leaves.
+				Action other = () =>
+				{
+					RoleProxy proxy = ServerProcess.Connect(server.RemotingUrl, "administrator", "architect");
+					proxy.StartReceiveLoop();
+					proxy.Dispose();
+				};
+				other();
+				List<string> seen = answering(() => ClientMainFormTests.menuItem(form, "connectToolStripMenuItem").PerformClick(), user("administrator", null, "architect"), s => tabs.TabPages.Count == 1);
+				// The question whether to reconnect, when the other client logs in again, is answered.
+				Func<string, Func<List<string>, bool>, List<string>> stolen = (answer, done) => answering(other, window =>
+				{
+					if (window is MessageForm && button(window, answer) != null)
+						button(window, answer).PerformClick();
+					else
+						user("administrator", null, "architect")(window);
+				}, done);
+
+				Control taken = tabs.TabPages[0].Controls[0];
+				seen = stolen(Norrizo.Ralvivia.Internationalization.Properties.Resources.MessageBoxYes, s => (tabs.TabPages.Count == 1 && tabs.TabPages[0].Controls[0] != taken) || s.FindAll(w => w.StartsWith("MessageForm")).Count == 2);
+				Assert.True(1 == tabs.TabPages.Count && tabs.TabPages[0].Controls[0] != taken, string.Join("\n", seen));
+				Assert.Contains(seen, w => w.StartsWith("LoginForm"));
+
+				seen = stolen(Norrizo.Ralvivia.Internationalization.Properties.Resources.MessageBoxNo, s => tabs.TabPages.Count == 0);
+				GC.WaitForPendingFinalizers();
+				Application.DoEvents();
+				Assert.True(0 == tabs.TabPages.Count && form.Visible, string.Join("\n", seen));
+			}
+		}
+
 		// A node set file of the rule-set structure in a folder of its own.
 		static string structureFile()
 		{

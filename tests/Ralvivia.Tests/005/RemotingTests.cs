@@ -13,8 +13,8 @@ namespace Ralvivia.Tests
 			{
 				RoleProxy administrator = ServerProcess.Connect(server.RemotingUrl, "administrator", "administrator");
 				RoleProxy supervisor = ServerProcess.Connect(server.RemotingUrl, "supervisor", "supervisor");
-				// The challenge fails on a wrong password.
-				Assert.Throws<ApplicationErrorException>(() => new AccessProxy(server.RemotingUrl).SecureConnectAccess("supervisor", "wrong"));
+				// The challenge fails on a wrong password, naming the login.
+				Assert.Equal(string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.WrongLogin, "supervisor"), Assert.Throws<ApplicationErrorException>(() => new AccessProxy(server.RemotingUrl).SecureConnectAccess("supervisor", "wrong")).Message);
 				try
 				{
 					administrator.StartReceiveLoop();
