@@ -421,10 +421,11 @@ namespace Norrizo.Ralvivia.RuleSetMigration
           }
         }
       }
-      // Set before hiding so that a later Close of this form does not ask about aborting.
+      // Set first so that closing this form does not ask about aborting.
       buttonClosing = true;
-      // Hide rather than Close so that the caller can still read TargetNodeSet.
-      this.Hide();
+      // Ends ShowDialog with a result (the caller's window is enabled again) without disposing the
+      // form, so that the caller can still read TargetNodeSet.
+      this.DialogResult = DialogResult.OK;
     }
 
     /// <summary>

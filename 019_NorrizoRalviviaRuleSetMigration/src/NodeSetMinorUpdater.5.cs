@@ -95,7 +95,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 if (targetNodeSet.FindKind(sourceTreeKind.GetParentKind(targetTransaction).GetCode(targetTransaction), targetTransaction) != null)
                 {
                     // Override the base Kind (use the target tree kind's code to keep th same version
-                    targetTreeKind = new TreeKind(targetNodeSet, targetTransaction, ((Kind) sourceTreeKind).GetCode(targetTransaction), KindType.Base);
+                    targetTreeKind = new TreeKind(targetNodeSet, targetTransaction, targetKindCode(((Kind) sourceTreeKind).GetCode(targetTransaction)), KindType.Base);
 
                     // Set the parent kind
                     targetTreeKind.SetParentKind(targetNodeSet.FindKind(sourceTreeKind.GetParentKind(targetTransaction).GetCode(targetTransaction), targetTransaction), targetTransaction);
@@ -113,7 +113,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             else
             {
                 // Create the kind
-                targetTreeKind = new TreeKind(targetNodeSet, targetTransaction, ((Kind)sourceTreeKind).GetCode(targetTransaction), KindType.Mode);
+                targetTreeKind = new TreeKind(targetNodeSet, targetTransaction, targetKindCode(((Kind)sourceTreeKind).GetCode(targetTransaction)), KindType.Mode);
 
                 // Add core kinds
                 foreach (Kind sourceKind in ((Kind)sourceTreeKind).GetCoreKinds(targetTransaction))
@@ -165,7 +165,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 if ( targetNodeSet.FindKind( sourceOnlyKind.GetParentKind( targetTransaction ).GetCode( targetTransaction ), targetTransaction ) != null )
                 {
                     // Override the base Kind (use the target tree kind's code to keep th same version
-                    targetOnlyKind = new OnlyKind( targetNodeSet, targetTransaction, ((Kind)sourceOnlyKind).GetCode( targetTransaction ), KindType.Base );
+                    targetOnlyKind = new OnlyKind( targetNodeSet, targetTransaction, targetKindCode( ((Kind)sourceOnlyKind).GetCode( targetTransaction ) ), KindType.Base );
 
                     // Set only parent kind constraints
                     targetOnlyKind.SetParentKind( targetNodeSet.FindKind( sourceOnlyKind.GetParentKind( targetTransaction ).GetCode( targetTransaction ), targetTransaction ), targetTransaction );
@@ -185,7 +185,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             else
             {
                 // Create the kind
-                targetOnlyKind = new OnlyKind( targetNodeSet, targetTransaction, ((Kind)sourceOnlyKind).GetCode( targetTransaction ), KindType.Mode );
+                targetOnlyKind = new OnlyKind( targetNodeSet, targetTransaction, targetKindCode( ((Kind)sourceOnlyKind).GetCode( targetTransaction ) ), KindType.Mode );
 
                 // Add core kinds
                 foreach ( Kind sourceKind in ((Kind)sourceOnlyKind).GetCoreKinds( targetTransaction ) )
@@ -233,12 +233,12 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             if (((Kind)sourceHeapKind).IsBaseKind)
             {
                 // Override the base Kind (use the target tree kind's code to keep th same version
-                targetHeapKind = new HeapKind(targetNodeSet, targetTransaction, ((Kind)sourceHeapKind).GetCode(targetTransaction), KindType.Base);
+                targetHeapKind = new HeapKind(targetNodeSet, targetTransaction, targetKindCode(((Kind)sourceHeapKind).GetCode(targetTransaction)), KindType.Base);
             }
             else
             {
                 // Create the kind
-                targetHeapKind = new HeapKind(targetNodeSet, targetTransaction, ((Kind)sourceHeapKind).GetCode(targetTransaction), KindType.Mode);
+                targetHeapKind = new HeapKind(targetNodeSet, targetTransaction, targetKindCode(((Kind)sourceHeapKind).GetCode(targetTransaction)), KindType.Mode);
 
                 // Add core kinds
                 foreach ( Kind sourceKind in ( (Kind)sourceHeapKind ).GetCoreKinds( targetTransaction ) )
@@ -289,12 +289,12 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             if ( ( (Kind) sourceLinkKind ).IsBaseKind )
             {
                 // Override the base Kind (use the target tree kind's code to keep th same version
-                targetLinkKind = new LinkKind( targetNodeSet, targetTransaction, ((Kind)sourceLinkKind).GetCode( targetTransaction ), KindType.Base );
+                targetLinkKind = new LinkKind( targetNodeSet, targetTransaction, targetKindCode( ((Kind)sourceLinkKind).GetCode( targetTransaction ) ), KindType.Base );
             }
             else
             {
                 // Create the kind
-                targetLinkKind = new LinkKind( targetNodeSet, targetTransaction, ((Kind)sourceLinkKind).GetCode( targetTransaction ), KindType.Mode );
+                targetLinkKind = new LinkKind( targetNodeSet, targetTransaction, targetKindCode( ((Kind)sourceLinkKind).GetCode( targetTransaction ) ), KindType.Mode );
 
                 // Add core kinds
                 foreach ( Kind sourceKind in ( (Kind)sourceLinkKind ).GetCoreKinds( targetTransaction ) )
@@ -335,6 +335,15 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             targetLinkKind.LinkParentConstraints.SetIsImplementable( sourceLinkKind.LinkParentConstraints.GetIsImplementable( targetTransaction ), targetTransaction );
 
             return targetLinkKind;
+        }
+
+        // *********************************************************************
+        // The code a source kind takes in the target: a renaming rule's new code, else its own
+        // *********************************************************************
+        private string targetKindCode( string code )
+        {
+            KindRenamingRule renaming = (KindRenamingRule) dictionary.Rules.Find( rule => rule is KindRenamingRule && ((KindRenamingRule) rule).OldCode == code );
+            return renaming != null ? renaming.NewCode : code;
         }
 
         // *********************************************************************

@@ -165,6 +165,11 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 			}
 
 
+			// A node describing a kind that the update renames takes the kind's new code, unless the
+			// target already describes the kind under that code.
+			object key = sourceTreeNode.GetKey(sourceTransaction);
+			if (sourceTreeNode.Is(this.sourceNodeSet.FindKind("Kind", this.sourceTransaction), this.sourceTransaction) && !treeKindAlreadyContainsNode(targetTreeKind, targetKindCode((string)key), sourceTreeNode.GetParent(sourceTransaction)))
+				key = targetKindCode((string)key);
 			try
 			{
 				// The length check runs before the constructor so that a key outside the limits
@@ -172,14 +177,14 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 				// import.
 				if (targetTreeKind.GetKey(this.targetTransaction) is StringKey)
 				{
-					((StringKey)targetTreeKind.GetKey(this.targetTransaction)).CheckKeyLength(null, targetTransaction, (string)sourceTreeNode.GetKey(sourceTransaction));
+					((StringKey)targetTreeKind.GetKey(this.targetTransaction)).CheckKeyLength(null, targetTransaction, (string)key);
 				}
 
 				importedTreeNode = new TreeNode
 						(
 							targetTreeKind, 
 							targetParentNode, 
-							sourceTreeNode.GetKey(sourceTransaction), 
+							key, 
 							this.targetNodeSet.ContainsNode(sourceTreeNode.Guid, this.targetTransaction) ? Guid.NewGuid() : sourceTreeNode.Guid,
 							sourceTreeNode.Version,
 							this.targetTransaction

@@ -1,7 +1,10 @@
 using System;
 using System.IO;
-using Application = System.Windows.Forms.Application;
+using System.Reflection;
+using DialogResult = System.Windows.Forms.DialogResult;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
 using Norrizo.Ralvivia.ClientControls;
+using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.RuleSetInitializer;
@@ -88,18 +91,53 @@ namespace Ralvivia.Tests
 			twoStructures(out source, out target);
 			using (MinorUpdaterForm form = new MinorUpdaterForm(source, null, NodeSetSource.XML, null, target, null, NodeSetSource.XML, null, null, null, true, null, null, false, null))
 			{
-				form.Show();
-				DateTime end = DateTime.Now.AddSeconds(60);
-				while (!form.buttonClose.Visible && DateTime.Now < end)
-				{
-					Application.DoEvents();
-					System.Threading.Thread.Sleep(20);
-				}
-				Assert.True(form.buttonClose.Visible);
+				// Shown as its callers show it; Close is clicked once offered. No file behind the node
+				// sets: Close saves nothing and ends the dialog, the result still readable.
+				form.buttonClose.VisibleChanged += delegate { form.BeginInvoke((MethodInvoker)delegate { if (form.buttonClose.Visible) form.buttonClose.PerformClick(); }); };
+				Assert.Equal(DialogResult.OK, form.ShowDialog());
 				Assert.Same(target, form.TargetNodeSet);
-				// No file behind the node sets: Close saves nothing and hides the window.
-				form.buttonClose.PerformClick();
-				Assert.False(form.Visible);
+			}
+		}
+
+		[Fact]
+		public void OldVersionFileTakesTheNewCodeOfAKindItsDictionaryRenames()
+		{
+			// The client's dictionaries folder: the current empty solution, and the dictionary from
+			// the old version renaming the application's Gadget kind.
+			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+			File.Copy(ClientMainFormTests.emptySolutionCopy(), Path.Combine(folder, "2011-02-07.0.emptyNodeSet.gz"));
+			UpdatingRulesDictionary dictionary = new UpdatingRulesDictionary { SourceVersion = "2010-06-01.0", TargetVersion = "2011-02-07.0" };
+			dictionary.Rules.Add(new KindRenamingRule("Gadget", "Gizmo"));
+			dictionary.Save(Path.Combine(folder, dictionary.GetFilename()));
+			// An old-version file whose application has two gadgets.
+			Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet ruleSet = (Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet)typeof(RuleSetProcessorTests).GetMethod("open", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[1]);
+			NodeSet old = ruleSet.WritableNodeSet.NodeSet;
+			using (WritableUsableTransaction t = new WritableUsableTransaction(old))
+			{
+				ruleSet.Root.Config.InsertBaseStringTreeKind("Gadget", ruleSet.Global.Kind.Root);
+				t.Commit();
+			}
+			using (WritableUsableTransaction t = new WritableUsableTransaction(old))
+			{
+				new TreeNode((TreeKind)old.FindKind("Gadget", t), old.Root, "lamp", t);
+				new TreeNode((TreeKind)old.FindKind("Gadget", t), old.Root, "clock", t);
+				old.Root.SetValue(old.RootKind.Fields["RuleSetVersion", t], "2010-06-01.0", t);
+				t.Commit();
+			}
+			string path = Path.Combine(folder, "old.xml.gz");
+			ComNodeSet.Save(old, path);
+
+			// Migrated as the client's migration window runs it.
+			NodeSetMinorUpdater updater = new NodeSetMinorUpdater(ComNodeSet.Load(path, ConstraintsMode.None), null, null,
+				UpdatingRulesDictionary.FindPath(folder, "2010-06-01.0", "2011-02-07.0"), false, null, folder, true, Path.GetTempPath());
+			updater.MinorUpdate();
+
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(updater.TargetNodeSet))
+			{
+				Kind gizmo = updater.TargetNodeSet.FindKind("Gizmo", t);
+				Assert.Equal(2, gizmo.GetAllNodes(t).Count);
+				// The node describing the kind, by which the client finds it, is keyed by its new code.
+				Assert.NotNull(RuleSetTools.GetTreeNodeOfKind(gizmo, t));
 			}
 		}
 	}

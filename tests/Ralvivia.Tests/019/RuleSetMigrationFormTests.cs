@@ -106,6 +106,8 @@ namespace Ralvivia.Tests
 				List<string> seen = clicking(form.buttonApplicationUpdate, files);
 
 				Assert.Equal(new[] { "UpdatingRulesDictionaryForm: Updating rules dictionary", "MinorUpdaterForm: Node set updater" }, seen);
+				// The updater's window, closed, gives the tool's window back.
+				Assert.True(form.Enabled);
 			}
 			NodeSet migrated = ComNodeSet.Load(target, ConstraintsMode.None);
 			using (ReadableUsableTransaction t = new ReadableUsableTransaction(migrated))
