@@ -272,14 +272,16 @@ namespace Norrizo.Ralvivia.Communication
                     string.Format(Resources.ConnectingRegisteringOnServer, "1/7")));
                 roleConnection = dsetaChannel.ConnectRole(roleInfo, accessConnection);
 
-                // The server's invalid access session comes back as a plain application error.
-                if (roleConnection.CommException is SerializableApplicationErrorException && ((SerializableApplicationErrorException)roleConnection.CommException).ExceptionMessages.Exists(m => m.messageKey == "InvalidSession"))
-                {
-                    throw new InvalidAccessSessionException(accessConnection.SessionID);
-                }
                 if (roleConnection.CommException != null)
                 {
-                    throw SerializableException.Deserialize(roleConnection.CommException);
+                    Exception exception = SerializableException.Deserialize(roleConnection.CommException);
+                    // The server's invalid access session comes back as a plain application error.
+                    ApplicationErrorException error = exception as ApplicationErrorException;
+                    if (error != null && error.ExceptionMessages.Exists(m => m.messageKey == "InvalidSession"))
+                    {
+                        throw new InvalidAccessSessionException(accessConnection.SessionID);
+                    }
+                    throw exception;
                 }
 
                 roleProxy = new RoleProxy(this, roleConnection, roleInfo, secureReporter, serverDescription, forceLoginZero);
