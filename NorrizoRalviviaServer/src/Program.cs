@@ -27,6 +27,8 @@ namespace Norrizo.Ralvivia.Server
 		// The transaction of the client actions being applied; the server's own writes (sessions,
 		// logged flags) are not broadcast.
 		private Transaction broadcastTransaction;
+		// The actions of that transaction with their event actions, in the order the server ran them.
+		private List<Action> broadcastSequence;
 
 		public RalviviaServer(string nodeSetFile, int port, string remoteObjectName)
 		{
@@ -40,12 +42,24 @@ namespace Norrizo.Ralvivia.Server
 			writableNodeSet.Writer.NodeChangeEvents.BeforeNodeAction += delegate(Node node, NodeSetEventArgs args)
 			{
 				if (args.Transaction == broadcastTransaction)
+				{
 					broadcast.ComputeRolesSeeingRelatedNodesBeforeApply(args.Action, args.Transaction);
+					broadcastSequence.Add(new BeforeEventInvokeAction(args.NodeAction, false, false));
+					broadcastSequence.Add(args.NodeAction);
+				}
+			};
+			writableNodeSet.Writer.NodeChangeEvents.JustAfterNodeAction += delegate(Node node, NodeSetEventArgs args)
+			{
+				if (args.Transaction == broadcastTransaction)
+					broadcastSequence.Add(new JustAfterEventInvokeAction(args.NodeAction, false, false));
 			};
 			writableNodeSet.Writer.NodeChangeEvents.AfterNodeAction += delegate(Node node, NodeSetEventArgs args)
 			{
 				if (args.Transaction == broadcastTransaction)
+				{
 					broadcast.InflateAndAddToActionListByRole(args.NodeAction, args.Transaction);
+					broadcastSequence.Add(new AfterEventInvokeAction(args.NodeAction, false, false));
+				}
 			};
 
 			communicationServer = new CommunicationServer(ruleSet, port, remoteObjectName);
@@ -90,14 +104,26 @@ namespace Norrizo.Ralvivia.Server
 				{
 					broadcast.InitBroadcast(new IndexedCollection<HeapNode>(roleSessions.Keys), transaction);
 					broadcastTransaction = transaction;
+					broadcastSequence = new List<Action>();
 					broadcast.CheckAuthorization(actions, transaction);
 					ruleSet.WritableNodeSet.Writer.Execute(actions, transaction);
 					transaction.CheckConstraints();
 					transaction.Commit();
 					impactedRoles = new OrderedDictionary<Action, IndexedCollection<HeapNode>>();
-					foreach (KeyValuePair<Action, IndexedCollection<HeapNode>> pair in broadcast.ImpactedRolesByNodeAction(transaction))
+					OrderedDictionary<Action, IndexedCollection<HeapNode>> impactedRolesByNodeAction = broadcast.ImpactedRolesByNodeAction(transaction);
+					// The actions derived for the roles whose view changed, with their event actions, come
+					// first; then the actions and event actions as the server ran them, so that the clients'
+					// listeners run as the server's did. An event action goes to the roles of its node action.
+					List<Action> sent = new List<Action>();
+					foreach (Action action in impactedRolesByNodeAction.Keys)
+						if (!broadcastSequence.Contains(action))
+							sent.Add(action);
+					sent.AddRange(broadcastSequence);
+					foreach (Action action in sent)
 					{
-						impactedRoles.Add(pair.Key, pair.Value);
+						Action nodeAction = action is EventInvokeAction ? action.ReferencedAction : action;
+						if (impactedRolesByNodeAction.ContainsKey(nodeAction))
+							impactedRoles.Add(action, impactedRolesByNodeAction[nodeAction]);
 					}
 				}
 				catch (Exception ex)

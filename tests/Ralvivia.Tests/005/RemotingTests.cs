@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Norrizo.Ralvivia.Communication;
 using Norrizo.Ralvivia.Data;
 using Xunit;
@@ -21,10 +22,16 @@ namespace Ralvivia.Tests
 					supervisor.StartReceiveLoop();
 					Assert.Equal(administrator.RuleSet.Root.ServiceName, supervisor.RuleSet.Root.ServiceName);
 
+					// Each client's tree and title follow the edit through its writer's after-action event.
+					List<RoleProxy> notified = new List<RoleProxy>();
+					foreach (RoleProxy client in new[] { administrator, supervisor })
+						client.RuleSet.WritableNodeSet.Writer.NodeChangeEvents.AfterNodeAction += (node, args) => { if (node == client.RuleSet.Root.Node.Node_) lock (notified) notified.Add(client); };
+
 					// Returns once the server acknowledged it.
 					administrator.RuleSet.Root.ServiceName = "Edited";
 					Assert.Equal("Edited", administrator.RuleSet.Root.ServiceName);
-					ServerProcess.WaitFor(() => supervisor.RuleSet.Root.ServiceName == "Edited");
+					Assert.Contains(administrator, notified);
+					ServerProcess.WaitFor(() => supervisor.RuleSet.Root.ServiceName == "Edited" && notified.Contains(supervisor));
 
 					// A supervisor may not change the server's key.
 					string key = supervisor.RuleSet.Root.RsaPublicKey.RsaPublicKeyXml;
