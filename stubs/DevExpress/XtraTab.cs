@@ -87,21 +87,33 @@ namespace DevExpress.XtraTab
 			return info;
 		}
 
-		/// <summary>Makes the WinForms pages the visible pages of TabPages, in their order.</summary>
+		/// <summary>Makes the WinForms pages the visible pages of TabPages, in their order, leaving the selected page
+		/// selected and shown. Under Mono a selected page taken out of the WinForms pages stays hidden when it comes
+		/// back, and a page put before the selected one takes its selection: the selected page is never taken out
+		/// and is selected again after each move.</summary>
 		internal void Sync()
 		{
 			List<XtraTabPage> shown = new List<XtraTabPage>();
 			foreach (XtraTabPage page in TabPages)
 				if (page.PageVisible) shown.Add(page);
+			// A selected page no longer shown gives the selection to the next page left (the last one when none
+			// follows, none when no page is left) before the pages no longer shown are removed.
+			XtraTabPage next = null;
+			for (int i = base.TabPages.Count - 1; i >= 0; i--)
+				if (shown.Contains((XtraTabPage)base.TabPages[i]) && (next == null || i > SelectedIndex)) next = (XtraTabPage)base.TabPages[i];
+			if (SelectedTabPage != null && !shown.Contains(SelectedTabPage)) SelectedTabPage = next;
+			XtraTabPage selected = SelectedTabPage;
+			for (int i = base.TabPages.Count - 1; i >= 0; i--)
+				if (!shown.Contains((XtraTabPage)base.TabPages[i])) base.TabPages.RemoveAt(i);
+			// A page in the way of the selected one goes last.
 			for (int i = 0; i < shown.Count; i++)
-				if (i >= base.TabPages.Count || base.TabPages[i] != shown[i])
+				while (i >= base.TabPages.Count || base.TabPages[i] != shown[i])
 				{
-					base.TabPages.Remove(shown[i]);
-					base.TabPages.Insert(i, shown[i]);
+					XtraTabPage page = shown[i] == selected ? (XtraTabPage)base.TabPages[i] : shown[i];
+					base.TabPages.Remove(page);
+					base.TabPages.Insert(page == shown[i] ? i : base.TabPages.Count, page);
+					if (selected != null) SelectedTabPage = selected;
 				}
-			if (SelectedIndex >= shown.Count) SelectedIndex = shown.Count - 1;
-			while (base.TabPages.Count > shown.Count)
-				base.TabPages.RemoveAt(shown.Count);
 			foreach (XtraTabPage page in shown)
 				if (page.Image != null)
 				{

@@ -330,8 +330,9 @@ namespace Ralvivia.Tests
 			}
 		}
 
-		// A data tab closed from its header (a double click there) leaves the main menu and toolbar
-		// with the items they held before its merge (the merge's sort may reorder the window's own).
+		// A data tab closed from its header (a double click there) leaves the tab after it, selected,
+		// shown; the last one closed leaves the main menu and toolbar with the items they held before
+		// its merge (the merge's sort may reorder the window's own).
 		[Fact]
 		public void DataTabClosedFromItsHeaderGivesTheMainWindowItsMenusBack()
 		{
@@ -342,10 +343,19 @@ namespace Ralvivia.Tests
 				Func<List<string>> items = () => form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>().Select(i => m.Text + " > " + i.Name).Prepend(m.Text)).Concat(toolStrip.Items.Cast<ToolStripItem>().Select(i => i.Name)).OrderBy(i => i).ToList();
 				List<string> before = items();
 				opened(form, emptySolutionCopy());
-				System.Drawing.Rectangle header = tabs(form).GetTabRect(0);
-				MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 2, header.X + header.Width / 2, header.Y + header.Height / 2, 0);
-				List<string> seen = answering(form, () => typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tabs(form), new object[] { click }), false, false);
-				Assert.Empty(seen);
+				opened(form, emptySolutionCopy());
+				DevExpress.XtraTab.XtraTabPage second = tabs(form).TabPages[1];
+				tabs(form).SelectedTabPage = second;
+				System.Action closeFirst = () =>
+				{
+					System.Drawing.Rectangle header = tabs(form).GetTabRect(0);
+					MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 2, header.X + header.Width / 2, header.Y + header.Height / 2, 0);
+					Assert.Empty(answering(form, () => typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tabs(form), new object[] { click }), false, false));
+				};
+				closeFirst();
+				Assert.Same(second, tabs(form).SelectedTabPage);
+				Assert.True(second.Visible);
+				closeFirst();
 				Assert.Empty(tabs(form).TabPages);
 				Assert.Equal(before, items());
 			}
