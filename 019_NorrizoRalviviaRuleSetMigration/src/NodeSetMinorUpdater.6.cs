@@ -168,8 +168,12 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 			// A node describing a kind that the update renames takes the kind's new code, unless the
 			// target already describes the kind under that code.
 			object key = sourceTreeNode.GetKey(sourceTransaction);
-			if (sourceTreeNode.Is(this.sourceNodeSet.FindKind("Kind", this.sourceTransaction), this.sourceTransaction) && !treeKindAlreadyContainsNode(targetTreeKind, targetKindCode((string)key), sourceTreeNode.GetParent(sourceTransaction)))
-				key = targetKindCode((string)key);
+			if (sourceTreeNode.Is(this.sourceNodeSet.FindKind("Kind", this.sourceTransaction), this.sourceTransaction))
+			{
+				string code = targetKindCode((string)key);
+				if (!treeKindAlreadyContainsNode(targetTreeKind, code, sourceTreeNode.GetParent(sourceTransaction)))
+					key = code;
+			}
 			try
 			{
 				// The length check runs before the constructor so that a key outside the limits
