@@ -132,10 +132,13 @@ namespace Ralvivia.Tests
 			{
 				Assert.Equal(ClientMode.LightClient, form.ClientMode);
 				Assert.Equal(ReadOnlyMode.ReadOnly, form.ReadOnlyMode);
-				List<string> notes = new List<string>();
+				Form note = null;
 				foreach (Form open in Application.OpenForms)
-					notes.Add(open.Text);
-				Assert.Contains("File access mode read only message", notes);
+					if (open.Text == "File access mode read only message")
+						note = open;
+				Assert.NotNull(note);
+				// Closed here: a balloon left open would be seen by the next test's windows.
+				note.Close();
 				Assert.True(menuItem(form, "connectFromFileMenuItem").Enabled);
 			}
 		}
