@@ -98,10 +98,13 @@ namespace DevExpress.XtraTab
 				if (page.PageVisible) shown.Add(page);
 			// A selected page no longer shown gives the selection to the next page left (the last one when none
 			// follows, none when no page is left) before the pages no longer shown are removed.
-			XtraTabPage next = null;
-			for (int i = base.TabPages.Count - 1; i >= 0; i--)
-				if (shown.Contains((XtraTabPage)base.TabPages[i]) && (next == null || i > SelectedIndex)) next = (XtraTabPage)base.TabPages[i];
-			if (SelectedTabPage != null && !shown.Contains(SelectedTabPage)) SelectedTabPage = next;
+			if (SelectedTabPage != null && !shown.Contains(SelectedTabPage))
+			{
+				XtraTabPage next = null;
+				for (int i = base.TabPages.Count - 1; i >= 0; i--)
+					if (shown.Contains((XtraTabPage)base.TabPages[i]) && (next == null || i > SelectedIndex)) next = (XtraTabPage)base.TabPages[i];
+				SelectedTabPage = next;
+			}
 			XtraTabPage selected = SelectedTabPage;
 			for (int i = base.TabPages.Count - 1; i >= 0; i--)
 				if (!shown.Contains((XtraTabPage)base.TabPages[i])) base.TabPages.RemoveAt(i);
