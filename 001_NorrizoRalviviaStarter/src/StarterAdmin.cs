@@ -302,7 +302,7 @@ namespace Norrizo.Ralvivia.Starter
                         string name = Path.GetFileName(directory);
                         string dest = Path.Combine(targetDirectory, name);
                         // Subfolders are moved first, depth first; each recursive call deletes its
-                        // own source folder, so the final delete only removes what is left.
+                        // own source folder once no file is left in it.
                         moveDirectory(directory, dest);
                     }
                     foreach (String file in Directory.GetFiles(sourceDirectory))
@@ -333,9 +333,12 @@ namespace Norrizo.Ralvivia.Starter
                         }
                     }
 
-                    // Deletes the staged folder recursively even if some files were never moved
-                    // after the retries ran out, so those files are lost.
-                    Directory.Delete(sourceDirectory, true);
+                    // Deletes the staged folder only when no files are left in it or its
+                    // subfolders, so files that could not be moved are kept.
+                    if (Directory.GetFiles(sourceDirectory, "*", SearchOption.AllDirectories).Length == 0)
+                    {
+                        Directory.Delete(sourceDirectory, true);
+                    }
                 }
             }
             catch (Exception x)
