@@ -122,7 +122,7 @@ namespace Norrizo.Ralvivia.ClientControls
 			unfilteredItems = null;
 			deletedNodes.Clear();
 			insertedNodes.Clear();
-			selectableNodes.Clear();
+			selectableNodes = new IndexedCollection<Node>();
 			displayedValue.Clear();
 			control.Items.Clear();
 		}
@@ -243,7 +243,11 @@ namespace Norrizo.Ralvivia.ClientControls
 				}
 				else
 				{
-					displayedValue = value;
+					displayedValue = new IndexedCollection<Node>(value);
+					foreach (Node outOfFilterNode in outOfFilterNodes)
+					{
+						displayedValue.Remove(outOfFilterNode);
+					}
 				}
 				// ItemCheck is unhooked while boxes are set from code, so syncing the checks never
 				// touches inserted/deleted tracking or raises ValueChanged.
@@ -348,7 +352,7 @@ namespace Norrizo.Ralvivia.ClientControls
 				}
 				if (displayedValue.Contains(node))
 				{
-					if (control.Items.Count > index)
+					if (index >= 0 && control.Items.Count > index)
 					{
 						control.SetItemChecked(index, true);
 					}
@@ -640,7 +644,7 @@ namespace Norrizo.Ralvivia.ClientControls
 			{
 				deletedNodes.Clear();
 				insertedNodes.Clear();
-				selectableNodes.Clear();
+				selectableNodes = new IndexedCollection<Node>();
 				displayedValue.Clear();
 				outOfFilterNodes.Clear();
 				iconManager = null;
