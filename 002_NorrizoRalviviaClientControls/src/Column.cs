@@ -765,6 +765,7 @@ public class Column : IColumn, IDisposable
     clone.GetterExpressionReturnedKind = this.GetterExpressionReturnedKind;
     clone.GetterExpressionCode = this.GetterExpressionCode;
     clone.IsDisplayed = this.IsDisplayed;
+    clone.IsDisplayedOnInsert = this.IsDisplayedOnInsert;
     clone.DisplayingCondition = this.DisplayingCondition;
     clone.ParsedDisplayingCondition = this.ParsedDisplayingCondition;
     clone.Name = this.Name;
