@@ -125,7 +125,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		/// </summary>
 		public virtual string GetPrintableValue(HeapNode roleNode, IWritableNodeBaptizer nodeBaptizer, BaseTransaction transaction)
 		{
-			return DisplayedValue.ToString();
+			return Convert.ToString(DisplayedValue);
 		}
 
 		public object DisplayedValue
@@ -423,7 +423,7 @@ namespace Norrizo.Ralvivia.ClientControls
 			if (!hasBeenEdited)
 			{
 				if ((isBeingInitialized || ((ColumnContainer)column.ColumnContainer).isBeingRefreshingColumns) || (column.GetPropertyNode() == null)) return;
-				if ((!insertionMode) && (DisplayedValue == evaluateValueInNodeSet(transaction)))
+				if ((!insertionMode) && Equals(DisplayedValue, evaluateValueInNodeSet(transaction)))
 				{
 					if (writeMessages && (! isBeingInitialized)) ((ColumnContainer)column.ColumnContainer).RegisterUpdateOnColumn(column);
 					return;
