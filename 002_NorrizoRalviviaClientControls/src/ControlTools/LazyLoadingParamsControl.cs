@@ -77,7 +77,7 @@ namespace Norrizo.Ralvivia.ClientControls.ControlTools
         public bool Enabled
         {
             get { return checkBoxLazyLoadingEnabled.Enabled; }
-            set {checkBoxLazyLoadingEnabled.Enabled = true;}
+            set {checkBoxLazyLoadingEnabled.Enabled = value;}
         }
 
         /// <summary>
