@@ -164,7 +164,7 @@ namespace Norrizo.Ralvivia.ClientControls.ControlTools
             LoadPreferences();
 
             LoadSaveMode = loadSaveMode;
-            lazyLoadingParamsControl.LazyLoadingParams = nodeSetDescription.LazyLoadingParams;
+            NodeSetDescription = nodeSetDescription;
 
             // This runs before the handlers below are registered, so the startup text settings do
             // not loop through URI. The only event raised is ConnectionStringChanged.
