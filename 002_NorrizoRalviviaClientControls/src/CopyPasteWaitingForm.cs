@@ -139,8 +139,8 @@ namespace Norrizo.Ralvivia.ClientControls
 
         public void ReportWarning(string warningMessage)
         {
-            addListBoxItem(warningMessage, messageType.Warning);
             warningMessages.Add(warningMessage);
+            addListBoxItem(warningMessage, messageType.Warning);
         }
 
         public void AddFailedItem(string message)
@@ -178,7 +178,18 @@ namespace Norrizo.Ralvivia.ClientControls
                 // are not stored a second time.
                 if (recordMessage)
                 {
-                    allMessages.Add(text, textType);
+                    bool alreadyRecorded = false;
+                    foreach (string recordedText in allMessages.Keys)
+                    {
+                        if (recordedText == text)
+                        {
+                            alreadyRecorded = true;
+                        }
+                    }
+                    if (!alreadyRecorded)
+                    {
+                        allMessages.Add(text, textType);
+                    }
                 }
                 // Errors are always listed. Warnings are listed only while the menu item is
                 // checked, but they are still recorded above.
