@@ -200,13 +200,13 @@ namespace Norrizo.Ralvivia.ClientControls.DataGrid.Controls
 		}
 
 		/// <summary>
-		/// Only the committed nodes are kept. The display text is not rebuilt here, so it changes
-		/// only when DisplayedValue is set.
+		/// Only the committed nodes are kept, and the display text is rebuilt from them.
 		/// </summary>
 		public void UpdateNodes(IndexedCollection<Node> selectableNodes, IndexedCollection<Node> committedNodes, BaseTransaction transaction)
 		{
 			// This assigns the field directly and does not go through the DisplayedValue setter.
 			this.currentValue = committedNodes;
+			this.refreshTextToDisplay();
 		}
 
 		private EventHandler modelChanged;
