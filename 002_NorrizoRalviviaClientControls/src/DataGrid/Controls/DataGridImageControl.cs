@@ -93,7 +93,7 @@ namespace Norrizo.Ralvivia.ClientControls.DataGrid.Controls {
     public bool AllowNull {
       set              {
         imageControl.AllowNull = value;
-        repositoryItem.ReadOnly = !value;
+        repositoryItem.ReadOnly = !imageControl.AllowUpdate;
       }
     }
     
