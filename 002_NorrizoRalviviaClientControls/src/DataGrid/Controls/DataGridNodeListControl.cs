@@ -50,7 +50,7 @@ namespace Norrizo.Ralvivia.ClientControls.DataGrid.Controls
         #region IDataGridControl Membres
         public void Reinit()
         {
-            displayedValue.Clear();
+            displayedValue = new UniqueLinkedList<Node>();
         }
 
 
@@ -135,7 +135,7 @@ namespace Norrizo.Ralvivia.ClientControls.DataGrid.Controls
             
             if (value == null)
             {
-                displayedValue.Clear();
+                displayedValue = new UniqueLinkedList<Node>();
             }
             else
             {
@@ -270,7 +270,7 @@ namespace Norrizo.Ralvivia.ClientControls.DataGrid.Controls
         {
             if (disposing)
             {
-                displayedValue.Clear();
+                displayedValue = new UniqueLinkedList<Node>();
                 base.Dispose(disposing);
             }
         }
