@@ -463,7 +463,6 @@ namespace Norrizo.Ralvivia.ClientControls
                     rowsToInit.Add(createDataGridRow(coreNode, nodes[coreNode], readingTransaction));
                 }
 
-                removedNodes.Clear();
                 //first deleted from datagridrow: it's an incoherent state for a moment
                 dataGrid.BeginGraphicalUpdate();
                 dataGrid.BeginDataUpdate();
@@ -478,6 +477,10 @@ namespace Norrizo.Ralvivia.ClientControls
 
                 foreach (DataGridRow dataGridRow in rowsToInit)
                 {
+                    if (dataGridRowsByCoreNode.ContainsKey(dataGridRow.CoreNode))
+                    {
+                        continue;
+                    }
                     DataRow dataRow = createDataRow(dataGridRow);
                     RegisterNewRow(dataRow, dataGridRow, true);
                 }
