@@ -37,7 +37,7 @@ namespace Norrizo.Ralvivia.ClientControls
                 XtraTabPage dragTabPage = (XtraTabPage)e.Data.GetData(typeof(XtraTabPage));
                 int dragIndex = findTabPageIndex(dragTabPage);
                 int targetIndex = findTabPageIndex(targetTabPage);
-                if (dragIndex != targetIndex)
+                if (dragIndex != -1 && dragIndex != targetIndex)
                 {
                     bool insertBefore = targetIndex <= dragIndex;
                     XtraTabPage movedTabPage = tabControl.TabPages[dragIndex];
@@ -73,6 +73,7 @@ namespace Norrizo.Ralvivia.ClientControls
                 dragOffset = new Point(e.X, e.Y);
                 tabControl.Invalidate();
                 tabControl.DoDragDrop(tabControl.SelectedTabPage, DragDropEffects.Move);
+                dropForm.Hide();
                 computeRectangleDragBox(e.X, e.Y);
                 dragOffset = Point.Empty;
                 tabControl.Invalidate();
