@@ -315,9 +315,9 @@ namespace Norrizo.Ralvivia.ClientControls
 
 		public void ShowCachedGrid(Panel parent, BaseTransaction transaction)
 		{
-			// Reattaching happens only when the parent changes; the parent's other controls are
-			// cleared so this grid is its only child.
-			bool sameParent = (currentParent == parent);
+			// Reattaching happens only when the parent changes or no longer holds this grid; the
+			// parent's other controls are cleared so this grid is its only child.
+			bool sameParent = (currentParent == parent) && (this.Parent == parent);
 
 			if (!sameParent)
 			{
