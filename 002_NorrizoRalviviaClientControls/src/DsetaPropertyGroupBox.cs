@@ -180,8 +180,8 @@ namespace Norrizo.Ralvivia.ClientControls
 			{
 				// Converts the control's Top and Bottom into screen Y coordinates, which the grid
 				// receives.
-				int controlBottom	= control.PointToScreen(new System.Drawing.Point(0, control.Bottom)).Y;
-				int controlTop		= control.PointToScreen(new System.Drawing.Point(0, control.Top)).Y;
+				int controlBottom	= control.PointToScreen(new System.Drawing.Point(0, control.Height)).Y;
+				int controlTop		= control.PointToScreen(new System.Drawing.Point(0, 0)).Y;
 
 				ScrollGrid(controlTop, controlBottom);
 			}
