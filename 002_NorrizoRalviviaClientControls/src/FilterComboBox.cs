@@ -522,7 +522,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					return null;
 				}
 
-                List<DataKind> selectableKinds = GetSelectableKinds(commonStartKind, displayableKinds, transaction);
+                List<DataKind> selectableKinds = GetSelectableKinds(commonStartKind.Kind_, displayableKinds, transaction);
                 foreach (DataKind kind in selectableKinds)
                 {
                     var kindChoice = ComboBoxChoice.CreateChoice(this, FilterManager.WritableNodeSet.Convert(kind), transaction);
