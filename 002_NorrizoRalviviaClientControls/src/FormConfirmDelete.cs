@@ -161,6 +161,10 @@ namespace Norrizo.Ralvivia.ClientControls
             }
             catch (ApplicationErrorException)
             {
+                if (shownNodesCount < 10000)
+                {
+                    throw;
+                }
             }
             finally
             {
