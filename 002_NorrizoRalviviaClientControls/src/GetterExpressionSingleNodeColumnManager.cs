@@ -86,9 +86,13 @@ namespace Norrizo.Ralvivia.ClientControls
             string resu = "";
 
             object value = evaluateExpression(transaction);
-            if (value != null)
+            if (value is Node)
             {
-                // Requires the expression to yield a UniqueList<Node> here.
+                resu += nodeBaptizer.GetNodeLabel(roleNode, (Node)value, null, transaction) + "\n";
+            }
+            else if (value != null)
+            {
+                // A value that is not a single Node must be a UniqueList<Node> here.
                 foreach (Node node in (UniqueList<Node>)value)
                 {
                     resu += nodeBaptizer.GetNodeLabel(roleNode, node, null, transaction) + "\n";
