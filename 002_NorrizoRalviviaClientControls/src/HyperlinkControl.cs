@@ -596,6 +596,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     }
                     else
                     {
+                        textBox.Show();
                         if (this.ContainsFocus)
                         {
                             linkLabel.SendToBack();
