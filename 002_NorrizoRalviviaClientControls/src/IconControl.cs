@@ -880,14 +880,14 @@ namespace Norrizo.Ralvivia.ClientControls
 		{
 			get
 			{	// Si le focus est sur le contrôle, on renvoi true directement.
-				// Only direct children are checked; focus on a control nested inside the table
-				// layout panel is not detected.
+				// Focus on a control nested inside a child, such as the table layout panel, is
+				// also detected.
 				if( this.Focused ) return true;
 				
 				// On parcours chaque contrôle enfant, récupéré dans la collection de Controls de la classe UserControl.
 				foreach( Control control in this.Controls )
 				{	// Si l'un des contrôle enfant possède le focus, alors on renvoi true.
-					if( control.Focused ) return true;
+					if( control.ContainsFocus ) return true;
 				}
 				
 				// Si le controle ainsi que l'un de ses enfant ne possède pas le focus, on retourne false.
