@@ -106,7 +106,7 @@ namespace Norrizo.Ralvivia.ClientControls
                   Image=null;
    	            return;
                }
-               using(MemoryStream m = new MemoryStream(value))
+               MemoryStream m = new MemoryStream(value);
                {
 		            try
 		            {
@@ -131,6 +131,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		               {
 		                  Image.Dispose();
 		               }
+		               m.Position=0;
 		               Image=Image.FromStream(m);
 		            }
                }
@@ -752,7 +753,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
       /// <summary>
       /// When read-only, the button moves left of the check box position and the check box is
-      /// disabled. When editable, only the check box state is refreshed.
+      /// disabled. When editable, the check box is enabled and its state refreshed.
       /// </summary>
       private void updateNullManagementControlsStates()
       {
@@ -766,6 +767,7 @@ namespace Norrizo.Ralvivia.ClientControls
          }
          else
          {
+            checkBoxIsNull.Enabled=true;
             refreshNullCheckBox();
          }
       }
