@@ -164,22 +164,24 @@ namespace Norrizo.Ralvivia.ClientControls
                     // are dropped rather than kept for later.
                     if (!MessageForm.IsLoggingMessage && !suspendMessages)
                     {
-                        messagesInBuffer.Add(msg);
+                        lock (messagesInBuffer)
+                            messagesInBuffer.Add(msg);
                         refreshGui();
 
-                        if (popupMessageForm != null)
+                        PopupMessageForm popup = popupMessageForm;
+                        if (popup != null)
                         {
                             // Log events can come from worker threads; the popup is a control, so
                             // the append is marshalled onto its thread.
-                            if (popupMessageForm.InvokeRequired)
+                            if (popup.InvokeRequired)
                             {
-                                guiActions.Execute(popupMessageForm,
-                                    new addMessageHandler(popupMessageForm.AddMessage),
+                                guiActions.Execute(popup,
+                                    new addMessageHandler(popup.AddMessage),
                                     msg);
                             }
                             else
                             {
-                                popupMessageForm.AddMessage(msg);
+                                popup.AddMessage(msg);
                             }
                         }
                         else
@@ -243,7 +245,8 @@ namespace Norrizo.Ralvivia.ClientControls
         {
             // Clearing the buffer only resets the button; an open popup keeps the messages it
             // already shows.
-            messagesInBuffer.Clear();
+            lock (messagesInBuffer)
+                messagesInBuffer.Clear();
             refreshGui();
         }
 
@@ -269,7 +272,8 @@ namespace Norrizo.Ralvivia.ClientControls
                         {
                             // PopupMessageForm.ShowMessages may return null; the Disposed handler
                             // is registered only on a real form.
-                            popupMessageForm = PopupMessageForm.ShowMessages(parentForm, messagesInBuffer, explicitCall, this, nodeDisplayerProvider.NodeDisplayer);
+                            lock (messagesInBuffer)
+                                popupMessageForm = PopupMessageForm.ShowMessages(parentForm, messagesInBuffer, explicitCall, this, nodeDisplayerProvider.NodeDisplayer);
                             if (popupMessageForm != null)
                                 eventsManager.Register(popupMessageForm, "Disposed", new EventHandler(popupMessageForm_Disposed));
                         }
@@ -332,7 +336,10 @@ namespace Norrizo.Ralvivia.ClientControls
         {
             // Removes one message, presumably once it has been read; the button is refreshed only
             // when something was actually removed.
-            if (messagesInBuffer.Remove(message))
+            bool removed;
+            lock (messagesInBuffer)
+                removed = messagesInBuffer.Remove(message);
+            if (removed)
                 refreshGui();
         }
 
@@ -444,7 +451,8 @@ namespace Norrizo.Ralvivia.ClientControls
                         contextMenuStrip.Dispose();
                     autoPopupItem.Dispose();
 
-                    messagesInBuffer.Clear();
+                    lock (messagesInBuffer)
+                        messagesInBuffer.Clear();
 
                     parentForm = null;
                 }
