@@ -213,7 +213,7 @@ namespace Norrizo.Ralvivia.ClientControls
 			int titleWidth = 0;
 
 			// Init width to show full title.
-			if( showBorder == false )
+			if( showBorder == true )
 			{
 				// The form is made wide enough for its title text plus 55 pixels for the caption
 				// chrome. For example, a 120 pixel title gives 175.
