@@ -41,6 +41,8 @@ namespace Norrizo.Ralvivia.ClientControls
         public void Reinit()
         {
             displayedValue = new UniqueLinkedList<Node>();
+            imagesSuppliedListBox.Items.Clear();
+            refreshHeight();
         }
         public UniqueLinkedList<Node> Value
         {
