@@ -531,6 +531,17 @@ namespace Norrizo.Ralvivia.ClientControls
 					exc = new ApplicationErrorException("SavingNodeSetError", e, nodeSetName, this.URI, e.Message);
 				}
 
+				if (result != null)
+				{
+					result.Dispose();
+				}
+
+				if (this.trySave)
+				{
+					this.nodeSetDescription.Source = this.oldSource;
+					this.nodeSetDescription.URI = this.oldURI;
+				}
+
 				// When setup fails, SavingEnd is raised with a synthetic completion carrying the
 				// error. Listeners get a single end notification whether the failure is
 				// synchronous or asynchronous.
@@ -648,6 +659,10 @@ namespace Norrizo.Ralvivia.ClientControls
 			//Vérification d'erreurs
 			if (busyForm.RunWorkerCompletedEventArgs.Error != null)
 			{
+				if (result != null)
+				{
+					result.Dispose();
+				}
 				//	If the saving throws an exception, generate a new exception to wrap the inner one.
 				if ((busyForm.RunWorkerCompletedEventArgs.Error is XmlException) ||
 					(busyForm.RunWorkerCompletedEventArgs.Error is IOException) ||
@@ -692,6 +707,10 @@ namespace Norrizo.Ralvivia.ClientControls
             //Vérification d'erreurs
             if (busyForm.RunWorkerCompletedEventArgs.Error != null)
             {
+                if (result != null)
+                {
+                    result.Dispose();
+                }
                 //	If the saving throws an exception, generate a new exception to wrap the inner one.
                 if ((busyForm.RunWorkerCompletedEventArgs.Error is XmlException) ||
                     (busyForm.RunWorkerCompletedEventArgs.Error is IOException) ||
@@ -768,10 +787,9 @@ namespace Norrizo.Ralvivia.ClientControls
 					
 				if (result != MessageFormDialogResult.Ok)
 				{
-					// Cancelling returns with no error and no result. Callers see the save as
-					// completed, and TrySaveNodeSet still raises SourceURIChanged with the new
-					// URI.
-					return;
+					// Cancelling ends the save with an error, so callers see it as not completed
+					// and a try-save restores the previous source and URI.
+					throw new ApplicationErrorException("SavingNodeSetWithErrorsMessage", arguments.NodeSet.Name, errors);
 				}
 			}
 
