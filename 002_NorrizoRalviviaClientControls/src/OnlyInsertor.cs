@@ -123,7 +123,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		{
 			// An existing child of this kind is reused rather than inserted a second time.
 			OnlyNode childNode = this.getParentNode(transaction).Child(onlyKind);
-			if (childNode == null)
+			if (childNode == null || childNode.IsDeleted)
 				childNode = this.getParentNode(transaction).InsertChild(onlyKind);
 			createAllMandatoryChildrenNodes(childNode, transaction);
 
@@ -133,7 +133,7 @@ namespace Norrizo.Ralvivia.ClientControls
 			try
 			{
 				columnContainer.ResetDisplayedValues(transaction);
-				if (!columnContainer.GroupBox.IsCollapsed)
+				if (columnContainer.GroupBox.IsCollapsed)
 					columnContainer.GroupBox.Collapse(false, transaction);
 				onDisplayedValueChanged();
 				columnContainer.RefreshGlobalVisibility(transaction);
