@@ -140,8 +140,8 @@ namespace Norrizo.Ralvivia.ClientControls
         /// <summary>
         /// Only the value box is read here, not the confirmation box, so the stored form always
         /// follows the first field. Empty or null input stores null. A failure while hashing or
-        /// encrypting is only logged, and the stored value keeps whatever it held before.
-        /// ColumnValueChanged is still raised afterwards.
+        /// encrypting is logged and ColumnValueChanged is not raised, so the value held before is
+        /// not saved in place of the new one. Otherwise ColumnValueChanged is raised afterwards.
         /// </summary>
         private void textBoxControls_ColumnValueChanged(object sender,EventArgs e)
         {
@@ -162,6 +162,7 @@ namespace Norrizo.Ralvivia.ClientControls
                 catch(Exception exception)
                 {
                     Log.CodeError(exception);
+                    return;
                 }
             }
             else
@@ -181,6 +182,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     catch(Exception exception)
                     {
                         Log.CodeError(exception);
+                        return;
                     }
                 }
             }
