@@ -1083,6 +1083,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		{
 			// The grid, its items and their handlers are all released when leaving list mode.
 			// listItems is empty again afterwards.
+			listMode = false;
 			disposeListItems();
 			displayCurrentMessage();
 			linkLabelMessage.Show();
