@@ -180,7 +180,11 @@ namespace Norrizo.Ralvivia.ClientControls
             {
                 System.ComponentModel.CancelEventArgs cancelEvent = new System.ComponentModel.CancelEventArgs();
                 PreferencesOk.Invoke(this, cancelEvent);
-                if (cancelEvent.Cancel) return;
+                if (cancelEvent.Cancel)
+                {
+                    this.DialogResult = DialogResult.None;
+                    return;
+                }
             }
 
             this.Close();
@@ -198,6 +202,13 @@ namespace Norrizo.Ralvivia.ClientControls
         {
             try
             {
+                if (listBoxCategories.SelectedItem == null)
+                {
+                    groupBoxPreferences.Text = string.Empty;
+                    panelPreferences.Controls.Clear();
+                    return;
+                }
+
                 groupBoxPreferences.Text = ((CategoryDescriptor)listBoxCategories.SelectedItem).Name;
                 // The panel holds one category control at a time, so the previous one is removed
                 // before adding.
