@@ -50,6 +50,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		bool isDisposed = false;
 		bool errorMessageCantBeDisplayedIssued = false;
 		bool nodeDeletedByMe = false;
+		bool lastSendFailed = false;
 
 		BackgroundBusyForm sendBusyForm = null;
 
@@ -286,6 +287,7 @@ namespace Norrizo.Ralvivia.ClientControls
 							throw new ApplicationErrorException("PropertyGridNodeDeletedMessage", nodeLabel);
 						}
 					}
+					return false;
 				}
 
 				foreach (ColumnContainer columnContainer in containerList.Values)
@@ -447,6 +449,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		{
 			try
 			{
+				lastSendFailed = e.Error != null;
 				if (e.Error != null)
 				{
 					using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(connection.RuleSet.WritableNodeSet.NodeSet))
@@ -658,7 +661,7 @@ namespace Norrizo.Ralvivia.ClientControls
 						bool ok = Send(GridSavingSource.GridLeaving);
 						// A failed save, including blocking field errors, keeps result true so the
 						// caller knows the edits were not stored.
-						result = !ok;
+						result = !ok || lastSendFailed;
 					}
 				}
 				else if (propertyGridContentBehavior == PropertyGridContentBehavior.Save)
@@ -666,7 +669,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					try
 					{
 						bool ok = Send(GridSavingSource.GridLeaving);
-						result = !ok;
+						result = !ok || lastSendFailed;
 					}
 					catch (ApplicationErrorException)
 					{
