@@ -140,7 +140,7 @@ namespace Norrizo.Ralvivia.ClientControls
         {
             base.ResetDisplayedValue(transaction);
 			// Suppresses the leave processing that selection changes would otherwise trigger
-			// during the reset; note that the early return below leaves this flag set.
+			// during the reset.
 			this.resetingValues = true;
 			this.parentNode = null;
 			this.initColumnState(transaction);
@@ -157,6 +157,7 @@ namespace Norrizo.Ralvivia.ClientControls
             // focus handling.
             if (!column.Applicable)
             {
+                this.resetingValues = false;
                 return;
             }
 			updateNodes(transaction);
