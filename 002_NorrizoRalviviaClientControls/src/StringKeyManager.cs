@@ -114,7 +114,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					return false;
 				}
 			}
-			else if (s.Length < key.GetMinLength(transaction))
+			if (s.Length < key.GetMinLength(transaction))
 			{
 				updateErrorMessage(String.Format(Resources.StringMinLength, key.GetMinLength(transaction)), true, transaction);
 				return false;
@@ -129,7 +129,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		}
 		protected override object evaluateExpression(BaseTransaction transaction)
 		{
-			if (column.ParsedFormula != null)
+			if (column.ParsedFormula != null && column.ColumnContainer != null)
 			{
 				return ((Expression.StringRoleSourceExpression)column.ParsedFormula).Evaluate(column.ColumnContainer.RoleNode, column.GetPropertyNode(), transaction);
 			}
