@@ -616,7 +616,7 @@ namespace Norrizo.Ralvivia.ClientControls
             {
                 if ((char.IsLetter(c) && !((c == 'E' || c == 'e') && !textBoxBaseValue.Text.ToLower().Contains("e")))
                     || char.IsSymbol (c) 
-                    || (char.IsPunctuation (c) && !(c == decimalSeparator [0] && !textBoxBaseValue.Text.Contains (decimalSeparator))))
+                    || (char.IsPunctuation (c) && !(c == decimalSeparator [0] && !textBoxBaseValue.Text.Contains (decimalSeparator)) && !(c == '-' && allowNegativeValues)))
                     return false;
             }
             if (columnNumericType == ColumnNumericType.Int)
@@ -685,7 +685,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		
 		protected void onTextChanged(object sender, EventArgs e)
 		{
-            if(columnNumericType != ColumnNumericType.None){
+            if(columnNumericType != ColumnNumericType.None && groupSeparator != "."){
             	// get decimal separator of dseta and french decimal separator . and comma ,
                 textBoxBaseValue.Text = textBoxBaseValue.Text.Replace(".", decimalSeparator);
             }
