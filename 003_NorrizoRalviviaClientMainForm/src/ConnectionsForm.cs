@@ -58,9 +58,10 @@ namespace Norrizo.Ralvivia.ClientMainForm
             il.Images.Add("Database", Resources.Database);
             il.Images.Add("Default", Resources.Default);
             treeViewActiveConnections.ImageList = il;
-            // The buttons start in their designer state; they are only updated once a node is
+            // The buttons start disabled; they are updated again each time a node is
             // selected.
             treeViewActiveConnections.AfterSelect += treeViewActiveConnections_AfterSelect;
+            updateConnectionRelatedButtonsAndMenus();
 
             var file = il.Images.IndexOfKey("File");
             var network = il.Images.IndexOfKey("Network");
