@@ -1658,19 +1658,19 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
                 return false;
             }
 
-            int closingIndex = text.Substring(openingIndex).IndexOf(')');
+            int closingIndex = text.IndexOf(')', openingIndex);
             while (closingIndex >= 0 && StringTools.IsInAString(text, closingIndex))
             {
-                closingIndex = text.Substring(closingIndex).LastIndexOf('(');
+                closingIndex = text.IndexOf(')', closingIndex + 1);
             }
             if (closingIndex < 0)
             {
                 return true;
             }
 
-            // closingIndex is relative to openingIndex, so the sum is the absolute position of
-            // ')'. The caret counts as inside when that ')' is at or after it.
-            return (closingIndex + openingIndex >= position);
+            // closingIndex is the absolute position of ')'. The caret counts as inside when that
+            // ')' is at or after it.
+            return (closingIndex >= position);
         }
 
 
