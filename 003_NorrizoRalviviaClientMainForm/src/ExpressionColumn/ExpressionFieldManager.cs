@@ -356,7 +356,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
 				expressionControl.Value = (string)value;
 				// When the buffer is empty the displayed value is written straight into it, so the
 				// new text survives a save error instead of being lost.
-				if (object.Equals(evaluateValueInBuffer(), ""))
+				if (evaluateValueInBuffer() == null)
 				{
 					setValueInBuffer(transaction);
 					columnState = ColumnState.Modified;
