@@ -162,7 +162,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
             {
                 ListOfExpression.SelectedIndex += 1;
             }
-            else
+            else if (ListOfExpression.Items.Count > 0)
             {
                 ListOfExpression.SelectedIndex = 0;
             }
@@ -204,7 +204,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
             {
                 ListOfExpression.SelectedIndex = ListOfExpression.SelectedIndex - CstNumberOfElementVisible;
             }
-            else if (ListOfExpression.SelectedIndex != 0)
+            else if (ListOfExpression.SelectedIndex != 0 && ListOfExpression.Items.Count > 0)
             {
                 ListOfExpression.SelectedIndex = 0;
             }
