@@ -376,13 +376,17 @@ namespace Norrizo.Ralvivia.ClientMainForm
 
                 // e.Cancel can already be true on entry when another part of the form or a child
                 // control refused to close. The user can then force the quit, and the checks below
-                // still run after that answer.
+                // still run after a yes; a no keeps the close cancelled and stops here.
                 if (e.Cancel)
                 {
                     DialogResult dr = MessageBox.Show(this, "Force quit the application ?", "Quit Temp Handling", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (dr == DialogResult.Yes)
                     {
                         e.Cancel = false;
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
 
