@@ -406,14 +406,17 @@ namespace Norrizo.Ralvivia.ClientMainForm
                         this, Resources.ConnectionFailedTitle, convertedException, null,
                         Resources.ConnectionFailedTryAgainQuestion, desc != null ? desc.ToString() : null,
                         MessageFormButtons.YesNo);
-                    // In exclusive mode, No just returns; the client is not closed here.
+                    // In exclusive mode, No closes the client when no connection is left or opening.
                     if (result == MessageFormDialogResult.Yes)
                     {
                         // retry
                         Connect(desc, true);
                     }
                     else if (result == MessageFormDialogResult.No)
+                    {
+                        RemoveConnection(null);
                         return;
+                    }
                 }
                 else
                 {
