@@ -213,16 +213,24 @@ namespace Norrizo.Ralvivia.DsetaStub
             // Reconnecting runs the full Connect again, so access is rebuilt and the role chosen
             // anew from the bound roles or the server description.
             if (automaticReconnect)
+			{
+				sourceRoleProxy.ConnectionClosed -= roleProxy_ConnectionClosed;
+				roleConnected = false;
 				Connect();
+			}
 			
 		}
 
 		public void Disconnect()
 		{
-			// Disposing the role proxy may raise ConnectionClosed, which reconnects when automatic
-			// reconnect is on.
+			// The handler is detached first, so disposing the role proxy does not start a reconnect.
 			if (roleProxy != null)
+			{
+				roleProxy.ConnectionClosed -= roleProxy_ConnectionClosed;
 				roleProxy.Dispose();
+				roleProxy = null;
+			}
+			roleConnected = false;
 			
         }
         public override string ToString()
@@ -267,6 +275,7 @@ namespace Norrizo.Ralvivia.DsetaStub
 					// The handler is detached so a late close event cannot reach a disposed stub
 					// or start a reconnect.
 					roleProxy.ConnectionClosed -= roleProxy_ConnectionClosed;
+					roleProxy.Dispose();
 					roleProxy = null;
 				}
 				if (accessProxy != null)
