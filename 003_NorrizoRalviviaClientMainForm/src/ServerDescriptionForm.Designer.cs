@@ -44,6 +44,8 @@ namespace Norrizo.Ralvivia.ClientMainForm
         private ErrorProvider errorProvider;
         private RadioButton radioButtonDatabase;
         private NodeSetSQLChooserForm nodeSetSqlChooserForm;
+        private ServerDescription initialServerDescription;
+        private bool lazyLoadingParamsChosen;
 
         /// <summary>
         /// Release the process ressources.
@@ -345,7 +347,14 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 description.RolePkString = replaceBlankByNull(textBoxRolePkString.Text);
                 description.RoleName = replaceBlankByNull(textBoxRoleName.Text);
                 // Get the lazy loading parameters
-                description.LazyLoadingParams = nodeSetSqlChooserForm.NodeSetDescription.LazyLoadingParams;
+                if (lazyLoadingParamsChosen || initialServerDescription.LazyLoadingParams == null)
+                {
+                    description.LazyLoadingParams = nodeSetSqlChooserForm.NodeSetDescription.LazyLoadingParams;
+                }
+                else
+                {
+                    description.LazyLoadingParams = initialServerDescription.LazyLoadingParams;
+                }
                 return description;
             }
         }
@@ -369,6 +378,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
             InitializeComponent();
 
             nodeSetSqlChooserForm = new NodeSetSQLChooserForm(LoadSaveMode.Locate);
+            initialServerDescription = serverDescription;
 
             // Initializes the form content.
             initContent(serverDescription);
@@ -486,6 +496,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     if (dResult == DialogResult.OK)
                     {
                         textBoxUri.Text = nodeSetSqlChooserForm.URI;
+                        lazyLoadingParamsChosen = true;
                     }
                 }
             }
