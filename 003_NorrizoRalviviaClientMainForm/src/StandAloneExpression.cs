@@ -40,12 +40,20 @@ namespace Norrizo.Ralvivia.ClientMainForm
 				// fetched.
 				reader.XmlResolver = null;
 				if ((reader.MoveToContent() == XmlNodeType.Element) && (reader.LocalName == "CustomExpression"))
-					while (reader.Read())
+				{
+					reader.Read();
+					while (!reader.EOF)
 					{
-						StandAloneExpression exp = load(reader, parser,roleKind);
-						if (exp != null)
-							result.Add(exp);
+						if ((reader.MoveToContent() == XmlNodeType.Element) && (reader.LocalName == "Expression"))
+						{
+							StandAloneExpression exp = load(reader, parser,roleKind);
+							if (exp != null)
+								result.Add(exp);
+						}
+						else
+							reader.Read();
 					}
+				}
 
 				return result;
 			}
