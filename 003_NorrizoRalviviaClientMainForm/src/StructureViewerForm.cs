@@ -538,7 +538,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                         updateDetailGrids(transaction);
                         // The right panel stays hidden when the selected tree node carries no
                         // kind, for example the heap kinds root node.
-                        tabControlRightPanel.Visible = getSelectedKindNode(transaction) != null;
+                        tabControlRightPanel.Visible = getSelectedKindNode(transaction) != null && !((Kind)treeViewStructure.SelectedNode.Tag).IsRoot;
                         updateStatusBar();
                     }
                 }
