@@ -780,12 +780,12 @@ namespace Norrizo.Ralvivia.ClientMainForm
             {
                 // Converting double bounds to int? truncates the fraction and throws when a bound
                 // is out of range. A thrown conversion falls back to int.MinValue or int.MaxValue.
-                newIntField.MinValue = (int?)minValue ;
+                newIntField.MinValue = checked((int?)minValue);
             }
             catch (Exception) { newIntField.MinValue = int.MinValue; }
             try
             {
-                newIntField.MaxValue = (int?)maxValue;
+                newIntField.MaxValue = checked((int?)maxValue);
             }
             catch (Exception) { newIntField.MaxValue = int.MaxValue; }
             //the values have been wiped out with the kind transcription
@@ -795,10 +795,9 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 int? nodeValue;
                 try
                 {
-                    // The double-to-int cast truncates, so 7.8 becomes 7. Values outside the int
-                    // range are not caught here, because an unchecked cast of an out-of-range
-                    // double does not throw. Only a missing Guid yields 0.
-                    nodeValue = (int?)nodeDictionnary[node.Guid];
+                    // The double-to-int cast truncates, so 7.8 becomes 7. A value outside the int
+                    // range throws and is stored as 0, as is a missing Guid.
+                    nodeValue = checked((int?)nodeDictionnary[node.Guid]);
                 }
                 catch (Exception)
                 {
