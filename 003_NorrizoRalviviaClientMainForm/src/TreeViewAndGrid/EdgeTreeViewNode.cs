@@ -473,10 +473,11 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 			// italic flags. Properties are set only when they differ.
 			if (this.NodeFont == null || !this.NodeFont.Equals(style.Font))
 			{
+				System.Drawing.Font baseFont = style.Font ?? this.NodeFont ?? this.TreeView.Font;
 				this.NodeFont = FontManager.GetFont(
-					style.Font ?? this.NodeFont,
-					style.FontSize,
-					(style.Font.Bold && style.Font.Italic) ? System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic : ((style.Font.Bold && !style.Font.Italic) ? System.Drawing.FontStyle.Bold : ((!style.Font.Bold && style.Font.Italic) ? System.Drawing.FontStyle.Italic : System.Drawing.FontStyle.Regular)));
+					baseFont,
+					baseFont.SizeInPoints,
+					(baseFont.Bold && baseFont.Italic) ? System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic : ((baseFont.Bold && !baseFont.Italic) ? System.Drawing.FontStyle.Bold : ((!baseFont.Bold && baseFont.Italic) ? System.Drawing.FontStyle.Italic : System.Drawing.FontStyle.Regular)));
 
 				if (this.isCut)
 					this.NodeFont = FontManager.GetFont(this.NodeFont, System.Drawing.FontStyle.Strikeout);
