@@ -453,6 +453,8 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
         private void focusNode(ListViewItem item)
         {
             TreeViewNode node = (TreeViewNode)item.Tag;
+            if (!item.Checked)
+                allDone = false;
             item.Checked = true;
             ellipsisTreeViewNode.FocusTreeViewNode(node);
         }
