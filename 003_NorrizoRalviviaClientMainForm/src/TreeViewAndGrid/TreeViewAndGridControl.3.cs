@@ -55,6 +55,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                         // returned.
                         this.BeginInvoke((MethodInvoker)delegate()
                         {
+                            if (treeView.SelectedNode == null) { return; }
                             using (IDisposable log = Log.CodeDebugIndentor(
                                 "treeViewAfterSelect", Convert.ToString(treeView.SelectedNode)))
                             {
