@@ -102,12 +102,15 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                     }
                 }
                 // The fallback search runs after DisplayNode returns, so the using block has
-                // already disposed readingTransaction by the time displayNode receives it; callers
-                // must not rely on the transaction still being open inside the deferred call.
+                // already disposed readingTransaction by then; the deferred call opens its own
+                // transaction.
                 BeginInvoke(new MethodInvoker(
                     delegate
                     {
-                        displayNode(nodeToDisplay, readingTransaction);
+                        using (ReadableUsableTransaction deferredTransaction = new ReadableUsableTransaction(NodeSet))
+                        {
+                            displayNode(nodeToDisplay, deferredTransaction);
+                        }
                     }
                 ));
             }
