@@ -457,9 +457,9 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                     // pixel size, so icons drawn after this point use the new size.
                     if (treeViewIconManager != null)
                         treeViewIconManager.Init(DrawingTools.GetGuiSizeFromIconSize(value));
-                    // GenericIconManager reads through ActiveConnection, so this line throws if
-                    // ActiveConnection is null.
-                    if (GenericIconManager != null)
+                    // GenericIconManager reads through ActiveConnection, so it is only used when
+                    // ActiveConnection is set.
+                    if (ActiveConnection != null && GenericIconManager != null)
                         GenericIconManager.Init(DrawingTools.GetGuiSizeFromIconSize(value));
                 }
             }
