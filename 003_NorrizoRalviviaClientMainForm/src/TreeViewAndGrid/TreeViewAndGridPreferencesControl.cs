@@ -86,6 +86,8 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
             buttonDeleteColor.BackColor = GridsStatusUpdater.DeleteStatusColor;
             checkBoxEnableStatesColors.Checked = GridsStatusUpdater.EnableStatusColors;
 
+            checkBoxAcceptTabInExpressions.Checked = ExpressionColumn.ExpressionControl.DefaultAcceptTabChar;
+
             this.pluginHost.PreferencesOK += new System.ComponentModel.CancelEventHandler(pluginHost_PreferencesOK);
             this.pluginHost.PreferencesCancel += new  EventHandler(pluginHost_PreferencesCancel);
 
