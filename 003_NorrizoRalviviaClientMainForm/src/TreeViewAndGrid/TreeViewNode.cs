@@ -514,16 +514,17 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
       // over, and a cut node then gets the strikeout form instead.
       if (!object.Equals(NodeFont, style.Font))
       {
+        System.Drawing.Font font = style.Font != null ? style.Font : NodeFont;
         NodeFont = FontManager.GetFont(
-          style.Font != null ? style.Font : NodeFont,
-          style.FontSize,
-          (style.Font.Bold && style.Font.Italic) ? System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic
-            : style.Font.Bold ? System.Drawing.FontStyle.Bold
-            : style.Font.Italic ? System.Drawing.FontStyle.Italic
+          font,
+          font.SizeInPoints,
+          (font.Bold && font.Italic) ? System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic
+            : font.Bold ? System.Drawing.FontStyle.Bold
+            : font.Italic ? System.Drawing.FontStyle.Italic
             : System.Drawing.FontStyle.Regular);
         if (isCut)
         {
-          NodeFont = FontManager.GetFont(style.Font, System.Drawing.FontStyle.Strikeout);
+          NodeFont = FontManager.GetFont(font, System.Drawing.FontStyle.Strikeout);
         }
       }
     }
