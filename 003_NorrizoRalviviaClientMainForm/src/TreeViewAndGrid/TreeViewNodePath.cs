@@ -70,7 +70,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                         // An ellipsis element matches the current ellipsis node directly. The
                         // children are left unchanged, so the following element is searched in the
                         // same list.
-                        if (anElement.Matches(currentEllipsisNode))
+                        if (currentEllipsisNode != null && anElement.Matches(currentEllipsisNode))
                         {
                             i++;
                             lastFoundNode = currentEllipsisNode;
