@@ -1811,7 +1811,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 PropertyGridMode.Update, null, this, transaction);
 
             // free the memory of unused PropertyGrids
-            panelEdge.Controls.Clear();
+            panelVertex.Controls.Clear();
 
             try
             {
@@ -1965,7 +1965,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 
             if (nextEdge.ForwardEdge != null)
             {
-                return nextEdge.ForwardEdge.AllowInsert;
+                return nextEdge.ForwardEdge.AllowDelete;
             }
 
             return false;
