@@ -319,6 +319,7 @@ namespace Norrizo.Tools.Common
             }
             isRunning = true;
             cancellationPending = false;
+            runWorkerCompletedEventArgs = null;
             // Created on the calling thread so it captures that thread's SynchronizationContext;
             // every later Post goes back there.
             asyncOperation = AsyncOperationManager.CreateOperation(null);
@@ -379,7 +380,8 @@ namespace Norrizo.Tools.Common
             doWorkEventArgs = e;
             // Recorded so that Abort can target the pool thread that is running this work.
             workerThread = Thread.CurrentThread;
-            workerThread.Name = "ExtendedBackgroundWorker(" + name + ")";
+            if (workerThread.Name == null)
+                workerThread.Name = "ExtendedBackgroundWorker(" + name + ")";
             workerThread.CurrentCulture = cultureInfo;
             workerThread.CurrentUICulture = cultureInfo;
             DoWorkEventHandler handler = (DoWorkEventHandler)Events[doWorkKey];
