@@ -186,6 +186,11 @@ namespace Norrizo.Tools.Common
 				Console.WriteLine(trimmedName);
 			}
 
+			if (streamWriter != null)
+			{
+				streamWriter.Close();
+			}
+
 			streamWriter = File.CreateText(fileName);
 			streamWriter.AutoFlush = false;
 			IndentLevel = 0;
