@@ -58,7 +58,10 @@ namespace Norrizo.Tools.Common
 
         public bool Contains(T item)
         {
-            return content.ContainsKey(item);
+            lock (lockObject)
+            {
+                return content.ContainsKey(item);
+            }
         }
 
         public void CopyTo(T[] array, int arrayIndex)
@@ -77,7 +80,7 @@ namespace Norrizo.Tools.Common
 
         public int Count
         {
-            get { return content.Count; }
+            get { lock (lockObject) { return content.Count; } }
         }
 
         public bool IsReadOnly
