@@ -138,7 +138,7 @@ namespace Norrizo.Tools.Common.LogTools
 		private void listenUdpLogs()
 		{
 			IPEndPoint iep = new IPEndPoint(IPAddress.Any, 0);
-			UdpClient udpListener;
+			UdpClient udpListener = null;
 			byte[] buff;
 			string reqMessage;
 			LogMessage logMess;
@@ -182,6 +182,13 @@ namespace Norrizo.Tools.Common.LogTools
 				if (this.ListenerFailure != null)
 				{
 					ListenerFailure(this, new EventArgs());
+				}
+			}
+			finally
+			{
+				if (udpListener != null)
+				{
+					udpListener.Close();
 				}
 			}
 		}
