@@ -30,7 +30,13 @@ namespace Norrizo.Tools.Common
 		public static string ReceiveMessage(Socket socket)
 		{
 			byte[] lenbytes = new byte[4];
-			socket.Receive(lenbytes, 4, SocketFlags.None);
+			int lenReceived = 0;
+			while (lenReceived < 4)
+			{
+				int headerBytes = socket.Receive(lenbytes, lenReceived, 4 - lenReceived, SocketFlags.None);
+				if (headerBytes == 0) throw new ProtocolViolationException("Connection closed while reading message length");
+				lenReceived += headerBytes;
+			}
 			int len = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(lenbytes, 0));
 
 			// Check received length
@@ -44,6 +50,7 @@ namespace Norrizo.Tools.Common
 			int totalReceived = 0;
 			byte[] readBytes;
 			int bytesReceived;
+			Decoder decoder = System.Text.Encoding.UTF8.GetDecoder();
 
 			do
 			{
@@ -53,7 +60,9 @@ namespace Norrizo.Tools.Common
 				bytesReceived = socket.Receive(readBytes, toRead, SocketFlags.None);
 				if (bytesReceived == 0) break;
 				totalReceived += bytesReceived;
-				sb.Append(System.Text.Encoding.UTF8.GetString(readBytes, 0, bytesReceived));
+				char[] chars = new char[decoder.GetCharCount(readBytes, 0, bytesReceived)];
+				decoder.GetChars(readBytes, 0, bytesReceived, chars, 0);
+				sb.Append(chars);
 			} while (totalReceived < len);
 
 			return sb.ToString();
@@ -100,7 +109,15 @@ namespace Norrizo.Tools.Common
 				ipAddress = currentIPAddress;
 				ipEndPoint = new IPEndPoint(ipAddress, port);
 				tempSocket = new Socket(ipEndPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-				tempSocket.Connect(ipEndPoint);
+				try
+				{
+					tempSocket.Connect(ipEndPoint);
+				}
+				catch (SocketException)
+				{
+					tempSocket.Close();
+					continue;
+				}
 				if (tempSocket.Connected)
 				{
 					return tempSocket;
@@ -377,6 +394,8 @@ namespace Norrizo.Tools.Common
 				this.value = value;
 				if (maskLength == 32)
 					this.mask = UInt32.MaxValue;
+				else if (maskLength == 0)
+					this.mask = 0;
 				else
 					this.mask = ~((1u << (32 - maskLength)) - 1);
 				if ((this.value & mask) != this.value)
