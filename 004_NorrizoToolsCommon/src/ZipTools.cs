@@ -48,9 +48,9 @@ namespace Norrizo.Tools.Common
                             Directory.CreateDirectory(directoryParent);
                         }
 
-                        // OpenWrite does not truncate an existing file. A shorter entry written
-                        // over a longer file leaves the old trailing bytes in place.
-                        Stream streamWrite = File.OpenWrite(theFile);
+                        // Create truncates an existing file, so a shorter entry written over a
+                        // longer file leaves no old trailing bytes in place.
+                        Stream streamWrite = File.Create(theFile);
                         int lengthRead = 0;
                         while ((size = zipInStream.Read(buffer, 0, buffer.Length)) > 0)
                         {
@@ -109,7 +109,7 @@ namespace Norrizo.Tools.Common
             // This is the number of characters to strip from each absolute file path to get its
             // entry name. The extra 1 skips the separator after the root. With "C:\data", the path
             // "C:\data\a\b.txt" becomes "a\b.txt".
-            int lenghParseDirectory = Path.Combine(directory, "").Length + 1;
+            int lenghParseDirectory = Path.Combine(directory, "").TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar).Length + 1;
 
             ZipOutputStream zipOutputStream = new ZipOutputStream(File.Create(fileZip));
             // Level 9 is maximum compression, which trades speed for the smallest archive.
