@@ -691,6 +691,7 @@ namespace Norrizo.Ralvivia.Communication
 				{
 					foreach ( Vertex way in kind.Vertices )
 					{
+						updateStylesChanged( way );
 						updateWaysChanged( way );
 					}
 				}
@@ -806,11 +807,10 @@ namespace Norrizo.Ralvivia.Communication
 
 		private void IconField_AfterUpdateUseAsNodeIcon( IconField iconField, EventContextArgs advancedDetails )
 		{
-			// This reduces to "deleted, or inserted with UseAsNodeIcon set". Plain updates of an
-			// existing field never mark icons here.
+			// This reduces to "updated or deleted, or inserted with UseAsNodeIcon set".
 			if ( advancedDetails.NodeSetEventArgs.IsInserted && iconField.UseAsNodeIcon
 				|| advancedDetails.NodeSetEventArgs.IsDeleted && iconField.UseAsNodeIcon
-				|| advancedDetails.NodeSetEventArgs.IsDeleted )
+				|| !advancedDetails.NodeSetEventArgs.IsInserted )
 			{
 				foreach ( Vertex way in iconField.PropertyGroup.Kind.Vertices )
 				{
@@ -1058,6 +1058,10 @@ namespace Norrizo.Ralvivia.Communication
 				if ( stateCode == RuleSet.Global.Property.ForwardEdge_AlternativeGroupingNodeIcon.Code )
 				{
 					updateIconsChanged( typedEdge.Edge.NextVertex );
+				}
+				else
+				{
+					updateWaysChanged( typedEdge.Edge.NextVertex );
 				}
 			}
 			else
