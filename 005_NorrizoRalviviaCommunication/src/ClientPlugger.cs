@@ -241,6 +241,8 @@ public static class ClientPlugger
 	{
 		UpdateServiceArgs args = (UpdateServiceArgs) doWorkEventArgs.Argument;
 		IProgressReporter reporter = (IProgressReporter) sender;
+		clientAddOnsDir = null;
+		altClientAddOnsDir = null;
 		// Runs on the worker thread and sets the static folders that the loop in
 		// PlugExternalClientAddons reads afterwards.
 		clientAddOnsDir = args.Updater.UpdateService(reporter, args.ServiceName, args.RsAddonManager.URL, args.RsAddonManager.PublicKey);
