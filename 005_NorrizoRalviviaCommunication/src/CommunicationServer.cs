@@ -571,6 +571,19 @@ namespace Norrizo.Ralvivia.Communication
 
         internal void channelCreateAccessAndRole(string roleCode, string login, string password, string key, ComFieldValue[] values)
         {
+            bool isPublicRole = false;
+            foreach (TypedRuleSet.Kind publicKind in userManager.RuleSet.Root.PublicRoleKinds.Kinds)
+            {
+                if (publicKind.Code == roleCode)
+                {
+                    isPublicRole = true;
+                    break;
+                }
+            }
+            if (!isPublicRole)
+            {
+                throw new ApplicationErrorException("Unknown role kind.");
+            }
             using (WritableUsableTransaction transaction = new WritableUsableTransaction(userManager.RuleSet.WritableNodeSet.NodeSet))
             {
                 TreeKind roleKind = (TreeKind)userManager.RuleSet.WritableNodeSet.NodeSet.FindKind(roleCode, transaction);
