@@ -263,13 +263,12 @@ namespace Norrizo.Ralvivia.Communication
                     }
                 }
                 while (!saveOk);
+            }
 
-                // Shutdown is sent only when the close goes ahead. When there are no unsaved
-                // changes, this method never sends it.
-                if (!args.Cancel)
-                {
-                    this.Shutdown();
-                }
+            // Shutdown is sent only when the close goes ahead.
+            if (!args.Cancel)
+            {
+                this.Shutdown();
             }
         }
         public void Save(bool background)
@@ -289,10 +288,10 @@ namespace Norrizo.Ralvivia.Communication
                 {
                     Tools.Common.FileLock newFileLock = null;
 
+                    preventConcurrentSaving();
+
                     try
                     {
-                        preventConcurrentSaving();
-
                         newFileLock = null;
                         savingInProgress = true;
 
@@ -339,10 +338,10 @@ namespace Norrizo.Ralvivia.Communication
                 }
                 else
                 {
+                    preventConcurrentSaving();
+
                     try
                     {
-                        preventConcurrentSaving();
-
                         savingInProgress = true;
 
                         if (background)
@@ -443,6 +442,12 @@ namespace Norrizo.Ralvivia.Communication
         }
         private void copyNodeSetBeforeSave_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                backup = false;
+                MessageForm.Show(null, "Error saving", e.Error);
+                return;
+            }
             Save(true);
         }
 
@@ -484,7 +489,7 @@ namespace Norrizo.Ralvivia.Communication
             string comment = (string)e.Argument;
             // Example: "C:\s\svc.xml.gz" gives base "C:\s\svc" and extension ".xml.gz". The copy
             // is then "C:\s\svc <comment>.xml.gz", made unique if taken.
-            string copyName = nodeSetHandler.URI.EndsWith(".xml.gz") ? nodeSetHandler.URI.Substring(0, nodeSetHandler.URI.Length - 7) : Path.GetFullPath(Path.GetFileNameWithoutExtension(nodeSetHandler.URI));
+            string copyName = nodeSetHandler.URI.EndsWith(".xml.gz") ? nodeSetHandler.URI.Substring(0, nodeSetHandler.URI.Length - 7) : Path.GetFullPath(Path.Combine(Path.GetDirectoryName(nodeSetHandler.URI), Path.GetFileNameWithoutExtension(nodeSetHandler.URI)));
             string exten = nodeSetHandler.URI.EndsWith(".xml.gz") ? ".xml.gz" : Path.GetExtension(nodeSetHandler.URI);
             copyName = FileTools.BuildUniqueFileName(copyName + " " + StringTools.ToFileName(comment), exten);
             // A compressed source is already in the backup format, so a byte copy is enough.
