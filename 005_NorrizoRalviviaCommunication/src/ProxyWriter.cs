@@ -95,10 +95,10 @@ namespace Norrizo.Ralvivia.Communication
 				int currentCommandID = roleProxy.nextSendCommandId;
 				clientModifiedNodes[currentCommandID] = new List<NodeGuid>();
 
-				// Every action is cast to NodeAction, so one guid is recorded per action, in the
-				// list's order.
+				// One guid is recorded per action, in the list's order, or null for an action that
+				// is not a NodeAction.
 				for (int i = 0; i < actionsList.Count; ++i)
-					clientModifiedNodes[currentCommandID].Add(((NodeAction)actionsList[i]).ImpactedNodeGuid);
+					clientModifiedNodes[currentCommandID].Add(actionsList[i] is NodeAction ? ((NodeAction)actionsList[i]).ImpactedNodeGuid : null);
 
 				//update identifier
 				actionsList.CommandID = currentCommandID;
@@ -119,7 +119,8 @@ namespace Norrizo.Ralvivia.Communication
 				{
 					//Free the AckAction for the next sent command
 					clientModifiedNodes.Remove(currentCommandID);
-					clientAckActions.Remove(currentCommandID);
+					lock (clientAckActions)
+						clientAckActions.Remove(currentCommandID);
 				}
 
 				//execute local actions
@@ -129,7 +130,7 @@ namespace Norrizo.Ralvivia.Communication
 
 				// This merges both result lists back into the order of the original actions. For
 				// example, with [server A, local B, server C] and distantIndices = {1}, the result
-				// is [server result 0, local result 0, server result 1].
+				// is [server result 0, local result 0, server result 2].
 				for (int i = 0; i < actionsList.Count; ++i)
 				{
 					if (distantIndices.Contains(i))
@@ -139,7 +140,7 @@ namespace Norrizo.Ralvivia.Communication
 					}
 					else
 					{
-						executedNodes.Add(impactedNodesGUIDOnClient[idxLocal]);
+						executedNodes.Add(impactedNodesGUIDOnClient[i]);
 						idxLocal++;
 					}
 				}
@@ -257,9 +258,10 @@ namespace Norrizo.Ralvivia.Communication
 
 			// A server-side exception carried by the acknowledgement takes precedence over timeout
 			// and connection errors.
-			if (isAcknowledged(expectedCommandId) &&
-				clientAckActions[expectedCommandId].ServerException != null)
-				throw clientAckActions[expectedCommandId].ServerException;
+			lock (clientAckActions)
+				if (isAcknowledged(expectedCommandId) &&
+					clientAckActions[expectedCommandId].ServerException != null)
+					throw clientAckActions[expectedCommandId].ServerException;
 
 			if (TimeOutReached(waitForAckTimeOut, lastConnectionTime))
 				throw new TimeoutException("Timeout: Server did not respond to your last request. Contact administrator.");
@@ -282,15 +284,16 @@ namespace Norrizo.Ralvivia.Communication
 			using(ReadableUsableTransaction transactionTemp = new ReadableUsableTransaction(nodeSet))
 			{
 				foreach (NodeGuid nodeGuid in clientModifiedNodes[expectedCommandId])
-					impactedNodes.Add(nodeSet.FindNode(nodeGuid.Guid, transactionTemp));
+					impactedNodes.Add(nodeGuid == null ? null : nodeSet.FindNode(nodeGuid.Guid, transactionTemp));
 			}
 			return impactedNodes;
 		}
 
 		private bool isAcknowledged(int expectedCommandId)
 		{
-			if (clientAckActions.ContainsKey(expectedCommandId))
-				return true;
+			lock (clientAckActions)
+				if (clientAckActions.ContainsKey(expectedCommandId))
+					return true;
 
 			return false;
 		}
@@ -303,7 +306,8 @@ namespace Norrizo.Ralvivia.Communication
 
 		private void roleProxy_ExecutionAcknowledged(RoleProxy sourceRoleProxy, AckAction ackAction)
 		{
-			clientAckActions[ackAction.CommandId] = ackAction;
+			lock (clientAckActions)
+				clientAckActions[ackAction.CommandId] = ackAction;
 		}
 
 		#region ExecuteAsync
@@ -364,6 +368,11 @@ namespace Norrizo.Ralvivia.Communication
 					Log.CodeDebug(ex);
 					if (asynchActionList.Callback != null)
 						asynchActionList.Callback(this, new EndActionListArgs(asynchActionList.NodeActionList, ex));
+					continue;
+				}
+				catch (Exception ex)
+				{
+					Log.CodeDebug("[Communication][ProxyWriter '" + roleProxy.RoleName + "'] Async command failed", ex.ToString());
 					continue;
 				}
 				if (asynchActionList.Callback != null)
