@@ -26,6 +26,7 @@ namespace Norrizo.Ralvivia.Communication
         /// <summary>
         /// Deserialized SerializableDefaultWindowIcon
         /// </summary>
+        [XmlIgnore]
         public Icon DefaultWindowIcon;
         public GuiSize DefaultWindowIconSize;
         public bool SavePassword = false;
@@ -266,7 +267,7 @@ namespace Norrizo.Ralvivia.Communication
                     {
                         Uri uri = new Uri(URI);
                         string server = uri.Host;
-                        string path = Path.GetDirectoryName(uri.AbsolutePath).Replace('\\', '/');
+                        string path = (Path.GetDirectoryName(uri.AbsolutePath) ?? "").Replace('\\', '/');
                         return server + path.TrimEnd('/'); ;
                     }
                     else
