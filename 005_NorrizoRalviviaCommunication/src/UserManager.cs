@@ -198,7 +198,7 @@ namespace Norrizo.Ralvivia.Communication
 			catch (Exception exception)
 			{
 				Log.Warning("Error while checking IP '" + clientIP + "' for access '" + rsAccess + "'", exception);
-				return true;
+				return rsAccess == null || rsAccess.IpFiltering == null;
 			}
 		}
 
