@@ -216,7 +216,7 @@ namespace Norrizo.Ralvivia.CommunicationData
 		public void SetDataPropertiesAndContributors(NodeSet nodeSet, BaseTransaction transaction)
 		{
 			Kind kind = nodeSet.FindKind(Name, transaction);
-			if (kind is HeapKind)
+			if (kind is HeapKind && Contributors != null)
 				foreach (ComHop comHeapComponent in Contributors)
 					comHeapComponent.ToHeapObtainableParent((HeapKind)kind, kind.NodeSet, transaction);
 			addProperties(kind, transaction);
