@@ -154,6 +154,7 @@ namespace Norrizo.Ralvivia.CommunicationData
                 // ChildrenLength -1 marks a null array and 0 an empty one, so the two survive a
                 // round trip as different values; a missing attribute makes Parse throw.
                 int childrenLength = Int32.Parse(reader["ChildrenLength"]);
+                bool isEmpty = reader.IsEmptyElement;
                 if (childrenLength == -1)
                 {
                     reader.Read(); // Skip EmptyElement
@@ -173,7 +174,7 @@ namespace Norrizo.Ralvivia.CommunicationData
                 reader.MoveToContent();
                 // An empty element has no end tag, so the end tag is skipped only when one is
                 // there.
-                if (reader.NodeType == XmlNodeType.EndElement)
+                if (!isEmpty && reader.NodeType == XmlNodeType.EndElement)
                 {
                     reader.Read(); // skip close element
                 }
