@@ -688,10 +688,9 @@ namespace Norrizo.Ralvivia.CommunicationData
         }
         else
         {
-          // String and decimal keys go through ToString. For decimal this uses the current
-          // culture, while the reader parses with the invariant culture, so a comma decimal
-          // separator would not round-trip.
-          writer.WriteAttributeString("TreeKey", TreeKey.ToString());
+          // String and decimal keys are converted with the invariant culture, matching the
+          // reader, so the decimal separator round-trips.
+          writer.WriteAttributeString("TreeKey", Convert.ToString(TreeKey, CultureInfo.InvariantCulture));
         }
       }     
       
