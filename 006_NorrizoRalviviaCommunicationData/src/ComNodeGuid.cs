@@ -91,6 +91,8 @@ namespace Norrizo.Ralvivia.CommunicationData
 		{
 			// Equality looks only at the guid, so kind code and string id are ignored. Comparing
 			// against a different type throws on the cast.
+			if (obj == null)
+				return false;
 			ComNodeGuid otherNodeGuid = (ComNodeGuid)obj;
 			return Guid.Equals(otherNodeGuid.Guid);
 		}
