@@ -705,9 +705,17 @@ namespace Norrizo.Ralvivia.CommunicationData
 					// SharpZipLib reader used by the main path.
 					stream = new GZipStream(stream, CompressionMode.Decompress, false);
 				}
-				XmlTextReader reader = new XmlTextReader(stream);
-				reader.XmlResolver = null;
-				ComNodeSet comNodeSet = (ComNodeSet) nodeSetSerializer.Deserialize(reader);
+				ComNodeSet comNodeSet;
+				try
+				{
+					XmlTextReader reader = new XmlTextReader(stream);
+					reader.XmlResolver = null;
+					comNodeSet = (ComNodeSet) nodeSetSerializer.Deserialize(reader);
+				}
+				finally
+				{
+					stream.Close();
+				}
 				return comNodeSet.ToNodeSet(constraintsMode, LazyLoadingParams.Default);
 			}
 		}
