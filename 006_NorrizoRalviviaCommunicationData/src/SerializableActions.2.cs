@@ -85,6 +85,8 @@ namespace Norrizo.Ralvivia.CommunicationData
         {
             if (eventInvokeAction is BeforeEventInvokeAction)
                 return new SerializableBeforeEventInvokeAction((BeforeEventInvokeAction)eventInvokeAction);
+            else if (eventInvokeAction is JustAfterEventInvokeAction)
+                return new SerializableJustAfterEventInvokeAction((JustAfterEventInvokeAction)eventInvokeAction);
             else if (eventInvokeAction is AfterEventInvokeAction)
                 return new SerializableAfterEventInvokeAction((AfterEventInvokeAction)eventInvokeAction);
             else
