@@ -57,7 +57,14 @@ namespace Norrizo.Ralvivia.CommunicationData
           KindCode = lazyArgs.Kind.GetCode(transaction);
           // Non-guid values travel as text and are parsed back by GetValue according to
           // ValueDataType.
-          Value = lazyArgs.Value.ToString();
+          if (ValueDataType == LazyLoadingArgs.DataType.NodeGuid)
+          {
+            ValueNodeGuid = new ComNodeGuid(lazyArgs.ValueNodeGuid, knownStringIdentifiers, transaction);
+          }
+          else
+          {
+            Value = lazyArgs.Value.ToString();
+          }
           break;
         case LazyLoadingArgs.LazyLoadingArgsType.ByUniqueInKind:
           KindCode = lazyArgs.Attribute.Kind.GetCode(transaction);
@@ -173,8 +180,13 @@ namespace Norrizo.Ralvivia.CommunicationData
     /// </summary>
     public void ReadXml(System.Xml.XmlReader reader)
     {
+      string wrapperName = null;
       if (reader.LocalName == "args" || reader.LocalName == "serializableLazyLoadingArgs")
       {
+        if (!reader.IsEmptyElement)
+        {
+          wrapperName = reader.LocalName;
+        }
         reader.Read();
       }
       if(reader.MoveToContent() == XmlNodeType.Element && reader.LocalName == "LazyLoadingArgs")
@@ -188,6 +200,7 @@ namespace Norrizo.Ralvivia.CommunicationData
         {
           case LazyLoadingArgs.LazyLoadingArgsType.ByKind:
             KindCode = reader["KindCode"];
+            reader.Read();
             break;
           case LazyLoadingArgs.LazyLoadingArgsType.ByRelation:
             reader.Read();
@@ -262,6 +275,10 @@ namespace Norrizo.Ralvivia.CommunicationData
         {
           reader.Read();
         }
+      }
+      if (wrapperName != null && reader.MoveToContent() == XmlNodeType.EndElement && reader.LocalName == wrapperName)
+      {
+        reader.Read();
       }
     }
 
