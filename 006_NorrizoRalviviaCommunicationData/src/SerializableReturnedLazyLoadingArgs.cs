@@ -79,8 +79,10 @@ namespace Norrizo.Ralvivia.CommunicationData
     public void ReadXml(System.Xml.XmlReader reader)
     {
       // Skips the GetLazyNodesResult wrapper element when the reader is still on it.
+      bool wrapped = false;
       if(reader.LocalName == "GetLazyNodesResult")
       {
+        wrapped = !reader.IsEmptyElement;
         reader.Read();
       }
 
@@ -100,6 +102,10 @@ namespace Norrizo.Ralvivia.CommunicationData
         {
           reader.Read();
         }
+      }
+      if(wrapped && reader.MoveToContent() == XmlNodeType.EndElement && reader.LocalName == "GetLazyNodesResult")
+      {
+        reader.Read();
       }
     }
 
