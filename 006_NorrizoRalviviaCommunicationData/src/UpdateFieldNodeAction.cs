@@ -29,6 +29,7 @@ namespace Norrizo.Ralvivia.CommunicationData
       }
     }
     private object oldValue;
+    private bool oldValueRead;
     /// <summary>
     /// Old value o the field.
     /// </summary>
@@ -86,15 +87,14 @@ namespace Norrizo.Ralvivia.CommunicationData
     /// <returns></returns>
     private object getOldValue(BaseTransaction transaction)
     {
-      // The old value is read lazily and only once. A null result is indistinguishable from "not
-      // yet read", so a field whose old value really is null gets re-read on each call, and could
-      // then pick up the new value after execute has run.
-      if (this.oldValue == null)
+      // The old value is read lazily and only once, even when the value read is null.
+      if (this.oldValue == null && !this.oldValueRead)
       {
         // If the node does not exist yet, for example a node created in this same transaction, no
         // value is read and the old value stays null.
         if (ImpactedNodeGuid.Exists.GetValue(transaction))
         {
+          this.oldValueRead = true;
           this.oldValue = GetUpdatedNode(transaction).GetValue(FieldValue.Field, transaction);
         }
       }
