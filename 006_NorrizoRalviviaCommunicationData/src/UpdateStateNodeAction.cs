@@ -63,6 +63,7 @@ namespace Norrizo.Ralvivia.CommunicationData
         /// old value of the state
         /// </summary>
         public NodeGuid OldValue;
+        private bool oldValueRead;
         /// <summary>
         /// Returns OldValue, reading it from the impacted node when it has not been set yet
         /// </summary>
@@ -70,13 +71,14 @@ namespace Norrizo.Ralvivia.CommunicationData
         {
 			// OldValue is captured once; later reads return the cached value even after execute
 			// has replaced the state, so it keeps the pre-execution target.
-			if (OldValue == null)
+			if (OldValue == null && !oldValueRead)
 			{
                 // old value not known yet: read it from the impacted node if that node still exists
                 if (this.ImpactedNodeGuid.Exists.GetValue(transaction))
                 {
                     // If the impacted node no longer exists, OldValue stays null and is looked up
                     // again on the next call.
+                    oldValueRead = true;
                     OldValue = this.ImpactedNodeGuid.GetNode(transaction).GetNodeGuid(this.StateNodeGuid.State, transaction);
                 }
 			}
@@ -128,10 +130,10 @@ namespace Norrizo.Ralvivia.CommunicationData
         /// <inheritdoc/>
         public override bool ImpactNodeSet(Multithreading.BaseTransaction transaction)
         {
-            // Reports a change only when the new target's Guid differs from the old one. This
-            // dereferences the old value, so it expects the impacted node to exist or OldValue to
-            // be set.
-            return StateNodeGuid.NodeGuid.Guid != getOldValue(transaction).Guid;
+            // Reports a change when the new target's Guid differs from the old one, or when there
+            // is no old value to compare with.
+            NodeGuid oldValue = getOldValue(transaction);
+            return oldValue == null || StateNodeGuid.NodeGuid.Guid != oldValue.Guid;
         }
 
 
