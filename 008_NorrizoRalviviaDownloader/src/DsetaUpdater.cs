@@ -126,9 +126,14 @@ namespace Norrizo.Ralvivia.Downloader
 			{
 				if (Impersonation.Impersonate(ParentForm))
 				{
-					bool saved = Save();
-					Impersonation.UndoImpersonation();
-					return saved;
+					try
+					{
+						return Save();
+					}
+					finally
+					{
+						Impersonation.UndoImpersonation();
+					}
 				}
 				else
 				{
@@ -171,12 +176,12 @@ namespace Norrizo.Ralvivia.Downloader
 				}
 
 				// When neither file exists, defaults are written to the machine-wide path. In this
-				// branch InstallationDirectory is the assembly's own folder, while the public
-				// constructor falls back to that folder's parent.
+				// branch InstallationDirectory is the parent of the assembly's folder, as in the
+				// public constructor fallback.
 				if (! File.Exists(path))
 				{
 					content = new DsetaUpdaterSettings();
-					content.InstallationDirectory = Directory.GetParent(Assembly.GetExecutingAssembly().Location).FullName;
+					content.InstallationDirectory = Directory.GetParent(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)).FullName;
 					content.Save( updaterConfigFile );
 				}
 				else
@@ -196,8 +201,14 @@ namespace Norrizo.Ralvivia.Downloader
 			{
 				if (Impersonation.Impersonate(ParentForm))
 				{
-					Load();
-					Impersonation.UndoImpersonation();
+					try
+					{
+						Load();
+					}
+					finally
+					{
+						Impersonation.UndoImpersonation();
+					}
 				}
 				else
 				{
@@ -364,9 +375,14 @@ namespace Norrizo.Ralvivia.Downloader
 			{
 				if (Impersonation.Impersonate(ParentForm))
 				{
-					string result = InstallService(serviceName, version, localAddOnFiles);
-					Impersonation.UndoImpersonation();
-					return result;
+					try
+					{
+						return InstallService(serviceName, version, localAddOnFiles);
+					}
+					finally
+					{
+						Impersonation.UndoImpersonation();
+					}
 				}
 				else
 				{
@@ -396,8 +412,14 @@ namespace Norrizo.Ralvivia.Downloader
 			{
 				if (Impersonation.Impersonate(ParentForm))
 				{
-					UninstallService(serviceName);
-					Impersonation.UndoImpersonation();
+					try
+					{
+						UninstallService(serviceName);
+					}
+					finally
+					{
+						Impersonation.UndoImpersonation();
+					}
 				}
 				else
 				{
@@ -461,9 +483,14 @@ namespace Norrizo.Ralvivia.Downloader
 			{
 				if (Impersonation.Impersonate(ParentForm))
 				{
-					string result = UpdateService(progressReporter, serviceName, serverManifestURL, publicKey);
-					Impersonation.UndoImpersonation();
-					return result;
+					try
+					{
+						return UpdateService(progressReporter, serviceName, serverManifestURL, publicKey);
+					}
+					finally
+					{
+						Impersonation.UndoImpersonation();
+					}
 				}
 				else
 				{
@@ -505,10 +532,10 @@ namespace Norrizo.Ralvivia.Downloader
 			{
 				ServerManifest aServerManifest = downloadServerManifest(progressReporter, dsetaClientServiceInfo, DsetaClientManifestURL);
 				
-				// The comparison uses string.Compare, so versions are ordered as text and not
-				// numerically. For example, "2.10" sorts before "2.9". An empty stored version
+				// Versions are compared part by part, numerically where both parts are numbers.
+				// For example, "2.9" sorts before "2.10". An empty stored version
 				// skips this check.
-				if ( !string.IsNullOrEmpty( content.InstallationRuleSetVersion ) && string.Compare( content.InstallationRuleSetVersion, aServerManifest.LastMSICriticalVersion ) < 0) // If installation rule set version stored is anterior to the last MSI critical version, throw an exception to force a MSI update
+				if ( !string.IsNullOrEmpty( content.InstallationRuleSetVersion ) && compareVersions( content.InstallationRuleSetVersion, aServerManifest.LastMSICriticalVersion ) < 0) // If installation rule set version stored is anterior to the last MSI critical version, throw an exception to force a MSI update
 				{
 					throw new ObsoleteMSIVersionException();
 				}
@@ -536,9 +563,14 @@ namespace Norrizo.Ralvivia.Downloader
 				{
 					// The elevated retry forces the latest client version to be fetched, whatever
 					// was requested at first.
-					bool result = UpdateFrameworkClientIfNecessary(progressReporter, true, updatingDictionariesDirectory);
-					Impersonation.UndoImpersonation();
-					return result;
+					try
+					{
+						return UpdateFrameworkClientIfNecessary(progressReporter, true, updatingDictionariesDirectory);
+					}
+					finally
+					{
+						Impersonation.UndoImpersonation();
+					}
 				}
 				else
 				{
@@ -564,6 +596,28 @@ namespace Norrizo.Ralvivia.Downloader
 				}
 				return false;
 			}
+		}
+
+		internal static int compareVersions(string left, string right)
+		{
+			if (left == null || right == null)
+			{
+				return string.Compare(left, right);
+			}
+			string[] leftParts = left.Split('.');
+			string[] rightParts = right.Split('.');
+			for (int i = 0; i < Math.Min(leftParts.Length, rightParts.Length); i++)
+			{
+				int leftNumber, rightNumber;
+				int result = int.TryParse(leftParts[i], out leftNumber) && int.TryParse(rightParts[i], out rightNumber)
+					? leftNumber.CompareTo(rightNumber)
+					: string.Compare(leftParts[i], rightParts[i]);
+				if (result != 0)
+				{
+					return result;
+				}
+			}
+			return leftParts.Length.CompareTo(rightParts.Length);
 		}
 
 		private ServerManifest downloadServerManifest(IProgressReporter progressReporter, ServiceInfo serviceInfo, string serverManifestURL)
@@ -614,8 +668,14 @@ namespace Norrizo.Ralvivia.Downloader
 			{
 				if (Impersonation.Impersonate(ParentForm))
 				{
-					updateDictionaries(progressReporter, serverManifest, dicosToDownload, updatingDictionariesDirectory);
-					Impersonation.UndoImpersonation();
+					try
+					{
+						updateDictionaries(progressReporter, serverManifest, dicosToDownload, updatingDictionariesDirectory);
+					}
+					finally
+					{
+						Impersonation.UndoImpersonation();
+					}
 				}
 				else
 				{
@@ -823,9 +883,14 @@ namespace Norrizo.Ralvivia.Downloader
 				{
 					if (Impersonation.Impersonate(ParentForm))
 					{
-						string result = GetTempDirectory();
-						Impersonation.UndoImpersonation();
-						return result;
+						try
+						{
+							return GetTempDirectory();
+						}
+						finally
+						{
+							Impersonation.UndoImpersonation();
+						}
 					}
 					else
 					{
@@ -853,9 +918,14 @@ namespace Norrizo.Ralvivia.Downloader
 				{
 					if (Impersonation.Impersonate(ParentForm))
 					{
-						string result = CleanTempDirectory();
-						Impersonation.UndoImpersonation();
-						return result;
+						try
+						{
+							return CleanTempDirectory();
+						}
+						finally
+						{
+							Impersonation.UndoImpersonation();
+						}
 					}
 					else
 					{
@@ -976,9 +1046,9 @@ namespace Norrizo.Ralvivia.Downloader
 			
 			List<string> badServices = new List<string>();
 
-			// DsetaClientUpdaterSettings must be non-null here, because its Error is read
-			// directly.
-			string messageError = DsetaClientUpdaterSettings.Error;
+			// DsetaClientUpdaterSettings is null after a first-run default file, and its
+			// check is then skipped.
+			string messageError = DsetaClientUpdaterSettings != null ? DsetaClientUpdaterSettings.Error : null;
 				
 			if (messageError != null)
 			{
