@@ -135,10 +135,9 @@ namespace Norrizo.Ralvivia.Downloader
                       {
                          if (Directory.Exists(destinationDir)) // security reasons 
                          {
-                            // Only top-level files are cleared, and read-only flags are removed so
-                            // Delete succeeds. Directory.Delete without recursion throws if the
-                            // destination still has subdirectories.
-                            string[] filesToDelete = Directory.GetFiles(destinationDir);
+                            // Files in all subdirectories are cleared, and read-only flags are removed so
+                            // Delete succeeds. The directory tree is then deleted recursively.
+                            string[] filesToDelete = Directory.GetFiles(destinationDir, "*", SearchOption.AllDirectories);
                             for (int j = 0; j < filesToDelete.Length; j++)
                             {
                                string fileToDelete = filesToDelete[j];
@@ -146,7 +145,7 @@ namespace Norrizo.Ralvivia.Downloader
                                fileInfo.IsReadOnly = false;
                                File.Delete(fileToDelete);
                             }
-                            Directory.Delete(destinationDir);
+                            Directory.Delete(destinationDir, true);
                          }
 
                          Directory.Move(targetDir, destinationDir);
