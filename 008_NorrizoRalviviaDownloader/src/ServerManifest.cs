@@ -32,6 +32,7 @@ namespace Norrizo.Ralvivia.Downloader
           pvi.About = about;
           pvi.UpdateLocation = updatePath;
           pvi.Date = DateTime.Now;
+          LastCriticalVersion = lastCriticalVersion;
 
           content.PublishedVersions.Add(pvi);
        }
@@ -339,9 +340,9 @@ namespace Norrizo.Ralvivia.Downloader
           List<string> list = new List<string>();
           foreach (PublishedDictionaryInfo publishedDictionaryInfo in content.PublishedDictionaries)
           {
-             // This uses ordinal-culture string comparison, not version comparison, so "10" sorts
-             // before "9". The oldest version itself is included.
-             bool newDict = oldestVersion == null || string.Compare(oldestVersion, publishedDictionaryInfo.Version) <= 0;
+             // Versions are compared part by part, numerically where both parts are numbers, so
+             // "2011-05-01.9" sorts before "2011-05-01.10". The oldest version itself is included.
+             bool newDict = oldestVersion == null || DsetaUpdater.compareVersions(oldestVersion, publishedDictionaryInfo.Version) <= 0;
 
              if (newDict)
              {
