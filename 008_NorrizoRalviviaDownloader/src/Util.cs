@@ -106,14 +106,8 @@ namespace Norrizo.Ralvivia.Downloader
 
 			WebClient wc = new WebClient();
 			Byte[] bytes = wc.DownloadData(url);
-			Char[] chars = new Char[bytes.Length];
 
-			for (int i = 0; i < bytes.Length; i++)
-			{
-				chars[i] = (Char)bytes[i];
-			}
-
-			return new string(chars);
+			return System.Text.Encoding.UTF8.GetString(bytes);
 		}
 
 		public static void Download(string urlDirectoryPath, string tempDirectory, string fileName, DsetaUpdater dsetaUpdater, ProgressionArgs progressionArgs)
@@ -167,13 +161,14 @@ namespace Norrizo.Ralvivia.Downloader
 				request.Proxy = InitWebProxy(appState);
 				try
 				{
-					HttpWebResponse response = request.GetResponse() as HttpWebResponse;
-
-					if ((response != null) && (response.StatusCode == HttpStatusCode.OK))
+					using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
 					{
-						return true;
+						if ((response != null) && (response.StatusCode == HttpStatusCode.OK))
+						{
+							return true;
+						}
+						return false;
 					}
-					return false;
 				}
 				catch (WebException)
 				{
