@@ -71,11 +71,12 @@ namespace ExternalFunctions {
 
 
         /// <summary>
-        /// Shows the dialog and blocks until it closes; the result is whatever the last button
-        /// click stored.
+        /// Shows the dialog and blocks until it closes; the result is the button clicked, or
+        /// Cancel when the dialog is closed without one.
         /// </summary>
         public PasteImportTools.InsertUpdateMode Display(Form parentForm, Node node, bool forbidInsert) {
             String nodeLabel;
+            chosenInsertUpdateModeChosen = PasteImportTools.InsertUpdateMode.Cancel;
             // The label is read inside its own transaction, which is disposed before the dialog
             // opens, so no transaction stays open while the user decides.
             using (ReadableUsableTransaction t = new ReadableUsableTransaction(guiWayExplorer.NodeSet)) {
@@ -185,6 +186,7 @@ namespace ExternalFunctions {
         /// </summary>
         public PasteImportTools.InsertUpdateMode DisplayInInsertMode(System.Windows.Forms.Form parentForm, Node node) {
             String nodeLabel;
+            chosenInsertUpdateModeChosen = PasteImportTools.InsertUpdateMode.Cancel;
             using (ReadableUsableTransaction t = new ReadableUsableTransaction(guiWayExplorer.NodeSet)) {
                 nodeLabel = guiWayExplorer.NodeLabelBaptizer.GetNodeLabel((Norrizo.Ralvivia.Data.HeapNode)wRole, (Norrizo.Ralvivia.Data.Node)node, t);
             }
