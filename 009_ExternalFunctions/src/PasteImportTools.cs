@@ -271,7 +271,7 @@ namespace ExternalFunctions
 			pasteSomewhereElse = false;
 			List<StorageTree> storageTrees = this.buildStorageTablesAndTrees(clipboardText);
 
-			// Unlike paste, import ignores CancelAll and swallows every exception for a tree.
+			// Unlike paste, import ignores CancelAll and catches every exception for a tree.
 			// Errors get through only as progress-report messages.
 			for (int i = 0; i < storageTrees.Count && !this.TaskCanceled; ++i)
 			{
@@ -301,8 +301,9 @@ namespace ExternalFunctions
 						}
 						inputBuffer.Send(this.wRole);
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
+						this.sendProgressReportError(ex.Message);
 					}
 					finally
 					{
@@ -572,7 +573,7 @@ namespace ExternalFunctions
 					// parent. If no key kind matches, the row fails with NoValidKeyKind.
 					if (specificParentGiven.Kind.Is(keyKind.ParenthoodKind) && firstFoundKeyKind == null)
 					{
-						if (node == null || node != firstFoundKeyNode)
+						if (node == null || node != specificParentGiven)
 							pasteSomewhereElse = true;
 						firstFoundKeyNode = specificParentGiven;
 						firstFoundKeyKind = keyKind;
