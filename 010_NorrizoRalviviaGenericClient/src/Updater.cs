@@ -167,7 +167,16 @@ namespace Norrizo.Ralvivia.GenericClient
                 if (dr == DialogResult.No)
                 {
                     ralviviaUpdater.SetFrameworkLastVersion(ex.Version);
-                    ralviviaUpdater.Save();
+                    try
+                    {
+                        ralviviaUpdater.Save();
+                    }
+                    catch (Exception saveEx)
+                    {
+                        MessageBox.Show(splashScreen, "Error while saving updater settings: " + saveEx.Message +
+                            Environment.NewLine + "You may not have enough rights.", "Failed to save updater configuration",
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
                 return false;
             }
