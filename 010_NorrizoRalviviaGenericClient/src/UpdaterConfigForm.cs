@@ -1228,7 +1228,7 @@ namespace Norrizo.Ralvivia.GenericClient
 			buttonOK.AccessibleName = null;
 			resources.ApplyResources(buttonOK, "buttonOK");
 			buttonOK.BackgroundImage = null;
-			buttonOK.DialogResult = DialogResult.OK;
+			buttonOK.DialogResult = DialogResult.None;
 			errorProviderApplication.SetError(buttonOK, resources.GetString("buttonOK.Error"));
 			buttonOK.Font = null;
 			helpProvider.SetHelpKeyword(buttonOK, null);
@@ -1351,7 +1351,7 @@ namespace Norrizo.Ralvivia.GenericClient
 			buttonGetLatestVersion.AccessibleName = null;
 			resources.ApplyResources(buttonGetLatestVersion, "buttonGetLatestVersion");
 			buttonGetLatestVersion.BackgroundImage = null;
-			buttonGetLatestVersion.DialogResult = DialogResult.Cancel;
+			buttonGetLatestVersion.DialogResult = DialogResult.None;
 			errorProviderApplication.SetError(buttonGetLatestVersion, resources.GetString("buttonGetLatestVersion.Error"));
 			buttonGetLatestVersion.Font = null;
 			helpProvider.SetHelpKeyword(buttonGetLatestVersion, null);
@@ -1476,7 +1476,7 @@ namespace Norrizo.Ralvivia.GenericClient
 			buttonProxySettings.AccessibleName = null;
 			resources.ApplyResources(buttonProxySettings, "buttonProxySettings");
 			buttonProxySettings.BackgroundImage = null;
-			buttonProxySettings.DialogResult = DialogResult.Cancel;
+			buttonProxySettings.DialogResult = DialogResult.None;
 			errorProviderApplication.SetError(buttonProxySettings, resources.GetString("buttonProxySettings.Error"));
 			buttonProxySettings.Font = null;
 			helpProvider.SetHelpKeyword(buttonProxySettings, null);
