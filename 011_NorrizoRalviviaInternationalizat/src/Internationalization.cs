@@ -33,6 +33,9 @@ namespace Norrizo.Ralvivia.Internationalization
 
 				foreach (DictionaryEntry d in rsxr) {
 					string key = (string) d.Key;
+					if (!(d.Value is string)) {
+						continue;
+					}
 					string defaultValue = formatValueForSummary(d.Value);
 					checkArgumentsInDefaultValue(defaultValue, key);
 					tw.WriteLine("		/// <summary>");
@@ -88,9 +91,11 @@ namespace Norrizo.Ralvivia.Internationalization
 			string resourcesFile = "../../Properties/" + "Resources." + language + ".resx";
 			IResourceReader rsxr = new ResXResourceReader(resourcesFile);
 			foreach (DictionaryEntry d in rsxr) {
-				// Add throws ArgumentException on a duplicate key. The cast to string throws on
-				// non-string resources such as images.
-				translations.Add((string)d.Key, (string)d.Value);
+				// Add throws ArgumentException on a duplicate key. Non-string resources such as
+				// images are skipped.
+				if (d.Value is string) {
+					translations.Add((string)d.Key, (string)d.Value);
+				}
 			}
 			return translations;
 		}
