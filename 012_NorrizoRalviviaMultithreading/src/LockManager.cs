@@ -400,7 +400,8 @@ namespace Norrizo.Ralvivia.Multithreading
         #region commit and rollback
 
         /// <summary>
-        /// Takes no lock itself; the caller must hold lockerObject, as BaseTransaction.Commit does.
+        /// Takes only the collection's own lock to copy the managers; the caller must hold
+        /// lockerObject, as BaseTransaction.Commit does.
         /// Once no commit is left waiting, the Set lets one stalled lock request retry. Managers
         /// are walked over a copy, so the collection may change during the loop.
         /// </summary>
@@ -409,7 +410,10 @@ namespace Norrizo.Ralvivia.Multithreading
             transactionsWaitingToCommit.Remove(transaction);
             if (transactionsWaitingToCommit.Count == 0)
                 globalUnlockPerformed.Set();
-            foreach (ResourceManager manager in new List<ResourceManager>((IEnumerable<ResourceManager>)resourceManagers))
+            List<ResourceManager> managers;
+            lock (resourceManagers)
+                managers = new List<ResourceManager>((IEnumerable<ResourceManager>)resourceManagers);
+            foreach (ResourceManager manager in managers)
             {
                 if (manager != null)
                     manager.Commit(transaction);
@@ -422,7 +426,10 @@ namespace Norrizo.Ralvivia.Multithreading
             {
                 // lockerObject is held for the whole loop, so no resource request interleaves with
                 // a partly done rollback.
-                foreach (ResourceManager manager in new List<ResourceManager>((IEnumerable<ResourceManager>)resourceManagers))
+                List<ResourceManager> managers;
+                lock (resourceManagers)
+                    managers = new List<ResourceManager>((IEnumerable<ResourceManager>)resourceManagers);
+                foreach (ResourceManager manager in managers)
                 {
                     if (manager != null)
                         manager.Rollback(transaction);
@@ -454,7 +461,10 @@ namespace Norrizo.Ralvivia.Multithreading
             {
                 lock (lockerObject)
                 {
-                    foreach (ResourceManager manager in new List<ResourceManager>((IEnumerable<ResourceManager>)resourceManagers))
+                    List<ResourceManager> managers;
+                    lock (resourceManagers)
+                        managers = new List<ResourceManager>((IEnumerable<ResourceManager>)resourceManagers);
+                    foreach (ResourceManager manager in managers)
                     {
                         // Managers are disposed before the collections that hold them.
                         manager.Dispose();
