@@ -55,11 +55,14 @@ namespace Norrizo.Ralvivia.Multithreading
 			}
 
 			ICloneable result;
-			// The first access by a transaction registers it and gives it a clone of the committed
-			// content.
-			if(!transactionalContents.TryGetValue(transaction.TimeStamp, out result))
+			lock (lockObject)
 			{
-				result = registerTransaction(transaction.TimeStamp);
+				// The first access by a transaction registers it and gives it a clone of the committed
+				// content.
+				if(!transactionalContents.TryGetValue(transaction.TimeStamp, out result))
+				{
+					result = registerTransaction(transaction.TimeStamp);
+				}
 			}
 			return result;
 		}
@@ -68,13 +71,16 @@ namespace Norrizo.Ralvivia.Multithreading
 		/// </summary>
 		public void SetTransactionalContent(ICloneable content, BaseTransaction transaction)
 		{
-			// Registering first means the entry already exists, so the assignment below replaces
-			// the clone.
-			if (!writingOrReadingTransactions.Contains(transaction.TimeStamp))
+			lock (lockObject)
 			{
-				registerTransaction(transaction.TimeStamp);
+				// Registering first means the entry already exists, so the assignment below replaces
+				// the clone.
+				if (!writingOrReadingTransactions.Contains(transaction.TimeStamp))
+				{
+					registerTransaction(transaction.TimeStamp);
+				}
+				transactionalContents[transaction.TimeStamp] = content;
 			}
-			transactionalContents[transaction.TimeStamp] = content;
 		}
 
 		/// <summary>
