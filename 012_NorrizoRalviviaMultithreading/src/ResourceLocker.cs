@@ -74,8 +74,10 @@ namespace Norrizo.Ralvivia.Multithreading {
 		}
 
 		public void Rollback(BaseTransaction transaction) {
-			if (object.Equals(transaction, writingTransaction))
-				committed = true;
+			if (object.Equals(transaction, writingTransaction)) {
+				writingTransaction = null;
+				committed          = true;
+			}
 		}
 
 		#endregion Handle Locking
