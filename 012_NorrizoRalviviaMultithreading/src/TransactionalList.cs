@@ -197,17 +197,24 @@ namespace Norrizo.Ralvivia.Multithreading
 		/// </summary>
 		public IEnumerable<T> GetEnumerable(BaseTransaction transaction)
 		{
-			// A transaction without constraint checks gets the live committed list, not a copy.
+			// A transaction without constraint checks gets a snapshot copy of the committed list.
 			if (transaction != null && !transaction.PerformCheckConstraints)
-				return this.committedContent;
+			{
+				lock (this)
+				{
+					return new List<T>(committedContent);
+				}
+			}
 
 			ReadingRequest(transaction);
 
-			// A null transaction also receives the live committed list, so later commits can
-			// change it while it is being enumerated.
+			// A null transaction receives a snapshot copy of the committed list.
 			if (transaction == null)
 			{
-				return this.committedContent;
+				lock (this)
+				{
+					return new List<T>(committedContent);
+				}
 			}
 			else if (isNotWritingTransaction(transaction))
 			{
@@ -371,7 +378,7 @@ namespace Norrizo.Ralvivia.Multithreading
 					cleanWaitingTransactionsList();
 					// Readers yield to the first waiting writer to keep writers from being
 					// starved.
-					if (writingTransactionsWaiting.Count > 0)
+					if (writingTransactionsWaiting.Count > 0 && !transaction.Equals(writingTransaction))
 					{
 						transactionInExecution = writingTransactionsWaiting[0];
 					}
