@@ -44,16 +44,24 @@ namespace Norrizo.Ralvivia.Multithreading
 		{
 			// Created lazily on first use; the same manager is returned until
 			// unregisterResourceManager clears it.
-			if(resourceManager == null)
+			ResourceManager manager = resourceManager;
+			if(manager == null)
 			{
+				bool created = false;
 				lock(this)
 				{
-					resourceManager = new ResourceManager(this, lockManager);
+					if(resourceManager == null)
+					{
+						resourceManager = new ResourceManager(this, lockManager);
+						created = true;
+					}
+					manager = resourceManager;
 				}
 				// Registration happens outside the lock on this resource.
-				lockManager.registerResourceManager(resourceManager);
+				if(created)
+					lockManager.registerResourceManager(manager);
 			}
-			return resourceManager;
+			return manager;
 		}
 		internal void unregisterResourceManager(ResourceManager resourceManager)
 		{
