@@ -494,9 +494,12 @@ namespace Norrizo.Ralvivia.Data
 
 			foreach (Node brother in allBrothers)
 			{
+				bool alreadyCompared = true;
+
 				if (brother.Is(this.Kind, transaction))
 				{
 					object his = GetValue(brother, transaction);
+					alreadyCompared = his == null || brother == node;
 
 					// Values are compared with Equals, and a brother with a null value never
 					// conflicts. The node itself is excluded by reference.
@@ -507,9 +510,9 @@ namespace Norrizo.Ralvivia.Data
 					}
 				}
 
-				// Brothers are recorded even when they are of another kind, so the batch check
-				// does not walk the same sibling group twice.
-				if (alreadyVisited != null)
+				// Brothers of another kind, with a null value, or the node itself are recorded;
+				// brothers with other values still need their own check against each other.
+				if (alreadyVisited != null && alreadyCompared)
 				{
 					alreadyVisited.Add(brother);
 				}
