@@ -204,12 +204,12 @@ namespace Norrizo.Ralvivia.Data
                     if (resultId != null)
                     {
                         // A committed match is hidden once this transaction has removed it. Added
-                        // children are searched only when no committed match exists.
+                        // children are searched when no visible committed match exists.
                         if (this.Removed.ContainsKey(transaction))
                             if (this.Removed[transaction].Contains(resultId))
                                 resultId = null;
                     }
-                    else
+                    if (resultId == null)
                     {
                         // Gestion des ajouts
                         if (this.Added.ContainsKey(transaction))
@@ -254,7 +254,9 @@ namespace Norrizo.Ralvivia.Data
                 // The transaction's view replaces the committed list before the pending lists are
                 // dropped, because computing that view depends on Added and Removed for this
                 // transaction.
-                this.children = this.GetChildren(t);
+                List<NodeGuid> merged = this.GetChildren(t);
+                this.children.Clear();
+                this.children.AddRange(merged);
 
                 if (this.ChildrenByTreeKey != null)
                 {
@@ -268,13 +270,17 @@ namespace Norrizo.Ralvivia.Data
                             buildChildrenByTreeKeyDictionary(readTransaction);
                         else
                         {
-                            // Dictionary.Add throws when a key is already present, so an added
-                            // child whose key matches an existing entry makes the commit handler
-                            // fail here.
+                            // An added child overwrites any entry with the same key, and a removed
+                            // child's entry is dropped only while it still maps to that child.
                             foreach (NodeGuid nodeId in this.Added[t])
-                                this.ChildrenByTreeKey.Add(((TreeNode)nodeId.GetNode(readTransaction)).GetKey(readTransaction), nodeId);
+                                this.ChildrenByTreeKey[((TreeNode)nodeId.GetNode(readTransaction)).GetKey(readTransaction)] = nodeId;
                             foreach (NodeGuid nodeId in this.Removed[t])
-                                this.ChildrenByTreeKey.Remove(((TreeNode)nodeId.GetNode(readTransaction)).GetKey(readTransaction));
+                            {
+                                object removedKey = ((TreeNode)nodeId.GetNode(readTransaction)).GetKey(readTransaction);
+                                NodeGuid mapped;
+                                if (this.ChildrenByTreeKey.TryGetValue(removedKey, out mapped) && object.Equals(mapped, nodeId))
+                                    this.ChildrenByTreeKey.Remove(removedKey);
+                            }
                         }
                     }
                 }
