@@ -131,9 +131,10 @@ namespace Norrizo.Ralvivia.Data
 
         public override int GetHashCode()
         {
-            // The hash code comes from object identity, so two Contributors that are Equal can
-            // still hash differently.
-            return base.GetHashCode();
+            // The hash code comes from the heap kind and contributor kind, matching Equals.
+            int h1 = heapKind == null ? 0 : heapKind.GetHashCode();
+            int h2 = contributorKind == null ? 0 : contributorKind.GetHashCode();
+            return unchecked(h1 * 397) ^ h2;
         }
         #endregion
     }
