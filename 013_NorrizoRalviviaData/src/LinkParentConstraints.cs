@@ -230,7 +230,12 @@ namespace Norrizo.Ralvivia.Data
         {
             foreach (LinkKeyKindNode parentNode in parentNodes)
             {
-                // Every parent node must be loaded before it can be checked; an unloaded one
+                // An empty-guid placeholder stands for a missing parent and constrains nothing.
+                if (parentNode.NodeGuid.IsNull)
+                {
+                    continue;
+                }
+                // Every other parent node must be loaded before it can be checked; an unloaded one
                 // aborts with LazyLoadingException instead of being treated as a mismatch.
                 if (parentNode.NodeGuid.IsLoadedAndExists(transaction))
                 {
