@@ -92,7 +92,7 @@ namespace Norrizo.Ralvivia.Data.ListsKind
 
             /// <summary>
             /// The checks run before anything is changed. Only a base kind may take new key kinds,
-            /// and the kind must have no loaded nodes, because existing nodes would lack a parent
+            /// and the kind must have no nodes, because existing nodes would lack a parent
             /// for the new key. A parent kind and version pair may appear only once.
             /// </summary>
             public void Add(KeyKind keyKind)
@@ -104,7 +104,7 @@ namespace Norrizo.Ralvivia.Data.ListsKind
                     throw new ArgumentException("Can not add null keyKind to " + kind.ToString(transaction) + ".");
                 if (keyKind.ParenthoodKind != null && !keyKind.ParenthoodKind.GetIsComplete(transaction))
                     throw new ConstraintException("ConstraintAddKeyKindWithIncompleteParenthood", kind.GetCode(transaction), keyKind.ParenthoodKind.GetCode(transaction));
-                if (kind.GetAllLoadedNodes(transaction).Count > 0)
+                if (kind.GetAllNodes(transaction).Count > 0)
                     throw new ConstraintException("ConstraintAddKeyKindInNotEmptyKind", kind.ToString(transaction));
                 if (getLinkKeyKind(keyKind.ParenthoodKind, keyKind.GetVersion(transaction)) != null)
                     throw new ConstraintException("ConstraintAddAlreadyExistingKeyKind", keyKind.ToString(transaction), kind.ToString(transaction));
@@ -122,7 +122,7 @@ namespace Norrizo.Ralvivia.Data.ListsKind
             }
 
             /// <summary>
-            /// Unlike Add, this check counts all nodes, not just loaded ones, so a kind that holds
+            /// Like Add, this check counts all nodes, not just loaded ones, so a kind that holds
             /// any nodes rejects the removal.
             /// </summary>
             public void Remove(KeyKind keyKind)
