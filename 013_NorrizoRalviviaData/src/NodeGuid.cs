@@ -426,7 +426,7 @@ namespace Norrizo.Ralvivia.Data
 			this.Kind = retrievedNode.GetKind(transaction);			
 
 			// Children linked while no node was held are replayed onto the node so no link is
-			// lost; the temporary dictionary itself is kept.
+			// lost; the temporary dictionary is then dropped so they are replayed only once.
 			if (tempChildrenDictionary != null)
 			{
 				foreach (object parentRelation in tempChildrenDictionary.GetKeys(transaction))
@@ -438,6 +438,7 @@ namespace Norrizo.Ralvivia.Data
 							node_.transactionalNode.addChildReference(r, childNodeGuid, transaction);
 						}
 				}
+				tempChildrenDictionary = null;
 			}
 		}
 
