@@ -1768,6 +1768,8 @@ namespace Norrizo.Ralvivia.Data
 							// pass enumerates and unloads. Each wait gives up after
 							// unloadingWaitingSemaphoreTimeOut (1000 ms), and the loop then stops
 							// early.
+							try
+							{
 							while (occupiableThreads < transactionFactory.AllowedNumberOfThreads)
 							{
 								if (!lazyLoadingSemaphore.WaitOne(unloadingWaitingSemaphoreTimeOut, false))
@@ -1866,6 +1868,7 @@ namespace Norrizo.Ralvivia.Data
 											}
 										}
 									}
+									this.loadedNodesCount -= loadedNodes - toUnload;
 									Log.CodeDebug("Unloaded " + loadedNodes + " nodes (" + this.loadedNodesCount + "/" + this.NodesCount(t) + " loaded nodes)");
 
 									if (lazyLoadingParams.Automatic)
@@ -1885,9 +1888,13 @@ namespace Norrizo.Ralvivia.Data
 							// Releases exactly the number of slots taken above, whether or not the
 							// critical section ran. Releasing more would push the semaphore past
 							// its maximum count and throw.
+							}
+							finally
+							{
 							for (int j = 0; j < occupiedThreads; j++)
 							{
 								lazyLoadingSemaphore.Release();
+							}
 							}
 							// Any kind that lost nodes, in this pass or an earlier one, is marked
 							// as not fully loaded. Later lookups such as
