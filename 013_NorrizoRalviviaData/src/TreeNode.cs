@@ -113,9 +113,9 @@ namespace Norrizo.Ralvivia.Data
 				throw new ConstraintException("ConstraintKeyValueNull");
 			
 			TreeKind treeKind = GetTreeKind(transaction);
-			// This reads NodeSet.ConstraintsMode, not the constraintsMode parameter, so the mode
-			// passed by a constructor does not decide whether key rules are checked on set.
-			if (NodeSet.ConstraintsMode == ConstraintsMode.Full)
+			// This reads the constraintsMode parameter, so the mode passed by a constructor
+			// decides whether key rules are checked on set.
+			if (constraintsMode == ConstraintsMode.Full)
 				treeKind.GetKey(transaction).CheckConstraintsOnSet(parentNodeGuid, this, value, transaction);
 
 			transactionalNode.SetKey(value, transaction);
@@ -199,7 +199,7 @@ namespace Norrizo.Ralvivia.Data
 			bool validParent = GetIsRoot(transaction);
 			foreach (Kind parentKind in treeKind.TreeParentConstraints.GetParentKinds(transaction))
 			{
-				if (GetParent(transaction).Is(parentKind, transaction))
+				if (!validParent && GetParent(transaction).Is(parentKind, transaction))
 				{
 					validParent = true;
 					break;
