@@ -127,7 +127,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
           // The state is looked up in the target by the source's state kind code and version. If
           // the target has no matching state, the ArgumentException is swallowed and that state is
           // skipped without a message.
-          State targetState = targetKind.States[targetKind.NodeSet.FindKind(state.GetStateKind(sourceTransaction).GetCode(sourceTransaction), sourceTransaction), state.GetVersion(sourceTransaction), sourceTransaction];
+          State targetState = targetKind.States[targetKind.NodeSet.FindKind(state.GetStateKind(sourceTransaction).GetCode(sourceTransaction), targetTransaction), state.GetVersion(sourceTransaction), targetTransaction];
           IEnumerable<Kind> sourceKinds = sourceKind.ParentConstraints.GetStateParentKinds(state, sourceTransaction);
           IEnumerable<Kind> targetKinds = targetKind.ParentConstraints.GetStateParentKinds(targetState, targetTransaction);
           if (!sameKindsList(sourceKinds, targetKinds, sourceTransaction, targetTransaction))
