@@ -179,24 +179,23 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     Field KeyMinValue = BaseDecimalTreeKind.Fields["KeyMinValue", transaction];
                     Field KeyMaxValue = BaseDecimalTreeKind.Fields["KeyMaxValue", transaction];
 
-                    // The decimal bounds are compared with the node values cast to int. A node
-                    // that stores a decimal or any other boxed type throws InvalidCastException
-                    // instead of giving a warning. A fractional bound could never match.
-                    if (!(((DecimalKey)treeKind.GetKey(transaction)).GetMinValue(transaction) == (int)treeKindNode.GetValue(KeyMinValue, transaction)))
+                    // The decimal bounds are compared with the node values converted to decimal,
+                    // so a node may store them as any numeric type.
+                    if (!(((DecimalKey)treeKind.GetKey(transaction)).GetMinValue(transaction) == Convert.ToDecimal(treeKindNode.GetValue(KeyMinValue, transaction))))
                     {
                         sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning,
                             string.Format(Internationalization.Properties.Resources.CheckerTreeKeyAttributeDifferentsInNodesAndStructure,
                                 "KeyMinValue", treeKind.GetCode(transaction), ((DecimalKey)treeKind.GetKey(transaction)).GetMinValue(transaction),
-                                (int)treeKindNode.GetValue(KeyMinValue, transaction)));
+                                Convert.ToDecimal(treeKindNode.GetValue(KeyMinValue, transaction))));
                         Result = true;
                     }
 
-                    if (!(((DecimalKey)treeKind.GetKey(transaction)).GetMaxValue(transaction) == (int)treeKindNode.GetValue(KeyMaxValue, transaction)))
+                    if (!(((DecimalKey)treeKind.GetKey(transaction)).GetMaxValue(transaction) == Convert.ToDecimal(treeKindNode.GetValue(KeyMaxValue, transaction))))
                     {
                         sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning,
                             string.Format(Internationalization.Properties.Resources.CheckerTreeKeyAttributeDifferentsInNodesAndStructure,
                                 "KeyMaxValue", treeKind.GetCode(transaction), ((DecimalKey)treeKind.GetKey(transaction)).GetMaxValue(transaction),
-                                (int)treeKindNode.GetValue(KeyMaxValue, transaction)));
+                                Convert.ToDecimal(treeKindNode.GetValue(KeyMaxValue, transaction))));
                         Result = true;
                     }
                 }
