@@ -302,11 +302,12 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                             try
                             {
                                 Node targetNode = targetKind.FindNodeByPK(targetTransaction, sourceNode.GetKeys(sourceTransaction));
+                                if (targetNode == null) throw new ConstraintException();
                             }
                             catch (Exception)
                             {
-                                // A source node is recorded as missing in the target only when the
-                                // lookup throws.
+                                // A source node is recorded as missing in the target when the
+                                // lookup throws or finds nothing.
                                 if (!missingNodesByTarget.Contains(sourceNode))
                                 {
                                     missingNodesByTarget.Add(sourceNode);
