@@ -152,12 +152,14 @@ namespace Norrizo.Ralvivia.NodeSetChecker
 
                 try
                 {
-                    // Here only ApplicationErrorException is swallowed: a layer node whose key
+                    // ApplicationErrorException and ArgumentException are swallowed: a layer node whose key
                     // names no kind, or whose fixing fails that way, is skipped.
                     inheritanceLayer = nodeSet.FindKind((string)inheritanceLayerNode.GetKey(transaction), transaction);
                     fixInheritanceLayer(inheritanceLayerNode, inheritanceLayer);
                 }
                 catch (ApplicationErrorException)
+                { }
+                catch (ArgumentException)
                 { }
             }
 		}
@@ -673,23 +675,23 @@ namespace Norrizo.Ralvivia.NodeSetChecker
 
                 // Lecture des attributs de la métastructure métastucture
                 if (((DecimalKey)treeKind.GetKey(transaction)).GetMinValue(transaction) !=
-                    (int)treeKindNode.GetValue(keyMinValue, transaction))
+                    (decimal)treeKindNode.GetValue(keyMinValue, transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixTreeKeyAttribute,
                         "KeyMinValue", ((Kind)treeKind).GetCode(transaction), ((DecimalKey)treeKind.GetKey(transaction)).GetMinValue(transaction), 
-                        (int)treeKindNode.GetValue(keyMinValue, transaction)));
+                        (decimal)treeKindNode.GetValue(keyMinValue, transaction)));
                     ((DecimalKey)treeKind.GetKey(transaction)).SetMinValue(
-                        (int)treeKindNode.GetValue(keyMinValue, transaction), transaction);
+                        (decimal)treeKindNode.GetValue(keyMinValue, transaction), transaction);
                 }
 
                 if (((DecimalKey)treeKind.GetKey(transaction)).GetMaxValue(transaction) !=
-                    (int)treeKindNode.GetValue(keyMaxValue, transaction))
+                    (decimal)treeKindNode.GetValue(keyMaxValue, transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixTreeKeyAttribute,
                         "KeyMaxValue", ((Kind)treeKind).GetCode(transaction), ((DecimalKey)treeKind.GetKey(transaction)).GetMaxValue(transaction), 
-                        (int)treeKindNode.GetValue(keyMaxValue, transaction)));
+                        (decimal)treeKindNode.GetValue(keyMaxValue, transaction)));
                     ((DecimalKey)treeKind.GetKey(transaction)).SetMaxValue(
-                        (int)treeKindNode.GetValue(keyMaxValue, transaction), transaction);
+                        (decimal)treeKindNode.GetValue(keyMaxValue, transaction), transaction);
                 }
             }
 
@@ -1669,10 +1671,9 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                             }
                         }
                         // Removes the column just placed so it cannot be picked again. If nothing
-                        // was found in this pass, the same node is removed a second time.
-                        // List.Remove then returns false and the count still drops to zero once
-                        // every remaining entry has been removed.
-                        lowerActions.Remove(firstActionNode);
+                        // was found in this pass, List.Remove returns false and the walk stops.
+                        if (!lowerActions.Remove(firstActionNode))
+                            break;
                     }
 
                     // New ranks run 1, 2, 3 in chain order. For a chain C1 to C2 to C3 whose
