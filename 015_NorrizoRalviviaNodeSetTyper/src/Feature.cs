@@ -367,8 +367,8 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             else
             {
                 // For non-interface kinds, the generated code builds the wrapper as
-                // nameSpace.Name.New, so Name must be the generated class name.
-                return ifCodeLine + "{ return " + nameSpace + "." + Name +
+                // nameSpace.Code.New, Code being the constrained kind's generated class name.
+                return ifCodeLine + "{ return " + nameSpace + "." + constrainedKind.Code +
                 ".New(" + functionParameter + "); }";
             }
         }
@@ -377,7 +377,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
         {
             // Retrieve the contributor node
             writer.WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.Node contributorNode = this.HeapNode.Contributor;");
-            writer.WriteLine(ImplementParentContributorTypedObject(constrainedKind.Code, Kind.ServiceVariable, Kind.NameSpace, Parent));
+            writer.WriteLine(ImplementParentContributorTypedObject(constrainedKind.Code, Kind.ServiceVariable, Kind.NameSpace, constrainedKind));
             // Pairs with the if line written just above. Together they make the generated getter
             // return null when the contributor is of another kind.
             writer.WriteLine("else");
