@@ -159,7 +159,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 									// locks can be re-entered, so this does not deadlock.
 									using (new LockBlock(this, "this.buffers"))
 									{
-										this.WriteLine("foreach ({0}Buffer buffer in this.buffers.Values)", this.serviceName);
+										this.WriteLine("foreach ({0}Buffer buffer in new List<{0}Buffer>(this.buffers.Values))", this.serviceName);
 										using (new CodeBlock(this))
 										{
 											this.WriteLine("buffer.Dispose();");
@@ -691,10 +691,10 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 				}
 				else if (((Node)attribute).Is(this.ruleSetStructure.State))
 				{
-					// The Structure member for a State is named from GetStateNameFromVersion. This
+					// The Structure member for a State is named from its string key. This
 					// name has to match the member that writeNodeSetStructureAttributs declares.
-					uniqueInKindAttribute= "Structure."+kind.Key+"__"+this.naming.GetStateNameFromVersion(attribute);
-					attributeInputParameter=this.naming.GetStateNameFromVersion(attribute).ToLowerCaseCSharpCompliant();
+					uniqueInKindAttribute= "Structure."+kind.Key+"__"+attribute.StringKey;
+					attributeInputParameter=attribute.StringKey.ToLowerCaseCSharpCompliant();
 				}
 				
 				this.WriteLine(typedNodeType + " " + typedWritableObject + " = (" + typedNodeType + ")this.WritableNodeSet.FindNodeByUniqueInKindAttribute(this."+uniqueInKindAttribute+", "+attributeInputParameter+");");
