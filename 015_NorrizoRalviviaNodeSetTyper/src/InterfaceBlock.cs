@@ -33,6 +33,10 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			// An interfaceName of "INode" with visibility "internal" gives "internal interface
 			// INode".
 			header += "interface " + interfaceName;
+			if (baseInterfaces!=null && baseInterfaces.Length>0)
+			{
+				header += " : " + string.Join(", ", baseInterfaces);
+			}
 			return header;
 		}
 	}
