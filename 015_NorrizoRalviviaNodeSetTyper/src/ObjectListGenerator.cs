@@ -300,6 +300,9 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
                                 featureName});
                     }
                     else {
+                        this.WriteLine("if ({0}1.{1} == {0}2.{1}) {{ return 0; }}", new string[] {
+                                itemVariable,
+                                featureName});
                         this.WriteLine("return {0}1.{1} > {0}2.{1} ? +1 : -1;", new string[] {
                                 itemVariable,
                                 featureName});
