@@ -247,6 +247,8 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             // another node set or filter, and stale entries would leak into the new run.
             this.kindDsetaClassFilters.Clear();
             this.rootPropertyGroups.Clear();
+            this.kinds = null;
+            this.rootConfig = null;
 
             // The "global::" prefix makes references in generated code resolve from the root
             // namespace, so they still bind when a nested namespace has the same name.
