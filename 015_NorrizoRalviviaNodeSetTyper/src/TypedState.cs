@@ -38,8 +38,8 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			writer.WriteLine(parentKind.GetWritableNodeClassAndVariable() + " = this." + Kind.GetWritableNodeClass(false) + "[this." + Kind.ServiceVariable + ".Structure." + NameInStructure + "];");
 			// Interface parents are built through the interface manager; mode kind results are
 			// cast to the parent code.
-			if (Parent.IsInterface)
-				if (Parent.IsModeKind)
+			if (parentKind.IsInterface)
+				if (parentKind.IsModeKind)
 					writer.WriteLine("return (" + parentKind.Code + ")" + parentKind.GetInterfaceManagerNewMethod() + "(this." + Kind.ServiceVariable + ", " + parentKind.GetWritableNodeVariable() + ");");
 				else
 					writer.WriteLine("return " + parentKind.GetInterfaceManagerNewMethod() + "(this." + Kind.ServiceVariable + ", " + parentKind.GetWritableNodeVariable() + ");");
