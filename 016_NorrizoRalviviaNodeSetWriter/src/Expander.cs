@@ -241,6 +241,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 				
 				if (IsDeleteCascadeEnabled)
 				{
+					checkDeleteCascade(action, transaction);
 					deleteCascadeActions.AddRange(computeDeleteCascade(action, transaction));
 				}
 				else
@@ -806,7 +807,12 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 							{
 								Node parentNode = ((TreeNode)deletedNode).GetParent(transaction);
 								NodeList<TreeNode> parentTreeBrothers = parentNode.ChildrenFilteredAndSorted((TreeKind)field.Kind, transaction);
-								rerankActions.AddRange(changeRanksForField(parentTreeBrothers, (RankField)field, deletedNode, 0, parentNode, deletedNode.GetKind(transaction), action.RoleNode, true, action.IsUserAction, transaction));
+								List<Node> brothers = new List<Node>();
+								foreach(Node nodeT in parentTreeBrothers)
+								{
+									brothers.Add(nodeT);
+								}
+								rerankActions.AddRange(changeRanksForField(brothers, (RankField)field, deletedNode, 0, parentNode, deletedNode.GetKind(transaction), action.RoleNode, true, action.IsUserAction, transaction));
 							}
 							else if (deletedNode.GetKind(transaction) is LinkKind)
 							{

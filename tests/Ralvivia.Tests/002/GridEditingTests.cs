@@ -14,10 +14,10 @@ namespace Ralvivia.Tests
 	/// <summary>Inserting, deleting and filtering through the data tab's node grid.</summary>
 	public class GridEditingTests
 	{
-		static ToolStripMenuItem fromMenu(DsetaDataGrid grid, string item)
+		static ToolStripMenuItem fromMenu(DsetaDataGrid grid, string item, int row = 0)
 		{
 			DevExpress.XtraGrid.GridControl gridControl = field<DevExpress.XtraGrid.GridControl>(grid, "gridControl");
-			System.Drawing.Rectangle cell = gridControl.GetCellDisplayRectangle(gridControl.Columns.Count - 1, 0, true);
+			System.Drawing.Rectangle cell = gridControl.GetCellDisplayRectangle(gridControl.Columns.Count - 1, row, true);
 			mouseDown(gridControl, MouseButtons.Right, cell.X + 2, cell.Y + 2);
 			ContextMenuStrip menu = field<ContextMenuStrip>(grid, "contextMenuStripCancelChange");
 			pump(() => menu.Visible);
@@ -41,23 +41,7 @@ namespace Ralvivia.Tests
 			using (MainWindowForm form = started())
 			{
 				DsetaDataGrid grid = showing<DsetaDataGrid>(form, "J) Displaying", "Text styles");
-				ToolStripMenuItem insert = fromMenu(grid, "menuItemInsertNewRow");
-				(insert.DropDownItems.Count > 0 ? (ToolStripMenuItem)insert.DropDownItems[0] : insert).PerformClick();
-				pump(() => field<DsetaPropertyGrid>(grid, "propertyGrid") != null);
-				DsetaPropertyGrid propertyGrid = field<DsetaPropertyGrid>(grid, "propertyGrid");
-				Button apply = field<Button>(propertyGrid, "buttonApply");
-				Assert.Equal("Insert", apply.Text);
-				TextBox name = (TextBox)propertyGrid.Controls.Find("textBox", true)[0];
-				form.Activate();
-				name.Focus();
-				pump(() => name.Focused);
-				name.Text = "Huge";
-				pump(() => apply.Enabled);
-				Assert.True(apply.Enabled);
-				typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(name, new object[] { EventArgs.Empty });
-				NodeSet nodeSet = propertyGrid.Connection.RuleSet.WritableNodeSet.NodeSet;
-				apply.PerformClick();
-				pump(() => field<DsetaPropertyGrid>(grid, "propertyGrid") == null);
+				NodeSet nodeSet = inserted(form, grid, "Huge");
 				List<string> names = new List<string>();
 				using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
 					foreach (Node style in nodeSet.FindKind("TextStyle", t).GetAllNodes(t))
@@ -68,12 +52,40 @@ namespace Ralvivia.Tests
 			}
 		}
 
+		/// <summary>Inserts a text style named <paramref name="name"/> from the grid's menu through the property grid.</summary>
+		static NodeSet inserted(MainWindowForm form, DsetaDataGrid grid, string name)
+		{
+			{
+				ToolStripMenuItem insert = fromMenu(grid, "menuItemInsertNewRow");
+				(insert.DropDownItems.Count > 0 ? (ToolStripMenuItem)insert.DropDownItems[0] : insert).PerformClick();
+				pump(() => field<DsetaPropertyGrid>(grid, "propertyGrid") != null);
+				DsetaPropertyGrid propertyGrid = field<DsetaPropertyGrid>(grid, "propertyGrid");
+				Button apply = field<Button>(propertyGrid, "buttonApply");
+				Assert.Equal("Insert", apply.Text);
+				TextBox nameBox = (TextBox)propertyGrid.Controls.Find("textBox", true)[0];
+				form.Activate();
+				nameBox.Focus();
+				pump(() => nameBox.Focused);
+				nameBox.Text = name;
+				pump(() => apply.Enabled);
+				Assert.True(apply.Enabled);
+				typeof(Control).GetMethod("OnValidated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(nameBox, new object[] { EventArgs.Empty });
+				NodeSet nodeSet = propertyGrid.Connection.RuleSet.WritableNodeSet.NodeSet;
+				apply.PerformClick();
+				pump(() => field<DsetaPropertyGrid>(grid, "propertyGrid") == null);
+				return nodeSet;
+			}
+		}
+
 		[Fact]
 		public void DeleteFromTheGridMenuAsksForConfirmationThenDeletes()
 		{
 			using (MainWindowForm form = started())
 			{
 				DsetaDataGrid grid = showing<DsetaDataGrid>(form, "J) Displaying", "Text styles");
+				// The rule set's own "Meaningless" style is referenced by its columns and can't be deleted: a new one is.
+				NodeSet nodeSet = inserted(form, grid, "Huge");
+				pump(() => grid.advBandedGridView.DataRowCount == 2);
 				int rows = grid.advBandedGridView.DataRowCount;
 				int listed = -1;
 				Timer timer = new Timer { Interval = 200 };
@@ -89,11 +101,13 @@ namespace Ralvivia.Tests
 						}
 				};
 				timer.Start();
-				fromMenu(grid, "menuItemDeleteSingle").PerformClick();
+				fromMenu(grid, "menuItemDeleteSingle", rows - 1).PerformClick();
 				timer.Dispose();
 				pump(() => grid.advBandedGridView.DataRowCount < rows);
 				Assert.Equal(1, listed);
 				Assert.Equal(rows - 1, grid.advBandedGridView.DataRowCount);
+				using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+					Assert.Equal("TextStyle(Meaningless)", Assert.Single(nodeSet.FindKind("TextStyle", t).GetAllNodes(t)).GetStringIdentifier(null, t));
 				Assert.True(form.Enabled);
 			}
 		}

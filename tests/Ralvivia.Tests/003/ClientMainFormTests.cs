@@ -262,7 +262,7 @@ namespace Ralvivia.Tests
 		}
 
 		// Types the name in the shown property grid as the user does, then applies it.
-		static void applied(MainWindowForm form, TreeViewAndGridControl control, string text)
+		internal static void applied(MainWindowForm form, TreeViewAndGridControl control, string text)
 		{
 			DsetaPropertyGrid grid = (DsetaPropertyGrid)control.RightPanel.Controls[0];
 			TextBox name = (TextBox)grid.Controls.Find("textBox", true)[0];

@@ -97,10 +97,14 @@ namespace Ralvivia.Tests
 				TreeViewAndGridControl control = openedSolution(form);
 				Norrizo.Tools.Gui.ExtendedTreeView tree = control.TreeView;
 				TreeNode styles = ClientMainFormTests.child(ClientMainFormTests.child(tree.Nodes, "J)").Nodes, "Text styles");
-				Norrizo.Ralvivia.WritableNodeSet.Node meaningless = ((VertexTreeViewNode)ClientMainFormTests.child(styles.Nodes, "Meaningless")).Node;
+				// The rule set's own "Meaningless" style is referenced by its columns and can't be deleted: a new one is cut.
+				ClientMainFormTests.click(control, styles);
+				((ToolStripDropDownButton)ClientMainFormTests.menu(control, "insertMenuItem")).DropDownItems[0].PerformClick();
+				ClientMainFormTests.applied(form, control, "Huge");
+				Norrizo.Ralvivia.WritableNodeSet.Node huge = ((VertexTreeViewNode)ClientMainFormTests.child(styles.Nodes, "Huge")).Node;
 				int before = ClientMainFormTests.styleNames(control).Count;
 
-				tree.SelectedNodes = new List<TreeNode> { ClientMainFormTests.child(styles.Nodes, "Meaningless") };
+				tree.SelectedNodes = new List<TreeNode> { ClientMainFormTests.child(styles.Nodes, "Huge") };
 				List<string> seen = ClientMainFormTests.answering(form, () => ClientMainFormTests.menu(control, "cutMenuItem").PerformClick(), false, false);
 				tree.SelectedNodes = new List<TreeNode> { styles };
 				seen.AddRange(ClientMainFormTests.answering(form, () => ClientMainFormTests.menu(control, "pasteMenuItem").PerformClick(), false, false));
@@ -108,7 +112,7 @@ namespace Ralvivia.Tests
 				Assert.Equal(new[] { "ChooseUpdateOrDuplicateForm: Update or duplicate" }, seen);
 				Assert.Equal(before, ClientMainFormTests.styleNames(control).Count);
 				using (ReadableUsableTransaction t = new ReadableUsableTransaction(control.NodeSet))
-					Assert.DoesNotContain(meaningless, meaningless.Kind.GetAllNodes(t));
+					Assert.DoesNotContain(huge, huge.Kind.GetAllNodes(t));
 			}
 		}
 
