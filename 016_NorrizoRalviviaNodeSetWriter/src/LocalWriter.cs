@@ -446,7 +446,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 				{
 					returnedNode = Execute(nextCallback.NodeActionList);
 				}
-				catch (ApplicationErrorException e)
+				catch (Exception e)
 				{
 					Log.CodeDebug(e);
 					if(nextCallback.Callback != null)
