@@ -336,6 +336,8 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
                         foreach (Data.Kind dataKind in childKind.GetAllModeKinds(transaction))
                         {
                             Kind cstrKind = FindKind(dataKind.GetCode(transaction));
+                            if (cstrKind == null)
+                                continue;
 
                             List<Data.Kind> parentKinds = new List<Data.Kind>();
                             foreach (Kind cstrParentKind in cstrKind.AllowedKinds(relation))
