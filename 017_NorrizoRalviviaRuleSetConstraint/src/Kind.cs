@@ -1153,7 +1153,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
 					{
 						if(k != this)
 						{
-							if(k.AllowedKinds(relation) != null)
+							if(k.AllowedKinds(relation).Count > 0)
 								return new List<Kind>() ;
 						}
 					}
