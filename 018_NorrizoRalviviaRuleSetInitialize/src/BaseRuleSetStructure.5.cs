@@ -255,7 +255,8 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 
 			object stateCode = state.GetCode(this.transaction);
 
-			TreeNode stateNode = parentNode.Child(this.Property.GetParentRelation(this.transaction), stateCode, this.transaction);
+			TreeNode stateNode = parentNode.Child(this.Property.GetParentRelation(this.transaction), stateCode, this.transaction)
+				?? parentNode.Child(this.Property.GetParentRelation(this.transaction), state.GetVersion(this.transaction) + state.GetStateKind(this.transaction).GetCode(this.transaction), this.transaction);
 
 			// The state parent kind is set only on creation. Later changes to the state kind
 			// change only the key.
@@ -281,7 +282,8 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 
 			var stateCode = state.GetCode(this.transaction);
 
-			var stateNode = parentNode.Child(this.Property.GetParentRelation(this.transaction), stateCode, transaction);
+			var stateNode = parentNode.Child(this.Property.GetParentRelation(this.transaction), stateCode, transaction)
+				?? parentNode.Child(this.Property.GetParentRelation(this.transaction), state.GetVersion(this.transaction) + stateStateKindCode, transaction);
 
 			var stateVersion = state.GetVersion(this.transaction);
 
