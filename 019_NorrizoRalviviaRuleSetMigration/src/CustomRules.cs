@@ -229,9 +229,11 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     // receives the value.
                     TreeNode targetNode = (TreeNode)dictionary.GetTargetNode(node, sourceTransaction, targetTransaction);
                     OnlyNode onlyNode = targetNode.Child(autoIncrementTreeKeyProperties.GetParentRelation(targetTransaction), targetTransaction);
-                    // Unboxing a null KeyLastValue to int throws. The catch then ends the copy for
-                    // all remaining nodes.
-                    int val = (int)node.GetValue(baseAutoIncrementTreeKindLastValue, sourceTransaction);
+                    // A null KeyLastValue has nothing to copy, so that node is skipped.
+                    object lastValue = node.GetValue(baseAutoIncrementTreeKindLastValue, sourceTransaction);
+                    if (lastValue == null)
+                        continue;
+                    int val = (int)lastValue;
                     onlyNode.SetValue(autoIncrementTreeKeyPropertiesLastValue, val, targetTransaction);
                 }
             }
