@@ -88,6 +88,8 @@ namespace Norrizo.Ralvivia.RuleSetMigration
       updatingThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
       // The thread starts before the constructor returns, so updater events can arrive before the
       // form is shown. The handlers below marshal them to the UI thread.
+      // The window handle is created first so that InvokeRequired reports the worker thread correctly.
+      IntPtr formHandle = this.Handle;
       updatingThread.Start();
 
       buttonAbort.Visible = true;
@@ -311,6 +313,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
         // After aborting, the window switches to its finished state, so the Close button appears
         // and the save logic in buttonClose_Click becomes reachable.
         updatingThread.Abort();
+        updatingThread.Join();
         updatingDone();
         
       }
