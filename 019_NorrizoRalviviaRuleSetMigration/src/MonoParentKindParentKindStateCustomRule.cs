@@ -73,8 +73,8 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 // the old state.
                 if(sourceNode.GetKind( sourceTransaction).Is(oldBaseKindKind, sourceTransaction))
                 {
-                    // The parent is a source node, so it is mapped to the target just below.
-                    parent = sourceNode.GetNode( oldBaseState, sourceTransaction);
+                    // The parent is a source node, so it is mapped to the target here.
+                    parent = dictionary.GetTargetNode( sourceNode.GetNode( oldBaseState, sourceTransaction), sourceTransaction, targetTransaction);
                 }
                 else
                 {
@@ -82,9 +82,9 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     parent = getConstrainedParentKind( sourceOnlyKind, targetNode, targetNodeSet, targetTransaction);
                 }
 
-                // The parent found by getConstrainedParentKind comes from the target nodeset, yet
-                // it is still passed through the source-to-target mapping.
-                targetNode.SetNode(newState, dictionary.GetTargetNode( parent, sourceTransaction, targetTransaction), targetTransaction);
+                // The parent found by getConstrainedParentKind already comes from the target
+                // nodeset, so it is set without mapping.
+                targetNode.SetNode(newState, parent, targetTransaction);
             } 
 			return result;
 		}
