@@ -98,10 +98,21 @@ namespace Norrizo.Ralvivia.RuleSetMigration
         {
             get
             {
-                // Parent must be non-null and have a readable kind in this node set, or building
-                // the message throws.
+                // Parent must be non-null; when its kind cannot be read in this node set, the
+                // parent itself is named instead.
                 using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(this.Node.NodeSet))
-                    return base.Message + " (" + string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationMissingOrBadParentNodeKindException, this.Parent.GetKind(transaction).ToString(transaction)) + ")";
+                {
+                    string kindText;
+                    try
+                    {
+                        kindText = this.Parent.GetKind(transaction).ToString(transaction);
+                    }
+                    catch (System.Exception)
+                    {
+                        kindText = this.Parent.ToString(transaction);
+                    }
+                    return base.Message + " (" + string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationMissingOrBadParentNodeKindException, kindText) + ")";
+                }
             }
         }
     }
