@@ -219,7 +219,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 TreeKind        migrationTreeKind   = (TreeKind)targetNodeSet.FindKind("MigrationBehaviour", targetTransaction);
                 State           state               = baseKind.States[migrationTreeKind, "", targetTransaction];
                 Node            keepStructure       = ((Node)targetNodeSet.Root).Child(migrationTreeKind.GetParentRelation(targetTransaction), "KeepDataAndKeepStructure", targetTransaction);
-                Node            removeStructure     = ((Node)targetNodeSet.Root).Child(migrationTreeKind.GetParentRelation(targetTransaction), "KeepDateAndRemoveStructure", targetTransaction);
+                Node            removeStructure     = ((Node)targetNodeSet.Root).Child(migrationTreeKind.GetParentRelation(targetTransaction), "KeepDataAndRemoveStructure", targetTransaction);
                 Node            removeData          = ((Node)targetNodeSet.Root).Child(migrationTreeKind.GetParentRelation(targetTransaction), "KeepDataAndRemoveStructure", targetTransaction);
                 // The node names are matched as they stand. Each variable is then compared by
                 // reference against a kind's MigrationBehaviour state, so the mapping from
