@@ -54,7 +54,17 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     {
                         // The parent node has to be imported before we can link the child
                         // node to it
-                        importNodeWithParents( e.Parent, nodesToImport, importedNodes, failedNodes );
+                        // The node is marked only while its parents are imported, so a parent
+                        // chain leading back to it stops instead of recursing without end.
+                        failedNodes[nodeToImport] = nodeToImport;
+                        try
+                        {
+                            importNodeWithParents( e.Parent, nodesToImport, importedNodes, failedNodes );
+                        }
+                        finally
+                        {
+                            failedNodes.Remove( nodeToImport );
+                        }
 
                         // loop again and try to re-import the child node
                         continue;
