@@ -26,7 +26,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 				typedTargetKey.SetMinValue(typedSourceKey.GetMinValue(this.sourceTransaction), this.targetTransaction);
 				typedTargetKey.SetMaxValue(typedSourceKey.GetMaxValue(this.sourceTransaction), this.targetTransaction);
 			}
-			else if (sourceTreeKind.GetKey(this.targetTransaction) is StringKey)
+			else if (sourceTreeKind.GetKey(this.sourceTransaction) is StringKey)
 			{
 				StringKey typedSourceKey = sourceTreeKind.GetKey(this.sourceTransaction) as StringKey;
 				StringKey typedTargetKey = new StringKey(targetTreeKind, this.targetTransaction);
