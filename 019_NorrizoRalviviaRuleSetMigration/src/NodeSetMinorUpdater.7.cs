@@ -84,7 +84,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                                             targetNode.ToString(targetTransaction), field.ToString(targetTransaction),
                                             sourceNode.GetValue(sourceField, this.sourceTransaction), guessValue,
                                             ee.ConflictingNode));
-                                        targetNode.SetValue(field, sourceNode.GetValue(sourceField, this.sourceTransaction), this.targetTransaction);
+                                        targetNode.SetValue(field, ((string)sourceNode.GetValue(sourceField, this.sourceTransaction)).Substring(0, e.MaxLength), this.targetTransaction);
                                     }
                                     else
                                     {
