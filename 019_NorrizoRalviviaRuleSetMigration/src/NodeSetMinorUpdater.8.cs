@@ -99,7 +99,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration {
 			Kind applicativeKind;
 			foreach (HeapNode applicativeAndAccessingHeapNode in applicativeAndAccessingHeapNodes) {
 				try {
-					applicativeKind = nodeSet.FindKind((string)((TreeNode)applicativeAndAccessingHeapNode.GetContributor(targetTransaction)).GetKey(transaction), transaction);
+					applicativeKind = nodeSet.FindKind((string)((TreeNode)applicativeAndAccessingHeapNode.GetContributor(transaction)).GetKey(transaction), transaction);
 				}
 				catch (ArgumentException) {
 					continue;
