@@ -199,7 +199,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                             break;
                         }
                     }
-                    else if (targetAddedKind.GetCode(targetTransaction) == sourceRemovedKind.GetCode(sourceTransaction) && !sameParenthood(sourceRemovedKind, targetAddedKind, sourceTransaction, targetTransaction))
+                    if (targetAddedKind.GetCode(targetTransaction) == sourceRemovedKind.GetCode(sourceTransaction) && !sameParenthood(sourceRemovedKind, targetAddedKind, sourceTransaction, targetTransaction))
                     {
                         rules.Add(new InformationRule("Changed kind '" + sourceRemovedKind.GetCode(sourceTransaction) + "' parenthood from '" + KindsToString(parentKinds(sourceRemovedKind, sourceTransaction), sourceTransaction) + "' to '" + KindsToString(parentKinds(targetAddedKind, targetTransaction), targetTransaction) + "'"));
                         explained = true;
@@ -227,12 +227,12 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 bool alreadyExplained = false;
                 foreach (UpdatingRule rule in rules)
                 {
-                    if (rule is KindRenamingRule && ((KindRenamingRule)rule).OldCode == sourceRemovedKind.GetCode(targetTransaction))
+                    if (rule is KindRenamingRule && ((KindRenamingRule)rule).OldCode == sourceRemovedKind.GetCode(sourceTransaction))
                     {
                         alreadyExplained = true;
                         break;
                     }
-                    if (rule is LinkKindToTreeKindWithStateRule && ((LinkKindToTreeKindWithStateRule)rule).KindCode == sourceRemovedKind.GetCode(targetTransaction))
+                    if (rule is LinkKindToTreeKindWithStateRule && ((LinkKindToTreeKindWithStateRule)rule).KindCode == sourceRemovedKind.GetCode(sourceTransaction))
                     {
                         alreadyExplained = true;
                         break;
@@ -240,7 +240,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 }
                 if (!alreadyExplained)
                 {
-                    rules.Add(new KindRemovingRule(sourceRemovedKind.GetCode(targetTransaction)));
+                    rules.Add(new KindRemovingRule(sourceRemovedKind.GetCode(sourceTransaction)));
                 }
             }
 
@@ -454,7 +454,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             {
                 try
                 {
-                    State relatedState = sourceKind.States[GetSourceKind(testState.GetStateKind(targetTransaction), targetTransaction, sourceTransaction), testState.GetVersion(targetTransaction), sourceTransaction];
+                    State relatedState = sourceKind.States[GetSourceKind(testState.GetStateKind(targetTransaction), sourceTransaction, targetTransaction), testState.GetVersion(targetTransaction), sourceTransaction];
                 }                
                 catch (ArgumentException)
                 {
@@ -648,7 +648,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             {
                 if (sourceNodesByTarget.ContainsKey(remove))
                 {
-                    targetNodesBySource[remove] = null;
+                    targetNodesBySource[sourceNodesByTarget[remove]] = null;
                     sourceNodesByTarget.Remove(remove);
                 }
             }
@@ -668,7 +668,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                 if (sourceNode == null) return null;
                 // A cached entry may be null, and it is then returned without rebuilding.
                 if (targetNodesBySource.ContainsKey(sourceNode)) return targetNodesBySource[sourceNode];
-                Kind targetKind = GetTargetKind(sourceNode.GetKind(targetTransaction), sourceTransaction, targetTransaction);
+                Kind targetKind = GetTargetKind(sourceNode.GetKind(sourceTransaction), sourceTransaction, targetTransaction);
                 if (targetKind == null) return null; // we reached top level or removed kind
                 Node returnNode = null;
                 // Counterparts are built recursively from the parent, contributor or link parents.
@@ -947,6 +947,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             if (sourceTargetProperties.ContainsKey(sourceField))
                 return (Field)sourceTargetProperties[sourceField];
             Kind targetKind = GetTargetKind(sourceField.Kind, sourceTransaction, targetTransaction);
+            if (targetKind == null) return null;
             // A FieldRenamingRule for this kind and code takes precedence over a field with the
             // same code.
             foreach (UpdatingRule rule in rules)
@@ -1040,6 +1041,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             if (sourceTargetProperties.ContainsKey(sourceTrigger))
                 return (Trigger)sourceTargetProperties[sourceTrigger];
             Kind targetKind = GetTargetKind(sourceTrigger.Kind, sourceTransaction, targetTransaction);
+            if (targetKind == null) return null;
             foreach (UpdatingRule rule in rules)
             {
                 if (rule is TriggerRenamingRule)
@@ -1077,6 +1079,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             if (targetSourceProperties.ContainsKey(targetTrigger))
                 return (Trigger)targetSourceProperties[targetTrigger];
             Kind sourceKind = GetSourceKind(targetTrigger.Kind, sourceTransaction, targetTransaction);
+            if (sourceKind == null) return null;
             foreach (UpdatingRule rule in rules)
             {
                 if (rule is TriggerRenamingRule)
@@ -1113,6 +1116,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             if (sourceTargetProperties.ContainsKey(sourceState))
                 return (State)sourceTargetProperties[sourceState];
             Kind targetKind = GetTargetKind(sourceState.Kind, sourceTransaction, targetTransaction);
+            if (targetKind == null) return null;
             foreach (UpdatingRule rule in rules)
             {
                 if (rule is StateRenamingRule)
@@ -1133,7 +1137,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             }
             try
             {
-                State target = targetKind.States[GetTargetKind(sourceState.GetStateKind(targetTransaction), sourceTransaction, targetTransaction), sourceState.GetVersion(sourceTransaction), targetTransaction];
+                State target = targetKind.States[GetTargetKind(sourceState.GetStateKind(sourceTransaction), sourceTransaction, targetTransaction), sourceState.GetVersion(sourceTransaction), targetTransaction];
                 if (looksLike(sourceState, target, sourceTransaction, targetTransaction))
                 {
                     sourceTargetProperties[sourceState] = target;
@@ -1159,6 +1163,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             if (targetSourceProperties.ContainsKey(targetState))
                 return (State)targetSourceProperties[targetState];
             Kind sourceKind = GetSourceKind(targetState.Kind, sourceTransaction, targetTransaction);
+            if (sourceKind == null) return null;
             foreach (UpdatingRule rule in rules)
             {
                 if (rule is StateRenamingRule)
@@ -1305,8 +1310,11 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             // targetVersion, a dictionary starting at that version is needed.
             string curVersion = sourceVersion;
             bool reached = false;
+            List<string> visitedVersions = new List<string>();
             while (!reached)
             {
+                if (visitedVersions.Contains(curVersion)) return null;
+                visitedVersions.Add(curVersion);
                 bool found = false;
                 foreach (UpdatingRulesDictionary dictionary in dictionaries)
                 {
