@@ -141,8 +141,8 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 		{
 			if (disposing)
 			{
-				// Checks kind but unsubscribes from baseKind.
-				if (kind != null)
+				// Checks and unsubscribes from baseKind.
+				if (baseKind != null)
 				{
 					baseKind.AfterInsert -= new AfterNodeActionDelegate(Perform);
 				}
