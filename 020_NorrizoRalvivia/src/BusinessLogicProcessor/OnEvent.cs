@@ -131,6 +131,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 			{
 				if (date < DateTime.Now)
 				{
+					reSet = false;
 					return 0;
 				}
 				else
@@ -146,9 +147,9 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 					else
 					{
 						reSet = false;
-						// Only whole seconds are used; the milliseconds part is dropped, e.g. 1 h
-						// 0 min 5.8 s gives 3605000.
-						return (long)(diffDate.Days*24*60*60 + diffDate.Hours*60*60 + diffDate.Minutes*60 + diffDate.Seconds)*1000;
+						// The delay is rounded up to the next whole millisecond, e.g. 1 h
+						// 0 min 5.8 s gives 3605800.
+						return (long)Math.Ceiling(diffDate.TotalMilliseconds);
 					}
 				}
 			}
@@ -466,7 +467,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 			{
 				timer.Dispose();
 			}
-			// One-shot timer; Perform always rearms it in its finally block.
+			// One-shot timer; Perform rearms it in its finally block unless it was released.
 			timer = new System.Threading.Timer(timerDelegate, null, getDelay(next), Timeout.Infinite);
 			Log.CodeDebug("'" + this + "' delay reset to '" + next.ToString() + "'");
 		}
@@ -518,7 +519,10 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 			}
 			finally
 			{
-				setTimer();
+				if (timer != null)
+				{
+					setTimer();
+				}
 			}
 		}
 	}
