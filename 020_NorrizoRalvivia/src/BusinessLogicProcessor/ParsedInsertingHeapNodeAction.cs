@@ -109,8 +109,8 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 						// children are set before anything is sent.
 						HeapNode heapNode = (HeapNode)(node.GetBufferedNode().InsertChild(heapKind));
 						Node node3 = sourceNode.GetBufferedNode(heapNode.InputBuffer);
-						// The null item added for an empty list reaches this call.
-						Node node4 = item.GetBufferedNode(heapNode.InputBuffer);
+						// The null item added for an empty list gives a null reference node.
+						Node node4 = item == null ? null : item.GetBufferedNode(heapNode.InputBuffer);
 						SetAttributes(roleNode, node3, node4, heapNode, transaction);
 						insertOneToOneNodes(roleNode, node3, node4, heapNode, transaction);
 						// The buffer is sent before the child is read back from the contributor
