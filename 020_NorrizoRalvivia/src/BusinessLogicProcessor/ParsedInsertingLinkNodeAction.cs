@@ -100,8 +100,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 		{
 			ExecutionTree executionTree=new ExecutionTree();
 			UniqueLinkedList<Node> referenceNodesFather=parsedReferenceNodes.Evaluate(roleNode,sourceNode,executionTree,transaction);
-			// With no reference nodes, a single null entry lets the loop run once, although
-			// referenceNode.ToString() is then called on that entry.
+			// With no reference nodes, a single null entry lets the loop run once.
 			if(referenceNodesFather==null)
 			{
 				referenceNodesFather=new UniqueLinkedList<Node>();
@@ -116,7 +115,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 			
 			foreach(Node referenceNode in referenceNodesFather)
 			{
-				IDisposable referenceDebugIndentor=Log.DsetaDebugIndentor("ReferenceNode = '"+referenceNode.ToString()+"'");
+				IDisposable referenceDebugIndentor=Log.DsetaDebugIndentor("ReferenceNode = '"+(referenceNode==null?"null":referenceNode.ToString())+"'");
 				try
 				{
 					//returns the parent nodes it will use to create
@@ -132,17 +131,17 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 						ExecutionTree keyNodeExecutionTree=new ExecutionTree();
 						Node parentNode=parsedKeyKindTypedNodeActions[insertedKeyKind].ParsedKeyNode.Evaluate(roleNode,sourceNode,referenceNode,keyNodeExecutionTree,transaction);
 						if(parentNode==null) throw new ApplicationErrorException("BusinessLogicKeyNodeEvaluatedToNullException",
-							insertingLinkNodeAction.Node.Node_,insertedKeyKind.ToString(transaction),parsedKeyKindTypedNodeActions[insertedKeyKind].ParsedKeyNode.Expression,referenceNode.Node_);
+							insertingLinkNodeAction.Node.Node_,insertedKeyKind.ToString(transaction),parsedKeyKindTypedNodeActions[insertedKeyKind].ParsedKeyNode.Expression,referenceNode==null?null:referenceNode.Node_);
 						Log.DsetaDebug("KeyNode["+keyKind.ToString()+"] = "+keyNodeExecutionTree.ToStringResult(),"BusinessLogic",keyNodeExecutionTree.ToString(),Norrizo.Tools.Common.LogTools.LogIcon.Default);
 						// The evaluated parent must be of the key's parenthood kind. Otherwise the
 						// link would join nodes of the wrong kind.
 						if(!parentNode.Node_.Is(keyKind.ParenthoodKind,transaction)) throw new ApplicationErrorException("BusinessLogicKeyParentNodeKindMismatchException",
-							parentNode.Node_,keyKind.ToString(),parsedKeyKindTypedNodeActions[insertedKeyKind].ParsedKeyNode.Expression,referenceNode.Node_);
+							parentNode.Node_,keyKind.ToString(),parsedKeyKindTypedNodeActions[insertedKeyKind].ParsedKeyNode.Expression,referenceNode==null?null:referenceNode.Node_);
 						parentLinkKeyKindNodes[i]=new LinkKeyKindNode(keyKind,NodeGuid.Get(parentNode,transaction));
 						// A node can evaluate to a value that no longer resolves through its guid,
 						// so the resolved node is checked separately from the evaluated one.
 						if(parentLinkKeyKindNodes[i].NodeGuid.GetNode(transaction)==null) throw new ApplicationErrorException(
-							"BusinessLogicKeyNodeEvaluatedToNullException",insertingLinkNodeAction.Node.Node_,keyKind.ToString(transaction),parsedKeyKindTypedNodeActions[insertedKeyKind].KeyKindEvaluator.KeyParentNode,referenceNode.Node_);
+							"BusinessLogicKeyNodeEvaluatedToNullException",insertingLinkNodeAction.Node.Node_,keyKind.ToString(transaction),parsedKeyKindTypedNodeActions[insertedKeyKind].KeyKindEvaluator.KeyParentNode,referenceNode==null?null:referenceNode.Node_);
 						parentNodes[i]=parentLinkKeyKindNodes[i].NodeGuid.GetNode(transaction);
 						transactionParentNodes.Add(parentLinkKeyKindNodes[i].NodeGuid.GetNode(transaction));
 						i++;
@@ -177,7 +176,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 						// so that attributes and one-to-one inserts are evaluated against the same
 						// pending data.
 						Node insertedNodePointingSource=sourceNode.GetBufferedNode(insertedNode.InputBuffer);
-						Node insertedNodePointingReference=referenceNode.GetBufferedNode(insertedNode.InputBuffer);
+						Node insertedNodePointingReference=referenceNode==null?null:referenceNode.GetBufferedNode(insertedNode.InputBuffer);
 						SetAttributes(roleNode,insertedNodePointingSource,insertedNodePointingReference,insertedNode,transaction);
 						insertOneToOneNodes(roleNode,insertedNodePointingSource,insertedNodePointingReference,insertedNode,transaction);
 						// Changes go out only after all attributes and one-to-one children are set
