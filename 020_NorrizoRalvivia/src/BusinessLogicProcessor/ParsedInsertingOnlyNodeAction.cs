@@ -154,7 +154,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
 						// taken in that same buffer so attribute expressions see consistent state.
 						insertedNode = parentNode.GetBufferedNode().InsertChild(realInsertedKind);
 						Node bufferedSourceNode = sourceNode.GetBufferedNode(insertedNode.InputBuffer);
-						Node bufferedReferenceNode = referenceNode.GetBufferedNode(insertedNode.InputBuffer);
+						Node bufferedReferenceNode = referenceNode == null ? null : referenceNode.GetBufferedNode(insertedNode.InputBuffer);
 						this.SetAttributes(roleNode, bufferedSourceNode, bufferedReferenceNode, insertedNode, transaction);
 						this.insertOneToOneNodes(roleNode, bufferedSourceNode, bufferedReferenceNode, insertedNode, transaction);
 
