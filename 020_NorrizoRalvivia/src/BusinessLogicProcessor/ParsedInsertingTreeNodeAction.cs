@@ -229,9 +229,9 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
                   // buffer so that expressions in SetAttributes see the same buffered state as the
                   // child being filled.
                   Node sourceClone = sourceNode.GetBufferedNode(insertedNode.InputBuffer);
-                  // When no reference nodes were evaluated, referenceNode is null here, so this
-                  // call on it would throw; only a non-null reference item reaches a usable clone.
-                  Node referenceClone = referenceNode.GetBufferedNode(insertedNode.InputBuffer);
+                  // When no reference nodes were evaluated, referenceNode is null here, so the
+                  // reference clone stays null as well.
+                  Node referenceClone = referenceNode == null ? null : referenceNode.GetBufferedNode(insertedNode.InputBuffer);
                   SetAttributes(roleNode, sourceClone, referenceClone, insertedNode, transaction);
                   insertOneToOneNodes(roleNode, sourceClone, referenceClone, insertedNode,transaction);
                   // Sending must follow SetAttributes and insertOneToOneNodes, because the values
