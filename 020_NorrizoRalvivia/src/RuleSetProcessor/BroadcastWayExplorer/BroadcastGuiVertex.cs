@@ -65,9 +65,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer
                         foreach (DataKind k in heapKind.GetContributorKinds(transaction)[transaction])
                         {
                             DataKind dataKind = k;
-                            // previousVertex is dereferenced here, so this branch requires a
-                            // WayVertex predecessor.
-                            if (dataKind.HasCommonModeKindWith(previousVertex.Kind, transaction)) //rsEdge.PreviousVertex.Kind may be null when an not valide kind was setted manually
+                            // The predecessor kind is taken from whichever of previousVertex or
+                            // previousGuiVertex is set.
+                            if (dataKind.HasCommonModeKindWith((previousVertex != null) ? previousVertex.Kind : previousGuiVertex.Kind, transaction)) //rsEdge.PreviousVertex.Kind may be null when an not valide kind was setted manually
                             { //Para rajouter des arcs suivant le prédécesseurs (and[linkKind add(startNeighbourhood,stopNeighbourhood)],sum[linkKind])
                                 BroadcastGuiEdge broadcastGuiEdge = new BroadcastGuiEdge(previousVertex, previousGuiVertex, this, rsEdge, heapKind.GetContributorRelation(dataKind, transaction), transaction);
                                 previousEdges.Add(broadcastGuiEdge);
@@ -82,7 +82,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer
                     {
                         // Backward heap edge: the heap kind comes from the predecessor, and
                         // contributors are filtered by whether this vertex's kind is one of them.
-                        HeapKind heapKind = (HeapKind)previousVertex.Kind.GetBaseKind(transaction);
+                        HeapKind heapKind = (HeapKind)((previousVertex != null) ? previousVertex.Kind : previousGuiVertex.Kind).GetBaseKind(transaction);
                         foreach (DataKind k in heapKind.GetContributorKinds(transaction)[transaction])
                         {
                             DataKind dataKind = k;
