@@ -448,6 +448,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer
         internal void Clear()
         {
             broadcastVerticesByKindAndRole.Clear();
+            broadcastGuiVerticesByKindAndRole.Clear();
         }
 
         public int KindsCount
