@@ -411,7 +411,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				return Tools.Common.Tools.FieldTypeString(field.GetDataType(transaction), field.GetAllowNull(transaction));
 			}
 			else if (this.Category == ColumnCategory.State) 
-				return ((TypedRuleSet.State) this.KindFeature).StateParentKind.Code;
+				return ((TypedRuleSet.State) ((StateColumn) this.rsColumn.Contributor).Property).StateParentKind.Code;
 			else if (this.Category == ColumnCategory.Trigger) 
 				return "void";
 			else if (this.Category == ColumnCategory.TreeKey) 
