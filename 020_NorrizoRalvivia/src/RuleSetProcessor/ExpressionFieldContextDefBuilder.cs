@@ -358,8 +358,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                 {
                     KeyParentNodeColumn node = (KeyParentNodeColumn) ruleSet.Convert(wNode);
                     rootKind = convert(node.LinkView.Kind);
-                    // KeyKind is checked for null here; the alternative label branch below
-                    // dereferences it without that check.
+                    // KeyKind is checked for null here and in the alternative label branch below.
                     targetKind = node.KeyKind == null ? null : convert(node.KeyKind.KeyParentKind);
                     callerKind = ruleSet.WritableNodeSet.FindKind("Role");
                 }
@@ -370,7 +369,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                 {
                     KeyParentNodeColumn node = (KeyParentNodeColumn) ruleSet.Convert(wNode);
                     // The label is evaluated on the key parent, so its kind is the root.
-                    rootKind = convert(node.KeyKind.KeyParentKind);
+                    rootKind = node.KeyKind == null ? null : convert(node.KeyKind.KeyParentKind);
                     callerKind = ruleSet.WritableNodeSet.FindKind("Role");
                 }
             }
@@ -571,8 +570,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                 {
                     OneToOneFieldEvaluator node = (OneToOneFieldEvaluator) ruleSet.Convert(wNode);
                     // The operation context follows the owning action: insert actions give Insert,
-                    // update actions give Update. A null action keeps Full context, though the
-                    // later lines still dereference it.
+                    // update actions give Update. A null action keeps Full context.
                     if (node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction is InsertingOutgoingNodeAction)
                     {
                         context = OperationContext.Insert;
@@ -593,12 +591,16 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                         throw new NotImplementedException(error);
                     }
 
-                    rootKind = ParsedOutgoingAction.FindSourceKind(ruleSet.WritableNodeSet,
-                        node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction);
+                    rootKind = node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction == null
+                        ? null
+                        : ParsedOutgoingAction.FindSourceKind(ruleSet.WritableNodeSet,
+                            node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction);
                     // The current kind is the action's target kind, looked up by code in the
                     // writable set.
-                    currentKind = Writable.FindKind(node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction
-                        .TargetKind.Code);
+                    currentKind = node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction == null
+                        ? null
+                        : Writable.FindKind(node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction
+                            .TargetKind.Code);
                     callerKind = Writable.FindKind("Role");
                     // Reference kind is derived last, after caller and root are known.
                     referenceKind = ParsedOutgoingAction.FindReferenceKind(callerKind, rootKind,
@@ -628,10 +630,14 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                         throw new NotImplementedException(error);
                     }
 
-                    rootKind = ParsedOutgoingAction.FindSourceKind(ruleSet.WritableNodeSet,
-                        node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction);
-                    currentKind = Writable.FindKind(node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction
-                        .TargetKind.Code);
+                    rootKind = node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction == null
+                        ? null
+                        : ParsedOutgoingAction.FindSourceKind(ruleSet.WritableNodeSet,
+                            node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction);
+                    currentKind = node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction == null
+                        ? null
+                        : Writable.FindKind(node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction
+                            .TargetKind.Code);
                     callerKind = Writable.FindKind("Role");
                     referenceKind = ParsedOutgoingAction.FindReferenceKind(callerKind, rootKind,
                         node.OneToOneEvaluator.InsertingUpdatingOutgoingNodeAction);
@@ -778,7 +784,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                     // The cast assumes the external function is a SqlFunction; when it is null the
                     // root stays null.
                     SqlFunction func = (SqlFunction) node.ExternalFunction;
-                    if (func != null)
+                    if (func != null && func.SourceKind != null)
                     {
                         rootKind = Writable.FindKind(func.SourceKind.Code);
                     }
