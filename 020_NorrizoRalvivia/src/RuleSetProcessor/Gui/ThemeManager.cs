@@ -343,11 +343,10 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.Gui
         {
             get
             {
-                if (theme != null)
+                if (theme != null && theme.GridBackgroundImageLayout != null)
                 {
                     // Names are matched exactly and case-sensitively; any other name falls back to
-                    // the default layout. Unlike the other properties, GridBackgroundImageLayout
-                    // itself is not checked for null here.
+                    // the default layout, as does an unset GridBackgroundImageLayout.
                     if (theme.GridBackgroundImageLayout.Name == "Center")
                     {
                         return ImageLayout.Center;
