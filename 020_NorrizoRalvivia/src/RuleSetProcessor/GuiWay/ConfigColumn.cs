@@ -728,6 +728,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
         if(explorer.ErrorBehavior == ErrorBehavior.JustPrint)
         {
           Log.DsetaError(string.Format(Resources.WhileReading, rsConfigColumn.Node.Node_.LogLink), string.Format(Resources.GuiWayExplorerColumnNotCorrectlyRead, "RelatedColumn", rsConfigColumn.RelatedColumn.Node.Node_));
+          return;
         }    
         else    
         {   
@@ -748,6 +749,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
       }
       kindFeature = column.KindFeature;
       wrappingWayVertices = new List<GuiVertex>();
+      bool allWrappingVerticesPresent = true;
       // A wrapping vertex missing from the explorer hides the column instead of failing. A present
       // vertex is kept only if its starting kind is compatible with the column view's vertex, and
       // under JustPrint it is kept without that check.
@@ -756,6 +758,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
         if(!explorer.ContainsVertex(RuleSetGuiVertex.GetKey(rsWrappingWayVertex)))
         {
           isDisplayed = false;
+          allWrappingVerticesPresent = false;
         }
         else if(explorer.ErrorBehavior == ErrorBehavior.JustPrint || WayProcessor.HaveCompatibleStartingPointKind(rsWrappingWayVertex, column.RsColumn.View.WayVertex, transaction))
         {
@@ -789,7 +792,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 			if (rsConfigColumn is DisplayedColumn)
 			{
         setAttributesFromColumn(transaction);
-        isDisplayed = true;
+        isDisplayed = allWrappingVerticesPresent;
         isVisibleOnInsert = true;
 				DisplayedColumn displayedColumn = (DisplayedColumn)rsConfigColumn;
         if (displayedColumn.TextAlignment != null)
