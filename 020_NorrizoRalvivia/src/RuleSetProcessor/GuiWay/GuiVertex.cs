@@ -603,9 +603,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
         }
 
         /// <summary>
-        /// Reachability through next edges, memoized per target in containsResults. A false result
-        /// reached while other vertices were skipped as already visited is still cached, so later
-        /// calls with a fresh visited set reuse it.
+        /// Reachability through next edges, memoized per target in containsResults. Only true
+        /// results are cached, since a false result may depend on vertices skipped as already
+        /// visited.
         /// </summary>
         public bool Contains(GuiVertex vertex, IndexedCollection<GuiVertex> visited)
         {
@@ -640,7 +640,10 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
                 }
             }
 
-            this.containsResults.Add(vertex, toReturn);
+            if (toReturn)
+            {
+                this.containsResults.Add(vertex, toReturn);
+            }
             return toReturn;
         }
 
