@@ -379,7 +379,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
                         // Exclude child nodes past by wrapping way or col children
                         if (!candidate.IsDetached && (candidate.Node_.Children(comboState, transaction).Count != 0) && !(candidate.Node_.Children(comboState, transaction).Count == 1 && candidate.Node_.Children(comboState, transaction)[0].Guid == detachedChildNode.Guid))
                         {
-                            result.Add((Data.Node)candidate);
+                            result.Add(candidate.Node_);
                         }
                     }
                 }
@@ -416,12 +416,15 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
                     }
                 }
 
-                // The other key is assumed to be set on the detached link here. There is no null
-                // check before its node is used.
+                // The other key may not be set on the detached link yet. In that case no sibling
+                // values are removed.
                 Node existingKeyNode = detachedLinkNode.KeyNode(keyKind);
-                foreach (Data.LinkNode linkNode in existingKeyNode.Node_.Children(keyKind, transaction))
+                if (existingKeyNode != null)
                 {
-                    forbidenParentNodes.Add(linkNode.GetNode(comboKeyKind, transaction));
+                    foreach (Data.LinkNode linkNode in existingKeyNode.Node_.Children(keyKind, transaction))
+                    {
+                        forbidenParentNodes.Add(linkNode.GetNode(comboKeyKind, transaction));
+                    }
                 }
             }
             else // More than two KeyKinds
