@@ -244,7 +244,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay {
 				SubVertex subVertex = new SubVertex(new Dictionary<GuiVertex, GuiVertex>(), getFirstPreviousEdge(firstWrappingWayVertices[0]), parentKind, transaction);
 
 				// and this is only for the PK types so this GuiVertex has the GuiView of the given column
-				IColumnsGenerator generator = createGeneratorMethod(this);
+				IColumnsGenerator generator = createGeneratorMethod(subVertex);
 
 				subVertex.SetGenerator(generator);
 
@@ -620,8 +620,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay {
 		/// Else matchVertex out param is false. The specified GuiVertex is not registered in the sub graph due to the cycle. 
 		/// </summary>
 		public bool ContainsInSubGraph(Node coreNode, GuiVertex vertexToFind, Data.Node nodeToFind, out bool matchVertex, BaseTransaction transaction) {
-			// matchVertex is reset at each level and overwritten by each child call. After a false
-			// result it reflects only the last branch searched.
+			// matchVertex is reset at each level and set when any searched branch matched the
+			// vertex.
 			matchVertex = false;
 
 			if (this.guiVertex == vertexToFind) {
@@ -632,9 +632,12 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay {
 				}
 			} else {
 				foreach (SubEdge nextEdge in this.NextEdges) {
-					if ((nextEdge.NextVertex as SubVertex).ContainsInSubGraph(coreNode, vertexToFind, nodeToFind, out matchVertex, transaction)) {
+					bool childMatch;
+					if ((nextEdge.NextVertex as SubVertex).ContainsInSubGraph(coreNode, vertexToFind, nodeToFind, out childMatch, transaction)) {
+						matchVertex = true;
 						return true;
 					}
+					matchVertex = matchVertex || childMatch;
 				}
 			}
 			return false;
