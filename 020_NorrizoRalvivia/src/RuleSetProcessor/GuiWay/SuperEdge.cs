@@ -415,7 +415,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.GuiWay
 						return false;
 					// The last edge is only asked whether it has any next node, so its full node
 					// list is never built.
-					if (edge == LastGuiEdge)
+					if (edge == path[path.Count - 1])
 					{
 						foreach (Node node in nextNodes)
 							if (edge.HasNextNodes(node, wRole, transaction))
