@@ -287,7 +287,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                 System.Collections.Generic.List<Data.Node> excludingNodes = new System.Collections.Generic.List<Data.Node>();
                 if (fromNode != null)
                 {
-                    excludingNodes = LinkRelevantParents.GetRelevantParentNodes(roleNode.HeapNode_, fromNode, transaction);
+                    excludingNodes = LinkRelevantParents.GetRelevantParentNodes(roleNode.HeapNode_, fromNode, transaction) ?? new System.Collections.Generic.List<Data.Node>();
                 }
                 if (relevantRoleNodes != null) {
                     foreach (Data.Node keyNode in relevantRoleNodes)
