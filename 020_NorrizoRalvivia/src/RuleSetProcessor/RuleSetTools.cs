@@ -810,7 +810,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 					return int1Value.Value.CompareTo(int2Value.Value);
 				}
 				else
-					return -1;
+					return 0;
 
 			}
 		}
