@@ -195,8 +195,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         if (insertingUpdatingOutgoingNodeAction.TypedNodeAction != null &&
           ((insertingUpdatingOutgoingNodeAction.TypedNodeAction is InsertingTreeNodeAction && !(insertingUpdatingOutgoingNodeAction.TargetKind is TreeKind)) ||
           (insertingUpdatingOutgoingNodeAction.TypedNodeAction is InsertingOnlyNodeAction && !(insertingUpdatingOutgoingNodeAction.TargetKind is OnlyKind)) ||
-          (insertingUpdatingOutgoingNodeAction.TypedNodeAction is InsertingHeapNodeAction && !(insertingUpdatingOutgoingNodeAction.TargetKind is LinkKind)) ||
-          (insertingUpdatingOutgoingNodeAction.TypedNodeAction is InsertingLinkNodeAction && !(insertingUpdatingOutgoingNodeAction.TargetKind is HeapKind))))
+          (insertingUpdatingOutgoingNodeAction.TypedNodeAction is InsertingHeapNodeAction && !(insertingUpdatingOutgoingNodeAction.TargetKind is HeapKind)) ||
+          (insertingUpdatingOutgoingNodeAction.TypedNodeAction is InsertingLinkNodeAction && !(insertingUpdatingOutgoingNodeAction.TargetKind is LinkKind))))
         {
           // A typed action that does not match the target kind is deleted. The null check that
           // follows then creates a replacement matching the new kind.
@@ -230,8 +230,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         if (insertingUpdatingOutgoingNodeAction.TypedNodeAction != null &&
           ((insertingUpdatingOutgoingNodeAction.TypedNodeAction is UpdatingTreeNodeAction && !(insertingUpdatingOutgoingNodeAction.TargetKind is TreeKind)) ||
           (insertingUpdatingOutgoingNodeAction.TypedNodeAction is UpdatingOnlyNodeAction && !(insertingUpdatingOutgoingNodeAction.TargetKind is OnlyKind)) ||
-          (insertingUpdatingOutgoingNodeAction.TypedNodeAction is UpdatingHeapNodeAction && !(insertingUpdatingOutgoingNodeAction.TargetKind is LinkKind)) ||
-          (insertingUpdatingOutgoingNodeAction.TypedNodeAction is UpdatingLinkNodeAction && !(insertingUpdatingOutgoingNodeAction.TargetKind is HeapKind))))
+          (insertingUpdatingOutgoingNodeAction.TypedNodeAction is UpdatingHeapNodeAction && !(insertingUpdatingOutgoingNodeAction.TargetKind is HeapKind)) ||
+          (insertingUpdatingOutgoingNodeAction.TypedNodeAction is UpdatingLinkNodeAction && !(insertingUpdatingOutgoingNodeAction.TargetKind is LinkKind))))
         {
           insertingUpdatingOutgoingNodeAction.TypedNodeAction.Delete();
         }
