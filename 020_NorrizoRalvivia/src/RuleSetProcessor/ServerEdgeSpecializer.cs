@@ -419,7 +419,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		static IndexedCollection<Kind> siblingVerticesKindsBeingPreviousVertex(Vertex previousVertex)
 		{
 			IndexedCollection<Kind> result = new IndexedCollection<Kind>();
-			foreach (Vertex availableSiblingVertex in previousVertex.PreviousEdges.NextVertices.PreviousEdges.PreviousVertices)
+			foreach (Vertex availableSiblingVertex in previousVertex.NextEdges.NextVertices.PreviousEdges.PreviousVertices)
 			{
 				if (!availableSiblingVertex.Equals(previousVertex))
 				{
