@@ -206,11 +206,11 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         private void insertMissingApplyingOfInheritances(ApplyingOfInheritance rsApplyingOfInheritance)
         {
             // The walk starts at the parent of the layer that received the insert and stops before
-            // the topmost layer, whose ParentInheritanceLayer is null, so the root layer never
-            // gets a copy. If the inserted layer has no parent, the first ParentInheritanceLayer
-            // read is on null.
+            // the topmost layer, whose ParentInheritanceLayer is null: the root layer never gets a
+            // copy, since no kind may inherit from it. If the inserted layer has no parent, nothing
+            // is walked.
             for (InheritanceLayer parentInheritance = rsApplyingOfInheritance.InheritanceLayer.ParentInheritanceLayer;
-                parentInheritance.ParentInheritanceLayer != null;
+                parentInheritance != null && parentInheritance.ParentInheritanceLayer != null;
                 parentInheritance = parentInheritance.ParentInheritanceLayer)
             {
                 // Only missing entries are inserted, so a layer that already applies the base kind
@@ -539,7 +539,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         {
             // Deletes depth first: the modes built on top of each mode link kind go before its
             // link, and the link before the mode link kind itself.
-            foreach (LinkBetweenModeAndCore rsLinkBetweenModeAndCore in linkKind.LinksBetweenModeAndCoreBeingCoreKind)
+            foreach (LinkBetweenModeAndCore rsLinkBetweenModeAndCore in new System.Collections.Generic.List<LinkBetweenModeAndCore>(linkKind.LinksBetweenModeAndCoreBeingCoreKind))
             {
                 ModeLinkKind modeLinkKind = (ModeLinkKind)rsLinkBetweenModeAndCore.ModeKind;
                 LinkKind_AfterUpdateDeleteFirstModes(modeLinkKind, null, advancedDetails);
@@ -576,9 +576,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                     }
                 }
                 link.Delete();
-                // The core kind is removed when at most one mode still points at it, after this
+                // The core kind is removed when no mode still points at it, after this
                 // link has gone.
-                if (coreKind.LinksBetweenModeAndCoreBeingCoreKind.Count <= 1)
+                if (coreKind.LinksBetweenModeAndCoreBeingCoreKind.Count == 0)
                     coreKind.Delete();
             }
         }
