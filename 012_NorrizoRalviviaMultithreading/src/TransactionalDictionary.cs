@@ -215,22 +215,22 @@ namespace Norrizo.Ralvivia.Multithreading
 		}
 
 		public Dictionary<T, U>.KeyCollection GetKeys(BaseTransaction transaction) {
-			if (transaction != null && !transaction.PerformCheckConstraints) { return committedContent.Keys; }
+			if (transaction != null && !transaction.PerformCheckConstraints) { lock (this) { return new Dictionary<T, U>(committedContent).Keys; } }
 			ReadingRequest(transaction);
-			if (transaction == null) { return committedContent.Keys; }
+			if (transaction == null) { lock (this) { return new Dictionary<T, U>(committedContent).Keys; } }
 			return getEntireDictionary(transaction).Keys;
 		}
 		public Dictionary<T, U>.ValueCollection GetValues(BaseTransaction transaction) {
-			if (transaction != null && !transaction.PerformCheckConstraints) { return committedContent.Values; }
+			if (transaction != null && !transaction.PerformCheckConstraints) { lock (this) { return new Dictionary<T, U>(committedContent).Values; } }
 			ReadingRequest(transaction);
-			if (transaction == null) { return committedContent.Values; }
+			if (transaction == null) { lock (this) { return new Dictionary<T, U>(committedContent).Values; } }
 			return getEntireDictionary(transaction).Values;
 		}
 		private Dictionary<T, U> getEntireDictionary(BaseTransaction transaction) {
-			// Other transactions get the live committed dictionary; the writer gets a merged copy
-			// that shows its pending changes.
+			// Other transactions get a snapshot copy of the committed dictionary; the writer gets a
+			// merged copy that shows its pending changes.
 			if (isNotWritingTransaction(transaction)) {
-				lock(LockManager.lockerObject) { return committedContent; }
+				lock(LockManager.lockerObject) { lock (this) { return new Dictionary<T, U>(committedContent); } }
 			}
 			Dictionary<T, U> result = new Dictionary<T, U>();
 			if (!hasBeenCleared) {
@@ -297,7 +297,7 @@ namespace Norrizo.Ralvivia.Multithreading
 						// the queue are dropped first so they do not block anyone.
 						cleanWaitingTransactionsList();
 						// Not writing now, write request waiting
-						if (writingTransactionsWaiting.Count > 0) {
+						if (writingTransactionsWaiting.Count > 0 && !transaction.Equals(writingTransaction)) {
 							otherTransaction = writingTransactionsWaiting[0];
 						} else if (writingTransaction != null && !transaction.Equals(writingTransaction)) {
 							// An obsolete writer is not waited on; the loop retries at once and
