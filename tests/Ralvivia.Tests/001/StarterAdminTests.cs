@@ -78,6 +78,33 @@ namespace Ralvivia.Tests
         }
 
         [Fact]
+        public void StagedFileThatCannotReplaceTheInstalledOneIsKept()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "t001_" + Guid.NewGuid().ToString("N"));
+            string locked = Path.Combine(root, "Client", "top.txt");
+            try
+            {
+                string output = Path.Combine(root, "ran.txt");
+                string install = Path.Combine(root, "Client");
+                string client = fakeClient(install, output);
+                File.WriteAllText(locked, "old");
+                // An immutable installed file can't be deleted, so the staged one is never moved.
+                Process.Start("chattr", "+i \"" + locked + "\"").WaitForExit();
+                Directory.CreateDirectory(Path.Combine(root, "Temp"));
+                File.WriteAllText(Path.Combine(root, "Temp", "top.txt"), "new");
+                string registry = writeRegistry(root, client, "V02", "/nowhere/GenericClient.exe");
+
+                Assert.Equal(install + "|", runStarter(registry, output, "-xcopy"));
+                Assert.Equal("new", File.ReadAllText(Path.Combine(root, "Temp", "top.txt")));
+            }
+            finally
+            {
+                Process.Start("chattr", "-i \"" + locked + "\"").WaitForExit();
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
         public void RefusedLogonLeavesTheStagedFilesInPlace()
         {
             string root = Path.Combine(Path.GetTempPath(), "t001_" + Guid.NewGuid().ToString("N"));

@@ -65,5 +65,31 @@ namespace Ralvivia.Tests
 				Assert.Equal(2, tree.Nodes[0].Nodes.Count);
 			}
 		}
+
+		[Fact]
+		public void DeletingAFrozenCountryIsRefused()
+		{
+			NodeSet nodeSet = new NodeSet("Atlas", ConstraintsMode.Full);
+			TreeNode fr;
+			using (Transaction t = nodeSet.CreateTransaction((HeapNode)null))
+			{
+				TreeKind country = new TreeKind(nodeSet, t, "Country", KindType.Base);
+				country.SetParentKind(nodeSet.RootKind, t);
+				new StringKey(country, t).SetCode("Code", t);
+				// A modal only-child freezes the country that holds it.
+				OnlyKind lockKind = new OnlyKind(nodeSet, t, "Lock", KindType.Base);
+				lockKind.SetParentKind(country, t);
+				lockKind.SetIsModal(true, t);
+				fr = new TreeNode(country, nodeSet.Root, "FR", t);
+				new OnlyNode(lockKind, fr, t);
+				t.CheckConstraints();
+				t.Commit();
+			}
+			Labels labels = new Labels();
+			using (FormConfirmDelete form = new FormConfirmDelete())
+			{
+				Assert.Throws<ApplicationErrorException>(() => form.Init(new W.WritableNodeSet(new LocalWriter(nodeSet)), new List<Node> { fr }, labels, labels, null));
+			}
+		}
 	}
 }

@@ -73,6 +73,19 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void CopyPasteProgressCountsEveryWarningEvenARepeatedOne()
+		{
+			using (CopyPasteWaitingForm form = new CopyPasteWaitingForm(null, "copy", "Copying"))
+			{
+				form.ReportWarning("Lyon was skipped");
+				Label end = (Label)form.Controls.Find("labelEndMessage", true)[0];
+				Assert.Equal("0 error(s) and 1 warning(s)", end.Text);
+				form.ReportWarning("Lyon was skipped");
+				Assert.Equal("0 error(s) and 2 warning(s)", end.Text);
+			}
+		}
+
+		[Fact]
 		public void MessageFormShowsTheMessageAndReturnsOk()
 		{
 			MessageFormDialogResult result = MessageFormDialogResult.Cancel;

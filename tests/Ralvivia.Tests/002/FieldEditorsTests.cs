@@ -393,5 +393,18 @@ namespace Ralvivia.Tests
 				Assert.Equal("Code_StringKey", ((ColumnManager)manager(grid, "Code")).NameIndexer(null));
 			}
 		}
+
+		[Fact]
+		public void NumberEditorTakesTheMinusOfANegativeValue()
+		{
+			// An int field's editor allows negative values: a typed minus is kept.
+			using (TextBoxControl box = new TextBoxControl(new Norrizo.Tools.Gui.MessageManager(new Norrizo.Tools.Gui.ExtendedToolTip(500, 5000)), ColumnNumericType.Int, false))
+			{
+				box.InitTextBoxValidation(true, true, true, "IntField");
+				KeyPressEventArgs minus = new KeyPressEventArgs('-');
+				typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box.Controls.Find("textBox", true)[0], new object[] { minus });
+				Assert.False(minus.Handled);
+			}
+		}
 	}
 }

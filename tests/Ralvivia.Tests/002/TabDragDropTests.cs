@@ -46,5 +46,28 @@ namespace Ralvivia.Tests
 				Assert.Same(first, tabs.SelectedTabPage);
 			}
 		}
+
+		[Fact]
+		public void TabOfAnotherWindowDroppedOnATabChangesNothing()
+		{
+			using (MainWindowForm form = new MainWindowForm(new MainWindowFormStartOptions(), false))
+			{
+				form.Show();
+				XtraTabControl tabs = (XtraTabControl)form.Controls.Find("pluginsTabControl", true)[0];
+				XtraTabPage first = new XtraTabPage { Text = "first", Tag = new Content() };
+				XtraTabPage second = new XtraTabPage { Text = "second", Tag = new Content() };
+				tabs.TabPages.Add(first);
+				tabs.TabPages.Add(second);
+				Application.DoEvents();
+				// A tab that this control does not hold, dropped on the second one's header.
+				Rectangle header = tabs.GetTabRect(1);
+				Point drop = tabs.PointToScreen(new Point(header.X + header.Width / 2, header.Y + header.Height / 2));
+				DragEventArgs e = new DragEventArgs(new DataObject(new XtraTabPage { Text = "other" }), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.None);
+				typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tabs, new object[] { e });
+				Assert.Equal(2, tabs.TabPages.Count);
+				Assert.Same(first, tabs.TabPages[0]);
+				Assert.Same(second, tabs.TabPages[1]);
+			}
+		}
 	}
 }

@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Norrizo.Ralvivia.ClientControls;
 using Norrizo.Ralvivia.ClientMainForm;
 using Norrizo.Ralvivia.ClientMainForm.ExpressionColumn;
+using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
+using Norrizo.Ralvivia.Expression;
+using Norrizo.Ralvivia.NodeSetWriter;
 using Xunit;
 using static Ralvivia.Tests.GridsTests;
 
@@ -59,6 +64,36 @@ namespace Ralvivia.Tests
 				using (ReadableUsableTransaction t = new ReadableUsableTransaction(grid.Connection.RuleSet.WritableNodeSet.NodeSet))
 					Assert.Equal("sourceRole.Name", grid.Node.Node_.GetValue(field<StringField>(manager, "field"), t));
 			}
+		}
+
+		[Fact]
+		public void MovingInAnEmptyIntellisenseListKeepsNothingSelected()
+		{
+			using (ExpressionHelper helper = new ExpressionHelper(new Norrizo.Ralvivia.RuleSetProcessor.Style { Font = Control.DefaultFont }))
+			{
+				helper.SelectNextElement();
+				helper.SelectPreviousPageElement();
+				Assert.Equal(-1, helper.ListOfExpression.SelectedIndex);
+			}
+		}
+
+		[Fact]
+		public void StandAloneExpressionsWrittenWithoutLineBreaksAreAllLoaded()
+		{
+			NodeSet nodeSet = ComNodeSet.Load(ClientMainFormTests.emptySolutionCopy(), ConstraintsMode.None);
+			Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet writableNodeSet = new Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet(new LocalWriter(nodeSet));
+			ExpressionParser parser = new ExpressionParser(writableNodeSet);
+			writableNodeSet.ExpressionParser = parser;
+			string path = Path.GetTempFileName();
+			File.WriteAllText(path, "<CustomExpression>"
+				+ "<Expression Name=\"A\" Kind=\"Role\" Type=\"ColumnExpression\">\"a\"</Expression>"
+				+ "<Expression Name=\"B\" Kind=\"Role\" Type=\"ColumnExpression\">\"b\"</Expression>"
+				+ "<Expression Name=\"C\" Kind=\"Role\" Type=\"ColumnExpression\">\"c\"</Expression>"
+				+ "</CustomExpression>");
+			List<string> names = new List<string>();
+			foreach (StandAloneExpression expression in StandAloneExpression.LoadExpressions(path, parser, writableNodeSet.FindKind("Role")))
+				names.Add(expression.Name);
+			Assert.Equal(new[] { "A", "B", "C" }, names);
 		}
 	}
 }

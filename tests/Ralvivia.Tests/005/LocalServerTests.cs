@@ -89,6 +89,27 @@ namespace Ralvivia.Tests
 			}
 		}
 
+		[Fact]
+		public void ConnectionDescriptionIsSavedLoadedAndShownWithItsServer()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "ralvivia-" + Path.GetRandomFileName() + ".xml");
+			try
+			{
+				ServerDescription description = new ServerDescription();
+				description.Protocole = ProxyType.WebService;
+				description.URI = "http://localhost/";
+				description.AccessLogin = "anna";
+				description.Save(path);
+				ServerDescription loaded = ServerDescription.Load(path);
+				Assert.Equal("http://localhost/", loaded.URI);
+				Assert.Equal("login(anna)@localhost", loaded.Display);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+
 		static string serviceName(string file)
 		{
 			NodeSet nodeSet = ComNodeSet.Load(file, ConstraintsMode.Full);

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
 using Xunit;
@@ -104,6 +106,37 @@ namespace Ralvivia.Tests
 			}
 			finally
 			{
+				File.Delete(path);
+			}
+		}
+
+		[Fact]
+		public void DecimalKeySavedUnderACommaCultureLoadsBackUnchanged()
+		{
+			NodeSet source = new NodeSet("Rates", ConstraintsMode.Full);
+			Guid rate;
+			using (Transaction t = source.CreateTransaction((HeapNode)null))
+			{
+				TreeKind rateKind = new TreeKind(source, t, "Rate", KindType.Base);
+				rateKind.SetParentKind(source.RootKind, t);
+				new DecimalKey(rateKind, t);
+				rate = new TreeNode(rateKind, source.Root, 1.5m, t).Guid;
+				t.CheckConstraints();
+				t.Commit();
+			}
+			string path = Path.Combine(Path.GetTempPath(), "ralvivia-" + Path.GetRandomFileName() + ".xml");
+			CultureInfo previous = Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+				ComNodeSet.Save(source, path);
+				NodeSet loaded = ComNodeSet.Load(path, ConstraintsMode.Full);
+				using (ReadableUsableTransaction t = new ReadableUsableTransaction(loaded))
+					Assert.Equal(1.5m, ((TreeNode)loaded.FindNode(rate, t)).GetKey(t));
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = previous;
 				File.Delete(path);
 			}
 		}

@@ -125,5 +125,36 @@ namespace Ralvivia.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void DictionaryNumberedTenIsNewerThanNine()
+		{
+			ServerManifest manifest = new ServerManifest(new ServerManifestContent("Test updates", null, null), Path.GetTempPath());
+			manifest.AddPublishedDictionary("2011-05-01.9", "2011-05-01.9.zip");
+			manifest.AddPublishedDictionary("2011-05-01.10", "2011-05-01.10.zip");
+			Assert.Equal(new[] { "2011-05-01.9", "2011-05-01.10" }, manifest.GetPublishedDictionariesVersions("2011-05-01.9"));
+		}
+
+		[Fact]
+		public void UpdateReplacesAFolderThatHasSubfolders()
+		{
+			string root = Path.Combine(Path.GetTempPath(), "ralvivia-install-" + Path.GetRandomFileName());
+			try
+			{
+				string temp = Path.Combine(root, "Temp"), working = Path.Combine(root, "bin");
+				Directory.CreateDirectory(Path.Combine(temp, "Data"));
+				File.WriteAllText(Path.Combine(temp, "Package.zip"), "zip");
+				File.WriteAllText(Path.Combine(Path.Combine(temp, "Data"), "Rules.xml"), "new");
+				Directory.CreateDirectory(Path.Combine(Path.Combine(working, "Data"), "Old"));
+				File.WriteAllText(Path.Combine(Path.Combine(Path.Combine(working, "Data"), "Old"), "Rules.xml"), "old");
+				new Installer(new[] { new FileDownloaded("Package.zip", temp, null) }, "2.0", null, new string[0]).Move(working);
+				Assert.Equal("new", File.ReadAllText(Path.Combine(Path.Combine(working, "Data"), "Rules.xml")));
+				Assert.False(Directory.Exists(Path.Combine(Path.Combine(working, "Data"), "Old")));
+			}
+			finally
+			{
+				Directory.Delete(root, true);
+			}
+		}
 	}
 }

@@ -42,6 +42,29 @@ namespace Ralvivia.Tests
 			Directory.Delete(root, true);
 		}
 
+		[Fact]
+		public void NonTextResourcesAreLeftOutOfTheMessageKeys()
+		{
+			string root = Path.Combine(Path.GetTempPath(), "ralvivia-keys-" + Path.GetRandomFileName());
+			string work = Path.Combine(root, "bin", "Debug");
+			Directory.CreateDirectory(work);
+			Directory.CreateDirectory(Path.Combine(root, "Properties"));
+			foreach (string language in new[] { "", ".fr-FR" })
+				using (ResXResourceWriter resources = new ResXResourceWriter(Path.Combine(root, "Properties", "Resources" + language + ".resx")))
+				{
+					resources.AddResource("AboutServiceMessage", "About the service {0}");
+					resources.AddResource("Logo", new byte[] { 1, 2, 3 });
+				}
+
+			runTool(work, Path.Combine(root, "MessageKeys.cs"));
+
+			string keys = readShared(Path.Combine(root, "MessageKeys.cs"));
+			Assert.Contains("public const string AboutServiceMessage = \"AboutServiceMessage\";", keys);
+			Assert.DoesNotContain("Logo", keys);
+			Assert.Contains("end of namespace", keys);
+			Directory.Delete(root, true);
+		}
+
 		private static string findShippedResx()
 		{
 			for (DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)

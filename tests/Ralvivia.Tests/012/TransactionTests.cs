@@ -123,5 +123,57 @@ namespace Ralvivia.Tests
 				Assert.Null(factory.GetCurrentWritingTransaction());
 			}
 		}
+
+		[Fact]
+		public void WriterReadsItsOwnListWhileAnotherWriterWaits()
+		{
+			using (Factory factory = new Factory())
+			{
+				TransactionalList<string> list = new TransactionalList<string>(factory.Source);
+				writerReadsWhileAnotherWriterWaits(factory, t => list.Add("a", t), t => list.Add("b", t), t => string.Join(",", list[t]));
+				Assert.Equal(new[] { "a", "b" }, list[null]);
+			}
+		}
+
+		[Fact]
+		public void WriterReadsItsOwnDictionaryWhileAnotherWriterWaits()
+		{
+			using (Factory factory = new Factory())
+			{
+				TransactionalDictionary<int, string> dictionary = new TransactionalDictionary<int, string>(factory.Source);
+				writerReadsWhileAnotherWriterWaits(factory, t => dictionary.Add(1, "a", t), t => dictionary.Add(2, "b", t), t => string.Join(",", dictionary.GetValues(t)));
+				Assert.Equal(new[] { "a", "b" }, dictionary.GetValues(null));
+			}
+		}
+
+		/// <summary>
+		/// A writer holds the resource while a newer transaction of another thread queues to write it;
+		/// the writer then reads its own pending change and commits, and the queued one follows.
+		/// </summary>
+		private static void writerReadsWhileAnotherWriterWaits(Factory factory, System.Action<BaseTransaction> write, System.Action<BaseTransaction> writeNext, System.Func<BaseTransaction, string> read)
+		{
+			DataTransaction writer = new DataTransaction(factory.Locks, factory, factory.Source);
+			write(writer);
+			System.Exception failure = null;
+			Thread other = new Thread(() =>
+			{
+				try
+				{
+					DataTransaction queued = new DataTransaction(factory.Locks, factory, factory.Source);
+					writeNext(queued);
+					queued.Commit();
+				}
+				catch (System.Exception e)
+				{
+					failure = e;
+				}
+			});
+			other.Start();
+			Thread.Sleep(300);
+			Assert.Equal("a", read(writer));
+			writer.Commit();
+			other.Join();
+			Assert.Null(failure);
+		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Norrizo.Ralvivia.Data;
@@ -85,6 +86,47 @@ namespace Ralvivia.Tests
 			Assert.Equal("oui", read(motto));
 			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
 				Assert.Equal(5, motto.GetMaxLength(t));
+		}
+
+		[Fact]
+		public void UniqueInParentCheckFindsDuplicatesAmongBrothersOfAnEarlierNode()
+		{
+			using (Transaction t = nodeSet.CreateTransaction((HeapNode)null))
+			{
+				foreach (string code in new[] { "DE", "AT" })
+				{
+					TreeNode node = new TreeNode((TreeKind)fr.GetKind(t), nodeSet.Root, code, t);
+					node.SetValue(population, 1, t);
+					node.SetValue(motto, "ja", t);
+				}
+				t.CheckConstraints();
+				t.Commit();
+			}
+			using (Transaction t = nodeSet.CreateTransaction((HeapNode)null))
+			{
+				// FR is checked first; DE and AT, its brothers, still clash with each other.
+				motto.SetUniqueInParent(true, t);
+				Assert.ThrowsAny<NotUniqueConstraintException>(() => t.CheckConstraints());
+				t.Rollback();
+			}
+		}
+
+		[Fact]
+		public void LinkModeIsFoundWhenAParentIsMissing()
+		{
+			using (Transaction t = nodeSet.CreateTransaction((HeapNode)null))
+			{
+				TreeKind country = (TreeKind)fr.GetKind(t);
+				LinkKind border = new LinkKind(nodeSet, t, "Border", KindType.Base);
+				new KeyKind(border, country, "From", t);
+				new KeyKind(border, country, "To", t);
+				LinkKind landBorder = new LinkKind(nodeSet, t, "LandBorder", KindType.Mode);
+				landBorder.AddCoreKind(border, t);
+
+				// The missing To parent constrains nothing, so the only mode fits.
+				Assert.Same(landBorder, border.LinkParentConstraints.FindModeLinkKind(new List<Node> { fr, null }, t));
+				t.Rollback();
+			}
 		}
 
 		[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Norrizo.Ralvivia;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
@@ -93,6 +94,46 @@ namespace Ralvivia.Tests
 			{
 				Assert.Empty(country.GetAllNodes(t));
 				Assert.Empty(city.GetAllNodes(t));
+			}
+		}
+
+		[Fact]
+		public void AsyncBatchThatFailsReportsItsErrorAndTheNextBatchStillRuns()
+		{
+			LocalWriter writer = build();
+			EndActionListArgs failed = null, done = null;
+			ManualResetEvent failedSeen = new ManualResetEvent(false), doneSeen = new ManualResetEvent(false);
+
+			// A text where the rank number is expected fails with an error of no application type.
+			writer.ExecuteAsync(insertCities("Lyon", "x"), (source, args) => { failed = args; failedSeen.Set(); });
+			writer.ExecuteAsync(insertCities("Paris", null), (source, args) => { done = args; doneSeen.Set(); });
+
+			Assert.True(failedSeen.WaitOne(10000));
+			Assert.NotNull(failed.Error);
+			Assert.True(doneSeen.WaitOne(10000));
+			Assert.Null(done.Error);
+			Assert.Equal(new[] { "Paris" }, new List<string>(cities().Keys));
+		}
+
+		[Fact]
+		public void NodeDeletedAndReinsertedWithTheSameKeyInOneBatchIsFoundAfterCommit()
+		{
+			LocalWriter writer = build();
+			ActionsList actions = new ActionsList(null);
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				actions.Add(new DeleteNodeAction(nodeSet, nodeSet.FindNode(fr, t), t), t);
+				actions.Add(new InsertTreeNodeAction(country, NodeGuid.GetDetached(country), NodeGuid.Get(nodeSet.Root, t), "FR",
+					new List<FieldValue>(), new List<StateNodeGuid>()), t);
+			}
+
+			writer.Execute(actions);
+
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				TreeNode found = nodeSet.Root.Child(country.GetParentRelation(t), "FR", t);
+				Assert.NotNull(found);
+				Assert.NotEqual(fr, found.Guid);
 			}
 		}
 

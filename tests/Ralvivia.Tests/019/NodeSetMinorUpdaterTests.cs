@@ -85,6 +85,40 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void TargetNodesOfAKindWithoutMigrationBehaviourAreKept()
+		{
+			NodeSet source, target;
+			twoStructures(out source, out target);
+			// The target structure holds a login the source lacks, of a kind given no migration behaviour.
+			using (WritableUsableTransaction t = new WritableUsableTransaction(target))
+			{
+				Kind access = target.FindKind("Access", t);
+				new TreeNode((TreeKind)access, target.Root, "alice", t).SetValue(access.Fields["Password", t], "hidden", t);
+				State behaviour = target.FindKind("BaseKind", t).States[target.FindKind("MigrationBehaviour", t), "", t];
+				RuleSetTools.GetTreeNodeOfKind(access, t).SetNode(behaviour, (Node)null, t);
+				t.Commit();
+			}
+			string file;
+			using (ReadableUsableTransaction s = new ReadableUsableTransaction(source))
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(target))
+			{
+				UpdatingRulesDictionary dictionary = new UpdatingRulesDictionary(source, target, s, t);
+				dictionary.InferRuleSetRules(s, t);
+				file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + dictionary.GetFilename());
+				dictionary.Save(file);
+			}
+
+			new NodeSetMinorUpdater(source, target, file, null, false, null, null, false, null).MinorUpdate();
+			File.Delete(file);
+
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(target))
+			{
+				Kind access = target.FindKind("Access", t);
+				Assert.NotNull(access.GetAllNodes(t).Find(n => "alice".Equals(((TreeNode)n).GetKey(t))));
+			}
+		}
+
+		[Fact]
 		public void MinorUpdaterFormRunsTheUpdateAndOffersClose()
 		{
 			NodeSet source, target;

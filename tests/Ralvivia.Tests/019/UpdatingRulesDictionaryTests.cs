@@ -79,6 +79,73 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void LastValuesAreMovedPastANodeThatHasNone()
+		{
+			// The source's auto-increment kind: node A has no last value, node B has 5.
+			NodeSet source = new NodeSet("1.0", ConstraintsMode.Full);
+			using (Transaction t = source.CreateTransaction((HeapNode)null))
+			{
+				source.Root.SetValue(new StringField(source.RootKind, t, "RuleSetVersion"), "1.0", t);
+				TreeKind kind = new TreeKind(source, t, "BaseAutoIncrementTreeKind", KindType.Base);
+				kind.SetParentKind(source.RootKind, t);
+				new StringKey(kind, t).SetCode("Code", t);
+				IntField last = new IntField(kind, t, "KeyLastValue");
+				last.SetAllowNull(true, t);
+				new TreeNode(kind, source.Root, "A", t);
+				new TreeNode(kind, source.Root, "B", t).SetValue(last, 5, t);
+				t.CheckConstraints();
+				t.Commit();
+			}
+			// The target keeps the last value in an only-child of each node.
+			NodeSet target = new NodeSet("2.0", ConstraintsMode.Full);
+			using (Transaction t = target.CreateTransaction((HeapNode)null))
+			{
+				target.Root.SetValue(new StringField(target.RootKind, t, "RuleSetVersion"), "2.0", t);
+				TreeKind kind = new TreeKind(target, t, "BaseAutoIncrementTreeKind", KindType.Base);
+				kind.SetParentKind(target.RootKind, t);
+				new StringKey(kind, t).SetCode("Code", t);
+				OnlyKind properties = new OnlyKind(target, t, "AutoIncrementTreeKeyProperties", KindType.Base);
+				properties.SetParentKind(kind, t);
+				new IntField(properties, t, "KeyLastValue").SetAllowNull(true, t);
+				new OnlyNode(properties, new TreeNode(kind, target.Root, "A", t), t);
+				new OnlyNode(properties, new TreeNode(kind, target.Root, "B", t), t);
+				t.CheckConstraints();
+				t.Commit();
+			}
+			using (Transaction s = source.CreateTransaction((HeapNode)null))
+			using (Transaction t = target.CreateTransaction((HeapNode)null))
+			{
+				UpdatingRulesDictionary dictionary = new UpdatingRulesDictionary(source, target, s, t);
+				List<ProgressionInformationsEventArgs> messages = new AutoIncrementTreeKindLastValueToOnlyRule().finalize(source, target, dictionary, s, t);
+
+				Assert.Empty(messages);
+				OnlyKind properties = (OnlyKind)target.FindKind("AutoIncrementTreeKeyProperties", t);
+				Node b = properties.GetAllNodes(t).Find(n => "B".Equals(((TreeNode)((OnlyNode)n).GetParent(t)).GetKey(t)));
+				Assert.Equal(5, b.GetValue(properties.Fields["KeyLastValue", t], t));
+			}
+		}
+
+		[Fact]
+		public void UnregisteredTargetNodeNoLongerStandsForItsSourceNode()
+		{
+			NodeSet source = nodeSet("1.0", "Country", "Motto");
+			NodeSet target = nodeSet("2.0", "Country", "Motto");
+			using (Transaction s = source.CreateTransaction((HeapNode)null))
+			using (Transaction t = target.CreateTransaction((HeapNode)null))
+			{
+				UpdatingRulesDictionary dictionary = new UpdatingRulesDictionary(source, target, s, t);
+				Node fr = source.FindKind("Country", s).GetAllNodes(s)[0];
+				Node targetFr = dictionary.GetTargetNode(fr, s, t);
+				Assert.NotNull(targetFr);
+
+				// The migration removes the imported node again, as when its fields cannot be set.
+				dictionary.UnregisterImportedNodes(new List<Node> { targetFr });
+
+				Assert.Null(dictionary.GetTargetNode(fr, s, t));
+			}
+		}
+
+		[Fact]
 		public void DictionaryFileKeepsVersionsAndEveryKindOfRule()
 		{
 			UpdatingRulesDictionary dictionary = new UpdatingRulesDictionary();

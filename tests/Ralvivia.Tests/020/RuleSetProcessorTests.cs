@@ -187,5 +187,62 @@ namespace Ralvivia.Tests
 					Assert.Contains(node, reachedByAdministrator);
 			}
 		}
+
+		[Fact]
+		public void ApplyingOfInheritanceReachesTheParentLayersButNotTheRootLayer()
+		{
+			RuleSetListeners listeners;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
+			BaseStringTreeKind planet;
+			InheritanceLayer root = ruleSet.Root.Config.InheritanceLayer("iRoot"), middle, bottom;
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				planet = ruleSet.Root.Config.InsertBaseStringTreeKind("Planet", ruleSet.Global.Kind.Root);
+				middle = ruleSet.Root.Config.InsertInheritanceLayer("Middle", root);
+				bottom = ruleSet.Root.Config.InsertInheritanceLayer("Bottom", middle);
+				t.Commit();
+			}
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				bottom.InsertApplyingOfInheritance(planet);
+				t.Commit();
+			}
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				Assert.NotNull(bottom.ApplyingOfInheritance(planet));
+				Assert.NotNull(middle.ApplyingOfInheritance(planet));
+				Assert.Null(root.ApplyingOfInheritance(planet));
+			}
+			// The root layer takes none: its own insert is refused with the rule-set error.
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+				Assert.Throws<RuleSetProcessorException>(() => root.InsertApplyingOfInheritance(planet));
+		}
+
+		[Fact]
+		public void HeapInsertKeepsItsContributorNodeWhenTheTargetKindChanges()
+		{
+			RuleSetListeners listeners;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
+			InsertingOutgoingNodeAction action;
+			BaseHeapKind memo;
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				BaseHeapKind note = ruleSet.Root.Config.InsertBaseHeapKind("Note");
+				memo = ruleSet.Root.Config.InsertBaseHeapKind("Memo");
+				action = ruleSet.Global.SystemIncomingEvent.SystemStart.IncomingEvent.InsertInsertingOutgoingNodeAction(note);
+				InsertingHeapNodeAction insert = action.TypedNodeAction as InsertingHeapNodeAction ?? action.InsertInsertingHeapNodeAction("sourceRoot");
+				insert.ContributorNode = "sourceRoot";
+				t.Commit();
+			}
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				action.TargetKind = memo;
+				t.Commit();
+			}
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+				Assert.Equal("sourceRoot", Assert.IsType<InsertingHeapNodeAction>(action.TypedNodeAction).ContributorNode);
+		}
 	}
 }
