@@ -24,6 +24,15 @@ namespace Ralvivia.Tests
 			public void OnClosing(CancelEventArgs args) { }
 		}
 
+		// Drops the tab page by the mouse on the header of the control's second tab.
+		static void droppedOnTheSecondHeader(XtraTabControl tabs, XtraTabPage page)
+		{
+			Rectangle header = tabs.GetTabRect(1);
+			Point drop = tabs.PointToScreen(new Point(header.X + header.Width / 2, header.Y + header.Height / 2));
+			DragEventArgs e = new DragEventArgs(new DataObject(page), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.None);
+			typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tabs, new object[] { e });
+		}
+
 		[Fact]
 		public void TabDroppedOnAnotherTakesItsPlace()
 		{
@@ -37,10 +46,7 @@ namespace Ralvivia.Tests
 				tabs.TabPages.Add(second);
 				Application.DoEvents();
 				// The first tab dropped by the mouse on the second one's header.
-				Rectangle header = tabs.GetTabRect(1);
-				Point drop = tabs.PointToScreen(new Point(header.X + header.Width / 2, header.Y + header.Height / 2));
-				DragEventArgs e = new DragEventArgs(new DataObject(first), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.None);
-				typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tabs, new object[] { e });
+				droppedOnTheSecondHeader(tabs, first);
 				Assert.Same(second, tabs.TabPages[0]);
 				Assert.Same(first, tabs.TabPages[1]);
 				Assert.Same(first, tabs.SelectedTabPage);
@@ -60,10 +66,7 @@ namespace Ralvivia.Tests
 				tabs.TabPages.Add(second);
 				Application.DoEvents();
 				// A tab that this control does not hold, dropped on the second one's header.
-				Rectangle header = tabs.GetTabRect(1);
-				Point drop = tabs.PointToScreen(new Point(header.X + header.Width / 2, header.Y + header.Height / 2));
-				DragEventArgs e = new DragEventArgs(new DataObject(new XtraTabPage { Text = "other" }), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.None);
-				typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tabs, new object[] { e });
+				droppedOnTheSecondHeader(tabs, new XtraTabPage { Text = "other" });
 				Assert.Equal(2, tabs.TabPages.Count);
 				Assert.Same(first, tabs.TabPages[0]);
 				Assert.Same(second, tabs.TabPages[1]);
