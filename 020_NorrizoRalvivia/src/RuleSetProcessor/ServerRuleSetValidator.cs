@@ -541,9 +541,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
         foreach (ContributionLink otherContributionLink in contributionLink.BaseHeapKind.ContributionLinks)
         {
-          // Links without a contributor class are skipped. The cast on the next line still assumes
-          // that every remaining contributor is a Kind.
-          if (otherContributionLink.ContributorDsetaClass != null)
+          // Links without a contributor class, or whose contributor is not a Kind, are skipped.
+          if (otherContributionLink.ContributorDsetaClass != null
+            && otherContributionLink.ContributorDsetaClass.Contributor is Kind)
           {
             Kind otherContributorKind = (Kind)otherContributionLink.ContributorDsetaClass.Contributor;
             // Two different contributor kinds that share a mode kind may not both feed the same
