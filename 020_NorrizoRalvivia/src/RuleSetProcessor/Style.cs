@@ -59,9 +59,14 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			
 		public override int GetHashCode()
 		{
-			// Hash codes are reference-based and do not follow Equals, so two equal styles may
-			// fall in different hash buckets.
-			return base.GetHashCode();
+			// Hash codes are built from the same fields as Equals, so equal styles hash alike.
+			unchecked
+			{
+				int hash = this.BackColor.GetHashCode();
+				hash = hash * 31 + this.ForeColor.GetHashCode();
+				hash = hash * 31 + (this.Font == null ? 0 : this.Font.GetHashCode());
+				return hash;
+			}
 		}
 		
 		/// <summary>
