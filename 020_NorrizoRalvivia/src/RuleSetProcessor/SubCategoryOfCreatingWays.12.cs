@@ -453,11 +453,11 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			// decamelized ReverseVersion goes before the parent name, and a leading apostrophe
 			// moves to the front. Without one, it is the parent name followed by " by " + Version,
 			// or just the parent name when Version is empty.
-			l____State____PropertyTreeView____ReverseName.Formula = "sourceState.ReverseVersion != \"\" ? (sourceState.StateParentKind.Name.StartsWith(\"'\") ? \"'\" + sourceState.ReverseVersion.Decamelize() + \" \" + sourceState.StateParentKind.Name.SubString(1) : sourceState.ReverseVersion.Decamelize() + \" \" + sourceState.StateParentKind.Name) : (sourceState.Version != \"\" ? sourceState.StateParentKind.Name + \" by \" + sourceState.Version : sourceState.StateParentKind.Name)";
+			l____State____PropertyTreeView____ReverseName.Formula = "sourceState.ReverseVersion != null && sourceState.ReverseVersion != \"\" ? (sourceState.StateParentKind.Name.StartsWith(\"'\") ? \"'\" + sourceState.ReverseVersion.Decamelize() + \" \" + sourceState.StateParentKind.Name.SubString(1) : sourceState.ReverseVersion.Decamelize() + \" \" + sourceState.StateParentKind.Name) : (sourceState.Version != \"\" ? sourceState.StateParentKind.Name + \" by \" + sourceState.Version : sourceState.StateParentKind.Name)";
 			PropertyColumn l____State____PropertyTreeView____ReverGroupingNodeLable = l____State____PropertyTreeView.InsertPropertyColumn(this.ruleSet.Global.Property.State_ReverseGroupingNodeLabel);
 			// Same construction as the reverse name, but starting from the parent kind's
 			// GroupingNodeLabel instead of its Name.
-			l____State____PropertyTreeView____ReverGroupingNodeLable.Formula = "sourceState.ReverseVersion != \"\" ? (sourceState.StateParentKind.GroupingNodeLabel.StartsWith(\"'\") ? \"'\" + sourceState.ReverseVersion.Decamelize() + \" \" + sourceState.StateParentKind.GroupingNodeLabel.SubString(1) :sourceState.ReverseVersion.Decamelize() + \" \" + sourceState.StateParentKind.GroupingNodeLabel) :(sourceState.Version != \"\" ? sourceState.StateParentKind.GroupingNodeLabel + \" by \" + sourceState.Version : sourceState.StateParentKind.GroupingNodeLabel)";
+			l____State____PropertyTreeView____ReverGroupingNodeLable.Formula = "sourceState.ReverseVersion != null && sourceState.ReverseVersion != \"\" ? (sourceState.StateParentKind.GroupingNodeLabel.StartsWith(\"'\") ? \"'\" + sourceState.ReverseVersion.Decamelize() + \" \" + sourceState.StateParentKind.GroupingNodeLabel.SubString(1) :sourceState.ReverseVersion.Decamelize() + \" \" + sourceState.StateParentKind.GroupingNodeLabel) :(sourceState.Version != \"\" ? sourceState.StateParentKind.GroupingNodeLabel + \" by \" + sourceState.Version : sourceState.StateParentKind.GroupingNodeLabel)";
 			PropertyColumn l____State____PropertyTreeView____Description = l____State____PropertyTreeView.InsertPropertyColumn(this.ruleSet.Global.Property.Property_Description);
 			PropertyColumn l____State____PropertyTreeView____Rank = l____State____PropertyTreeView.InsertPropertyColumn(this.ruleSet.Global.Property.Property_Rank);
 			StateColumn l____State____PropertyTreeView____NodeEditor = (StateColumn)l____State____PropertyTreeView.InsertPropertyColumn(this.ruleSet.Global.Property.Property_NodeEditor);
@@ -480,6 +480,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			TreeView l____Trigger____PropertyTreeView = (TreeView)this.properties_PropertyVertex.InsertView(this.ruleSet.Global.Kind.Trigger);
 			TreeParentNodeColumn l____Trigger____PropertyTreeView____ParentColumn = l____Trigger____PropertyTreeView.InsertTreeParentNodeColumn();
 			l____Trigger____PropertyTreeView____ParentColumn.Column.Displayed = false;
+			l____Trigger____PropertyTreeView____ParentColumn.WrappingWayVertex = this.properties_PropertyGroupVertex;
 			TreeKeyColumn l____Trigger____PropertyTreeView____TreeKeyColumn = l____Trigger____PropertyTreeView.InsertTreeKeyColumn();
 			PropertyColumn l____Trigger____PropertyTreeView____Name = l____Trigger____PropertyTreeView.InsertPropertyColumn(this.ruleSet.Global.Property.Property_Name);
 			l____Trigger____PropertyTreeView____Name.Formula = "sourceTrigger.DefaultName";
