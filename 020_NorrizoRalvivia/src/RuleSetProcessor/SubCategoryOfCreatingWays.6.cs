@@ -126,7 +126,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		}
 		void Synthesis___PublicRoleKind()
 		{
-			synthesis_PublicRoleKindVertex = ruleSet.Global.Kind.PublicRoleKind.InsertWayVertex(synthesis_SubCategoryVertex + ".PublicRoleKind");
+			synthesis_PublicRoleKindVertex = ruleSet.Global.Kind.PublicRoleKind.InsertWayVertex(synthesis_SubCategoryVertex.Path + ".PublicRoleKind");
 			Norrizo.Ralvivia.TypedRuleSet.Edge synthesis_PublicRoleKindVertexEdge = synthesis_PublicRoleKindVertex.InsertPreviousEdge(synthesis_SubCategoryVertex, "");
 			((Norrizo.Ralvivia.TypedRuleSet.ForwardEdge)synthesis_PublicRoleKindVertexEdge.TypedEdge).AlternativeGroupingNodeLabel = "\"Public Roles\"";
 			((Norrizo.Ralvivia.TypedRuleSet.ForwardEdge)synthesis_PublicRoleKindVertexEdge.TypedEdge).AlternativeGroupingNodeIcon = ruleSet.Global.Icon.Sphere_Green_5;
