@@ -407,14 +407,16 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		
 		private void endGarbage(BaseTransaction transaction)
 		{
-			// The new list gets only the default, plural and ellipsis icons before the queued
-			// cells, not the loading or error icons that Init adds.
+			// The new list gets the default, plural, ellipsis, loading and error icons before the
+			// queued cells, as Init adds them.
 			newImageList = new ImageList();
 			newImageList.ColorDepth = ColorDepth.Depth32Bit;
 			newImageList.ImageSize = new Size(DrawingTools.GetIconSize(iconSize), DrawingTools.GetIconSize(iconSize));
 			addDefaultIcon(newImageList);
 			addDefaultPluralIcon(newImageList);
 			addEllipsisIcon(newImageList);
+			addLoadingIcons(newImageList);
+			addErrorIcon(newImageList);
 			addMissingIcons(newImageList, transaction);
 			// Swaps the list in before disposing the old one. Listeners must rebind through
 			// ImageListChanged, because the old ImageList is disposed.
