@@ -543,7 +543,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			if (rsWayVertex.ViewsAreReadonly.HasValue)
 			{
 				// récupération de la valeur de mise à jour de référence
-				bool allowUpdate = rsWayVertex.ViewsAreReadonly.Value;
+				bool allowUpdate = !rsWayVertex.ViewsAreReadonly.Value;
 				// mise à jour de toutes les vues
 				foreach (View rsView in rsWayVertex.Views)
 				{
