@@ -159,9 +159,13 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.VtvWayExplorer
 
 				#region PropertyColumns
 
-				List<Column> columns = new List<Column>();
-				// Add throws if two views in the cluster resolve to the same kind.
-				columnsByKind.Add(kind, columns);
+				List<Column> columns;
+				// Views in the cluster that resolve to the same kind share one column list.
+				if (!columnsByKind.TryGetValue(kind, out columns))
+				{
+					columns = new List<Column>();
+					columnsByKind.Add(kind, columns);
+				}
 
 				foreach (RsColumn rsColumn in rsView.PropertyColumns.Columns)
 				{
