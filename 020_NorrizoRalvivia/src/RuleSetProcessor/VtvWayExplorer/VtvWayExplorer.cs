@@ -81,9 +81,10 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.VtvWayExplorer
                     // second VtvVertex for a kind already reached.
                     if (!vertexByRsVertex.ContainsKey(rsVerticesByKind[kind][0]))
                     {
-                        // The constructor result is discarded; the vertex is expected to register
-                        // itself with the explorer.
+                        // The vertex registers itself with the explorer, then its own next
+                        // vertices are explored.
                         VtvVertex nextVertex = new VtvVertex(kind, rsVerticesByKind[kind], this, transaction);
+                        populateNextVertices(nextVertex, transaction);
                     }
                 }
             }
