@@ -757,7 +757,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
 				// A vertex that can also be reached from elsewhere is kept, and so is everything
 				// below it, because recursion stops here.
-				if (!this.isOnlyFrom(vertex, topVertex))
+				if (!vertex.Equals(topVertex) && !this.isOnlyFrom(vertex, topVertex))
 					return;
 
 				foreach (Vertex nextVertex in vertex.NextEdges.NextVertices)
@@ -771,8 +771,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		/// <summary>
 		/// True only if every backward path from vertex leads to topVertex. A vertex with no
 		/// incoming edges, or one reached from a start vertex, counts as reachable from elsewhere.
-		/// The top vertex itself is normally reached from outside, so RemoveWays(top) returns early
-		/// unless it has incoming edges only from topVertex.
+		/// RemoveWays does not apply this check to the top vertex itself, which is normally reached
+		/// from outside.
 		/// </summary>
 		private bool isOnlyFrom(Vertex vertex, Vertex topVertex)
 		{
@@ -1141,10 +1141,10 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			Kind next = edge.NextVertex.Kind;
 
 			// Children of the start vertex use the bare kind code, and deeper vertices use
-			// "parentPath.Code". This compares with the cached field, which stays null until
-			// StartVertex has been read.
+			// "parentPath.Code". This compares with the StartVertex property, which resolves the
+			// start vertex on first read.
 			string path = next.Code;
-			if (!previous.Equals(this.startVertex))
+			if (!previous.Equals(this.StartVertex))
 				path = previous.Path + "." + path;
 
 			if (edge.TypedEdge is LinkEdge)
