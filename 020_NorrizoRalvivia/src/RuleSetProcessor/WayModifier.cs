@@ -1762,6 +1762,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
             {
                 return;
             }
+            visited.Add(referenceVertex);
             foreach (TypedRuleSet.Edge referenceEdge in referenceVertex.NextEdges)
             {
                 Vertex referenceNextVertex = referenceEdge.NextVertex;
@@ -1781,7 +1782,6 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                     // handler may rewrite paths ending in "_".
                     guiNextVertex.Path = guiPath;
 
-                    visited.Add(referenceNextVertex);
                     duplicateNextEdges(referenceNextVertex, guiNextVertex, visited);
                 }
                 else if (referenceNextVertex is GuiVertex)
