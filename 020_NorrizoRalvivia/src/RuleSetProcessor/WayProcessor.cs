@@ -209,7 +209,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                         }
                         else
                         {
-                            previousKind = forwardTreeKind;
+                            previousKind = forwardTreeKind.GetParentKind(transaction);
                         }
                     }
                     break;
@@ -246,7 +246,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
                     }
                     else
                     {
-                        previousKind = forwardOnlyKind;
+                        previousKind = forwardOnlyKind.GetParentKind(transaction);
                     }
                     break;
                 case EdgeType.BackwardOnly:
