@@ -44,8 +44,22 @@ namespace Norrizo.Ralvivia.SolutionGenerator
             this.folder = folder;
             this.name = name;
 
-            solution = (Solution4)dte.Solution;
-            solution.Create(this.folder, this.name);
+            try
+            {
+                solution = (Solution4)dte.Solution;
+                solution.Create(this.folder, this.name);
+            }
+            catch
+            {
+                try
+                {
+                    dte.Quit();
+                }
+                catch
+                {
+                }
+                throw;
+            }
         }
 
         public Project AddClassLibraryProject(string projectName)
