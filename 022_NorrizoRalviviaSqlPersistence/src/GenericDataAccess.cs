@@ -211,9 +211,9 @@ namespace Norrizo.Ralvivia.SqlPersistence
                 DbCommand cmd=createDbCommand(connection, storedProcedure, CommandType.StoredProcedure);
                 prepareCommand(connection, cmd, parameters);
                 cmd.Connection=connection;
-                // CloseConnection makes closing this reader close the connection as well. The text
-                // overload of GetReader leaves the connection open.
-                res=cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                // Unless the connection has a pending transaction, CloseConnection makes closing this
+                // reader close the connection as well. The text overload of GetReader leaves the connection open.
+                res=dbTransactions.ContainsKey(connection) ? cmd.ExecuteReader() : cmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception exp)
             {
@@ -311,12 +311,12 @@ namespace Norrizo.Ralvivia.SqlPersistence
 
             // Check if the command exists in the cache
             DbParameterCollection commandParameters=null;
-            // If not, derive command parameter and insert into the cache
-            if (!cache.ContainsKey(command.CommandText))
+            // If not, derive command parameter and insert into the cache; with caching off, always derive
+            if (!CacheEnabled || !cache.ContainsKey(command.CommandText))
             {
                 lock (cache)
                 {
-                    if (!cache.ContainsKey(command.CommandText))
+                    if (!CacheEnabled || !cache.ContainsKey(command.CommandText))
                     {
                         deriveParameters(connection, dbCmd);
                         if (CacheEnabled)
@@ -333,8 +333,8 @@ namespace Norrizo.Ralvivia.SqlPersistence
                     }
                 }
             }
-            // If cache is enabled, get command paramters from cache
-            if (CacheEnabled)
+            // Otherwise, get command paramters from cache
+            if (commandParameters==null)
             {
                 commandParameters=(DbParameterCollection)cache[command.CommandText];
             }
