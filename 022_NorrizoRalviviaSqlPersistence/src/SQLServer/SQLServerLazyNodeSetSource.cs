@@ -4,6 +4,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.Common;
 using System.Text;
 
@@ -131,9 +132,8 @@ namespace Norrizo.Ralvivia.SqlPersistence.SQLServer
 						sqlQuery += SQLServerTools.GetBoxGUIDParentColumn(treeKind.GetParentKind(transaction).GetCode(transaction), "") + "= '" + parentNodeGuid.Guid + "'";
 						sqlQuery += " AND ";
 					}
-					string keyFormatted = (key is string) ? ("'"+key.ToString().Replace("'", "''")+"'") : key.ToString();
-					sqlQuery += SQLServerTools.GetBoxTreeKeyColumnName(treeKind.GetKey(transaction).GetCode(transaction)) + "=" + keyFormatted;
-					using (DbDataReader reader = GenericDataAccess.GetReader(dbConnection, sqlQuery))
+					sqlQuery += SQLServerTools.GetBoxTreeKeyColumnName(treeKind.GetKey(transaction).GetCode(transaction)) + "=@Value";
+					using (DbDataReader reader = getReader(dbConnection, sqlQuery, key))
 					{
 						while (reader.Read())
 						{
@@ -162,7 +162,7 @@ namespace Norrizo.Ralvivia.SqlPersistence.SQLServer
 
 					if (uniqueInKindAttribute is Field)
 					{
-						sqlQuery += SQLServerTools.GetBoxFieldColumnName(uniqueInKindAttribute.GetCode(transaction)) + "=" + formatValue(value);
+						sqlQuery += SQLServerTools.GetBoxFieldColumnName(uniqueInKindAttribute.GetCode(transaction)) + "=@Value";
 					}
 					else //state
 					{
@@ -170,7 +170,7 @@ namespace Norrizo.Ralvivia.SqlPersistence.SQLServer
 						sqlQuery += SQLServerTools.GetBoxStateColumnName(uniqueInKindAttribute.GetCode(transaction)) + "= '" + state + "'";
 					}
 
-					using (DbDataReader reader = GenericDataAccess.GetReader(dbConnection, sqlQuery))
+					using (DbDataReader reader = (uniqueInKindAttribute is Field) ? getReader(dbConnection, sqlQuery, value) : GenericDataAccess.GetReader(dbConnection, sqlQuery))
 					{
 						while (reader.Read())
 						{
@@ -206,7 +206,7 @@ namespace Norrizo.Ralvivia.SqlPersistence.SQLServer
 
 					if (uniqueInParentAttribute is Field)
 					{
-						sqlQuery += SQLServerTools.GetBoxFieldColumnName(uniqueInParentAttribute.GetCode(transaction)) + "=" + formatValue(value);
+						sqlQuery += SQLServerTools.GetBoxFieldColumnName(uniqueInParentAttribute.GetCode(transaction)) + "=@Value";
 					}
 					else //state
 					{
@@ -214,7 +214,7 @@ namespace Norrizo.Ralvivia.SqlPersistence.SQLServer
 						sqlQuery += SQLServerTools.GetBoxStateColumnName(uniqueInParentAttribute.GetCode(transaction)) + "= '" + state + "'";
 					}
 
-					using (DbDataReader reader = GenericDataAccess.GetReader(dbConnection, sqlQuery))
+					using (DbDataReader reader = (uniqueInParentAttribute is Field) ? getReader(dbConnection, sqlQuery, value) : GenericDataAccess.GetReader(dbConnection, sqlQuery))
 					{
 						while (reader.Read())
 						{
@@ -269,9 +269,15 @@ namespace Norrizo.Ralvivia.SqlPersistence.SQLServer
 
 		#region Private functions
 
-		private static string formatValue(object value)
+		/// <summary>
+		/// Runs the query with the value looked up as its @Value parameter, as the writer stores it, so that
+		/// dates, decimals or bools are compared as they are, whatever the culture.
+		/// </summary>
+		private DbDataReader getReader(DbConnection dbConnection, string sqlQuery, object value)
 		{
-			return (value is string) ? ("'" + value.ToString().Replace("'", "''") + "'") : value.ToString();
+			DbCommand command = GenericDataAccess.createDbCommand(dbConnection, sqlQuery, CommandType.Text);
+			command.Parameters.Add(SQLServerTools.GetDbParameter(value, "@Value", GenericDataAccess));
+			return command.ExecuteReader();
 		}
 
 		private FullComNode[] fetchNodes(
