@@ -280,16 +280,16 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 					GenericDataAccess.ExecuteNonQuery(connection, createIndexScript);
 
 					// Check if null values allowed
-					if (!attr.GetAllowNull(transaction)) {
+					if (attr.GetAllowNull(transaction)) {
 						addUniqueConstraint(attr, false, transaction);
 					}
 					else {
-						StringBuilder createIndexOnNullableNonCoarseAttribute = new StringBuilder("");
-						createIndexOnNullableNonCoarseAttribute.Append(
+						StringBuilder createIndexOnNonNullableNonCoarseAttribute = new StringBuilder("");
+						createIndexOnNonNullableNonCoarseAttribute.Append(
 						"ALTER TABLE " + SQLServerTools.GetBoxTableName(kindCode) + Environment.NewLine +
 						"ADD CONSTRAINT " + SQLServerTools.BoxBracket(SQLServerTools.GetUniqueInKindConstraintAttributeName(kindCode, attributeCode)) + Environment.NewLine +
 						"UNIQUE (" + columnName + ")" + Environment.NewLine);
-						GenericDataAccess.ExecuteNonQuery(connection, createIndexOnNullableNonCoarseAttribute.ToString());
+						GenericDataAccess.ExecuteNonQuery(connection, createIndexOnNonNullableNonCoarseAttribute.ToString());
 					}
 				}
 				else if (attr.GetUniqueInParent(transaction)) {
