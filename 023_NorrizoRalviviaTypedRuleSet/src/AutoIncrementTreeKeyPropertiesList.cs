@@ -69,7 +69,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			// InvalidCastException.
 			return (AutoIncrementTreeKeyPropertiesList) base.Sort(delegate(AutoIncrementTreeKeyProperties autoIncrementTreeKeyProperties1, AutoIncrementTreeKeyProperties autoIncrementTreeKeyProperties2)
 				{
-					return (autoIncrementTreeKeyProperties1.KeyLastValue > autoIncrementTreeKeyProperties2.KeyLastValue) ? 1 : -1;
+					return autoIncrementTreeKeyProperties1.KeyLastValue.CompareTo(autoIncrementTreeKeyProperties2.KeyLastValue);
 				});
 		}
 	}
