@@ -106,7 +106,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       // DateTime's > compares Ticks alone and ignores Kind. A Utc value and a Local value with the
       // same Ticks therefore rank alike even if they name different instants. Larger values go
       // after smaller ones, so the order is ascending.
-      return (BaseDateTimeTreeKinds)Sort(delegate(BaseDateTimeTreeKind baseDateTimeTreeKind1, BaseDateTimeTreeKind baseDateTimeTreeKind2) { return baseDateTimeTreeKind1.KeyMinValue > baseDateTimeTreeKind2.KeyMinValue ? 1 : -1; });
+      return (BaseDateTimeTreeKinds)Sort(delegate(BaseDateTimeTreeKind baseDateTimeTreeKind1, BaseDateTimeTreeKind baseDateTimeTreeKind2) { return baseDateTimeTreeKind1.KeyMinValue > baseDateTimeTreeKind2.KeyMinValue ? 1 : (baseDateTimeTreeKind1.KeyMinValue < baseDateTimeTreeKind2.KeyMinValue ? -1 : 0); });
     }
 
     public List<System.DateTime> KeyMaxValues
@@ -142,7 +142,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
     public BaseDateTimeTreeKinds SortByKeyMaxValue()
     {
       // Same comparison as SortByKeyMinValue: ascending by Ticks, with Kind ignored.
-      return (BaseDateTimeTreeKinds)Sort(delegate(BaseDateTimeTreeKind baseDateTimeTreeKind1, BaseDateTimeTreeKind baseDateTimeTreeKind2) { return baseDateTimeTreeKind1.KeyMaxValue > baseDateTimeTreeKind2.KeyMaxValue ? 1 : -1; });
+      return (BaseDateTimeTreeKinds)Sort(delegate(BaseDateTimeTreeKind baseDateTimeTreeKind1, BaseDateTimeTreeKind baseDateTimeTreeKind2) { return baseDateTimeTreeKind1.KeyMaxValue > baseDateTimeTreeKind2.KeyMaxValue ? 1 : (baseDateTimeTreeKind1.KeyMaxValue < baseDateTimeTreeKind2.KeyMaxValue ? -1 : 0); });
     }
 
     /// <summary>
