@@ -112,10 +112,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         {
             return (BaseIntTreeKinds)this.Sort(delegate (BaseIntTreeKind baseIntTreeKind1, BaseIntTreeKind baseIntTreeKind2)
             {
-                // Compares with > rather than by subtracting. For example, int.MinValue against 1
+                // Compares with CompareTo rather than by subtracting. For example, int.MinValue against 1
                 // would overflow a subtraction, but this comparison cannot. The order is
                 // ascending.
-                return baseIntTreeKind1.KeyMinValue > baseIntTreeKind2.KeyMinValue ? 1 : -1;
+                return baseIntTreeKind1.KeyMinValue.CompareTo(baseIntTreeKind2.KeyMinValue);
             });
         }
 
@@ -152,9 +152,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         {
             return (BaseIntTreeKinds)this.Sort(delegate (BaseIntTreeKind baseIntTreeKind1, BaseIntTreeKind baseIntTreeKind2)
             {
-                // Uses the same > comparison as SortByKeyMinValue, ascending by KeyMaxValue, with
+                // Uses the same CompareTo comparison as SortByKeyMinValue, ascending by KeyMaxValue, with
                 // no overflow at the int limits.
-                return baseIntTreeKind1.KeyMaxValue > baseIntTreeKind2.KeyMaxValue ? 1 : -1;
+                return baseIntTreeKind1.KeyMaxValue.CompareTo(baseIntTreeKind2.KeyMaxValue);
             });
         }
 
