@@ -120,11 +120,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			return (BaseStringTreeKinds)Sort(
 				delegate(BaseStringTreeKind baseStringTreeKind1, BaseStringTreeKind baseStringTreeKind2)
 				{
-					// Returns 1 when the first KeyMinLength is larger and -1 otherwise. With
-					// lengths 5 and 2 the call returns 1, so the member with 2 is placed first.
-					// When both lengths are equal, for example 3 and 3, it returns -1 rather than
+					// Returns 1 when the first KeyMinLength is larger, -1 when it is smaller and 0
+					// when equal. With lengths 5 and 2 the call returns 1, so the member with 2 is
+					// placed first. When both lengths are equal, for example 3 and 3, it returns
 					// 0.
-					return baseStringTreeKind1.KeyMinLength > baseStringTreeKind2.KeyMinLength ? 1 : -1;
+					return baseStringTreeKind1.KeyMinLength.CompareTo(baseStringTreeKind2.KeyMinLength);
 				}
 			);
 		}
@@ -160,9 +160,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				delegate(BaseStringTreeKind baseStringTreeKind1, BaseStringTreeKind baseStringTreeKind2)
 				{
 					// Same comparison shape as SortByKeyMinLength, applied to KeyMaxLength. It
-					// returns 1 only when the first value is strictly greater and -1 in every
-					// other case, including equal values.
-					return baseStringTreeKind1.KeyMaxLength > baseStringTreeKind2.KeyMaxLength ? 1 : -1;
+					// returns 1 when the first value is strictly greater, -1 when it is smaller
+					// and 0 for equal values.
+					return baseStringTreeKind1.KeyMaxLength.CompareTo(baseStringTreeKind2.KeyMaxLength);
 				}
 			);
 		}
