@@ -34,7 +34,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
     
     ///<summary>Sortiert die Liste <c>this</c> aufsteigend bezüglich den Werten die die Getter der Eigenschaft <see cref="DateTime"/> von Elementen in der Collection retunieren.</summary>
     ///<returns>Liste nach dem sortieren.</returns>
-    public CalendarIncomingEvents SortByDateTime() { return (CalendarIncomingEvents) Sort( ( calendarIncomingEvent1, calendarIncomingEvent2) => calendarIncomingEvent1.DateTime > calendarIncomingEvent2.DateTime ? 1 : -1); }
+    public CalendarIncomingEvents SortByDateTime() { return (CalendarIncomingEvents) Sort( ( calendarIncomingEvent1, calendarIncomingEvent2) => DateTime.Compare( calendarIncomingEvent1.DateTime, calendarIncomingEvent2.DateTime)); }
     
     ///<summary>Erstellt eine Liste von <see cref="string"/>, wobei die Elemente die aktuellen Werte der abgefragten Eigenschaft <see cref="Description"/> der Liste <c>this</c> enthält.</summary>
     ///<returns>eine Liste von <see cref="string"/></returns>
