@@ -66,7 +66,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
   public Colors SortByRed() 
   {
     // Orders ascending by the Red integer value. The same form is used for Green and Blue.
-    return (Colors)Sort(delegate(Color color1, Color color2) {return color1.Red > color2.Red ? 1 : -1;});
+    return (Colors)Sort(delegate(Color color1, Color color2) {return color1.Red.CompareTo(color2.Red);});
   }
 // }}}
 // {{{:Code.Method:
@@ -90,7 +90,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
   }
   public Colors SortByGreen() 
   {
-    return (Colors)Sort(delegate(Color color1, Color color2) {return color1.Green > color2.Green ? 1 : -1;});
+    return (Colors)Sort(delegate(Color color1, Color color2) {return color1.Green.CompareTo(color2.Green);});
   }
 // }}}
 // {{{:Code.Method:
@@ -114,7 +114,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
   }
   public Colors SortByBlue() 
   {
-    return (Colors)Sort(delegate(Color color1, Color color2) {return color1.Blue > color2.Blue ? 1 : -1;});
+    return (Colors)Sort(delegate(Color color1, Color color2) {return color1.Blue.CompareTo(color2.Blue);});
   }
 // }}}
 // {{{:Code.Method:
