@@ -69,8 +69,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       return (DeletingOutgoingNodeActions) this.Sort(
             delegate(DeletingOutgoingNodeAction deletingOutgoingNodeAction1, DeletingOutgoingNodeAction deletingOutgoingNodeAction2)
             {
-              // Order is ascending by EvaluationOrder. The comparer only ever returns 1 or -1.
-              return deletingOutgoingNodeAction1.EvaluationOrder > deletingOutgoingNodeAction2.EvaluationOrder ? 1 : -1;
+              // Order is ascending by EvaluationOrder. Equal orders compare as zero.
+              return deletingOutgoingNodeAction1.EvaluationOrder.CompareTo(deletingOutgoingNodeAction2.EvaluationOrder);
             }
       );
     }
