@@ -63,7 +63,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         public ErrorMessages SortByEvaluationOrder() {
           // This sorts ascending by EvaluationOrder; for example, orders 3, 1, 2 come back as 1,
           // 2, 3. The cast requires Sort to return an ErrorMessages.
-          return (ErrorMessages) Sort((ErrorMessage errorMessage1, ErrorMessage errorMessage2) => errorMessage1.EvaluationOrder > errorMessage2.EvaluationOrder ? 1 : -1);
+          return (ErrorMessages) Sort((ErrorMessage errorMessage1, ErrorMessage errorMessage2) => errorMessage1.EvaluationOrder.CompareTo(errorMessage2.EvaluationOrder));
         }
     
         /// <summary>
