@@ -62,7 +62,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         public ExternalCalls SortByEvaluationOrder() {
           // This sorts ascending by EvaluationOrder; for example, orders 20, 5, 10 become 5, 10,
           // 20. The cast requires Sort to return an ExternalCalls.
-          return (ExternalCalls) Sort((ExternalCall externalCall1, ExternalCall externalCall2) => externalCall1.EvaluationOrder > externalCall2.EvaluationOrder ? 1 : -1);
+          return (ExternalCalls) Sort((ExternalCall externalCall1, ExternalCall externalCall2) => externalCall1.EvaluationOrder.CompareTo(externalCall2.EvaluationOrder));
         }
     
         /// <summary>
