@@ -104,7 +104,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       return (IconSizes)this.Sort(
         delegate(IconSize iconSize1, IconSize iconSize2)
         {
-          return iconSize1.Size > iconSize2.Size ? 1 : -1;
+          return iconSize1.Size.CompareTo(iconSize2.Size);
         });
     }
   }
