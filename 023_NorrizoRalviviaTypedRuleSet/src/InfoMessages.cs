@@ -44,7 +44,7 @@ public class InfoMessages : __TypedRuleSetObjectList<InfoMessage> {
 
     public InfoMessages SortByEvaluationOrder() {
         return (InfoMessages) Sort((infoMessage1, infoMessage2) =>
-                   infoMessage1.EvaluationOrder > infoMessage2.EvaluationOrder ? 1 : -1
+                   infoMessage1.EvaluationOrder.CompareTo(infoMessage2.EvaluationOrder)
                );
     }
 
