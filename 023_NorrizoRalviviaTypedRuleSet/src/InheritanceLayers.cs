@@ -41,7 +41,7 @@ public class InheritanceLayers : __TypedRuleSetObjectList<InheritanceLayer> {
     }
 
     /// <summary>
-    /// Each layer contributes its ParentInheritanceLayer, so the result is the set of layers one
+    /// Each layer that has a parent contributes its ParentInheritanceLayer, so the result is the set of layers one
     /// step up, usable with the same reads and sorts.
     /// </summary>
     public InheritanceLayers ParentInheritanceLayers {
@@ -50,7 +50,7 @@ public class InheritanceLayers : __TypedRuleSetObjectList<InheritanceLayer> {
             InheritanceLayer parentInheritanceLayer;
             foreach (var element in this) {
                 parentInheritanceLayer = element.ParentInheritanceLayer;
-                list.Add(parentInheritanceLayer);
+                if (parentInheritanceLayer != null) list.Add(parentInheritanceLayer);
             }
             return new InheritanceLayers(typedRuleSet, list);
         }
