@@ -44,7 +44,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
     {
       return ( InsertingOutgoingNodeActions )Sort( delegate( InsertingOutgoingNodeAction insertingOutgoingNodeAction1, InsertingOutgoingNodeAction insertingOutgoingNodeAction2 )
       {
-        return ( insertingOutgoingNodeAction1.EvaluationOrder > insertingOutgoingNodeAction2.EvaluationOrder ? 1 : -1 );
+        return ( insertingOutgoingNodeAction1.EvaluationOrder.CompareTo( insertingOutgoingNodeAction2.EvaluationOrder ) );
       }
       );
     }
