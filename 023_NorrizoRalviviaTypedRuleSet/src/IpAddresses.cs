@@ -62,7 +62,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         public IpAddresses SortByRank() {
           // This orders by Rank ascending; for example, ranks 3, 1, 2 come back as 1, 2, 3. The
           // cast requires Sort to return an IpAddresses.
-          return (IpAddresses) Sort((IpAddress ipAddress1, IpAddress ipAddress2) => ipAddress1.Rank > ipAddress2.Rank ? 1 : -1);
+          return (IpAddresses) Sort((IpAddress ipAddress1, IpAddress ipAddress2) => ipAddress1.Rank.CompareTo(ipAddress2.Rank));
         }
     
         /// <summary>
