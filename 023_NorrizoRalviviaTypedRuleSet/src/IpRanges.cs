@@ -39,7 +39,7 @@ public class IpRanges : __TypedRuleSetObjectList<IpRange> {
 
     public IpRanges SortByRank() {
         return (IpRanges) Sort((ipRange1, ipRange2) =>
-                   ipRange1.Rank > ipRange2.Rank ? 1 : -1
+                   ipRange1.Rank.CompareTo(ipRange2.Rank)
                );
     }
 
