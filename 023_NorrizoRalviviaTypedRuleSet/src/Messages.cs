@@ -39,7 +39,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
    /// Orders messages by EvaluationOrder, lowest first.
    /// </summary>
    public Messages SortByEvaluationOrder()
-    {return (Messages)Sort((message1, message2) => message1.EvaluationOrder>message2.EvaluationOrder? 1: -1);}
+    {return (Messages)Sort((message1, message2) => message1.EvaluationOrder.CompareTo(message2.EvaluationOrder));}
    public List<string> MessageTexts
     {get
       {List<string> messageTexts= new List<string>();
