@@ -33,7 +33,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
     /// </summary>
     public Configs Configs {
       get {
-        UniqueLinkedList<Config> list = new UniqueLinkedList<Config>();
+        List<Config> list = new List<Config>();
 
         // There is one Add call per element, in the order the elements are enumerated, and the
         // collected parents are wrapped with the same typedRuleSet as this list.
