@@ -44,13 +44,13 @@ namespace Norrizo.Ralvivia.TypedRuleSet
     }
     
     /// <summary>
-    /// The comparison never returns 0. Two columns with equal CreationOrder both compare as -1, so
-    /// their relative order is not fixed. For example, with orders 3 and 3, each one is reported as
+    /// The comparison returns 0 for two columns with equal CreationOrder, so
+    /// their relative order is not fixed. For example, with orders 3 and 3, neither one is reported as
     /// smaller than the other.
     /// </summary>
     public ModifyingColumns SortByCreationOrder()
     { return (ModifyingColumns)Sort(comparisonByCreationOrder = delegate(ModifyingColumn modifyingColumn1, ModifyingColumn modifyingColumn2)
-      { return modifyingColumn1.CreationOrder > modifyingColumn2.CreationOrder ? 1 : -1; }
+      { return modifyingColumn1.CreationOrder.CompareTo(modifyingColumn2.CreationOrder); }
       );
     }
 
