@@ -96,7 +96,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		
 		public PeriodBasedIncomingEvents SortByPeriod()
 		{
-			return (PeriodBasedIncomingEvents) Sort(delegate(PeriodBasedIncomingEvent periodBasedIncomingEvent1, PeriodBasedIncomingEvent periodBasedIncomingEvent2) { return periodBasedIncomingEvent1.Period > periodBasedIncomingEvent2.Period ? 1 : -1;});
+			return (PeriodBasedIncomingEvents) Sort(delegate(PeriodBasedIncomingEvent periodBasedIncomingEvent1, PeriodBasedIncomingEvent periodBasedIncomingEvent2) { return periodBasedIncomingEvent1.Period.CompareTo(periodBasedIncomingEvent2.Period);});
 		}
 
 		#endregion
