@@ -42,7 +42,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
     public SqlCallsProcedureNonQuery SortByEvaluationOrder() {
       return (SqlCallsProcedureNonQuery)Sort(delegate(SqlCallProcedureNonQuery sqlCallProcedureNonQuery1, SqlCallProcedureNonQuery sqlCallProcedureNonQuery2) {
         // Sorts ascending by EvaluationOrder: orders 3, 1, 2 come back as 1, 2, 3.
-        return (sqlCallProcedureNonQuery1.EvaluationOrder > sqlCallProcedureNonQuery2.EvaluationOrder) ? 1 : -1;
+        return sqlCallProcedureNonQuery1.EvaluationOrder.CompareTo(sqlCallProcedureNonQuery2.EvaluationOrder);
       });
     }
     /// <summary>
