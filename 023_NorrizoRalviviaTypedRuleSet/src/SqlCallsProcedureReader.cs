@@ -50,7 +50,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
     {
       return (SqlCallsProcedureReader)Sort(delegate(SqlCallProcedureReader sqlCallProcedureReader1,SqlCallProcedureReader sqlCallProcedureReader2)
       {
-        return sqlCallProcedureReader1.EvaluationOrder>sqlCallProcedureReader2.EvaluationOrder?1:-1;
+        return sqlCallProcedureReader1.EvaluationOrder.CompareTo(sqlCallProcedureReader2.EvaluationOrder);
       });
     }
     public List<string> SqlServiceInfoes
