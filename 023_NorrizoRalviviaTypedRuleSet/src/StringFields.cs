@@ -76,7 +76,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
     public StringFields SortByMinLength() {
       // Sorts ascending by MinLength: lengths 5, 2, 8 come back as 2, 5, 8.
       return (StringFields)Sort(delegate(StringField stringField1, StringField stringField2) {
-        return (stringField1.MinLength > stringField2.MinLength) ? 1 : -1;
+        return stringField1.MinLength.CompareTo(stringField2.MinLength);
       });
     }
     public List<int> MaxLengths {
@@ -102,7 +102,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
     }
     public StringFields SortByMaxLength() {
       return (StringFields)Sort(delegate(StringField stringField1, StringField stringField2) {
-        return (stringField1.MaxLength > stringField2.MaxLength) ? 1 : -1;
+        return stringField1.MaxLength.CompareTo(stringField2.MaxLength);
       });
     }
     public List<string> Masks {
@@ -152,7 +152,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
     }
     public StringFields SortByTextBoxLinesCount() {
       return (StringFields)Sort(delegate(StringField stringField1, StringField stringField2) {
-        return (stringField1.TextBoxLinesCount > stringField2.TextBoxLinesCount) ? 1 : -1;
+        return stringField1.TextBoxLinesCount.CompareTo(stringField2.TextBoxLinesCount);
       });
     }
     /// <summary>
