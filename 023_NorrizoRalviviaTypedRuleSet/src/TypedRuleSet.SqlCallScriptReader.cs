@@ -41,7 +41,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         {
             // Orders ascending by EvaluationOrder. For example, orders 3, 1, 2 come out as 1, 2,
             // 3.
-            return (SqlCallsScriptReader)Sort((sqlCallScriptReader1, sqlCallScriptReader2) => sqlCallScriptReader1.EvaluationOrder > sqlCallScriptReader2.EvaluationOrder ? 1 : -1);
+            return (SqlCallsScriptReader)Sort((sqlCallScriptReader1, sqlCallScriptReader2) => sqlCallScriptReader1.EvaluationOrder.CompareTo(sqlCallScriptReader2.EvaluationOrder));
         }
 
         public List<string> SqlServiceInfoes
