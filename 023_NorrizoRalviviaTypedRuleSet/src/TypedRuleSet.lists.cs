@@ -105,10 +105,11 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
 				foreach (var function in this)
 				{
-					// TargetTreeKind is added without a null check.
+					// TargetTreeKind is added only when the function provides one.
 					var result = function.TargetTreeKind;
 
-					treeKinds.Add(result);
+					if (result != null)
+						treeKinds.Add(result);
 				}
 
 				return new TreeKinds(typedRuleSet, treeKinds);
