@@ -180,7 +180,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		{
 		  return (WeekBasedIncomingEvents) this.Sort(delegate(WeekBasedIncomingEvent weekBasedIncomingEvent1, WeekBasedIncomingEvent weekBasedIncomingEvent2)
 			  {
-				  return weekBasedIncomingEvent1.Time > weekBasedIncomingEvent2.Time ? 1 : -1;
+				  return weekBasedIncomingEvent1.Time.CompareTo(weekBasedIncomingEvent2.Time);
 			  });
 		}
 		public List<DateTime?> StartsOns
@@ -321,7 +321,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		{
 		  return (WarningMessages) this.Sort(delegate(WarningMessage warningMessage1, WarningMessage warningMessage2)
 			  {
-				  return warningMessage1.EvaluationOrder > warningMessage2.EvaluationOrder ? 1 : -1;
+				  return warningMessage1.EvaluationOrder.CompareTo(warningMessage2.EvaluationOrder);
 			  });
 		}
 		public List<String> MessageTexts
