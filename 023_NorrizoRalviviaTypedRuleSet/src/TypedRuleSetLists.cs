@@ -751,7 +751,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         /// </summary>
         public SqlCalls SortByEvaluationOrder()
         {
-            return (SqlCalls) Sort( ( sqlCall1, sqlCall2 ) => sqlCall1.EvaluationOrder > sqlCall2.EvaluationOrder ? 1 : -1 );
+            return (SqlCalls) Sort( ( sqlCall1, sqlCall2 ) => sqlCall1.EvaluationOrder.CompareTo( sqlCall2.EvaluationOrder ) );
         }
 
         /// <summary>
