@@ -331,7 +331,7 @@ foreach (SqlCallProcedure item in this)            o.Add(item.EvaluationOrder); 
 public 
 SqlCallsProcedure SortByEvaluationOrder()
 {return (SqlCallsProcedure)Sort(delegate(
-SqlCallProcedure sqlCallProcedure1, SqlCallProcedure sqlCallProcedure2){return sqlCallProcedure1.EvaluationOrder > sqlCallProcedure2.EvaluationOrder ? 1 : -1;
+SqlCallProcedure sqlCallProcedure1, SqlCallProcedure sqlCallProcedure2){return sqlCallProcedure1.EvaluationOrder.CompareTo(sqlCallProcedure2.EvaluationOrder);
 });}
 
 /// <summary>
