@@ -248,10 +248,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 
         foreach (WayVertex wayVertex in this)
         {
-          // There is no null check here, unlike WayBuilders below, so whatever TargetWayVertex
-          // returns is added.
+          // Vertices without a target way vertex are skipped, as in WayBuilders below.
           WayVertex targetWayVertex = wayVertex.TargetWayVertex;
-          enumerator.Add(targetWayVertex);
+          if (targetWayVertex != null)
+          {
+            enumerator.Add(targetWayVertex);
+          }
         }
 
         return new WayVertices(typedRuleSet, enumerator);
