@@ -1024,8 +1024,8 @@ namespace Norrizo.Ralvivia.WritableNodeSet
       #region class methods
 
       /// <summary>
-      /// Only the base kind, the delegate method and the delegate target are compared. The
-      /// subscribed kind and the subscriber subclass are not part of equality.
+      /// Only the subscribed kind, the base kind, the delegate method and the delegate target are
+      /// compared. The subscriber subclass is not part of equality.
       /// </summary>
       public override bool Equals(object obj)
       {
@@ -1034,11 +1034,12 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 
         _KindEventSubscriber eventSubscriber = (_KindEventSubscriber) obj;
 
+        bool isSameKind         = this.kind        == eventSubscriber.kind;
         bool isSameBaseKind     = this.baseKind    == eventSubscriber.baseKind;
         bool hasSameFunctionName= this.function.Method == eventSubscriber.function.Method;
         bool hasSameTarget      = Object.Equals(this.function.Target, eventSubscriber.function.Target);
 
-        return (isSameBaseKind && hasSameFunctionName && hasSameTarget);
+        return (isSameKind && isSameBaseKind && hasSameFunctionName && hasSameTarget);
       }
 
       /// <summary>
