@@ -164,7 +164,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 			get
 			{
 				foreach(KeyKind parentKindOfKey in this.LinkKind.KeyKinds)
-					if (this.KeyNode(parentKindOfKey).IsDetached)
+					if ((this.KeyNode(parentKindOfKey) != null) && this.KeyNode(parentKindOfKey).IsDetached)
 						return true;
 				return false;
 			}
