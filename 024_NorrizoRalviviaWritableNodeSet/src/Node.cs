@@ -969,7 +969,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 						ActionsList actionsList = new ActionsList((Data.HeapNode)null);
 						using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(WritableNodeSet.NodeSet))
 						{
-							UpdateStateNodeAction action = new UpdateStateNodeAction(nodeGuid, new StateNodeGuid(state.State_, value.Node_, transaction), transaction);
+							UpdateStateNodeAction action = new UpdateStateNodeAction(nodeGuid, new StateNodeGuid(state.State_, value == null ? null : value.Node_, transaction), transaction);
 							action.ToLock.Add(state.State_);
 							actionsList.Add(action, transaction);
 						}
@@ -1302,7 +1302,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
             }
             foreach (TreeNode treeNode in treeNodeBuffer[treeKind])
             {
-                if (treeNode.Key == childNode.Key)
+                if (Equals(treeNode.Key, childNode.Key))
                 {
                     throw new ArgumentException(this + " try to re-insert treeNode '" + childNode + "'");
                 }
@@ -1378,7 +1378,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
             bool foundExistant = false;
             foreach (TreeNode childNode_ in treeNodeBuffer[treeKind])
             {
-                if (childNode_.Key == childNode.Key)
+                if (Equals(childNode_.Key, childNode.Key))
                 {
                     foundExistant = true;
                     break;
@@ -1476,7 +1476,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 					{
 						foreach (TreeNode treeNode in treeNodeBuffer[kindInBuffer])
 						{
-							if (treeNode.Key == keyValue)
+							if (Equals(treeNode.Key, keyValue))
 							{
                                 if (treeNode.IsDeleted)
                                 {
@@ -1505,7 +1505,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 					{
 						foreach (TreeNode treeNode in treeNodeBuffer[kindInBuffer])
 						{
-							if (treeNode[uniqueInParentAttribute] == attributeValue)
+							if (Equals(treeNode[uniqueInParentAttribute], attributeValue))
 							{
                                 if (treeNode.IsDeleted)
                                 {
@@ -1533,7 +1533,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 				{
 					foreach (LinkNode linkNode in linkNodeBuffer[key])
 					{
-						if (linkNode[uniqueInParentAttribute] == attributeValue)
+						if (Equals(linkNode[uniqueInParentAttribute], attributeValue))
 						{
                             if (linkNode.IsDeleted)
                             {
@@ -1967,7 +1967,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
                 {
                     foreach (TreeNode node in treeNodeBuffer[(Data.TreeKind)treeKind])
                     {
-                        if (node.Key == keyValue)
+                        if (Equals(node.Key, keyValue))
                         {
                             if (node.IsDeleted)
                             {
@@ -2276,7 +2276,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
         /// </summary>
         public void ChangeKind(Data.Kind anotherModeKind, BaseTransaction transaction)
         {
-            if (IsDetached)
+            if (!IsDetached)
             {
                 throw new ArgumentException(this.ToString(transaction) + " is not detached.");
             }
