@@ -74,8 +74,13 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 
     	public override int GetHashCode()
     	{
-    		// Reference-based, so two lists that are Equals can still hash differently.
-    		return nodeList.GetHashCode();
+    		// Based on the nodes and their order, so lists that are Equals hash the same.
+    		int hash = 17;
+    		foreach (Node node in nodeList)
+    		{
+    			hash = unchecked(hash * 31 + (node == null ? 0 : node.GetHashCode()));
+    		}
+    		return hash;
     	}
 
     	protected List<Node> nodeList = new List<Node>();
