@@ -152,7 +152,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 
             foreach (Data.TreeNode treeNode_ in Kind_.GetAllNodes(transaction))
             {
-                if (inputBuffer != null && inputBuffer.retrieveNode(treeNode_).IsDeleted)
+                if (inputBuffer != null && inputBuffer.retrieveNode(treeNode_) != null && inputBuffer.retrieveNode(treeNode_).IsDeleted)
                     continue;
                 TreeNode treeNode = Node.NewTreeNode(treeNode_, WritableNodeSet, inputBuffer, transaction);
                 treeNodeList.add(treeNode);
@@ -221,7 +221,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
                 _KeyEventSubscriber subscriber = (_KeyEventSubscriber)obj;
                 bool treeKindequals = this.treeKind == subscriber.treeKind;
                 bool methodequals = this.function.Method == subscriber.function.Method;
-                bool targetequals = this.function.Target.Equals(subscriber.function.Target);
+                bool targetequals = object.Equals(this.function.Target, subscriber.function.Target);
                 return (treeKindequals && methodequals && targetequals);
             }
 
