@@ -64,7 +64,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
             }
             // Duplicate check under the parent, using the base kind so keys are unique across
             // derived kinds.
-            if (IsDetached && Parent.Child((TreeKind)TreeKind.BaseKind, Key) != null)
+            if (IsDetached && Parent != null && Parent.Child((TreeKind)TreeKind.BaseKind, Key) != null)
             {
                 Node existingNode = Parent.Child((TreeKind)TreeKind.BaseKind, Key);
                 // A detached node with the same key is only buffered and does not count as a
