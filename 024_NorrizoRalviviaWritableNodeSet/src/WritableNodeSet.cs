@@ -293,9 +293,10 @@ namespace Norrizo.Ralvivia.WritableNodeSet
                         return name;
                 }
             }
-            // The contributor is used without a null check, so a heap node that has no contributor
-            // throws a NullReferenceException at this point.
+            // A heap node that has no contributor falls back to its own string Identifier.
             Data.Node contributor = dHeapNode.GetContributor(transaction);
+            if (contributor == null)
+                return dHeapNode.GetStringIdentifier(null, transaction);
             Data.Kind contributorKind = contributor.GetKind(transaction);
             if (contributorKind.Fields.Contains("Name", transaction))
             {
@@ -430,10 +431,9 @@ namespace Norrizo.Ralvivia.WritableNodeSet
                         if (field != null)
                             reverseModeKindNaming = (bool)Root[field];
                         TreeNode ancestor = (TreeNode)(Node)treeNode[toAncestor];
-                        // The ancestor is dereferenced here before the null check made below. A
-                        // mode node with no ancestor therefore throws a NullReferenceException at
-                        // this point, and the later check never takes its null branch.
-                        string ancestorKey = (string)ancestor.Key;
+                        // A mode node with no ancestor gets a null ancestor key and a null
+                        // ancestor name.
+                        string ancestorKey = ancestor != null ? (string)ancestor.Key : null;
                         string key = (string)treeNode.Key;
                         string defaultCode = StringTools.DefaultModeMonoParentKindCode(ancestorKey, prefixValues, reverseModeKindNaming);
                         // The composed name is used only while the node still carries the code
@@ -571,7 +571,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
                         if (field != null)
                             reverseModeKindNaming = (bool)Root[field];
                         TreeNode ancestor = (TreeNode)(Node)treeNode[toAncestor];
-                        string ancestorKey = (string)ancestor.Key;
+                        string ancestorKey = ancestor != null ? (string)ancestor.Key : null;
                         string key = (string)treeNode.Key;
                         string defaultCode = StringTools.DefaultModeMonoParentKindCode(ancestorKey, prefixValues, reverseModeKindNaming);
                         if (key == defaultCode)
@@ -674,7 +674,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
                             if (field != null)
                                 reverseModeKindNaming = (bool)Root[field];
                             TreeNode ancestor = (TreeNode)(Node)treeNode[toAncestor];
-                            string ancestorKey = (string)ancestor.Key;
+                            string ancestorKey = ancestor != null ? (string)ancestor.Key : null;
                             string key = (string)treeNode.Key;
                             string defaultCode = StringTools.DefaultModeMonoParentKindCode(ancestorKey, prefixValues, reverseModeKindNaming);
                             if (key == defaultCode)
@@ -888,8 +888,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
         }
 
         /// <summary>
-        /// Each role name resolves through GetHeapNodeDefaultName, so a role whose contributor is
-        /// missing throws here, before any message is sent.
+        /// Each role name resolves through GetHeapNodeDefaultName, before any message is sent.
         /// </summary>
         private string rolesString(List<HeapNode> roles)
         {
