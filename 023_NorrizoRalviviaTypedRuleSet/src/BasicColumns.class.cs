@@ -72,7 +72,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			// Ascending by CreationOrder. For example, 5 against 3 gives 1 and 3 against 5 gives
 			// -1, so 3 comes first. The cast needs base.Sort to return a BasicColumns instance.
 			return (BasicColumns)base.Sort(delegate(BasicColumn basicColumn1, BasicColumn basicColumn2)
-				{ return (basicColumn1.CreationOrder>basicColumn2.CreationOrder)?1:-1; });
+				{ return basicColumn1.CreationOrder.CompareTo(basicColumn2.CreationOrder); });
 		}
 
 		#endregion

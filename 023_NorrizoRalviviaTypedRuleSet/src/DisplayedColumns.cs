@@ -76,7 +76,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 			// No culture rules apply here, unlike the string sorts.
 			return (DisplayedColumns)Sort(delegate(DisplayedColumn displayedColumn1, DisplayedColumn displayedColumn2)
 			{
-				return displayedColumn1.CreationOrder > displayedColumn2.CreationOrder ? 1 : -1;
+				return displayedColumn1.CreationOrder.CompareTo(displayedColumn2.CreationOrder);
 			});
 		}
 

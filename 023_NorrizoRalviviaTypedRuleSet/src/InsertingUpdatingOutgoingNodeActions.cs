@@ -54,7 +54,7 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       {
       // Sorts ascending by EvaluationOrder, so an action with order 2 is placed before one with
       // order 5.
-      return (InsertingUpdatingOutgoingNodeActions) Sort ( delegate ( InsertingUpdatingOutgoingNodeAction insertingUpdatingOutgoingNodeAction1, InsertingUpdatingOutgoingNodeAction insertingUpdatingOutgoingNodeAction2 ) { return insertingUpdatingOutgoingNodeAction1.EvaluationOrder > insertingUpdatingOutgoingNodeAction2.EvaluationOrder ? 1 : -1; } );    }    
+      return (InsertingUpdatingOutgoingNodeActions) Sort ( delegate ( InsertingUpdatingOutgoingNodeAction insertingUpdatingOutgoingNodeAction1, InsertingUpdatingOutgoingNodeAction insertingUpdatingOutgoingNodeAction2 ) { return insertingUpdatingOutgoingNodeAction1.EvaluationOrder.CompareTo ( insertingUpdatingOutgoingNodeAction2.EvaluationOrder ); } );    }    
     
     public List <string> Conditions
       {

@@ -56,16 +56,15 @@ namespace Norrizo.Ralvivia.TypedRuleSet
     }
 
     /// <summary>
-    /// Orders by EvaluationOrder ascending. Equal orders return -1 rather than 0, so their relative
-    /// order is not defined and the comparer is not consistent.
+    /// Orders by EvaluationOrder ascending. Equal orders compare as 0, so their relative order is
+    /// not defined.
     /// </summary>
     public UpdatingOutgoingNodeActions SortByEvaluationOrder()
     {
       return (UpdatingOutgoingNodeActions)Sort(
         delegate (UpdatingOutgoingNodeAction updatingOutgoingNodeAction1, UpdatingOutgoingNodeAction updatingOutgoingNodeAction2)
         {
-          // Never returns 0, even when both orders are equal.
-          return updatingOutgoingNodeAction1.EvaluationOrder > updatingOutgoingNodeAction2.EvaluationOrder ? 1 : -1;
+          return updatingOutgoingNodeAction1.EvaluationOrder.CompareTo(updatingOutgoingNodeAction2.EvaluationOrder);
         });
     }
 

@@ -906,8 +906,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		static Comparison<HidingColumn> creationOrderComparison = delegate(HidingColumn hidingColumn1, HidingColumn hidingColumn2)
 		{
 			// Orders 3 and 5 give -1 and orders 5 and 3 give 1, so a smaller CreationOrder sorts
-			// first. No branch here returns 0.
-			return hidingColumn1.CreationOrder > hidingColumn2.CreationOrder ? 1 : -1;
+			// first. Equal orders give 0.
+			return hidingColumn1.CreationOrder.CompareTo(hidingColumn2.CreationOrder);
 		};
 
 		#region Miscellaneous
