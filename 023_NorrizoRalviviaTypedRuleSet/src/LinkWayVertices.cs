@@ -287,9 +287,12 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 				WayVertex wayVertex;
 				foreach (var container in this)
 				{
-					// Each member's TargetWayVertex is added without a null check.
+					// Members without a target way vertex are skipped, as in WayBuilders below.
 					wayVertex = container.TargetWayVertex;
-					list.Add(wayVertex);
+					if (wayVertex != null)
+					{
+						list.Add(wayVertex);
+					}
 				}
 				return new WayVertices(typedRuleSet, list);
 			}

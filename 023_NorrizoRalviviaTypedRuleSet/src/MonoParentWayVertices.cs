@@ -146,8 +146,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet
     }    
     
     /// <summary>
-    /// Several vertices can share a target; the unique list keeps one copy of each. Any null target
-    /// is added as it stands.
+    /// Several vertices can share a target; the unique list keeps one copy of each. Vertices
+    /// without a target are skipped.
     /// </summary>
     public WayVertices TargetWayVertices
     {
@@ -155,7 +155,8 @@ namespace Norrizo.Ralvivia.TypedRuleSet
       { UniqueLinkedList<WayVertex> wayVertices = new UniqueLinkedList<WayVertex>();
         foreach (MonoParentWayVertex monoParentWayVertex in this)
         { WayVertex wayVertex = monoParentWayVertex.TargetWayVertex;
-          wayVertices.Add(wayVertex);
+          if (wayVertex != null)
+            wayVertices.Add(wayVertex);
         }
         return new WayVertices(typedRuleSet, wayVertices);
       }

@@ -183,7 +183,10 @@ namespace Norrizo.Ralvivia.TypedRuleSet
         foreach(OnlyWayVertex element in this)
         {
           WayVertex e=element.TargetWayVertex;
-          upper.Add(e);
+          if(e!=null)
+          {
+            upper.Add(e);
+          }
         }
         return new WayVertices(typedRuleSet,upper);
       }

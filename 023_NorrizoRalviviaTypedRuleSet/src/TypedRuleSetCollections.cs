@@ -617,13 +617,13 @@ namespace Norrizo.Ralvivia.TypedRuleSet
 		}
 		public WayVertices TargetWayVertices { get
 		{
-		  // One TargetWayVertex is taken per vertex and added as returned, in list order.
+		  // One TargetWayVertex is taken per vertex, in list order; vertices without one are skipped.
 		  Norrizo.Tools.Common.UniqueLinkedList<WayVertex> result = new Norrizo.Tools.Common.UniqueLinkedList<WayVertex>();
 		  WayVertex res;
 		  foreach (TreeWayVertex o in this)
 		  {
 			res = o.TargetWayVertex;
-			result.Add(res);
+			if (res != null) { result.Add(res); }
 		  }
 		  return new WayVertices(this.typedRuleSet, result);
 		}}

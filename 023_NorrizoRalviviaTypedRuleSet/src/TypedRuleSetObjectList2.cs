@@ -166,15 +166,17 @@ namespace Norrizo.Ralvivia.TypedRuleSet {
 		}
 		
 		/// <summary>
-		/// Each item's TargetWayVertex is added without a null check and gathered into a
-		/// UniqueLinkedList, so positions do not map back to the source items.
+		/// Each item's TargetWayVertex, when it has one, is gathered into a UniqueLinkedList, so
+		/// positions do not map back to the source items.
 		/// </summary>
 		public WayVertices TargetWayVertices {get {
 			UniqueLinkedList<WayVertex> listWayVertex = new UniqueLinkedList<WayVertex>();
 			WayVertex value;
 			foreach(HeapWayVertex heapWayVertex in this) {
 				value = heapWayVertex.TargetWayVertex;
-				listWayVertex.Add(value);
+				if (value != null) {
+					listWayVertex.Add(value);
+				}
 			}
 			return new WayVertices(typedRuleSet, listWayVertex);
 		}}
