@@ -244,5 +244,96 @@ namespace Ralvivia.Tests
 			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
 				Assert.Equal("sourceRoot", Assert.IsType<InsertingHeapNodeAction>(action.TypedNodeAction).ContributorNode);
 		}
+
+		[Fact]
+		public void KindContributesToAHeapKindThatInheritanceLayersFeed()
+		{
+			RuleSetListeners listeners;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
+			BaseStringTreeKind planet;
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				planet = ruleSet.Root.Config.InsertBaseStringTreeKind("Planet", ruleSet.Global.Kind.Root);
+				t.Commit();
+			}
+			// The mode prefixes are contributed by the inheritance layers: the new kind's link is
+			// checked against those other contributors.
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				ruleSet.Global.Kind.ModePrefix.InsertContributionLink(planet.DsetaClass);
+				t.Commit();
+			}
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+				Assert.NotNull(ruleSet.Global.Kind.ModePrefix.ContributionLink(planet.DsetaClass));
+		}
+
+		[Fact]
+		public void ReferenceEdgesAreDuplicatedAtEveryLevelAndRemovedWaysLoseTheirVertices()
+		{
+			RuleSetListeners listeners;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
+			BaseStringTreeKind planet, moon, crater;
+			WayVertex planets;
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				planet = ruleSet.Root.Config.InsertBaseStringTreeKind("Planet", ruleSet.Global.Kind.Root);
+				moon = ruleSet.Root.Config.InsertBaseStringTreeKind("Moon", planet);
+				crater = ruleSet.Root.Config.InsertBaseStringTreeKind("Crater", moon);
+				t.Commit();
+			}
+			// A way of three levels under the synthesis category, and a gui vertex referencing it.
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				WayVertex category = ruleSet.Global.Kind.Root.WayVertex("AppliArchitect.Synthesis_Kind");
+				planets = planet.InsertWayVertex("Planets");
+				planets.InsertPreviousEdge(category, "");
+				WayVertex moons = moon.InsertWayVertex("Planets.Moon");
+				moons.InsertPreviousEdge(planets, "");
+				crater.InsertWayVertex("Planets.Moon.Crater").InsertPreviousEdge(moons, "");
+				planet.InsertGuiVertex("PlanetsGui", planets).InsertPreviousEdge(category, "");
+				t.Commit();
+			}
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				planet.GuiVertices[0].DuplicateNextReferenceEdgesClick();
+				t.Commit();
+			}
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				Assert.Equal("Planets.Moon_GUI", Assert.Single(moon.GuiVertices).Path);
+				Assert.Equal("Planets.Moon.Crater_GUI", Assert.Single(crater.GuiVertices).Path);
+			}
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				new Norrizo.Ralvivia.RuleSetProcessor.WayBuilder(ruleSet, listeners.WayProcessor).RemoveWays(planets);
+				t.Commit();
+			}
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				Assert.Empty(planet.WayVertices);
+				Assert.Empty(moon.WayVertices);
+				Assert.Empty(crater.WayVertices);
+			}
+		}
+
+		[Fact]
+		public void TreeIconsKeepTheLoadingAndErrorImagesAfterARebuild()
+		{
+			RuleSetListeners listeners;
+			NodeSet nodeSet = open(out listeners).WritableNodeSet.NodeSet;
+			using (TreeViewIconManager icons = new TreeViewIconManager(listeners.RootInitializer.IconProcessor))
+			{
+				icons.Init(GuiSize.Small);
+				using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+				{
+					icons.Garbage(true, t);
+					icons.Garbage(false, t);
+				}
+				Assert.True(icons.ImageList.Images.ContainsKey(icons.GetLoading00Key()));
+				Assert.True(icons.ImageList.Images.ContainsKey(icons.GetErrorKey()));
+			}
+		}
 	}
 }

@@ -79,6 +79,26 @@ namespace Ralvivia.Tests
 			}
 		}
 
+		[Fact]
+		public void NodeIsFetchedByTheDateOfAField()
+		{
+			NodeSet nodeSet = Structure();
+			using (GenericDataAccess access = new GenericDataAccess(server + ";Database=" + database, Provider))
+			{
+				using (SQLServerMirroring mirroring = new SQLServerMirroring(access))
+					mirroring.SaveNodeSetInDB(nodeSet, true);
+				// The built-in access's creation date (the time it was made, finer than a millisecond) is looked up as it was saved.
+				using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(nodeSet))
+				{
+					Kind accessKind = nodeSet.FindKind("Access", transaction);
+					Field creationDate = accessKind.Fields["CreationDate", transaction];
+					Node node = accessKind.GetAllNodes(transaction)[0];
+					FullComNode[] fetched = new SQLServerLazyNodeSetSource(access).FetchNode(creationDate, node.GetValue(creationDate, transaction));
+					Assert.Equal(node.Guid, Assert.Single(fetched).Guid);
+				}
+			}
+		}
+
 		/// <summary>
 		/// The rule-set structure with its constraints computed (the first steps of a new solution), named "Atlas".
 		/// </summary>

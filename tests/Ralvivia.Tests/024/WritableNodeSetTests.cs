@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Xunit;
@@ -8,7 +9,9 @@ namespace Ralvivia.Tests
 {
 	public class WritableNodeSetTests
 	{
-		// Root > Country (key Code, field Population); Note is a heap on Country.
+		// Root > Country (key Code, field Population); Note is a heap on Country; Border links two
+		// countries (modes LandBorder and SeaBorder); Root > Region (int key Number, optional state
+		// Country).
 		static W.WritableNodeSet build()
 		{
 			NodeSet nodeSet = new NodeSet("Atlas", ConstraintsMode.Full);
@@ -20,6 +23,17 @@ namespace Ralvivia.Tests
 				new IntField(country, t, "Population");
 				HeapKind note = new HeapKind(nodeSet, t, "Note", KindType.Base);
 				note.GetContributorKinds(t).Add(country, t);
+				LinkKind border = new LinkKind(nodeSet, t, "Border", KindType.Base);
+				new KeyKind(border, country, "From", t);
+				new KeyKind(border, country, "To", t);
+				new LinkKind(nodeSet, t, "LandBorder", KindType.Mode).AddCoreKind(border, t);
+				new LinkKind(nodeSet, t, "SeaBorder", KindType.Mode).AddCoreKind(border, t);
+				TreeKind region = new TreeKind(nodeSet, t, "Region", KindType.Base);
+				region.SetParentKind(nodeSet.RootKind, t);
+				new IntKey(region, t).SetCode("Number", t);
+				State inCountry = new State(region, country, "Country", t);
+				inCountry.SetAllowNull(true, t);
+				inCountry.SetDefaultValue("null", t);
 				t.CheckConstraints();
 				t.Commit();
 			}
@@ -58,6 +72,98 @@ namespace Ralvivia.Tests
 			W.Node root = writable.Root.GetBufferedNode(new W.InputBuffer(writable));
 			root.InsertChild(country, "FR");
 			Assert.Throws<ArgumentException>(() => root.InsertChild(country, "FR"));
+		}
+
+		[Fact]
+		public void BufferedChildIsFoundByIntKey()
+		{
+			W.WritableNodeSet writable = build();
+			W.TreeKind region = writable.Structure.TreeKind("Region");
+			W.Node root = writable.Root.GetBufferedNode(new W.InputBuffer(writable));
+			W.TreeNode seven = root.InsertChild(region, 7);
+			Assert.Same(seven, root.Child(region, 7));
+			Assert.Throws<ArgumentException>(() => root.InsertChild(region, 7));
+		}
+
+		// Two countries and the border between them, all new in one buffer.
+		static W.LinkNode insertBorder(W.WritableNodeSet writable, W.InputBuffer buffer, string linkKind)
+		{
+			W.TreeKind country = writable.Structure.TreeKind("Country");
+			W.Node root = writable.Root.GetBufferedNode(buffer);
+			W.TreeNode fr = root.InsertChild(country, "FR", new W.FieldValue(country.IntField("Population"), 67));
+			W.TreeNode be = root.InsertChild(country, "BE", new W.FieldValue(country.IntField("Population"), 11));
+			W.LinkKind kind = writable.Structure.LinkKind(linkKind);
+			return fr.InsertChild(kind, kind.KeyKind(country.Kind_, "From"), be);
+		}
+
+		[Fact]
+		public void NewLinkChangesToAnotherMode()
+		{
+			W.WritableNodeSet writable = build();
+			W.InputBuffer buffer = new W.InputBuffer(writable);
+			W.LinkNode border = insertBorder(writable, buffer, "LandBorder");
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(writable.NodeSet))
+				border.ChangeKind(writable.NodeSet.FindKind("SeaBorder", t), t);
+			buffer.Send(null);
+
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(writable.NodeSet))
+				Assert.Equal("SeaBorder", writable.NodeSet.FindNode(border.Guid, t).GetKind(t).GetCode(t));
+		}
+
+		[Fact]
+		public void HandlerRemovedFromOneModeStillFiresOnTheOther()
+		{
+			W.WritableNodeSet writable = build();
+			W.Kind land = writable.Structure.Kind("LandBorder");
+			W.Kind sea = writable.Structure.Kind("SeaBorder");
+			List<string> inserted = new List<string>();
+			W.AfterNodeActionDelegate handler = (node, args) => inserted.Add(node.Kind.Code);
+			sea.AfterInsert += handler;
+			land.AfterInsert += handler;
+			land.AfterInsert -= handler;
+
+			W.InputBuffer buffer = new W.InputBuffer(writable);
+			insertBorder(writable, buffer, "SeaBorder");
+			buffer.Send(null);
+
+			Assert.Equal(new[] { "SeaBorder" }, inserted);
+		}
+
+		[Fact]
+		public void AllNodesOfAKindAreListedWithABufferThatHoldsNone()
+		{
+			W.WritableNodeSet writable = build();
+			W.InputBuffer buffer = new W.InputBuffer(writable);
+			insertBorder(writable, buffer, "LandBorder");
+			buffer.Send(null);
+
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(writable.NodeSet))
+			{
+				W.InputBuffer empty = new W.InputBuffer(writable);
+				Assert.Equal(2, writable.Structure.TreeKind("Country").GetAllTreeNodes(empty, t).Count);
+				Assert.Equal(2, writable.Structure.HeapKind("Note").GetAllHeapNodes(empty, t).Count);
+				Assert.Equal(1, writable.Structure.LinkKind("Border").GetAllLinkNodes(empty, t).Count);
+			}
+		}
+
+		[Fact]
+		public void StateIsClearedThroughTheLockingIndexer()
+		{
+			W.WritableNodeSet writable = build();
+			W.TreeKind country = writable.Structure.TreeKind("Country");
+			W.TreeKind region = writable.Structure.TreeKind("Region");
+			W.State inCountry = region.State(country.Kind_, "Country");
+			W.InputBuffer buffer = new W.InputBuffer(writable);
+			W.Node root = writable.Root.GetBufferedNode(buffer);
+			W.TreeNode seven = root.InsertChild(region, 7);
+			seven[inCountry] = root.InsertChild(country, "FR", new W.FieldValue(country.IntField("Population"), 67));
+			buffer.Send(null);
+
+			W.Node stored;
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(writable.NodeSet))
+				stored = writable.Convert(writable.NodeSet.FindNode(seven.Guid, t));
+			stored[inCountry, W.Node.LockStatusType.Locking] = null;
+			Assert.Null(stored[inCountry]);
 		}
 	}
 }
