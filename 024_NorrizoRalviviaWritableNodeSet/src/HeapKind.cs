@@ -97,7 +97,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 			{
 				// Nodes that are deleted in the buffer are skipped, so the list shows the buffered
 				// view rather than the stored one.
-				if (inputBuffer != null && inputBuffer.retrieveNode(node).IsDeleted)
+				if (inputBuffer != null && inputBuffer.retrieveNode(node) != null && inputBuffer.retrieveNode(node).IsDeleted)
 					continue;
 				HeapNode HeapNode_ = Node.NewHeapNode(node, this.WritableNodeSet, inputBuffer, transaction);
 				listOfNodes.add(HeapNode_);
@@ -112,7 +112,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 			// Same filtering as GetAllHeapNodes, but only over nodes already loaded.
 			foreach (Data.HeapNode node in this.Kind_.GetAllLoadedNodes(transaction))
 			{
-				if (inputBuffer != null && inputBuffer.retrieveNode(node).IsDeleted)
+				if (inputBuffer != null && inputBuffer.retrieveNode(node) != null && inputBuffer.retrieveNode(node).IsDeleted)
 					continue;
 				HeapNode HeapNode_ = Node.NewHeapNode(node, this.WritableNodeSet, inputBuffer, transaction);
 				listOfNodes.add(HeapNode_);

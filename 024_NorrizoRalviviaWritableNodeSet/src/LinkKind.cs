@@ -251,7 +251,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
                 // buffered view.
                 if (inputBuffer != null)
                 {
-                    if (inputBuffer.retrieveNode(dataLinkNode).IsDeleted)
+                    if (inputBuffer.retrieveNode(dataLinkNode) != null && inputBuffer.retrieveNode(dataLinkNode).IsDeleted)
                     {
                         continue;
                     }
@@ -275,7 +275,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 
                 if (inputBuffer != null)
                 {
-                    if (inputBuffer.retrieveNode(dataLinkNode).IsDeleted)
+                    if (inputBuffer.retrieveNode(dataLinkNode) != null && inputBuffer.retrieveNode(dataLinkNode).IsDeleted)
                     {
                         continue;
                     }

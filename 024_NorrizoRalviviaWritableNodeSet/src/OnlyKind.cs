@@ -150,7 +150,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 			foreach(global::Norrizo.Ralvivia.Data.OnlyNode onlyNode_ in Kind_.GetAllLoadedNodes(transaction))
 			{
 				// With a null buffer no node is filtered out.
-				if(inputBuffer!=null && inputBuffer.retrieveNode(onlyNode_).IsDeleted) continue;
+				if(inputBuffer!=null && inputBuffer.retrieveNode(onlyNode_)!=null && inputBuffer.retrieveNode(onlyNode_).IsDeleted) continue;
 				
 				OnlyNode onlyNode= Node.NewOnlyNode(onlyNode_, this.WritableNodeSet, inputBuffer, transaction);
 				onlyNodeList.add(onlyNode);
@@ -173,7 +173,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 			
 			foreach(global::Norrizo.Ralvivia.Data.OnlyNode onlyNode_ in Kind_.GetAllNodes(transaction))
 			{
-				if(inputBuffer!=null && inputBuffer.retrieveNode(onlyNode_).IsDeleted) continue;
+				if(inputBuffer!=null && inputBuffer.retrieveNode(onlyNode_)!=null && inputBuffer.retrieveNode(onlyNode_).IsDeleted) continue;
 				
 				OnlyNode onlyNode= Node.NewOnlyNode(onlyNode_, this.WritableNodeSet, inputBuffer, transaction);
 				onlyNodeList.add(onlyNode);
