@@ -1,3 +1,0 @@
-namespace Norrizo.Ralvivia.TypedRuleSet.Global
-{
-}
