@@ -1,5 +1,0 @@
-using Norrizo.Ralvivia.WritableNodeSet;
-
-namespace Norrizo.Ralvivia.TypedRuleSet.Global
-{
-}
