@@ -30,10 +30,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
             /// </summary>
             public void Perform(WritableNodeSet.Node updatedNode, NodeSetEventArgs args)
             {
-                WritableNodeSet.TreeNode tmptempupdatedNode_1 = ((WritableNodeSet.TreeNode)(updatedNode));
                 // KindNew builds the typed wrapper for this node. The rule set is passed along so
                 // both the wrapper and the context resolve against the same typed rule set.
-                function((AutoIncrementTreeKind)_InterfaceManager.KindNew(this.typedRuleSet, tmptempupdatedNode_1), new EventContextArgs(args, this.typedRuleSet));
+                function((AutoIncrementTreeKind)_InterfaceManager.KindNew(this.typedRuleSet, (WritableNodeSet.TreeNode)updatedNode), new EventContextArgs(args, this.typedRuleSet));
             }
         }
         
@@ -52,10 +51,9 @@ namespace Norrizo.Ralvivia.TypedRuleSet.Global
             }
             public void Perform(WritableNodeSet.Node updatedNode, NodeSetEventArgs args)
             {
-                WritableNodeSet.TreeNode tmptempupdatedNode_1 = ((WritableNodeSet.TreeNode)(updatedNode));
                 // args.Parameters is passed through as it stands, so the handler gets whatever the
                 // raising code supplied.
-                function((AutoIncrementTreeKind)_InterfaceManager.KindNew(this.typedRuleSet, tmptempupdatedNode_1), args.Parameters, new EventContextArgs(args, this.typedRuleSet));
+                function((AutoIncrementTreeKind)_InterfaceManager.KindNew(this.typedRuleSet, (WritableNodeSet.TreeNode)updatedNode), args.Parameters, new EventContextArgs(args, this.typedRuleSet));
             }
         }
         /// <summary>
