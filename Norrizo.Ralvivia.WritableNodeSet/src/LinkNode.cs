@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-using IsNoolsLogic = Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
@@ -91,7 +90,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 			this.setValueInBuffer(keyKind.KeyKind_, parentKey);
 		}
 		/// <include file="WritableNodeSet.Documentation.xml" path="WritableNodeSetDoc/LinkNode/class[@name='LinkNode']/method[@name='KeyNode'][1]/*" />
-		public Node KeyNode(IsNoolsLogic.KeyKind keyKind_)
+		public Node KeyNode(Data.KeyKind keyKind_)
 		{ 		
 			// Without a buffer, the value is always read from storage.
 			if (this.UseBuffer)

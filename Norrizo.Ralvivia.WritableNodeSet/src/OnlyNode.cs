@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-using IsNoolsLogic = Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;

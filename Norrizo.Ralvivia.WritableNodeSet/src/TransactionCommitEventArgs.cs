@@ -1,5 +1,4 @@
 using System;
-using IsNoolsLogic = Norrizo.Ralvivia.Data;
 
 namespace Norrizo.Ralvivia.WritableNodeSet
 {
