@@ -195,16 +195,16 @@ namespace Norrizo.Ralvivia.CommunicationData
 				// Only the first entry matching each relation of the kind is used. A null array
 				// leaves that relation's references untouched, since it means the children were
 				// not loaded.
-				foreach (ComKindRelation Krel in Children.Keys)
+				foreach (ComKindRelation comKindRelation in Children.Keys)
 				{
-					if (Krel.Equals(rel, transaction))
+					if (comKindRelation.Equals(rel, transaction))
 					{
 						//it contains and not null
-						if (Children[Krel] != null)
+						if (Children[comKindRelation] != null)
 						{
 							List<NodeGuid> guids = new List<NodeGuid>();
 
-							foreach (ComNodeGuid comNodeGuid in new List<ComNodeGuid>(Children[Krel]))
+							foreach (ComNodeGuid comNodeGuid in new List<ComNodeGuid>(Children[comKindRelation]))
 							{
 								// Passing true makes child guids resolve against the node set
 								// rather than being created detached.

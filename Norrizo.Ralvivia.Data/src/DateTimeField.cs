@@ -92,19 +92,19 @@ namespace Norrizo.Ralvivia.Data
 			{
 				DateTime? min = GetMinValue(transaction);
 				DateTime? max = GetMaxValue(transaction);
-				TimeSpan? minhour = null;
+				TimeSpan? minHour = null;
 				TimeSpan? maxHour = null;
-				if (min != null) minhour = new TimeSpan(0, min.Value.Hour, min.Value.Minute, min.Value.Second, min.Value.Millisecond);
+				if (min != null) minHour = new TimeSpan(0, min.Value.Hour, min.Value.Minute, min.Value.Second, min.Value.Millisecond);
 				if (max != null) maxHour = new TimeSpan(0, max.Value.Hour, max.Value.Minute, max.Value.Second, max.Value.Millisecond);
 				TimeSpan h = new TimeSpan(0, dateTimeValue.Hour, dateTimeValue.Minute, dateTimeValue.Second, dateTimeValue.Millisecond);
 				// With min below max the window is normal; otherwise it wraps midnight, e.g. min
 				// 22:00 and max 06:00 accept 23:00 and 05:00.
-				if (minhour == null || maxHour == null || minhour.Value < maxHour.Value)
+				if (minHour == null || maxHour == null || minHour.Value < maxHour.Value)
 				{
-					if (minhour != null && h < minhour.Value) throw new OutOfBoundLowConstraintException(min.Value, "ConstraintDateTimeMinValue", h.ToString(), node, minhour.Value);
+					if (minHour != null && h < minHour.Value) throw new OutOfBoundLowConstraintException(min.Value, "ConstraintDateTimeMinValue", h.ToString(), node, minHour.Value);
 					if (maxHour != null && h > maxHour.Value) throw new OutOfBoundHighConstraintException(max.Value, "ConstraintDateTimeMaxValue", h.ToString(), node, maxHour.Value);
 				}
-				else if(h < minhour.Value && h > maxHour.Value) throw new OutOfBoundLowConstraintException(min.Value, "ConstraintDateTimeMinValue", h.ToString(), node, minhour.Value);
+				else if(h < minHour.Value && h > maxHour.Value) throw new OutOfBoundLowConstraintException(min.Value, "ConstraintDateTimeMinValue", h.ToString(), node, minHour.Value);
 			}
 			else if (GetDateOnly(transaction))
 			{

@@ -439,12 +439,12 @@ namespace Norrizo.Ralvivia.Data
             // Parent keys are concatenated in key kind order, matching the offsets used by
             // GetKeyKindKeyIndices. When versions is non-null, one version is appended per key
             // kind.
-            foreach (KeyKind kinkKind in KeyKinds[transaction])
+            foreach (KeyKind keyKind in KeyKinds[transaction])
             {
-                result.AddRange(kinkKind.ParenthoodKind.GetAbsoluteParentKindKeyList(transaction, versions));
+                result.AddRange(keyKind.ParenthoodKind.GetAbsoluteParentKindKeyList(transaction, versions));
                 if (versions != null)
                 {
-                    versions.Add(kinkKind.GetVersion(transaction));
+                    versions.Add(keyKind.GetVersion(transaction));
                 }
             }
             return result;

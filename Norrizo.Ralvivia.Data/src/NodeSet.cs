@@ -1011,10 +1011,10 @@ namespace Norrizo.Ralvivia.Data
 						List<string> valuesOfModePrefixesNodes = new List<string>();
 						foreach (LinkNode n in treeNode.Children(modeGenesis.KeyKinds[modeMonoParent, "", transaction], transaction))
 						{
-							Node nnn = n.GetNode(modePrefixState, transaction);
-							if (nnn != null)
+							Node modePrefixNode = n.GetNode(modePrefixState, transaction);
+							if (modePrefixNode != null)
 							{
-								valuesOfModePrefixesNodes.Add((string)nnn.GetValue(valueField, transaction));
+								valuesOfModePrefixesNodes.Add((string)modePrefixNode.GetValue(valueField, transaction));
 							}
 						}
 
@@ -1185,10 +1185,10 @@ namespace Norrizo.Ralvivia.Data
 						List<string> valuesOfModePrefixesNodes = new List<string>();
 						foreach (LinkNode n in treeNode.Children(modeGenesis.KeyKinds[modeMonoParent, "", transaction], transaction))
 						{
-							Node nnn = n.GetNode(modePrefixState, transaction);
-							if (nnn != null)
+							Node modePrefixNode = n.GetNode(modePrefixState, transaction);
+							if (modePrefixNode != null)
 							{
-								valuesOfModePrefixesNodes.Add((string)nnn.GetValue(valueField, transaction));
+								valuesOfModePrefixesNodes.Add((string)modePrefixNode.GetValue(valueField, transaction));
 							}
 						}
 
@@ -1311,10 +1311,10 @@ namespace Norrizo.Ralvivia.Data
 							List<string> valuesOfModePrefixesNodes = new List<string>();
 							foreach (LinkNode n in treeNode.Children(modeGenesis.KeyKinds[modeMonoParent, "", transaction], transaction))
 							{
-								Node nnn = n.GetNode(modePrefixState, transaction);
-								if (nnn != null)
+								Node modePrefixNode = n.GetNode(modePrefixState, transaction);
+								if (modePrefixNode != null)
 								{
-									valuesOfModePrefixesNodes.Add((string)nnn.GetValue(valueField, transaction));
+									valuesOfModePrefixesNodes.Add((string)modePrefixNode.GetValue(valueField, transaction));
 								}
 							}
 

@@ -122,11 +122,11 @@ namespace Norrizo.Ralvivia.Data
 				return;//the child and parent are already related through such a relation. This is faster and less memory demanding than checking if already present with contains.
 			parent.ChildConstraints.addChild(relation, ChildKind, transaction);
 			// chain the operation with parents in OR mode
-			foreach (Kind kDSParModOr in parent.GetModeKinds(transaction))
+			foreach (Kind modeKind in parent.GetModeKinds(transaction))
 			{
 				// Recurses into each mode kind of the parent so that every mode variant also lists
 				// this child.
-				setChild(kDSParModOr, relation, transaction);
+				setChild(modeKind, relation, transaction);
 			}
 			return;
 		}
