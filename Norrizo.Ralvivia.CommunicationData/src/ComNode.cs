@@ -161,7 +161,7 @@ namespace Norrizo.Ralvivia.CommunicationData
     {
       List<ComFieldValue> res = new List<ComFieldValue>();
       Object value;
-      foreach (var f in ((Kind)node.GetKind(transaction)).Fields[transaction])
+      foreach (var f in node.GetKind(transaction).Fields[transaction])
       {
         value = node.GetValue(f, transaction);
         res.Add(new ComFieldValue(f, value, transaction));

@@ -287,8 +287,8 @@ namespace Norrizo.Ralvivia.Data
             {
                 // A match requires both the same parent kind and the same version, since the same
                 // parent may appear under several versions.
-                if (((Kind)p.ParenthoodKind).Equals((Kind)keyKind.ParenthoodKind)
-                    && ((KeyKind)p).GetVersion(transaction) == ((KeyKind)keyKind).GetVersion(transaction))
+                if (p.ParenthoodKind.Equals(keyKind.ParenthoodKind)
+                    && p.GetVersion(transaction) == keyKind.GetVersion(transaction))
                 {
                     for (int index = i; index < i + p.ParenthoodKind.GetAbsoluteParentKindKeyList(transaction).Count; index++)
                         result.Add(index);
@@ -300,7 +300,7 @@ namespace Norrizo.Ralvivia.Data
                     i += p.ParenthoodKind.GetAbsoluteParentKindKeyList(transaction).Count;
             }
             // Reached only when no key kind matches both parent and version.
-            throw new ArgumentException(((KeyKind)keyKind).ToString(transaction) + " not found.");
+            throw new ArgumentException(keyKind.ToString(transaction) + " not found.");
         }
 
         /// <summary>

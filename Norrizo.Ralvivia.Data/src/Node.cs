@@ -931,7 +931,7 @@ namespace Norrizo.Ralvivia.Data
 						// A link node's siblings are grouped under the parent found through its
 						// first key kind. ChildrenFilteredAndSorted sorts only for that key kind.
 						Node parentNode = thisLinkNode.GetNode(((LinkKind)thisKind).KeyKinds[0, transaction], transaction);
-						Kind brotherhoodKind = (Kind)thisKind;
+						Kind brotherhoodKind = thisKind;
 
 						if (checkAndRecordRanks(parentNode, brotherhoodKind, transaction))
 							return;
@@ -948,7 +948,7 @@ namespace Norrizo.Ralvivia.Data
 						if (thisKind is HeapKind)
 							{
 							Node parentNode = GetNode(firstState(thisKind, transaction), transaction);
-							Kind brotherhoodKind = (Kind)thisKind;
+							Kind brotherhoodKind = thisKind;
 
 							// A heap node with no parent in its first state has no siblings to
 							// compare, so the rank check is skipped.

@@ -633,7 +633,7 @@ namespace Norrizo.Ralvivia.Data
                         }
                         else
                         {
-                            return (Node)parentsDictionary[parentRelation, transaction].GetNode(transaction);
+                            return parentsDictionary[parentRelation, transaction].GetNode(transaction);
 
                         }
                     }
