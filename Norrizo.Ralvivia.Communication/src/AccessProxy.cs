@@ -307,8 +307,7 @@ namespace Norrizo.Ralvivia.Communication
 
         private List<ComKind> getPublicRoles()
         {
-            List<ComKind> publicRoles = dsetaChannel.GetPublicRoles();
-            return publicRoles;
+            return dsetaChannel.GetPublicRoles();
         }
 
         public void AddAccessAndRole(string roleCode, string login, string password, string key, ComFieldValue[] values)
@@ -640,9 +639,7 @@ namespace Norrizo.Ralvivia.Communication
             ChallengeRequest challengeRequest = clientSecurityProvider.CreateChallengeRequest(
                 accessConnection.SessionID, accessLogin, null);
 
-            ChallengeResponse challengeResponse = dsetaChannel.ChangePwdChallengeRequest(challengeRequest);
-
-            return challengeResponse;
+            return dsetaChannel.ChangePwdChallengeRequest(challengeRequest);
         }
 
         private void changePasswordChallengeResponse(ChallengeResponse challengeResponse,

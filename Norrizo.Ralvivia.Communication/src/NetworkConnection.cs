@@ -83,8 +83,7 @@ public class NetworkConnection : ActiveConnection
 	{
 		// The clone shares the same accessProxy but has no roleProxy; it must be connected on its
 		// own before RuleSet is usable.
-		NetworkConnection clone = new NetworkConnection(accessProxy, this.forceLoginZero, UseThemeSize, CustomSize);
-		return clone;
+		return new NetworkConnection(accessProxy, this.forceLoginZero, UseThemeSize, CustomSize);
 	}
 
 	public override List<RoleInfo> GetRoleItems()

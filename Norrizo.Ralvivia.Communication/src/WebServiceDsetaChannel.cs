@@ -236,8 +236,7 @@ namespace Norrizo.Ralvivia.Communication
         {
             try
             {
-                var infos= dsetaWebService.GetServiceInfos();
-                return infos;
+                return dsetaWebService.GetServiceInfos();
             }
             catch (Exception e)
             {

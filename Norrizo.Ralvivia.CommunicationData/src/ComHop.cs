@@ -35,8 +35,7 @@ namespace Norrizo.Ralvivia.CommunicationData
 
 		internal static ComHop New(Kind parent, BaseTransaction transaction)
 		{
-			ComHop me = new ComHop(parent, transaction);
-			return me;
+			return new ComHop(parent, transaction);
 		}
 
 		internal void ToHeapObtainableParent(HeapKind childKind, NodeSet nodeSet, BaseTransaction transaction)

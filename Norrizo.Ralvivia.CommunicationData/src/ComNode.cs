@@ -361,8 +361,7 @@ namespace Norrizo.Ralvivia.CommunicationData
         LinkKeyKindNode ldkn = new LinkKeyKindNode(keyKind, pn);
         kpn.Add(ldkn);
       }
-      LinkNode ln = new LinkNode(linkKind, kpn, Guid, Version, transaction);
-      return ln;
+      return new LinkNode(linkKind, kpn, Guid, Version, transaction);
     }
     private OnlyNode toOnlyNode(OnlyKind onlyKind, BaseTransaction transaction)
     {
@@ -376,8 +375,7 @@ namespace Norrizo.Ralvivia.CommunicationData
       {
         parentKind = onlyKind.NodeSet.FindKind(ParentKindCode, transaction);
       }
-      OnlyNode onlyNode = new OnlyNode(onlyKind, NodeGuid.Get(ParentGuid.Value, parentKind, transaction), Guid, Version, transaction);
-      return onlyNode;
+      return new OnlyNode(onlyKind, NodeGuid.Get(ParentGuid.Value, parentKind, transaction), Guid, Version, transaction);
     }
     private HeapNode toHeapNode(HeapKind heapKind, BaseTransaction transaction)
     {
@@ -394,8 +392,7 @@ namespace Norrizo.Ralvivia.CommunicationData
       {
         parentKind = heapKind.NodeSet.FindKind(ParentKindCode ?? ContributorKindCode, transaction);
       }
-      HeapNode heapNode = new HeapNode(heapKind, NodeGuid.Get(parentGuid.Value, parentKind, transaction), Guid, Version, transaction);
-      return heapNode;
+      return new HeapNode(heapKind, NodeGuid.Get(parentGuid.Value, parentKind, transaction), Guid, Version, transaction);
     }
     private NodeGuid getNode(Dictionary<Guid, NodeGuid> nodeReferences, String parentPKString, Guid parentGuid)
     {

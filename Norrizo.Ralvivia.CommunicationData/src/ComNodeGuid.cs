@@ -68,20 +68,17 @@ namespace Norrizo.Ralvivia.CommunicationData
 
 				if (!exists)
 				{
-					NodeGuid detachedGuid = NodeGuid.GetDetached(Guid, kind);
-					return detachedGuid;
+					return NodeGuid.GetDetached(Guid, kind);
 				}
 				else
 				{
-					NodeGuid nodeGuid = NodeGuid.Get(Guid, kind, true, transaction);
-					return nodeGuid;
+					return NodeGuid.Get(Guid, kind, true, transaction);
 				}
 
 			}
 			else if (Guid == Guid.Empty)
 			{
-				NodeGuid nodeGuid = NodeGuid.Get(Guid, null, transaction);
-				return nodeGuid;
+				return NodeGuid.Get(Guid, null, transaction);
 			}
 			else
 				throw new ArgumentNullException("kindCode cannot be null in ComNodeGuid");

@@ -69,8 +69,7 @@ namespace Norrizo.Ralvivia.CommunicationData
                 // External resources are not resolved while the decompressed XML is read.
                 textReader.XmlResolver = null;
                 XmlReader reader = textReader;
-                ComNodeSet fullComNodeSet = new ComNodeSet(reader, includeStringIds);
-                return fullComNodeSet;
+                return new ComNodeSet(reader, includeStringIds);
             }
             finally
             {

@@ -145,8 +145,7 @@ namespace Norrizo.Ralvivia.CommunicationData
 		private OnlyNode toOnlyNode(OnlyKind onlyKind, BaseTransaction transaction)
 		{
 			NodeGuid Nodeguid = NodeGuid.Get(ParentGuid.Value, onlyKind.NodeSet.FindKind(ParentKindCode, transaction), transaction);
-			OnlyNode theNode = new OnlyNode(onlyKind, Nodeguid, Guid, Version, transaction);
-			return theNode;
+			return new OnlyNode(onlyKind, Nodeguid, Guid, Version, transaction);
 		}
 
 		private LinkNode toLinkNode(LinkKind linkKind, BaseTransaction transaction)
@@ -164,8 +163,7 @@ namespace Norrizo.Ralvivia.CommunicationData
 				LinkKeyKindNode kkn = new LinkKeyKindNode(kKind, ngKind);
 				KeysList.Add(kkn);
 			}
-			LinkNode theNode = new LinkNode(linkKind, KeysList, Guid, Version, transaction);
-			return theNode;
+			return new LinkNode(linkKind, KeysList, Guid, Version, transaction);
 		}
 
 		private HeapNode toHeapNode(HeapKind heapKind, BaseTransaction transaction)
@@ -182,8 +180,7 @@ namespace Norrizo.Ralvivia.CommunicationData
 
 			NodeGuid xmlparent = NodeGuid.Get(ParentGuid.Value, parentKind, transaction);
 
-			HeapNode theNode = new HeapNode(heapKind, xmlparent, Guid, Version, transaction);
-			return theNode;
+			return new HeapNode(heapKind, xmlparent, Guid, Version, transaction);
 		}
 
 		private void setChildren(Node returned, BaseTransaction transaction)

@@ -44,8 +44,7 @@ namespace Norrizo.Ralvivia.CommunicationData
 
         public override string ToString()
         {
-            String returnedString = "LoginZeroResponseAction()";
-            return returnedString;
+            return "LoginZeroResponseAction()";
         }
     }
 }

@@ -27,8 +27,7 @@ namespace Norrizo.Ralvivia.Data
 		}
 		public DateTime? GetMinValue(BaseTransaction transaction)
 		{
-			DateTime? trueMinValue = getReadableContent(transaction).dateTime_minValue;
-			return trueMinValue;
+			return getReadableContent(transaction).dateTime_minValue;
 		}
 		public void SetMinValue(DateTime? value, BaseTransaction transaction)
 		{

@@ -2268,8 +2268,7 @@ namespace Norrizo.Ralvivia.Data
                 throw new ConstraintException("ConstraintsKeysCountMismatchException", ToString(transaction), list.Count, pkSize);
             }
 
-            Node ret = FindNodeByPK(transaction, list);
-            return ret;
+            return FindNodeByPK(transaction, list);
         }
 
         public List<Kind> GetAbsoluteParentKindKeyList(BaseTransaction transaction)

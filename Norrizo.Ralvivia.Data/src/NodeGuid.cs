@@ -250,20 +250,17 @@ namespace Norrizo.Ralvivia.Data
 
 		public static NodeGuid GetNew(Kind kind, Multithreading.BaseTransaction transaction)
 		{
-			NodeGuid nodeGuid = new NodeGuid(kind, transaction);
-			return nodeGuid;
+			return new NodeGuid(kind, transaction);
 		}
 
 		public static NodeGuid GetDetached(Kind kind)
 		{
-			NodeGuid nodeGuid = new NodeGuid(Guid.NewGuid(), kind);
-			return nodeGuid;
+			return new NodeGuid(Guid.NewGuid(), kind);
 		}
 
 		public static NodeGuid GetDetached(Guid guid, Kind kind)
 		{
-			NodeGuid nodeGuid = new NodeGuid(guid, kind);
-			return nodeGuid;
+			return new NodeGuid(guid, kind);
 		}
 
 

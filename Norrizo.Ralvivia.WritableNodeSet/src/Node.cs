@@ -361,23 +361,19 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 		}
 		internal static TreeNode NewTreeNode(Data.TreeNode treeNode_, WritableNodeSet writableNodeSet, InputBuffer inputBuffer, BaseTransaction transaction)
 		{
-			TreeNode t = (TreeNode)NewNode(treeNode_, writableNodeSet, inputBuffer, transaction);
-			return t;
+			return (TreeNode)NewNode(treeNode_, writableNodeSet, inputBuffer, transaction);
 		}
 		internal static OnlyNode NewOnlyNode(Data.OnlyNode onlyNode_, WritableNodeSet writableNodeSet, InputBuffer inputBuffer, BaseTransaction transaction)
 		{
-			OnlyNode o = (OnlyNode)NewNode(onlyNode_, writableNodeSet, inputBuffer, transaction);
-			return o;
+			return (OnlyNode)NewNode(onlyNode_, writableNodeSet, inputBuffer, transaction);
 		}
 		internal static LinkNode NewLinkNode(Data.LinkNode linkNode_, WritableNodeSet writableNodeSet, InputBuffer inputBuffer, BaseTransaction transaction)
 		{
-			LinkNode l = (LinkNode)NewNode(linkNode_, writableNodeSet, inputBuffer, transaction);
-			return l;
+			return (LinkNode)NewNode(linkNode_, writableNodeSet, inputBuffer, transaction);
 		}
 		internal static HeapNode NewHeapNode(Data.HeapNode heapNode_, WritableNodeSet writableNodeSet, InputBuffer inputBuffer, BaseTransaction transaction)
 		{
-			HeapNode h = (HeapNode)NewNode(heapNode_, writableNodeSet, inputBuffer, transaction);
-			return h;
+			return (HeapNode)NewNode(heapNode_, writableNodeSet, inputBuffer, transaction);
 		}
         #endregion Conversion between node and writablenode
 
@@ -1549,8 +1545,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
 			using (ReadableUsableTransaction myTransaction = new ReadableUsableTransaction(WritableNodeSet.NodeSet))
 			{
 				Data.LinkNode linkNode = Node_.Child(keyKind.KeyKind_, (Data.Attribute)uniqueInParentAttribute, attributeValue, myTransaction);
-				LinkNode linkNodeRet = NewLinkNode(linkNode, WritableNodeSet, InputBuffer, myTransaction);
-				return linkNodeRet;
+				return NewLinkNode(linkNode, WritableNodeSet, InputBuffer, myTransaction);
 			}
 		}
 		public TreeNodeList Children(TreeKind treeKind)
@@ -1657,8 +1652,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet
                     parentNodes[i] = allKeyNodes[i].Node_;
                 }
 				Data.LinkNode linkNode = keyKind.KeyKind_.LinkKind.GetNode(myTransaction, parentNodes);
-				LinkNode linkNodeRet = NewLinkNode(linkNode, WritableNodeSet, InputBuffer, myTransaction);
-                return linkNodeRet;
+				return NewLinkNode(linkNode, WritableNodeSet, InputBuffer, myTransaction);
 			}
 		}
 
