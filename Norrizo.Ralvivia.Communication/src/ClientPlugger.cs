@@ -116,11 +116,11 @@ public static class ClientPlugger
 						Log.CodeDebug("client addon " + clientAddon.Name + " not configured for the role " + currentRole + " and won't be loaded");
 						continue;
 					}
-					IClientAddon tmp = loadAddonFromAssembly(clientAddOnsDir, Path.GetFileName(clientAddon.FileName), clientAddon.Name);
-					if (tmp != null)
+					IClientAddon loadedAddon = loadAddonFromAssembly(clientAddOnsDir, Path.GetFileName(clientAddon.FileName), clientAddon.Name);
+					if (loadedAddon != null)
 					{
 						Log.AdminInfo(String.Format(Resources.ClientPluggerPluggindAddonTitle, clientAddon.Name), String.Format(Resources.ClientPluggerPluggindAddonBody, clientAddon.Name, currentRole, clientAddon.Description));
-						result.Add(tmp);
+						result.Add(loadedAddon);
 					}
 					else
 					{
