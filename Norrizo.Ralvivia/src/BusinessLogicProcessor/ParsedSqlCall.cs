@@ -80,8 +80,7 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
             builder.UserID = login;
             builder.Password = password;
             builder.InitialCatalog = database;
-            string connectionString = builder.ConnectionString;
-            return connectionString;
+            return builder.ConnectionString;
         }
 
         private static string getAppSetting(string key)

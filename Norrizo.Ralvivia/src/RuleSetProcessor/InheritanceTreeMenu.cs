@@ -189,8 +189,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				throw new System.NotImplementedException();
 
 
-			Tree<DataKind> cleanMenus = cloneAndCleanTree(menus, allowedKinds, transaction);
-			return cleanMenus;
+			return cloneAndCleanTree(menus, allowedKinds, transaction);
 		}
 	}
 }

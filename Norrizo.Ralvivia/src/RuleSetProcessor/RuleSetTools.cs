@@ -542,8 +542,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			Dseta.Data.TreeNode kindNode = configNode.Child(kindKind.GetParentRelation(transaction), property.Kind.GetCode(transaction), transaction);
 			// A property is found through the property group link between its kind node and the
 			// config node, then by the property code under that group.
-			Dseta.Data.TreeNode propertyNode = propertyGroupLink.GetNode(transaction, new Dseta.Data.Node[] { kindNode, configNode }).Child(propertyKind.GetParentRelation(transaction), property.GetCode(transaction), transaction);
-			return propertyNode;
+			return propertyGroupLink.GetNode(transaction, new Dseta.Data.Node[] { kindNode, configNode }).Child(propertyKind.GetParentRelation(transaction), property.GetCode(transaction), transaction);
 		}
 		public static Dseta.Data.TreeNode GetTreeNodeOfInheritanceLayer(Dseta.Data.Kind inheritanceLayer, Dseta.Multithreading.BaseTransaction transaction)
 		{

@@ -810,8 +810,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
             // the search is skipped.
             if (vertex.StartingPointKind == null) return null;
             string[] commonPathWithChoosenVertex = null;
-            WayVertex foundRightestVertex = findRightestWrappingVertex(kind, vertex, ref commonPathWithChoosenVertex, transaction);
-            return foundRightestVertex;
+            return findRightestWrappingVertex(kind, vertex, ref commonPathWithChoosenVertex, transaction);
         }
         /// <summary>
         /// Returns the longest shared leading run of segments and stops at the first difference.
@@ -841,8 +840,7 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
             // common path.
             string[] vertex1Path1 = vertex1.Path == "" ? new string[] { vertex1.Kind.Code } : vertex1.Path.Split('.');
             string[] vertex2Path2 = vertex2.Path == "" ? new string[] { vertex2.Kind.Code } : vertex2.Path.Split('.');
-            string[] commonPath = commonPathBetween(vertex1Path1, vertex2Path2);
-            return commonPath;
+            return commonPathBetween(vertex1Path1, vertex2Path2);
         }
         #endregion
         #region version
