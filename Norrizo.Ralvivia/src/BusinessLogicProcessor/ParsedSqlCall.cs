@@ -72,9 +72,9 @@ namespace Norrizo.Ralvivia.BusinessLogicProcessor
             if (database == null) throw new RuleSetProcessorException("RetrievingSqlServiceInfoError", "database", this.sqlFunction.Node.Node_.LogLink, this.sqlCall.Node.Node_.LogLink);
             string login = rsSqlServiceInfo.Login ?? rsSqlServiceInfo.SqlService.Login;
             if (login == null) throw new RuleSetProcessorException("RetrievingSqlServiceInfoError", "login", this.sqlFunction.Node.Node_.LogLink, this.sqlCall.Node.Node_.LogLink);
-            string data = rsSqlServiceInfo.Password ?? rsSqlServiceInfo.SqlService.Password;
-            if (data == null) throw new RuleSetProcessorException("RetrievingSqlServiceInfoError", "password", this.sqlFunction.Node.Node_.LogLink, this.sqlCall.Node.Node_.LogLink);
-            string password = RuleSetTools.Decrypt(data, writableNodeSet.GetRsaPrivateXml(transaction));
+            string encryptedPassword = rsSqlServiceInfo.Password ?? rsSqlServiceInfo.SqlService.Password;
+            if (encryptedPassword == null) throw new RuleSetProcessorException("RetrievingSqlServiceInfoError", "password", this.sqlFunction.Node.Node_.LogLink, this.sqlCall.Node.Node_.LogLink);
+            string password = RuleSetTools.Decrypt(encryptedPassword, writableNodeSet.GetRsaPrivateXml(transaction));
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
             builder.DataSource = server;
             builder.UserID = login;
