@@ -421,11 +421,11 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         void ConditionalDisplaying__Vertex()
         {
             conditionalDisplaying_Vertex = ruleSet.Global.Kind.Vertex.InsertWayVertex(conditionalDisplaying_KindVertex.Path + ".Vertex");
-            Edge edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView = conditionalDisplaying_Vertex.InsertPreviousEdge(this.conditionalDisplaying_KindVertex, "");
-            ((ForwardEdge)edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView.TypedEdge).FilteringCondition = "candidateVertex.StartingPointKind != Kind.AppliArchitect";
-            edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView.IsNextVertexHidden = true;
-            ((ForwardEdge)edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView.TypedEdge).AllowInsert = false;
-            ((ForwardEdge)edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView.TypedEdge).AllowDelete = false;
+            Edge edge = conditionalDisplaying_Vertex.InsertPreviousEdge(this.conditionalDisplaying_KindVertex, "");
+            ((ForwardEdge)edge.TypedEdge).FilteringCondition = "candidateVertex.StartingPointKind != Kind.AppliArchitect";
+            edge.IsNextVertexHidden = true;
+            ((ForwardEdge)edge.TypedEdge).AllowInsert = false;
+            ((ForwardEdge)edge.TypedEdge).AllowDelete = false;
         }
 
 
@@ -433,48 +433,48 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
         {
             conditionalDisplaying_EdgeVertex = tools.CreateWay(this.conditionalDisplaying_Vertex, this.ruleSet.Global.Kind.Edge, this.conditionalDisplaying_Vertex.Path + ".Edge");
             ((LinkEdge)tools.GetEdge(conditionalDisplaying_EdgeVertex)).KeyKind = ruleSet.Global.KeyKind.Edge_NextVertex;
-            Edge edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView = conditionalDisplaying_EdgeVertex.PreviousEdge(this.conditionalDisplaying_Vertex);
-            edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView.IsNextVertexHidden = true;
-            ((ForwardEdge)edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView.TypedEdge).AllowInsert = false;
-            ((ForwardEdge)edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView.TypedEdge).AllowDelete = false;
+            Edge edge = conditionalDisplaying_EdgeVertex.PreviousEdge(this.conditionalDisplaying_Vertex);
+            edge.IsNextVertexHidden = true;
+            ((ForwardEdge)edge.TypedEdge).AllowInsert = false;
+            ((ForwardEdge)edge.TypedEdge).AllowDelete = false;
         }
 
         void ConditionalDisplaying__TypedEdge()
         {
             conditionalDisplaying_TypedEdgeVertex = tools.CreateWay(this.conditionalDisplaying_EdgeVertex, this.ruleSet.Global.Kind.TypedEdge, conditionalDisplaying_EdgeVertex.Path + ".TypedEdge");
-            Edge edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView = conditionalDisplaying_TypedEdgeVertex.PreviousEdge(conditionalDisplaying_EdgeVertex);
-            edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView.IsNextVertexHidden = true;
-            ((ForwardEdge)edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView.TypedEdge).AllowInsert = false;
-            ((ForwardEdge)edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView.TypedEdge).AllowDelete = false;
+            Edge edge = conditionalDisplaying_TypedEdgeVertex.PreviousEdge(conditionalDisplaying_EdgeVertex);
+            edge.IsNextVertexHidden = true;
+            ((ForwardEdge)edge.TypedEdge).AllowInsert = false;
+            ((ForwardEdge)edge.TypedEdge).AllowDelete = false;
         }
         void ConditionalDisplaying____View()
         {
             conditionalDisplaying_ViewVertex = tools.CreateWay(this.conditionalDisplaying_Vertex, this.ruleSet.Global.Kind.View, conditionalDisplaying_Vertex.Path + ".View");
 
-            Edge edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView = conditionalDisplaying_ViewVertex.PreviousEdge(conditionalDisplaying_Vertex);
-            ((ForwardEdge)edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView.TypedEdge).AllowInsert = false;
-            ((ForwardEdge)edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnView.TypedEdge).AllowDelete = false;
+            Edge edge = conditionalDisplaying_ViewVertex.PreviousEdge(conditionalDisplaying_Vertex);
+            ((ForwardEdge)edge.TypedEdge).AllowInsert = false;
+            ((ForwardEdge)edge.TypedEdge).AllowDelete = false;
 
         }
         void ConditionalDisplaying_____Column()
         {
             conditionalDisplaying_ColumnVertex = tools.CreateWay(this.conditionalDisplaying_ViewVertex, this.ruleSet.Global.Kind.Column, conditionalDisplaying_ViewVertex.Path + ".Column");
 
-            Edge edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnViewV = conditionalDisplaying_ColumnVertex.PreviousEdge(conditionalDisplaying_ViewVertex);
-            ((ForwardEdge)edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnViewV.TypedEdge).AllowInsert = false;
-            ((ForwardEdge)edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnViewV.TypedEdge).AllowDelete = false;
+            Edge edge = conditionalDisplaying_ColumnVertex.PreviousEdge(conditionalDisplaying_ViewVertex);
+            ((ForwardEdge)edge.TypedEdge).AllowInsert = false;
+            ((ForwardEdge)edge.TypedEdge).AllowDelete = false;
 
 
         }
         void ConditionalDisplaying_____ViewConditonalNodeIcon()
         {
             conditionalDisplaying_ViewConditionalNodeIconVertex = tools.CreateWay(this.conditionalDisplaying_ViewVertex, this.ruleSet.Global.Kind.ViewConditionalNodeIcon, conditionalDisplaying_ViewVertex.Path + ".ViewConditionalNodeIcon");
-            Edge edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnViewConditionalNodeIcon = conditionalDisplaying_ViewConditionalNodeIconVertex.PreviousEdge(conditionalDisplaying_ViewVertex);
+            Edge edge = conditionalDisplaying_ViewConditionalNodeIconVertex.PreviousEdge(conditionalDisplaying_ViewVertex);
         }
         void ConditionalDisplaying_____ViewConditonalNodeLabelStyle()
         {
             conditionalDisplaying_ViewConditionalNodeLabelStyleVertex = tools.CreateWay(this.conditionalDisplaying_ViewVertex, this.ruleSet.Global.Kind.ViewConditionalNodeLabelStyle, conditionalDisplaying_ViewVertex.Path + ".ViewConditionalNodeLabelStyle");
-            Edge edge_AppliArchitect_Properties_KeyColumnKindSameAs_ColumnViewConditionalNodeLabelStyle = conditionalDisplaying_ViewConditionalNodeLabelStyleVertex.PreviousEdge(conditionalDisplaying_ViewVertex);
+            Edge edge = conditionalDisplaying_ViewConditionalNodeLabelStyleVertex.PreviousEdge(conditionalDisplaying_ViewVertex);
         }
         /// <summary>
         /// Both column text style ways share the Column vertex as their parent. They are told apart
