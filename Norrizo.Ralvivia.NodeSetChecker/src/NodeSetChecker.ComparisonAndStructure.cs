@@ -320,7 +320,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
           // Fields are matched by code. A null result or an ArgumentException means the source has
           // no such field, and the field is skipped.
           Field sourceField = sourceNode.GetKind(sourceTransaction).Fields[field.GetCode(targetTransaction), sourceTransaction];
-          if ((object)sourceField != null)
+          if (sourceField != null)
           {
             object value1 = sourceNode.GetValue(sourceField, sourceTransaction);
             object value2 = targetNode.GetValue(field, targetTransaction);
@@ -373,7 +373,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         try
         {
           State sourceState = sourceNode.GetKind(sourceTransaction).States[sourceNode.GetKind(sourceTransaction).NodeSet.FindKind(targetState.GetStateKind(targetTransaction).GetCode(targetTransaction), sourceTransaction), targetState.GetVersion(targetTransaction), sourceTransaction];
-          if ((object)sourceState != null)
+          if (sourceState != null)
           {
             Node owner1 = sourceNode.GetNode(sourceState, sourceTransaction);
             Node owner2 = targetNode.GetNode(targetState, targetTransaction);

@@ -167,15 +167,15 @@ namespace Norrizo.Ralvivia.NodeSetChecker {
 					foreach (TreeNode parent in properties.Children(propertyKind.GetParentRelation(transaction), transaction)) {
 						if (parent.GetKind(transaction).Is(this.nodeSet.FindKind("State", transaction), transaction)
 							&& (
-								((string)parent.GetValue(((Kind)stateKind).Fields["Version", transaction], transaction) == ((State)property).GetVersion(transaction))
-								&& ((string)((TreeNode)parent.GetNode(((Kind)stateKind).States[this.nodeSet.FindKind("Kind", transaction), "StateParent", transaction], transaction)).GetKey(transaction) == ((State)property).GetStateKind(transaction).GetCode(transaction)))) {
+								((string)parent.GetValue(stateKind.Fields["Version", transaction], transaction) == ((State)property).GetVersion(transaction))
+								&& ((string)((TreeNode)parent.GetNode(stateKind.States[this.nodeSet.FindKind("Kind", transaction), "StateParent", transaction], transaction)).GetKey(transaction) == ((State)property).GetStateKind(transaction).GetCode(transaction)))) {
 
 							propertyNode = parent;
 							break;
 						}
 					}
 				} else {
-					propertyNode = (TreeNode)properties.Child(propertyKind.GetParentRelation(transaction), property.GetCode(transaction), transaction);
+					propertyNode = properties.Child(propertyKind.GetParentRelation(transaction), property.GetCode(transaction), transaction);
 				}
 
 				if (propertyNode == null) {
@@ -255,7 +255,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker {
 			LinkKind linkBetweenModeAndCoreKind = (LinkKind)this.nodeSet.FindKind("LinkBetweenModeAndCore", transaction);
 			TreeKind baseKindKind = (TreeKind)this.nodeSet.FindKind("BaseKind", transaction);
 			TreeKind modeKindKind = (TreeKind)this.nodeSet.FindKind("ModeKind", transaction);
-			Field modeKindImplemented = ((Kind)modeKindKind).Fields["Implemented", transaction];
+			Field modeKindImplemented = modeKindKind.Fields["Implemented", transaction];
 
 			foreach (Kind modeKind in kind.GetModeKinds(transaction)) {
 				bool modeKindCoherence = false;
@@ -331,28 +331,28 @@ namespace Norrizo.Ralvivia.NodeSetChecker {
 
 			TreeKind kindKind = (TreeKind)this.nodeSet.FindKind("Kind", transaction);
 			TreeKind baseKindKind = (TreeKind)this.nodeSet.FindKind("BaseKind", transaction);
-			if (kind.GetAreTypedConstantsGenerated(transaction) != (bool)kindNode.GetValue(((Kind)kindKind).Fields["AreTypedConstantsGenerated", transaction], transaction)) {
-				this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindAreTypedConstantsGeneratedValueDifferentsInNodesAndStructure, kind.GetCode(transaction), kind.GetAreTypedConstantsGenerated(transaction), (bool)kindNode.GetValue(((Kind)kindKind).Fields["AreTypedConstantsGenerated", transaction], transaction)));
+			if (kind.GetAreTypedConstantsGenerated(transaction) != (bool)kindNode.GetValue(kindKind.Fields["AreTypedConstantsGenerated", transaction], transaction)) {
+				this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindAreTypedConstantsGeneratedValueDifferentsInNodesAndStructure, kind.GetCode(transaction), kind.GetAreTypedConstantsGenerated(transaction), (bool)kindNode.GetValue(kindKind.Fields["AreTypedConstantsGenerated", transaction], transaction)));
 				inconsistencyFound = true;
 			}
 
 			try {
-				if (kind.GetIsReferenceData(transaction) != (bool)kindNode.GetValue(((Kind)kindKind).Fields["IsReferenceData", transaction], transaction)) {
-					this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindIsReferenceDataValueDifferentsInNodesAndStructure, kind.GetCode(transaction), kind.GetIsReferenceData(transaction), (bool)kindNode.GetValue(((Kind)kindKind).Fields["IsReferenceData", transaction], transaction)));
+				if (kind.GetIsReferenceData(transaction) != (bool)kindNode.GetValue(kindKind.Fields["IsReferenceData", transaction], transaction)) {
+					this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindIsReferenceDataValueDifferentsInNodesAndStructure, kind.GetCode(transaction), kind.GetIsReferenceData(transaction), (bool)kindNode.GetValue(kindKind.Fields["IsReferenceData", transaction], transaction)));
 					inconsistencyFound = true;
 				}
 			} catch (ArgumentException) {
 				this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindIsReferenceDataDoesNotExist, kind.GetCode(transaction)));
 			}
 
-			if (kind.GetPlural(transaction) != (string)kindNode.GetValue(((Kind)kindKind).Fields["GroupingNodeCode", transaction], transaction)) {
-				this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindPluralGroupingNodeCodeValueDifferentsInNodesAndStructure, kind.GetCode(transaction), kind.GetPlural(transaction), (string)kindNode.GetValue(((Kind)kindKind).Fields["GroupingNodeCode", transaction], transaction)));
+			if (kind.GetPlural(transaction) != (string)kindNode.GetValue(kindKind.Fields["GroupingNodeCode", transaction], transaction)) {
+				this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindPluralGroupingNodeCodeValueDifferentsInNodesAndStructure, kind.GetCode(transaction), kind.GetPlural(transaction), (string)kindNode.GetValue(kindKind.Fields["GroupingNodeCode", transaction], transaction)));
 				inconsistencyFound = true;
 			}
 
 			// A null description and an empty one count as equal on both sides.
-			if ((kind.GetDescription(transaction) ?? "") != ((string)kindNode.GetValue(((Kind)kindKind).Fields["Description", transaction], transaction) ?? "")) {
-				this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindDescriptionValueDifferentsInNodesAndStructure, kind.GetCode(transaction), kind.GetDescription(transaction), (string)kindNode.GetValue(((Kind)kindKind).Fields["Description", transaction], transaction)));
+			if ((kind.GetDescription(transaction) ?? "") != ((string)kindNode.GetValue(kindKind.Fields["Description", transaction], transaction) ?? "")) {
+				this.sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning, String.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.CheckerKindDescriptionValueDifferentsInNodesAndStructure, kind.GetCode(transaction), kind.GetDescription(transaction), (string)kindNode.GetValue(kindKind.Fields["Description", transaction], transaction)));
 				inconsistencyFound = true;
 			}
 
@@ -361,7 +361,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker {
 			// message rather than as a plain mismatch.
 			if (kind.IsBaseKind) {
 				TreeKind lazyLoadingKind = (TreeKind)this.nodeSet.FindKind("LazyLoading", transaction);
-				State lazyLoadingState = ((Kind)baseKindKind).States[lazyLoadingKind, "", transaction];
+				State lazyLoadingState = baseKindKind.States[lazyLoadingKind, "", transaction];
 
 				// The cast and the dereference assume that every base kind node has a lazy-loading
 				// node attached.

@@ -53,7 +53,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             {
                 // The first RankField found decides the result. Its Kind is the kind of the rank
                 // property itself, not the kind passed in.
-                if (field is RankField) return ((Property)field).Kind;
+                if (field is RankField) return field.Kind;
             }
 
             return null;

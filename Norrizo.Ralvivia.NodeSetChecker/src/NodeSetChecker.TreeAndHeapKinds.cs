@@ -269,12 +269,12 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     // child node reached through the parent relation of
                     // AutoIncrementTreeKeyProperties. A missing child throws instead of giving a
                     // warning.
-                    if (!(AuotIncrementKey.GetLastValue(transaction) == (int)((Node)treeKindNode.Child(AutoIncrementTreeKeyProperties.GetParentRelation(transaction), transaction)).GetValue(KeyLastValue, transaction)))
+                    if (!(AuotIncrementKey.GetLastValue(transaction) == (int)treeKindNode.Child(AutoIncrementTreeKeyProperties.GetParentRelation(transaction), transaction).GetValue(KeyLastValue, transaction)))
                     {
                         sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning,
                             string.Format(Internationalization.Properties.Resources.CheckerTreeKeyAttributeDifferentsInNodesAndStructure,
                                 "KeyLastValue", treeKind.GetCode(transaction), AuotIncrementKey.GetLastValue(transaction).ToString(),
-                                ((int)((Node)treeKindNode.Child(AutoIncrementTreeKeyProperties.GetParentRelation(transaction), transaction)).GetValue(KeyLastValue, transaction)).ToString()));
+                                ((int)treeKindNode.Child(AutoIncrementTreeKeyProperties.GetParentRelation(transaction), transaction).GetValue(KeyLastValue, transaction)).ToString()));
                         Result = true;
                     }
                 }
@@ -299,7 +299,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     string StructureValue = treeKind.GetCanBeFrozen(transaction).ToString();
                     // The node value is rendered through object, so the message shows it as
                     // stored.
-                    string NodesValue = ((object)treeKindNode.GetValue(CanBeFrozen, transaction)).ToString();
+                    string NodesValue = treeKindNode.GetValue(CanBeFrozen, transaction).ToString();
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning,
                                     string.Format(Internationalization.Properties.Resources.CheckerTreeKindCanBeFrozenDifferentsInNodesAndStructure,
                                                 treeKind.GetCode(transaction), StructureValue, NodesValue));

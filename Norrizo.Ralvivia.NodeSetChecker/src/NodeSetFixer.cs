@@ -216,9 +216,9 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             KeyKind linkKindKindKey = modeGenesisKind.KeyKinds[applyingOfInheritanceKind, "", transaction];
             KeyKind inheritanceLayerKindKey = applyingOfInheritanceKind.KeyKinds[inheritanceLayerKind, "", transaction];
             KeyKind mplMonoParentKindKey = applyingOfInheritanceKind.KeyKinds[baseMonoParentKind, "", transaction];
-            State modePrefixState = ((Kind)modeGenesisKind).States[modePrefixKind, "", transaction];
-            State layerParentState = ((Kind)inheritanceLayerKind).States[inheritanceLayerKind, "Parent", transaction];
-            State modeMonoParentSubKindState = ((Kind)modeMonoParentKindKind).States[baseMonoParentKind, "", transaction];
+            State modePrefixState = modeGenesisKind.States[modePrefixKind, "", transaction];
+            State layerParentState = inheritanceLayerKind.States[inheritanceLayerKind, "Parent", transaction];
+            State modeMonoParentSubKindState = modeMonoParentKindKind.States[baseMonoParentKind, "", transaction];
             ContributorList modePrefixKineages = modePrefixKind.GetContributorKinds(transaction);
 
             
@@ -373,9 +373,9 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     {
                         if (possiblePropertyNode.GetKind(transaction).Is(nodeSet.FindKind("State", transaction), transaction))
                         {
-                            if ((string)possiblePropertyNode.GetValue(((Kind)stateKind).Fields["Version", transaction], transaction)
+                            if ((string)possiblePropertyNode.GetValue(stateKind.Fields["Version", transaction], transaction)
                                 == ((State)property).GetVersion(transaction)
-                                && (string)((TreeNode)possiblePropertyNode.GetNode(((Kind)stateKind).States[nodeSet.FindKind("Kind", transaction), "StateParent", transaction], transaction)).GetKey(transaction) ==
+                                && (string)((TreeNode)possiblePropertyNode.GetNode(stateKind.States[nodeSet.FindKind("Kind", transaction), "StateParent", transaction], transaction)).GetKey(transaction) ==
                                 ((State)property).GetStateKind(transaction).GetCode(transaction))
                             {
                                 propertyNode = possiblePropertyNode;
@@ -387,7 +387,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 else
                 {
                     // Recherche simple pour les autres propriétés
-                    propertyNode = (TreeNode)propertyGroupNode.Child(propertyKind.GetParentRelation(transaction), property.GetCode(transaction), transaction);
+                    propertyNode = propertyGroupNode.Child(propertyKind.GetParentRelation(transaction), property.GetCode(transaction), transaction);
                 }
 
                 // A property with no describing node is left as it is. It is not added to
@@ -444,38 +444,38 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         {
             TreeKind baseKindKind = (TreeKind)nodeSet.FindKind("Kind", transaction);
 
-            if (kind.GetAreTypedConstantsGenerated(transaction) != (bool)kindNode.GetValue(((Kind)baseKindKind).Fields["AreTypedConstantsGenerated", transaction], transaction))
+            if (kind.GetAreTypedConstantsGenerated(transaction) != (bool)kindNode.GetValue(baseKindKind.Fields["AreTypedConstantsGenerated", transaction], transaction))
             {
                 sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixKindAreTypedConstantsGenerated, 
-                    kind.GetCode(transaction), kind.GetAreTypedConstantsGenerated(transaction), (bool)kindNode.GetValue(((Kind)baseKindKind).Fields["AreTypedConstantsGenerated", transaction], transaction)));
+                    kind.GetCode(transaction), kind.GetAreTypedConstantsGenerated(transaction), (bool)kindNode.GetValue(baseKindKind.Fields["AreTypedConstantsGenerated", transaction], transaction)));
                 kind.SetAreTypedConstantsGenerated(
-                    (bool)kindNode.GetValue(((Kind)baseKindKind).Fields["AreTypedConstantsGenerated", transaction], transaction), transaction);
+                    (bool)kindNode.GetValue(baseKindKind.Fields["AreTypedConstantsGenerated", transaction], transaction), transaction);
             }
 
-            if (kind.GetIsReferenceData(transaction) != (bool)kindNode.GetValue(((Kind)baseKindKind).Fields["IsReferenceData", transaction], transaction))
+            if (kind.GetIsReferenceData(transaction) != (bool)kindNode.GetValue(baseKindKind.Fields["IsReferenceData", transaction], transaction))
             {
                 sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixKindIsReferenceData,
-                    kind.GetCode(transaction), kind.GetIsReferenceData(transaction), (bool)kindNode.GetValue(((Kind)baseKindKind).Fields["IsReferenceData", transaction], transaction)));
+                    kind.GetCode(transaction), kind.GetIsReferenceData(transaction), (bool)kindNode.GetValue(baseKindKind.Fields["IsReferenceData", transaction], transaction)));
                 kind.SetIsReferenceData(
-                    (bool)kindNode.GetValue(((Kind)baseKindKind).Fields["IsReferenceData", transaction], transaction), transaction);
+                    (bool)kindNode.GetValue(baseKindKind.Fields["IsReferenceData", transaction], transaction), transaction);
             }
 
-            if (kind.GetPlural(transaction) != (string)kindNode.GetValue(((Kind)baseKindKind).Fields["GroupingNodeCode", transaction], transaction))
+            if (kind.GetPlural(transaction) != (string)kindNode.GetValue(baseKindKind.Fields["GroupingNodeCode", transaction], transaction))
             {
                 sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixKindPlural,
-                    kind.GetCode(transaction), kind.GetPlural(transaction), (string)kindNode.GetValue(((Kind)baseKindKind).Fields["GroupingNodeCode", transaction], transaction)));
+                    kind.GetCode(transaction), kind.GetPlural(transaction), (string)kindNode.GetValue(baseKindKind.Fields["GroupingNodeCode", transaction], transaction)));
                 kind.SetPlural(
-                    (string)kindNode.GetValue(((Kind)baseKindKind).Fields["GroupingNodeCode", transaction], transaction), transaction);
+                    (string)kindNode.GetValue(baseKindKind.Fields["GroupingNodeCode", transaction], transaction), transaction);
             }
 
             // Null and empty descriptions count as equal, so a null on either side does not
             // trigger a rewrite.
-            if ((kind.GetDescription(transaction) ?? "") != ((string)kindNode.GetValue(((Kind)baseKindKind).Fields["Description", transaction], transaction) ?? ""))
+            if ((kind.GetDescription(transaction) ?? "") != ((string)kindNode.GetValue(baseKindKind.Fields["Description", transaction], transaction) ?? ""))
             {
                 sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixKindDescription, 
-                    kind.GetCode(transaction), kind.GetDescription(transaction), (string)kindNode.GetValue(((Kind)baseKindKind).Fields["Description", transaction], transaction)));
+                    kind.GetCode(transaction), kind.GetDescription(transaction), (string)kindNode.GetValue(baseKindKind.Fields["Description", transaction], transaction)));
                 kind.SetDescription((string)
-                    kindNode.GetValue(((Kind)baseKindKind).Fields["Description", transaction], transaction), transaction);
+                    kindNode.GetValue(baseKindKind.Fields["Description", transaction], transaction), transaction);
             }
 
             // Rétablissement des attributs spécifiques aux baseKind
@@ -484,7 +484,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             {
                 TreeKind baseKindKindKind = (TreeKind)nodeSet.FindKind("BaseKind", transaction);
                 TreeKind lazyLoadingKind = (TreeKind)nodeSet.FindKind("LazyLoading", transaction);
-                State lazyLoadingState = ((Kind)baseKindKindKind).States[lazyLoadingKind, "", transaction];
+                State lazyLoadingState = baseKindKindKind.States[lazyLoadingKind, "", transaction];
                 // The lazy-loading status is stored as a node whose key must parse as a
                 // LazyLoadingStatus name.
                 string statusNodeString = (string)((TreeNode)kindNode.GetNode(lazyLoadingState, transaction)).GetKey(transaction);
@@ -519,7 +519,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             TreeKind kindKind = (TreeKind)nodeSet.FindKind("Kind", transaction);
             TreeKind baseKindKind = (TreeKind)nodeSet.FindKind("BaseKind", transaction);
             TreeKind lazyLoadingKind = (TreeKind)nodeSet.FindKind("LazyLoading", transaction);
-            State lazyLoadingState = ((Kind)baseKindKind).States[lazyLoadingKind, "", transaction];
+            State lazyLoadingState = baseKindKind.States[lazyLoadingKind, "", transaction];
 
             // The AlwaysPresent node is looked up once. Every kind hanging from an invalid status node is
             // moved to it.
@@ -587,8 +587,8 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             LinkKind contributionLinkKind = (LinkKind)nodeSet.FindKind("ContributionLink", transaction);
             HeapKind dsetaClassKind = (HeapKind)nodeSet.FindKind("DsetaClass", transaction);
             TreeKind baseMonoParentKindKind = (TreeKind)nodeSet.FindKind("BaseMonoParentKind", transaction);
-            Field canBeFrozenField = ((Kind) baseMonoParentKindKind).Fields.Contains("CanBeFrozen", transaction) ?
-                ((Kind) baseMonoParentKindKind).Fields["CanBeFrozen", transaction] : null;
+            Field canBeFrozenField = baseMonoParentKindKind.Fields.Contains("CanBeFrozen", transaction) ?
+                baseMonoParentKindKind.Fields["CanBeFrozen", transaction] : null;
 
             // Vérification que la clef du kind est une clef rang string, enfouie,
             // ou autoincrément (les autres kinds n'ont pas de métastructure à ce niveau)
@@ -620,7 +620,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     (int)treeKindNode.GetValue(keyMinLength, transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixTreeKeyAttribute,
-                        "KeyMinLength", ((Kind)treeKind).GetCode(transaction), ((StringKey)treeKind.GetKey(transaction)).GetMinLength(transaction), 
+                        "KeyMinLength", treeKind.GetCode(transaction), ((StringKey)treeKind.GetKey(transaction)).GetMinLength(transaction), 
                         (int)treeKindNode.GetValue(keyMinLength, transaction)));
                     ((StringKey)treeKind.GetKey(transaction)).SetMinLength(
                         (int)treeKindNode.GetValue(keyMinLength, transaction), transaction);
@@ -630,7 +630,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     (int)treeKindNode.GetValue(keyMaxLength, transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixTreeKeyAttribute,
-                        "KeyMaxLength", ((Kind)treeKind).GetCode(transaction), ((StringKey)treeKind.GetKey(transaction)).GetMaxLength(transaction), 
+                        "KeyMaxLength", treeKind.GetCode(transaction), ((StringKey)treeKind.GetKey(transaction)).GetMaxLength(transaction), 
                         (int)treeKindNode.GetValue(keyMaxLength, transaction)));
                     ((StringKey)treeKind.GetKey(transaction)).SetMaxLength(
                         (int)treeKindNode.GetValue(keyMaxLength, transaction), transaction);
@@ -649,7 +649,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     (int)treeKindNode.GetValue(keyMinValue, transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixTreeKeyAttribute,
-                        "KeyMinValue", ((Kind)treeKind).GetCode(transaction), ((IntKey)treeKind.GetKey(transaction)).GetMinValue(transaction), 
+                        "KeyMinValue", treeKind.GetCode(transaction), ((IntKey)treeKind.GetKey(transaction)).GetMinValue(transaction), 
                         (int)treeKindNode.GetValue(keyMinValue, transaction)));
                     ((IntKey)treeKind.GetKey(transaction)).SetMinValue(
                         (int)treeKindNode.GetValue(keyMinValue, transaction), transaction);
@@ -659,7 +659,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     (int)treeKindNode.GetValue(keyMaxValue, transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixTreeKeyAttribute,
-                        "KeyMaxValue", ((Kind)treeKind).GetCode(transaction), ((IntKey)treeKind.GetKey(transaction)).GetMaxValue(transaction), 
+                        "KeyMaxValue", treeKind.GetCode(transaction), ((IntKey)treeKind.GetKey(transaction)).GetMaxValue(transaction), 
                         (int)treeKindNode.GetValue(keyMaxValue, transaction)));
                     ((IntKey)treeKind.GetKey(transaction)).SetMaxValue(
                         (int)treeKindNode.GetValue(keyMaxValue, transaction), transaction);
@@ -678,7 +678,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     (decimal)treeKindNode.GetValue(keyMinValue, transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixTreeKeyAttribute,
-                        "KeyMinValue", ((Kind)treeKind).GetCode(transaction), ((DecimalKey)treeKind.GetKey(transaction)).GetMinValue(transaction), 
+                        "KeyMinValue", treeKind.GetCode(transaction), ((DecimalKey)treeKind.GetKey(transaction)).GetMinValue(transaction), 
                         (decimal)treeKindNode.GetValue(keyMinValue, transaction)));
                     ((DecimalKey)treeKind.GetKey(transaction)).SetMinValue(
                         (decimal)treeKindNode.GetValue(keyMinValue, transaction), transaction);
@@ -688,7 +688,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     (decimal)treeKindNode.GetValue(keyMaxValue, transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixTreeKeyAttribute,
-                        "KeyMaxValue", ((Kind)treeKind).GetCode(transaction), ((DecimalKey)treeKind.GetKey(transaction)).GetMaxValue(transaction), 
+                        "KeyMaxValue", treeKind.GetCode(transaction), ((DecimalKey)treeKind.GetKey(transaction)).GetMaxValue(transaction), 
                         (decimal)treeKindNode.GetValue(keyMaxValue, transaction)));
                     ((DecimalKey)treeKind.GetKey(transaction)).SetMaxValue(
                         (decimal)treeKindNode.GetValue(keyMaxValue, transaction), transaction);
@@ -708,7 +708,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     (DateTime)treeKindNode.GetValue(keyMinValue, transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixTreeKeyAttribute,
-                        "KeyMinValue", ((Kind)treeKind).GetCode(transaction), ((DateTimeKey)treeKind.GetKey(transaction)).GetMinValue(transaction).ToString(), 
+                        "KeyMinValue", treeKind.GetCode(transaction), ((DateTimeKey)treeKind.GetKey(transaction)).GetMinValue(transaction).ToString(), 
                         ((DateTime)treeKindNode.GetValue(keyMinValue, transaction)).ToString()));
                     ((DateTimeKey)treeKind.GetKey(transaction)).SetMinValue(
                         (DateTime)treeKindNode.GetValue(keyMinValue, transaction), transaction);
@@ -718,7 +718,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     (DateTime)treeKindNode.GetValue(keyMaxValue, transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixTreeKeyAttribute,
-                        "KeyMaxValue", ((Kind)treeKind).GetCode(transaction), ((DateTimeKey)treeKind.GetKey(transaction)).GetMaxValue(transaction).ToString(), 
+                        "KeyMaxValue", treeKind.GetCode(transaction), ((DateTimeKey)treeKind.GetKey(transaction)).GetMaxValue(transaction).ToString(), 
                         ((DateTime)treeKindNode.GetValue(keyMaxValue, transaction)).ToString()));
                     ((DateTimeKey)treeKind.GetKey(transaction)).SetMaxValue(
                         (DateTime)treeKindNode.GetValue(keyMaxValue, transaction), transaction);
@@ -728,7 +728,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     (bool)treeKindNode.GetValue(timeZoneInvariantField, transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixTreeKeyAttribute,
-                        "TimeZoneInvariant", ((Kind)treeKind).GetCode(transaction), ((DateTimeKey)treeKind.GetKey(transaction)).GetTimeZoneInvariant(transaction).ToString(), 
+                        "TimeZoneInvariant", treeKind.GetCode(transaction), ((DateTimeKey)treeKind.GetKey(transaction)).GetTimeZoneInvariant(transaction).ToString(), 
                         ((bool)treeKindNode.GetValue(timeZoneInvariantField, transaction)).ToString()));
                     ((DateTimeKey)treeKind.GetKey(transaction)).SetTimeZoneInvariant(
                         (bool)treeKindNode.GetValue(timeZoneInvariantField, transaction), transaction);
@@ -741,7 +741,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     (string)((TreeNode)treeKindNode.GetNode(accuracyState, transaction)).GetKey(transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixTreeKeyAttribute,
-                        "Accuracy", ((Kind)treeKind).GetCode(transaction), ((DateTimeKey)treeKind.GetKey(transaction)).GetAccuracy(transaction).ToString(), 
+                        "Accuracy", treeKind.GetCode(transaction), ((DateTimeKey)treeKind.GetKey(transaction)).GetAccuracy(transaction).ToString(), 
                         (string)((TreeNode)treeKindNode.GetNode(accuracyState, transaction)).GetKey(transaction)));
                     string accuracyNode = (string)((TreeNode)treeKindNode.GetNode(accuracyState, transaction)).GetKey(transaction);
                     ((DateTimeKey)treeKind.GetKey(transaction)).SetAccuracy(
@@ -762,7 +762,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     (int)treeKindNode.Child(autoIncrementTreeKeyPropertiesKind.GetParentRelation(transaction), transaction).GetValue(keyLastValue, transaction))
                 {
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerTreeKeyAttributeDifferentsInNodesAndStructure,
-                        "KeyLastValue", ((Kind)treeKind).GetCode(transaction), ((AutoIncrementKey)treeKind.GetKey(transaction)).GetLastValue(transaction).ToString(), 
+                        "KeyLastValue", treeKind.GetCode(transaction), ((AutoIncrementKey)treeKind.GetKey(transaction)).GetLastValue(transaction).ToString(), 
                         ((int)treeKindNode.Child(autoIncrementTreeKeyPropertiesKind.GetParentRelation(transaction), transaction).GetValue(keyLastValue, transaction)).ToString()));
                     ((AutoIncrementKey)treeKind.GetKey(transaction)).SetLastValue(
                         ((AutoIncrementKey)treeKind.GetKey(transaction)).GetLastValue(transaction), transaction);
@@ -786,9 +786,9 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         {
             TreeKind kindKind = (TreeKind)nodeSet.FindKind("Kind", transaction);
             TreeKind keyKindKind = (TreeKind)nodeSet.FindKind("KeyKind", transaction);
-            Field reverseVersionField = ((Kind)keyKindKind).Fields["ReverseVersion", transaction];
-            Field canBeFrozenField = ((Kind) keyKindKind).Fields.Contains("CanBeFrozen", transaction) ? 
-                ((Kind) keyKindKind).Fields["CanBeFrozen", transaction] : null;
+            Field reverseVersionField = keyKindKind.Fields["ReverseVersion", transaction];
+            Field canBeFrozenField = keyKindKind.Fields.Contains("CanBeFrozen", transaction) ?
+                keyKindKind.Fields["CanBeFrozen", transaction] : null;
 
             // Comparaison des rangs des clefs 
             int keyKindRank = 0;
@@ -805,9 +805,9 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 {
                     // Key kind nodes are matched on target kind code plus version. A key kind with
                     // no matching node keeps its rank and settings.
-                    if ((string)((TreeNode)possibleKeyKindNode.GetNode(((Kind)keyKindKind).States[
+                    if ((string)((TreeNode)possibleKeyKindNode.GetNode(keyKindKind.States[
                         kindKind, "KeyParent", transaction], transaction)).GetKey(transaction) == keyKind.ParenthoodKind.GetCode(transaction) &&
-                        (string)possibleKeyKindNode.GetValue(((Kind)keyKindKind).Fields["Version", transaction], transaction) == keyKind.GetVersion(transaction))
+                        (string)possibleKeyKindNode.GetValue(keyKindKind.Fields["Version", transaction], transaction) == keyKind.GetVersion(transaction))
                     {
                         keyKindNode = possibleKeyKindNode;
 
@@ -863,10 +863,10 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         void fixOnlyKind(OnlyKind onlyKind, TreeNode onlyKindNode)
         {
             TreeKind baseOnlyKindKind = (TreeKind)nodeSet.FindKind("BaseOptionalOnlyKind", transaction);
-            Field modalField = ((Kind)baseOnlyKindKind).Fields["Modal", transaction];
+            Field modalField = baseOnlyKindKind.Fields["Modal", transaction];
             TreeKind baseMonoParentKindKind = (TreeKind)nodeSet.FindKind("BaseMonoParentKind", transaction);
-            Field canBeFrozenField = ((Kind) baseMonoParentKindKind).Fields.Contains("CanBeFrozen", transaction) ?
-                ((Kind) baseMonoParentKindKind).Fields["CanBeFrozen", transaction] : null;
+            Field canBeFrozenField = baseMonoParentKindKind.Fields.Contains("CanBeFrozen", transaction) ?
+                baseMonoParentKindKind.Fields["CanBeFrozen", transaction] : null;
 
             // Correction de la propriété modal des carateristiques d'une baseOk
             if (onlyKind.GetIsMandatory(transaction)
@@ -914,8 +914,8 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         void fixProperty(Kind kind, TreeNode propertyNode, Property property)
         {
             TreeKind propertyKind = (TreeKind)nodeSet.FindKind("Property", transaction);
-            Field descriptionField = ((Kind)propertyKind).Fields["Description", transaction];
-            Field rankField = ((Kind)propertyKind).Fields["Rank", transaction];
+            Field descriptionField = propertyKind.Fields["Description", transaction];
+            Field rankField = propertyKind.Fields["Rank", transaction];
 
             // Vérification et correction du code de la propriété
             if (property.GetCode(transaction) != (string)propertyNode.GetKey(transaction))
@@ -956,9 +956,9 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         void fixAttribute(Kind kind, TreeNode attributeNode, Attribute attribute)
         {
             TreeKind baseKindAttributeKind = (TreeKind)nodeSet.FindKind("Attribute", transaction);
-            Field allowNullField = ((Kind)baseKindAttributeKind).Fields["AllowNull", transaction];
-            Field defaultValueField = ((Kind)baseKindAttributeKind).Fields["DefaultValue", transaction];
-            Field uniqueInParentField = ((Kind)baseKindAttributeKind).Fields["UniqueInParent", transaction];
+            Field allowNullField = baseKindAttributeKind.Fields["AllowNull", transaction];
+            Field defaultValueField = baseKindAttributeKind.Fields["DefaultValue", transaction];
+            Field uniqueInParentField = baseKindAttributeKind.Fields["UniqueInParent", transaction];
 
             // Vérification et correction du null autorisé
             if (attribute.GetAllowNull(transaction) != (bool)attributeNode.GetValue(allowNullField, transaction))
@@ -1009,11 +1009,11 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         void fixState(Kind kind, TreeNode stateNode, State state)
         {
             TreeKind stateKind = (TreeKind)nodeSet.FindKind("State", transaction);
-            Field versionField = ((Kind)stateKind).Fields["Version", transaction];
-            Field reverseVersionField = ((Kind)stateKind).Fields["ReverseVersion", transaction];
-            Field deleteCascadeField = ((Kind)stateKind).Fields["DeleteCascade", transaction];
-            Field oneToOneField = ((Kind)stateKind).Fields["OneToOne", transaction];
-            Field constrainedByInheritanceField = ((Kind)stateKind).Fields["ConstrainedByInheritance", transaction];
+            Field versionField = stateKind.Fields["Version", transaction];
+            Field reverseVersionField = stateKind.Fields["ReverseVersion", transaction];
+            Field deleteCascadeField = stateKind.Fields["DeleteCascade", transaction];
+            Field oneToOneField = stateKind.Fields["OneToOne", transaction];
+            Field constrainedByInheritanceField = stateKind.Fields["ConstrainedByInheritance", transaction];
 
             // Vérification et correction de la version
             if (state.GetVersion(transaction) != (string)stateNode.GetValue(versionField, transaction))
@@ -1066,7 +1066,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         void fixField(Kind kind, TreeNode fieldNode, Field field)
         {
             TreeKind baseKindFieldKind = (TreeKind)nodeSet.FindKind("Field", transaction);
-            Field uniqueInKindField = ((Kind)baseKindFieldKind).Fields["UniqueInKind", transaction];
+            Field uniqueInKindField = baseKindFieldKind.Fields["UniqueInKind", transaction];
 
             // Vérification et correction de l'unicité dans la Kind
             if (field.GetUniqueInKind(transaction) !=
@@ -1094,8 +1094,8 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 StringField stringField = (StringField)field;
 
                 TreeKind stringFieldKind = (TreeKind)nodeSet.FindKind("StringField", transaction);
-                Field minLengthField = ((Kind)stringFieldKind).Fields["MinLength", transaction];
-                Field maxLengthField = ((Kind)stringFieldKind).Fields["MaxLength", transaction];
+                Field minLengthField = stringFieldKind.Fields["MinLength", transaction];
+                Field maxLengthField = stringFieldKind.Fields["MaxLength", transaction];
 
                 // Vérification et correction de la taille minimale
                 if (stringField.GetMinLength(transaction) !=
@@ -1123,8 +1123,8 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 IntField intField = (IntField)field;
 
                 TreeKind intFieldKind = (TreeKind)nodeSet.FindKind("IntField", transaction);
-                Field minValueField = ((Kind)intFieldKind).Fields["MinValue", transaction];
-                Field maxValueField = ((Kind)intFieldKind).Fields["MaxValue", transaction];
+                Field minValueField = intFieldKind.Fields["MinValue", transaction];
+                Field maxValueField = intFieldKind.Fields["MaxValue", transaction];
 
                 // Vérification et correction de la valeur minimale
                 if (intField.GetMinValue(transaction) !=
@@ -1152,8 +1152,8 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 DoubleField doubleField = (DoubleField)field;
 
                 TreeKind doubleFieldKind = (TreeKind)nodeSet.FindKind("DoubleField", transaction);
-                Field minValueField = ((Kind)doubleFieldKind).Fields["MinValue", transaction];
-                Field maxValueField = ((Kind)doubleFieldKind).Fields["MaxValue", transaction];
+                Field minValueField = doubleFieldKind.Fields["MinValue", transaction];
+                Field maxValueField = doubleFieldKind.Fields["MaxValue", transaction];
 
                 // Vérification et correction de la valeur minimale
                 if (doubleField.GetMinValue(transaction) !=
@@ -1181,8 +1181,8 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 DecimalField decimalField = (DecimalField)field;
 
                 TreeKind decimalFieldKind = (TreeKind)nodeSet.FindKind("DecimalField", transaction);
-                Field minValueField = ((Kind)decimalFieldKind).Fields["MinValue", transaction];
-                Field maxValueField = ((Kind)decimalFieldKind).Fields["MaxValue", transaction];
+                Field minValueField = decimalFieldKind.Fields["MinValue", transaction];
+                Field maxValueField = decimalFieldKind.Fields["MaxValue", transaction];
 
                 // Vérification et correction de valeurs debordant de la métastructure
                 if ((decimal?)fieldNode.GetValue(minValueField, transaction) != null && (decimal?)fieldNode.GetValue(minValueField, transaction) <
@@ -1246,12 +1246,12 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 DateTimeField dateTimeField = (DateTimeField)field;
 
                 TreeKind dateTimeFieldKind = (TreeKind)nodeSet.FindKind("DateTimeField", transaction);
-                Field minValueField = ((Kind)dateTimeFieldKind).Fields["MinValue", transaction];
-                Field maxValueField = ((Kind)dateTimeFieldKind).Fields["MaxValue", transaction];
-                Field dateOnlyField = ((Kind)dateTimeFieldKind).Fields["DateOnly", transaction];
-                Field hourOnlyField = ((Kind)dateTimeFieldKind).Fields["HourOnly", transaction];
-                Field timeZoneInvariantField = ((Kind)dateTimeFieldKind).Fields["TimeZoneInvariant", transaction];
-                Field formatField = ((Kind)dateTimeFieldKind).Fields["Format", transaction];
+                Field minValueField = dateTimeFieldKind.Fields["MinValue", transaction];
+                Field maxValueField = dateTimeFieldKind.Fields["MaxValue", transaction];
+                Field dateOnlyField = dateTimeFieldKind.Fields["DateOnly", transaction];
+                Field hourOnlyField = dateTimeFieldKind.Fields["HourOnly", transaction];
+                Field timeZoneInvariantField = dateTimeFieldKind.Fields["TimeZoneInvariant", transaction];
+                Field formatField = dateTimeFieldKind.Fields["Format", transaction];
 
                 // Correction de la valeur minimale de la métastructure
                 if (dateTimeField.GetMinValue(transaction) !=
@@ -1317,18 +1317,18 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 FileField fileField = (FileField)field;
 
                 TreeKind imageFieldKind = (TreeKind)nodeSet.FindKind("ImageField", transaction);
-                Field maxSizeField = ((Kind)imageFieldKind).Fields["MaxSize", transaction];
+                Field maxSizeField = imageFieldKind.Fields["MaxSize", transaction];
 
                 // Only image fields carry MaxSize. Other file fields are left unchanged.
                 if (fieldNode.GetKind(transaction).Is(imageFieldKind, transaction))
                 {
                     // Correction de la taille maximale du fichier image
-                    if (((BinaryField)fileField).GetMaxSize(transaction) != (int?)fieldNode.GetValue(maxSizeField, transaction))
+                    if (fileField.GetMaxSize(transaction) != (int?)fieldNode.GetValue(maxSizeField, transaction))
                     {
                         sendProgressionInformations(ProgressionInformationsEventArgs.Level.Detail, string.Format(Internationalization.Properties.Resources.CheckerFixImageFieldMaxSize,
-                            fileField.GetCode(transaction), kind.GetCode(transaction), ((BinaryField)fileField).GetMaxSize(transaction), 
+                            fileField.GetCode(transaction), kind.GetCode(transaction), fileField.GetMaxSize(transaction), 
                             (int?)fieldNode.GetValue(maxSizeField, transaction)));
-                        ((BinaryField)fileField).SetMaxSize(
+                        fileField.SetMaxSize(
                             (int?)fieldNode.GetValue(maxSizeField, transaction), transaction);
                     }
                 }
@@ -1741,7 +1741,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         /// </summary>
         void fixServiceName()
         {
-            Field serviceNameField = ((Kind)nodeSet.RootKind).Fields["ServiceName", transaction];
+            Field serviceNameField = nodeSet.RootKind.Fields["ServiceName", transaction];
 
             // The node's ServiceName wins over the name the structure holds.
             if (nodeSet.GetName(transaction) != (string)nodeSet.Root.GetValue(serviceNameField, transaction))
@@ -1760,10 +1760,10 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             TreeKind accessKind = (TreeKind)nodeSet.FindKind("Access", transaction);
 
             // Runs only when the Access kind defines UpperCaseLogin.
-            if (((Kind)accessKind).Fields.Contains("UpperCaseLogin", transaction))
+            if (accessKind.Fields.Contains("UpperCaseLogin", transaction))
             {
-                StringField upperCaseLoginField = (StringField)((Kind)accessKind).Fields["UpperCaseLogin", transaction];
-                foreach (TreeNode accessNode in ((Kind)accessKind).GetAllNodes(transaction))
+                StringField upperCaseLoginField = (StringField)accessKind.Fields["UpperCaseLogin", transaction];
+                foreach (TreeNode accessNode in accessKind.GetAllNodes(transaction))
                 {
                     string lowerCaseLogin = (string)accessNode.GetKey(transaction);
                     string upperCaseLoginStored = (string)accessNode.GetValue(upperCaseLoginField, transaction);

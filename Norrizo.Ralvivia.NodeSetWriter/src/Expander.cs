@@ -167,12 +167,12 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 				else if (action.Action is InsertOnlyNodeAction)
 				{
 					InsertOnlyNodeAction insertOnlyNodeAction = (InsertOnlyNodeAction)action.Action;
-					Node parentNode = ((InsertMonoParentNodeAction)insertOnlyNodeAction).GetParentNode(transaction);
+					Node parentNode = insertOnlyNodeAction.GetParentNode(transaction);
 					// Modal only-kinds may be inserted under a frozen parent. Only non-modal
 					// only-kinds are refused.
-					if ((((InsertOnlyNodeAction)action.Action).InsertedOnlyKind.GetCanBeFrozen(transaction) && ((InsertMonoParentNodeAction)insertOnlyNodeAction).GetParentNode(transaction).IsFrozen(transaction)) && !insertOnlyNodeAction.InsertedOnlyKind.GetIsModal(transaction))
+					if ((((InsertOnlyNodeAction)action.Action).InsertedOnlyKind.GetCanBeFrozen(transaction) && insertOnlyNodeAction.GetParentNode(transaction).IsFrozen(transaction)) && !insertOnlyNodeAction.InsertedOnlyKind.GetIsModal(transaction))
 					{
-						parentFreezingNode = ((InsertMonoParentNodeAction)insertOnlyNodeAction).GetParentNode(transaction);
+						parentFreezingNode = insertOnlyNodeAction.GetParentNode(transaction);
 					}
 				}
 				else if (action.Action is InsertLinkNodeAction)
@@ -613,14 +613,14 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 				{
 					int oldKey = (int)insertTreeNodeAction.KeyValueObject;
 					List<Node> parentBrothers = new List<Node>();
-					NodeList<TreeNode> parentTreeBrothers = insertTreeNodeAction.GetParentNode(transaction).ChildrenFilteredAndSorted((TreeKind)((Kind)insertTreeNodeAction.InsertedTreeKind).GetBaseKind(transaction), transaction);
+					NodeList<TreeNode> parentTreeBrothers = insertTreeNodeAction.GetParentNode(transaction).ChildrenFilteredAndSorted((TreeKind)insertTreeNodeAction.InsertedTreeKind.GetBaseKind(transaction), transaction);
 					
 					foreach(Node nodeT in parentTreeBrothers)
 					{
 						parentBrothers.Add(nodeT);
 					}
 					
-					rerankActions.AddRange(changeRanksForKey(parentBrothers, null, oldKey, insertTreeNodeAction.GetParentNode(transaction), (TreeKind)((Kind)insertTreeNodeAction.InsertedTreeKind).GetBaseKind(transaction), action.RoleNode, false, action.IsUserAction, transaction));
+					rerankActions.AddRange(changeRanksForKey(parentBrothers, null, oldKey, insertTreeNodeAction.GetParentNode(transaction), (TreeKind)insertTreeNodeAction.InsertedTreeKind.GetBaseKind(transaction), action.RoleNode, false, action.IsUserAction, transaction));
 				}
 				else if (insertTreeNodeAction.InsertedTreeKind.GetKey(transaction) is AutoIncrementKey)
 				{
@@ -729,7 +729,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 				{
 					if (rankFieldValue.Value == null)
 					{
-						rankFieldValue.Value = kindIncrementer.NextValue((HeapKind)insertHeapNodeAction.InsertedHeapKind, rankFieldValue.Field, null, transaction);
+						rankFieldValue.Value = kindIncrementer.NextValue(insertHeapNodeAction.InsertedHeapKind, rankFieldValue.Field, null, transaction);
 					}
 					else
 					{
@@ -748,7 +748,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 				{
 					if (rankFieldValue.Value == null)
 					{
-						rankFieldValue.Value = kindIncrementer.NextValue((HeapKind)insertHeapNodeAction.InsertedHeapKind, rankFieldValue.Field, baseStateNodeGuid.GetNode(transaction), transaction);
+						rankFieldValue.Value = kindIncrementer.NextValue(insertHeapNodeAction.InsertedHeapKind, rankFieldValue.Field, baseStateNodeGuid.GetNode(transaction), transaction);
 					}
 					else
 					{
@@ -767,7 +767,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 				rerankActions.Add(new ProcessingAction(new UpdateTreeKeyNodeAction(this.NodeSet, updatedNode, 0, transaction), true, action.ReturnNode, action.RoleNode, action.IsUserAction, true, false));
 			
 				List<Node> parentBrothers = new List<Node>();
-				NodeList<TreeNode> parentTreeBrothers = updatedNode.GetParent(transaction).ChildrenFilteredAndSorted((TreeKind)((Kind)updatedNode.GetTreeKind(transaction)).GetBaseKind(transaction), transaction);
+				NodeList<TreeNode> parentTreeBrothers = updatedNode.GetParent(transaction).ChildrenFilteredAndSorted((TreeKind)updatedNode.GetTreeKind(transaction).GetBaseKind(transaction), transaction);
 			
 				foreach(Node nodeT in parentTreeBrothers)
 				{
@@ -1285,7 +1285,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 			
 			// A rank field without a configured default gets the next position in its sibling
 			// group, rather than an evaluated expression.
-			if (field is RankField && ((Attribute)field).GetDefaultValue(transaction) == null)
+			if (field is RankField && field.GetDefaultValue(transaction) == null)
 			{
 				if (insertNodeAction is InsertTreeNodeAction)
 				{
@@ -1305,7 +1305,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 					Node parentHeapNode = null;
 					if (firstState != null)
 					{
-						foreach(StateNodeGuid stateNodeGuid in ((InsertNodeAction)insertHeapNodeAction).StateNodeGuidsList)
+						foreach(StateNodeGuid stateNodeGuid in insertHeapNodeAction.StateNodeGuidsList)
 						{
 							if (stateNodeGuid.State == firstState)
 							{
@@ -1402,9 +1402,9 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 			{
 				return defaultValue;
 			}
-			if (((Attribute)field).GetParsedDefaultValue(transaction) == null)
+			if (field.GetParsedDefaultValue(transaction) == null)
 			{
-				if (((Attribute)field).GetDefaultValue(transaction) == null)
+				if (field.GetDefaultValue(transaction) == null)
 				{
 					throw new ApplicationErrorException("ExpanderNoDefaultValueAvailable", field.ToString(transaction));
 				}
@@ -1413,27 +1413,27 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 			
 			if (field is StringField)
 			{
-				defaultValue = ((StringStaticExpression)((Attribute)field).GetParsedDefaultValue(transaction)).Evaluate(transaction);
+				defaultValue = ((StringStaticExpression)field.GetParsedDefaultValue(transaction)).Evaluate(transaction);
 			}
 			else if (field is IntField || field is RankField)
 			{
-				defaultValue = ((IntStaticExpression)((Attribute)field).GetParsedDefaultValue(transaction)).Evaluate(transaction);
+				defaultValue = ((IntStaticExpression)field.GetParsedDefaultValue(transaction)).Evaluate(transaction);
 			}
 			else if (field is DoubleField)
 			{
-				defaultValue = ((DoubleStaticExpression)((Attribute)field).GetParsedDefaultValue(transaction)).Evaluate(transaction);
+				defaultValue = ((DoubleStaticExpression)field.GetParsedDefaultValue(transaction)).Evaluate(transaction);
 			}
 			else if (field is DecimalField)
 			{
-				defaultValue = ((DecimalStaticExpression)((Attribute)field).GetParsedDefaultValue(transaction)).Evaluate(transaction);
+				defaultValue = ((DecimalStaticExpression)field.GetParsedDefaultValue(transaction)).Evaluate(transaction);
 			}
 			else if (field is BoolField)
 			{
-				defaultValue = ((BoolStaticExpression)((Attribute)field).GetParsedDefaultValue(transaction)).Evaluate(transaction);
+				defaultValue = ((BoolStaticExpression)field.GetParsedDefaultValue(transaction)).Evaluate(transaction);
 			}
 			else if (field is DateTimeField)
 			{
-				defaultValue = ((DateTimeStaticExpression)((Attribute)field).GetParsedDefaultValue(transaction)).Evaluate(transaction);
+				defaultValue = ((DateTimeStaticExpression)field.GetParsedDefaultValue(transaction)).Evaluate(transaction);
 			}
 			else
 			{
@@ -1448,16 +1448,16 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 		/// </summary>
 		public static Node StateDefaultValue(State state, BaseTransaction transaction)
 		{
-			if (((Attribute)state).GetParsedDefaultValue(transaction) == null)
+			if (state.GetParsedDefaultValue(transaction) == null)
 			{
-				if (((Attribute)state).GetDefaultValue(transaction) == null)
+				if (state.GetDefaultValue(transaction) == null)
 				{
 					throw new ApplicationErrorException("ExpanderNoDefaultValueAvailable", state.ToString(transaction));
 				}
 				throw new ArgumentException("State default value not yet parsed for State '" + state.ToString(transaction) + "'.");
 			}
 			
-			Node defaultValue= (Node)((NodeStaticExpression)((Attribute)state).GetParsedDefaultValue(transaction)).Evaluate(transaction);
+			Node defaultValue= (Node)((NodeStaticExpression)state.GetParsedDefaultValue(transaction)).Evaluate(transaction);
 			
 			return defaultValue;
 		}

@@ -29,7 +29,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
             // Example: existing keys 3, 7 and 5 give a cached 7, and this call returns 8, the next
             // 9.
             maxKeys[kind] = maxKeys[kind] + 1;
-            return (int)maxKeys[kind];
+            return maxKeys[kind];
         }
         private int FindBiggestKey(Kind kind, BaseTransaction transaction)
         {
@@ -42,7 +42,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
                 }
             }
             // With no nodes or no int keys this stays 0 and the first key handed out is 1.
-            return (int)maxKey;
+            return maxKey;
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
                     maxValue = Math.Max(valueActual, maxValue);
                 }
             }
-            return (int)(maxValue);
+            return maxValue;
         }
 
         private int FindBiggestValue(TreeKind treeKind, Field field, Node parentNode, BaseTransaction transaction)
@@ -118,7 +118,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
                     maxValue = Math.Max(valueActual, maxValue);
                 }
             }
-            return (int)(maxValue);
+            return maxValue;
         }
 
         private int FindBiggestValue(HeapKind heapKind, Field field, Node parentNode, BaseTransaction transaction)
@@ -159,7 +159,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
                     }
                 }
             }
-            return (int)maxValue;
+            return maxValue;
         }
 
         private Dictionary<Kind, int> maxKeys = new Dictionary<Kind, int>();

@@ -469,7 +469,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
                 dataKind.TreeParentConstraints.SetParentKinds(dataItokParentKinds, transaction);
                 return;
             }
-            Kind cstrBaseKind = this.FindKind(((Data.Kind)dataKind).GetBaseKind(transaction).GetCode(transaction));
+            Kind cstrBaseKind = this.FindKind(dataKind.GetBaseKind(transaction).GetCode(transaction));
             Kind cstrParentKind = this.FindKind(dataKind.GetParentKind(transaction).GetCode(transaction));
             if (cstrBaseKind == null || cstrParentKind == null)
                 return;
@@ -490,7 +490,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
         {
             if (dataKind.GetParentKind(transaction) == null)
                 return;
-            Kind cstrBaseKind = this.FindKind(((Data.Kind)dataKind).GetBaseKind(transaction).GetCode(transaction));
+            Kind cstrBaseKind = this.FindKind(dataKind.GetBaseKind(transaction).GetCode(transaction));
             Kind cstrParentKind = this.FindKind(dataKind.GetParentKind(transaction).GetCode(transaction));
             if (cstrBaseKind == null || cstrParentKind == null)
                 return;

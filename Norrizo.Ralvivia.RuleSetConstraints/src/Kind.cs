@@ -330,7 +330,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
 		private void updateStates(WritableRuleSet ruleSet)
 		{
 			WritableRuleSet.PropertyGroup_Kind_ propertyGroup = ruleSet.PropertyGroup;
-			LinkNode propertyGroupNode = (LinkNode) propertyGroup.GetNode(this.kindNode, this.GetRootConfig(ruleSet) );
+			LinkNode propertyGroupNode = propertyGroup.GetNode(this.kindNode, this.GetRootConfig(ruleSet));
 			if(propertyGroupNode == null)
 			{
 				return ;
@@ -467,7 +467,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
 
                         #region This whole block fills the "itokNodes" dictionary by seeking in tho direction of root node  
 
-                        HeapNode modePrefix = (HeapNode)modeGenesis[ruleSet.ModeGenesis.ModePrefix_State];
+                        HeapNode modePrefix = modeGenesis[ruleSet.ModeGenesis.ModePrefix_State];
 
                         // A genesis without a mode prefix cannot be resolved, so it fails hard
                         // rather than being skipped.
@@ -554,7 +554,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
                 this.itokNodes.Add(inheritanceLayer.StringKey, itokContributor);
 				if(!(itokContributor.Parent is OnlyNode))
 				{
-					this.fillItokNodes((TreeNode)inheritanceLayer[inheritanceLayerParentState], inheritanceLayerParentState, (TreeNode)itokContributor.Parent);
+					this.fillItokNodes(inheritanceLayer[inheritanceLayerParentState], inheritanceLayerParentState, (TreeNode)itokContributor.Parent);
 				}
 			
 			}
@@ -1093,7 +1093,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
             if(itokKind != null && itokKind.Key is String && itokKind.StringKey != graph.RuleSet.iRoot.Code)
 			{
                 returned.Add(itokKind.StringKey);
-                returned.AddRange(getCompliantItokKindsAux((TreeNode)itokKind[graph.RuleSet.InheritanceLayer.ParentInheritanceLayer_State]));
+                returned.AddRange(getCompliantItokKindsAux(itokKind[graph.RuleSet.InheritanceLayer.ParentInheritanceLayer_State]));
 			}
 			return returned ;
 		}
