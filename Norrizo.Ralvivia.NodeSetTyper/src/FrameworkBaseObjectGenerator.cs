@@ -452,7 +452,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 					// therefore typed by whichever of those kinds has the lowest key. Root and
 					// kinds that are not BaseKind get no branch, and the emitted method returns
 					// null for them.
-					if ((!this.IsRoot(kind)) && ( ((Node)kind).Is(this.ruleSetStructure.BaseKind )) )
+					if ((!this.IsRoot(kind)) && (kind.Is(this.ruleSetStructure.BaseKind )) )
 					{
 						this.WriteLine("if (writableNode.Is(this.Structure." + kind.Key + "))");
 						using (new CodeBlock(this))
@@ -527,7 +527,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			string inputParameter = "";
 			// A HeapKind accessor takes one string, and the emitted body turns it into a node with
 			// ConvertToNode. Any other kind takes one parameter per absolute parent kind.
-			if (((Node)kind).Is(this.ruleSetStructure.HeapKind))
+			if (kind.Is(this.ruleSetStructure.HeapKind))
 			{
 				inputParameter = (kind.Key+"ContributorToString").ToLowerCaseCSharpCompliant();
 				functionParameter="string " + inputParameter;
@@ -545,14 +545,14 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 					// prefix empty. The parameter is then written without a type.
 					string type="";
 					string prefix="";
-					if (((Node)absoluteParentKind).Is(this.ruleSetStructure.TreeKind))
+					if (absoluteParentKind.Is(this.ruleSetStructure.TreeKind))
 					{
 						this.GetTreeKindKeyAsString(	absoluteParentKind, 
 														out prefix, 
 														out type,
 														false);
 					}
-					else if (((Node)absoluteParentKind).Is(this.ruleSetStructure.HeapKind))
+					else if (absoluteParentKind.Is(this.ruleSetStructure.HeapKind))
 					{
 						type = "string";
 						prefix = "ContributorToString";
@@ -574,7 +574,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		{
 			using (new MethodBlock(this, "public", kind.Key.ToString(), kind.Key.ToString(), functionParameter))
 			{
-				if (((Node)kind).Is(this.ruleSetStructure.HeapKind))
+				if (kind.Is(this.ruleSetStructure.HeapKind))
 				{
 					//1 - writeLine: access to current wNode
 					this.WriteLine("global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind)+" "+(kind.Key+this.GetWritableNodeSetNodeType(kind)).ToLowerCaseCSharpCompliant()+" = (global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind)+")this.WritableNodeSet.ConvertToNode( " + inputParameter + ");" );
@@ -583,11 +583,11 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 				{
 					// A kind that is none of TreeKind, OnlyKind or LinkKind gets an empty method
 					// name, and the emitted call would then be malformed.
-					string findMethod = ((Node)kind).Is(this.ruleSetStructure.TreeKind) 
+					string findMethod = kind.Is(this.ruleSetStructure.TreeKind) 
 						?"FindTreeNodeByPK"
-						: ((Node)kind).Is(this.ruleSetStructure.OnlyKind)
+						: kind.Is(this.ruleSetStructure.OnlyKind)
 							?"FindOnlyNodeByPK"
-							: ((Node)kind).Is(this.ruleSetStructure.LinkKind)
+							: kind.Is(this.ruleSetStructure.LinkKind)
 								?"FindLinkNodeByPK"
 								:"";
 					//1 - writeLine: access to current wNode
@@ -617,7 +617,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		private void writeRootKindUniqueInKindAttributeAccessor (TreeNode kind)
 		{
 			bool isFirst=true;
-			foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Attribute))
+			foreach (TreeNode attribute in this.GetRootPropertyGroup(kind).Children(this.ruleSetStructure.Attribute))
 			{
 				// The first matching attribute opens a region named after the root kind, and any
 				// later matches are written outside that region. When no attribute is
@@ -647,13 +647,13 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 		/// </summary>
 		private void writeUniqueInKindAttributeAccessor (TreeNode kind)
 		{
-			foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Attribute))
+			foreach (TreeNode attribute in this.GetRootPropertyGroup(kind).Children(this.ruleSetStructure.Attribute))
 			{
 				// An attribute gets a Find accessor when it is a Field flagged UniqueInKind or a
 				// State flagged OneToOne. The && binds tighter than ||, so these are two separate
 				// tests joined by "or".
-				if ( ((Node)attribute).Is(this.ruleSetStructure.Field) && ((Node)attribute)[this.ruleSetStructure.Field.UniqueInKind_Field] 
-					|| ((Node)attribute).Is(this.ruleSetStructure.State) && ((Node)attribute)[this.ruleSetStructure.State.OneToOne_Field])
+				if (attribute.Is(this.ruleSetStructure.Field) && ((Node)attribute)[this.ruleSetStructure.Field.UniqueInKind_Field] 
+					|| attribute.Is(this.ruleSetStructure.State) && ((Node)attribute)[this.ruleSetStructure.State.OneToOne_Field])
 				{
 					this.writeUniqueInKindAttributeAccessor(kind, attribute);
 				}
@@ -666,13 +666,13 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 
 			string methodName = "Find"+kind.Key+"By"+attribute.Key;
 			string parameters="";
-			if (((Node)attribute).Is(this.ruleSetStructure.Field))
+			if (attribute.Is(this.ruleSetStructure.Field))
 			{
 				// A Field parameter takes the field's type. A State parameter takes the key of its
 				// parent kind as the type.
 				parameters = this.getFieldTypeAsString(attribute, false) + " " + ((attribute.Key).ToString()).ToLowerCaseCSharpCompliant();
 			}
-			else if (((Node)attribute).Is(this.ruleSetStructure.State))
+			else if (attribute.Is(this.ruleSetStructure.State))
 			{
 				parameters = ((Node)attribute)[this.ruleSetStructure.State.StateParentKind_State].Key + " " + attribute.StringKey.ToLowerCaseCSharpCompliant();
 			}
@@ -684,12 +684,12 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 				string typedWritableObject = (kind.Key+nodeType).ToLowerCaseCSharpCompliant();
 				string uniqueInKindAttribute="";
 				string attributeInputParameter="";
-				if (((Node)attribute).Is(this.ruleSetStructure.Field))
+				if (attribute.Is(this.ruleSetStructure.Field))
 				{
 					uniqueInKindAttribute= "Structure."+kind.Key+"__"+attribute.Key;
 					attributeInputParameter=((attribute.Key).ToString()).ToLowerCaseCSharpCompliant();
 				}
-				else if (((Node)attribute).Is(this.ruleSetStructure.State))
+				else if (attribute.Is(this.ruleSetStructure.State))
 				{
 					// The Structure member for a State is named from its string key. This
 					// name has to match the member that writeNodeSetStructureAttributs declares.
@@ -726,7 +726,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			{
 				foreach (TreeNode kind in this.Kinds)
 				{
-					if (((Node)kind).Is(this.ruleSetStructure.HeapKind))
+					if (kind.Is(this.ruleSetStructure.HeapKind))
 					{
 						using (new RegionBlock(this, this.GetPlural( kind)))
 						{
@@ -960,9 +960,9 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 					// kinds, fields, states and triggers are named Kind__Member. The constructor
 					// writer must use exactly the same names.
 					this. WriteLine("public readonly " + type + " " + kind.Key + ";");
-					if (((Node)kind).Is(this.ruleSetStructure.BaseLinkKind))
+					if (kind.Is(this.ruleSetStructure.BaseLinkKind))
 					{
-						foreach (TreeNode keyKind in ((Node)kind).Children(this.ruleSetStructure.KeyKind))
+						foreach (TreeNode keyKind in kind.Children(this.ruleSetStructure.KeyKind))
 						{
 							string type2="global::Norrizo.Ralvivia.WritableNodeSet."+this.GetTOLH(((Node)keyKind)[this.ruleSetStructure.KeyKind.KeyParentKind_State])+"KeyKind";
 							// The field is named with GetKeyKindName, but the constructor assigns
@@ -973,18 +973,18 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 						}
 					}
 					
-					foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
+					foreach (TreeNode attribute in this.GetRootPropertyGroup(kind).Children(this.ruleSetStructure.Property))
 					{
-						if (((Node)attribute).Is(this.ruleSetStructure.Field))
+						if (attribute.Is(this.ruleSetStructure.Field))
 						{
 							string type2 = "global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetField(attribute);
 							string returnedObjectName = kind.Key + "__" + attribute.Key;
 							this.WriteLine("public readonly "+type2+" "+returnedObjectName+";");
 						}
 					}
-					foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
+					foreach (TreeNode attribute in this.GetRootPropertyGroup(kind).Children(this.ruleSetStructure.Property))
 					{
-						if (((Node)attribute).Is(this.ruleSetStructure.State))
+						if (attribute.Is(this.ruleSetStructure.State))
 						{
 							// A State gets a Structure member only when its parent kind is one of
 							// the generated Kinds. The constructor applies the same test, so the
@@ -997,9 +997,9 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 							}
 						}
 					}
-					foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
+					foreach (TreeNode attribute in this.GetRootPropertyGroup(kind).Children(this.ruleSetStructure.Property))
 					{
-						if (((Node)attribute).Is(this.ruleSetStructure.Trigger))
+						if (attribute.Is(this.ruleSetStructure.Trigger))
 						{
 							string type2 = "global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetTrigger(attribute);
 							string returnedObjectName = kind.Key + "__" + attribute.Key;
@@ -1043,9 +1043,9 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 					{
 						foreach (TreeNode kind in this.Kinds)
 						{
-							if (((Node)kind).Is(this.ruleSetStructure.BaseLinkKind))
+							if (kind.Is(this.ruleSetStructure.BaseLinkKind))
 							{
-								foreach (TreeNode keyKind in ((Node)kind).Children(this.ruleSetStructure.KeyKind))
+								foreach (TreeNode keyKind in kind.Children(this.ruleSetStructure.KeyKind))
 								{
 									// The version is written into a string literal with no
 									// escaping. A version that contains a quote would produce
@@ -1059,9 +1059,9 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 								}
 							}
 							
-							foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
+							foreach (TreeNode attribute in this.GetRootPropertyGroup(kind).Children(this.ruleSetStructure.Property))
 							{
-								if (((Node)attribute).Is(this.ruleSetStructure.Field))
+								if (attribute.Is(this.ruleSetStructure.Field))
 								{
 									this.WriteLine(
 										"this." + kind.Key + "__" + attribute.Key +
@@ -1069,9 +1069,9 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 										attribute.Key + "\");");
 								}
 							}
-							foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
+							foreach (TreeNode attribute in this.GetRootPropertyGroup(kind).Children(this.ruleSetStructure.Property))
 							{
-								if (((Node)attribute).Is(this.ruleSetStructure.State))
+								if (attribute.Is(this.ruleSetStructure.State))
 								{
 									if (this.Kinds.Contains(((Node)attribute)[this.ruleSetStructure.State.StateParentKind_State]))
 									{
@@ -1083,9 +1083,9 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 								}
 							}
 							
-							foreach (TreeNode attribute in ((Node)this.GetRootPropertyGroup(kind)).Children(this.ruleSetStructure.Property))
+							foreach (TreeNode attribute in this.GetRootPropertyGroup(kind).Children(this.ruleSetStructure.Property))
 							{
-								if (((Node)attribute).Is(this.ruleSetStructure.Trigger))
+								if (attribute.Is(this.ruleSetStructure.Trigger))
 								{
 									this.WriteLine(
 										"this." + kind.Key + "__" + attribute.Key +
@@ -1147,7 +1147,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 				{
 					foreach (TreeNode kind in this.Kinds)
 					{
-						if (((Node)kind).Is(this.ruleSetStructure.BaseKind) && this.interfaces.Contains(kind))
+						if (kind.Is(this.ruleSetStructure.BaseKind) && this.interfaces.Contains(kind))
 						{
 							string parameter1=this.serviceName+" "+this.serviceName.ToLowerCaseCSharpCompliant()+", global::Norrizo.Ralvivia.WritableNodeSet."+this.GetWritableNodeSetNodeType(kind)+" "+(kind.Key+this.GetWritableNodeSetNodeType(kind)).ToLowerCaseCSharpCompliant();
 							using (new MethodBlock(this, "public static", kind.Key.ToString(), this.GetInterfaceManagerNewMethod(kind), parameter1))

@@ -240,8 +240,8 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 			using (new RegionBlock(this, "delegates")) {
 				// The handler's first parameter has the kind's own type and is named after the
 				// kind key in lower-case form.
-				WriteLine("public delegate void EventDelegate(" + kind.Key + " " + Tools.Common.StringTools.ToLowerCaseCSharpCompliant(((object)kind.Key).ToString()) + ", EventContextArgs advancedDetails);");
-				WriteLine("public delegate void EventWithParametersDelegate(" + kind.Key + " " + Tools.Common.StringTools.ToLowerCaseCSharpCompliant(((object)kind.Key).ToString()) + ", string[] parameters, EventContextArgs advancedDetails);");
+				WriteLine("public delegate void EventDelegate(" + kind.Key + " " + Tools.Common.StringTools.ToLowerCaseCSharpCompliant(kind.Key.ToString()) + ", EventContextArgs advancedDetails);");
+				WriteLine("public delegate void EventWithParametersDelegate(" + kind.Key + " " + Tools.Common.StringTools.ToLowerCaseCSharpCompliant(kind.Key.ToString()) + ", string[] parameters, EventContextArgs advancedDetails);");
 			}
 		}
 

@@ -508,14 +508,14 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 
             using (new RegionBlock(this, "Children Management " + interfaceImplementationInfo))
             {
-                foreach (Relation rel in constraintsGraph.FindKind(((object)kind.Key).ToString()).GetAllChildRelations())
+                foreach (Relation rel in constraintsGraph.FindKind(kind.Key.ToString()).GetAllChildRelations())
                 {
                     // This branch is taken only for a key-kind relation whose child is a base kind
                     // and whose parent is this very kind, which means a link kind declared on this
                     // kind.
-                    if ((rel is KeyKindRelation) && (((Node)rel.ChildKind.RuleSetNode).Is(ruleSetStructure.BaseKind)) && (rel.ParentKind.Name == ((object)kind.Key).ToString()))
+                    if ((rel is KeyKindRelation) && (rel.ChildKind.RuleSetNode.Is(ruleSetStructure.BaseKind)) && (rel.ParentKind.Name == kind.Key.ToString()))
                     {
-                        List<Kind> allowedChildren = constraintsGraph.FindKind(((object)kind.Key).ToString()).AllowedChildrenModes(rel);
+                        List<Kind> allowedChildren = constraintsGraph.FindKind(kind.Key.ToString()).AllowedChildrenModes(rel);
 
                         // The relation's own child kind may not be among the allowed modes. It is
                         // put in front so that its accessors and insert method are written before
@@ -529,7 +529,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                     }
                     else
                     {
-                        List<Kind> allowedChildren = constraintsGraph.FindKind(((object)kind.Key).ToString()).AllowedChildrenModes(rel);
+                        List<Kind> allowedChildren = constraintsGraph.FindKind(kind.Key.ToString()).AllowedChildrenModes(rel);
                         writeChildrenManagementRegion(kind, writeAsInterface, interfaceImplementationInfo, rel, mainKindInInterfaceImplementation, allowedChildren, ref regionChildrenManagementNeeded, alreadyWrittenMethods);
                     }
                 }
@@ -537,9 +537,9 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                 // states
                 foreach (TreeNode childKind in Kinds)
                 {
-                    foreach (TreeNode rootProperty in ((Node)GetRootPropertyGroup(childKind)).Children(ruleSetStructure.Property))
+                    foreach (TreeNode rootProperty in GetRootPropertyGroup(childKind).Children(ruleSetStructure.Property))
                     {
-                        if (((Node)rootProperty).Is(ruleSetStructure.State))
+                        if (rootProperty.Is(ruleSetStructure.State))
                         {
                             // Only a state that names this kind as its parent produces a
                             // collection here. All other states are skipped.
@@ -660,7 +660,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             // On ne veux pas d'enfant pour les InheritanceLayer
             if (relation is OnlyParenthoodRelation  ||relation is TreeParenthoodRelation)
             {
-                if (!((Node)allowedChild.RuleSetNode).Is(ruleSetStructure.InheritanceLayer))
+                if (!allowedChild.RuleSetNode.Is(ruleSetStructure.InheritanceLayer))
                 {
 
                     // On ne crée pas non plus d'accesseur pour les kind qui ne sont ni une BaseKind, ni dans le  child tree de BaseKind, car ils risquent de ne pas compiler.
@@ -673,7 +673,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
         
             else if (relation is ContributorRelation)
             {
-                if (!((Node)allowedChild.RuleSetNode).Is(ruleSetStructure.InheritanceLayer))
+                if (!allowedChild.RuleSetNode.Is(ruleSetStructure.InheritanceLayer))
                 {
 
                     // On ne crée pas non plus d'accesseur pour les kind qui ne sont ni une BaseKind, ni dans le  child tree de BaseKind, car ils risquent de ne pas compiler.
@@ -686,7 +686,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             }
             else if (relation is KeyKindRelation)
             {
-                if (!((Node)allowedChild.RuleSetNode).Is(ruleSetStructure.InheritanceLayer))
+                if (!allowedChild.RuleSetNode.Is(ruleSetStructure.InheritanceLayer))
                 {
 
                     // On ne crée pas non plus d'accesseur pour les kind qui ne sont ni une BaseKind, ni dans le  child tree de BaseKind, car ils risquent de ne pas compiler.
@@ -724,12 +724,12 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                 bool insertAttribChild = false;
                 List<TreeNode> insertableKindConcrete = new List<TreeNode>();
 
-                if (((Node)childKind).Is(ruleSetStructure.LinkKind))
+                if (childKind.Is(ruleSetStructure.LinkKind))
                 {
                     // A base link kind is always insertable. Any other link kind is insertable
                     // only when one of its mandatory properties belongs to a mode kind, and the
                     // loop stops at the first such property.
-                    if (((Node)childKind).Is(ruleSetStructure.BaseLinkKind) && !alreadyWrittenInsertMethods.Contains(childKind.StringKey + linkVersion))
+                    if (childKind.Is(ruleSetStructure.BaseLinkKind) && !alreadyWrittenInsertMethods.Contains(childKind.StringKey + linkVersion))
                     {
                         insertChild = true;
                         insertableKindConcrete.Add(childKind);
@@ -738,7 +738,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                     {
                         foreach (TreeNode mandPro in getAllMandatoryPropertiesIncludingCores(childKind))
                         {
-                            if (((Node)mandPro.ParentLinkNode.KeyNode(ruleSetStructure.PropertyGroup.PropertyGroup_Kind)).Is(ruleSetStructure.ModeKind))
+                            if (mandPro.ParentLinkNode.KeyNode(ruleSetStructure.PropertyGroup.PropertyGroup_Kind).Is(ruleSetStructure.ModeKind))
                             {
                                 if (!alreadyWrittenInsertMethods.Contains(childKind.StringKey + linkVersion))
                                 {
@@ -750,7 +750,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                         }
                     }
                 }
-                else if (!((Node)childKind).Is(ruleSetStructure.HeapKind))
+                else if (!childKind.Is(ruleSetStructure.HeapKind))
                 {
                     // A kind with no implemented modes is inserted as itself with a plain insert
                     // method.
@@ -768,8 +768,8 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                         // interface, or for an interface kind whose only core is a base kind. Both
                         // cases get one insert method for the kind itself, which forwards to its
                         // sub-types.
-                        if (((Node)childKind).Is(ruleSetStructure.BaseKind) && !(interfaces.Contains(childKind)) ||
-                            (GetCores(childKind).Count == 1) && ((Node)GetCores(childKind)[0]).Is(ruleSetStructure.BaseKind)
+                        if (childKind.Is(ruleSetStructure.BaseKind) && !(interfaces.Contains(childKind)) ||
+                            (GetCores(childKind).Count == 1) && GetCores(childKind)[0].Is(ruleSetStructure.BaseKind)
                             && interfaces.Contains(childKind))
                         {
                             // The forwarding insert is written only when the child shares
@@ -825,9 +825,9 @@ namespace Norrizo.Ralvivia.NodeSetTyper
         /// </summary>
         private void writeChildAccessor(TreeNode childKind, bool writeAsInterface, TreeNode parentKind, string linkVersion)
         {
-            if (((Node)childKind).Is(ruleSetStructure.HeapKind))
+            if (childKind.Is(ruleSetStructure.HeapKind))
             {
-                string heapName = ((object)childKind.Key).ToString();
+                string heapName = childKind.Key.ToString();
                 TreeNode latestPrompter = getParentKind(parentKind);
                 // When the kind two levels up is the heap itself, the accessor gets a suffix so
                 // its name does not collide with the parent accessor of the same name. A heap
@@ -849,15 +849,15 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                     {
                         using (new GetterBlock(this))
                         {
-                            WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.HeapNode " + StringTools.ToLowerCaseCSharpCompliant(((object)childKind.Key).ToString()) + "HeapNode = this.Node.Child(this." + serviceNameAttribute + ".Structure." + childKind.Key + ");");
-                            WriteLine(nameSpacePlusDot + childKind.Key + " " + StringTools.ToLowerCaseCSharpCompliant(((object)childKind.Key).ToString()) + " = " + nameSpacePlusDot + childKind.Key + ".New(this." + serviceNameAttribute + ", " + StringTools.ToLowerCaseCSharpCompliant(((object)childKind.Key).ToString()) + "HeapNode);");
-                            WriteLine("return " + StringTools.ToLowerCaseCSharpCompliant(((object)childKind.Key).ToString()) + ";");
+                            WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.HeapNode " + StringTools.ToLowerCaseCSharpCompliant(childKind.Key.ToString()) + "HeapNode = this.Node.Child(this." + serviceNameAttribute + ".Structure." + childKind.Key + ");");
+                            WriteLine(nameSpacePlusDot + childKind.Key + " " + StringTools.ToLowerCaseCSharpCompliant(childKind.Key.ToString()) + " = " + nameSpacePlusDot + childKind.Key + ".New(this." + serviceNameAttribute + ", " + StringTools.ToLowerCaseCSharpCompliant(childKind.Key.ToString()) + "HeapNode);");
+                            WriteLine("return " + StringTools.ToLowerCaseCSharpCompliant(childKind.Key.ToString()) + ";");
                         }
                     }
                     WriteLine("");
                 }
             }
-            else if (((Node)childKind).Is(ruleSetStructure.TreeKind))
+            else if (childKind.Is(ruleSetStructure.TreeKind))
             {
                 string keyName = "";
                 string keyType = "";
@@ -886,7 +886,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                         // For mode kinds the node found may be a sibling mode, so the generated
                         // code returns the wrapper only if the node is of this mode and null
                         // otherwise.
-                        if (((Node)childKind).Is(ruleSetStructure.ModeKind))
+                        if (childKind.Is(ruleSetStructure.ModeKind))
                         {
                             WriteLine("if (node != null && node.Is(this." + serviceNameAttribute + ".Structure." + childKind.Key + "))");
                             // BeginBlock is opened and closed by hand because the return lines sit
@@ -902,7 +902,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                         {
                             WriteLine("return " + nameSpacePlusDot + childKind.Key + ".New(this." + serviceNameAttribute + ", node);");
                         }
-                        if (((Node)childKind).Is(ruleSetStructure.ModeKind))
+                        if (childKind.Is(ruleSetStructure.ModeKind))
                         {
                             CodeBlock.EndBlock(this);
                             WriteLine("else");
@@ -917,22 +917,22 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 
 
                 // states
-                foreach (TreeNode rootProperty in ((Node)GetRootPropertyGroup(childKind)).Children(ruleSetStructure.Property))
+                foreach (TreeNode rootProperty in GetRootPropertyGroup(childKind).Children(ruleSetStructure.Property))
                 {
-                    if (((Node)rootProperty).Is(ruleSetStructure.Attribute))
+                    if (rootProperty.Is(ruleSetStructure.Attribute))
 
                     {
                         // A Find method is offered only for attributes that identify a child
                         // inside its parent: unique-in-parent attributes and rank fields.
-                        if (((Node)rootProperty)[ruleSetStructure.Attribute.UniqueInParent_Field] || ((Node)rootProperty).Is(ruleSetStructure.RankField))
+                        if (((Node)rootProperty)[ruleSetStructure.Attribute.UniqueInParent_Field] || rootProperty.Is(ruleSetStructure.RankField))
                         {
                             if (writeAsInterface == true)
                             {
-                                if (((Node)rootProperty).Is(ruleSetStructure.Field))
+                                if (rootProperty.Is(ruleSetStructure.Field))
                                 {
-                                    WriteLine(childKind.Key + " Find" + childKind.Key + "By" + rootProperty.Key + "(" + getFieldTypeAsString(rootProperty, false) + " " + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + ");");
+                                    WriteLine(childKind.Key + " Find" + childKind.Key + "By" + rootProperty.Key + "(" + getFieldTypeAsString(rootProperty, false) + " " + StringTools.ToLowerCaseCSharpCompliant(rootProperty.Key.ToString()) + ");");
                                 }
-                                else if (((Node)rootProperty).Is(ruleSetStructure.State))
+                                else if (rootProperty.Is(ruleSetStructure.State))
                                 {
                                     // The parameter of a state Find is typed as the state's parent
                                     // kind, because the value to match is that kind's wrapper.
@@ -942,22 +942,22 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                             }
                             else
                             {
-                                if (((Node)rootProperty).Is(ruleSetStructure.Field))
+                                if (rootProperty.Is(ruleSetStructure.Field))
                                 {
-                                    WriteComment("get the " + childKind.Key + " with a provided unique in parent field: '" + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + "'");
-                                    WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + "\"> the " + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + " of the " + childKind.Key + " (unique in parent field) </param>");
+                                    WriteComment("get the " + childKind.Key + " with a provided unique in parent field: '" + StringTools.ToLowerCaseCSharpCompliant(rootProperty.Key.ToString()) + "'");
+                                    WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(rootProperty.Key.ToString()) + "\"> the " + StringTools.ToLowerCaseCSharpCompliant(rootProperty.Key.ToString()) + " of the " + childKind.Key + " (unique in parent field) </param>");
                                     WriteLine("/// <returns>the provided " + childKind.Key + "</returns>");
 
-                                    using (new MethodBlock(this, "public", ((object)childKind.Key).ToString(), "Find" + childKind.Key + "By" + rootProperty.Key,
-                                                            getFieldTypeAsString(rootProperty, false) + " " + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString())))
+                                    using (new MethodBlock(this, "public", childKind.Key.ToString(), "Find" + childKind.Key + "By" + rootProperty.Key,
+                                                            getFieldTypeAsString(rootProperty, false) + " " + StringTools.ToLowerCaseCSharpCompliant(rootProperty.Key.ToString())))
                                     {
                                         // FindChild searches under the base kind with the
                                         // structure member "<kind>__<property>", the same naming
                                         // the state collections use.
-                                        WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.TreeNode node = this.Node.FindChild(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ", this." + serviceNameAttribute + ".Structure." + childKind.Key + "__" + rootProperty.Key + ", " + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + ");");
+                                        WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.TreeNode node = this.Node.FindChild(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ", this." + serviceNameAttribute + ".Structure." + childKind.Key + "__" + rootProperty.Key + ", " + StringTools.ToLowerCaseCSharpCompliant(rootProperty.Key.ToString()) + ");");
 
 
-                                        if (((Node)childKind).Is(ruleSetStructure.ModeKind))
+                                        if (childKind.Is(ruleSetStructure.ModeKind))
                                         {
                                             WriteLine("if (node != null && node.Is(this." + serviceNameAttribute + ".Structure." + childKind.Key + "))");
                                             WriteLine("{");
@@ -975,7 +975,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                         {
                                             WriteLine("return " + nameSpacePlusDot + childKind.Key + ".New(this." + serviceNameAttribute + ", node);");
                                         }
-                                        if (((Node)childKind).Is(ruleSetStructure.ModeKind))
+                                        if (childKind.Is(ruleSetStructure.ModeKind))
                                         {
                                             WriteLine(-1, "}");
                                             WriteLine("else");
@@ -987,17 +987,17 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                     }
 
                                 }
-                                else if (((Node)rootProperty).Is(ruleSetStructure.State))
+                                else if (rootProperty.Is(ruleSetStructure.State))
                                 {
-                                    WriteComment("get the " + childKind.Key + " with a provided unique in parent state: '" + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + "'");
-                                    WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + "\"> the " + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + " of the " + childKind.Key + " (unique in parent state) </param>");
+                                    WriteComment("get the " + childKind.Key + " with a provided unique in parent state: '" + StringTools.ToLowerCaseCSharpCompliant(rootProperty.Key.ToString()) + "'");
+                                    WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(rootProperty.Key.ToString()) + "\"> the " + StringTools.ToLowerCaseCSharpCompliant(rootProperty.Key.ToString()) + " of the " + childKind.Key + " (unique in parent state) </param>");
                                     WriteLine("/// <returns>the provided " + childKind.Key + "</returns>");
-                                    using (new MethodBlock(this, "public", ((object)childKind.Key).ToString(), "Find" + childKind.Key + "By" + rootProperty.Key,
-                                                            ((Node)rootProperty)[ruleSetStructure.State.StateParentKind_State].Key + " " + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString())))
+                                    using (new MethodBlock(this, "public", childKind.Key.ToString(), "Find" + childKind.Key + "By" + rootProperty.Key,
+                                                            ((Node)rootProperty)[ruleSetStructure.State.StateParentKind_State].Key + " " + StringTools.ToLowerCaseCSharpCompliant(rootProperty.Key.ToString())))
                                     {
-                                        WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.TreeNode node = this.Node.FindChild(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ", this." + serviceNameAttribute + ".Structure." + childKind.Key + "__" + ((object)rootProperty.Key).ToString() + ", " + StringTools.ToLowerCaseCSharpCompliant(((object)rootProperty.Key).ToString()) + ");");
+                                        WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.TreeNode node = this.Node.FindChild(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ", this." + serviceNameAttribute + ".Structure." + childKind.Key + "__" + rootProperty.Key.ToString() + ", " + StringTools.ToLowerCaseCSharpCompliant(rootProperty.Key.ToString()) + ");");
 
-                                        if (((Node)childKind).Is(ruleSetStructure.ModeKind))
+                                        if (childKind.Is(ruleSetStructure.ModeKind))
                                         {
                                             WriteLine("if (node != null && node.Is(this." + serviceNameAttribute + ".Structure." + childKind.Key + "))");
                                             WriteLine("{");
@@ -1012,7 +1012,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                         {
                                             WriteLine("return " + nameSpacePlusDot + childKind.Key + ".New(this." + serviceNameAttribute + ", node);");
                                         }
-                                        if (((Node)childKind).Is(ruleSetStructure.ModeKind))
+                                        if (childKind.Is(ruleSetStructure.ModeKind))
                                         {
                                             WriteLine(-1, "}");
                                             WriteLine("else");
@@ -1028,7 +1028,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                     }
                 }
             }
-            else if (((Node)childKind).Is(ruleSetStructure.OnlyKind))
+            else if (childKind.Is(ruleSetStructure.OnlyKind))
             {
                 if (writeAsInterface)
                 {
@@ -1038,14 +1038,14 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                 {
                     WriteComment("provides the " + childKind.Key);
                     WriteLine("/// <returns>the provided " + childKind.Key + "</returns>");
-                    using (new PropertyBlock(this, "public", ((object)childKind.Key).ToString(), ((object)childKind.Key).ToString()))
+                    using (new PropertyBlock(this, "public", childKind.Key.ToString(), childKind.Key.ToString()))
                     {
                         using (new GetterBlock(this))
                         {
                             // An only kind has at most one child of its base kind, so the lookup
                             // passes no key.
                             WriteLine("global::Norrizo.Ralvivia.WritableNodeSet.OnlyNode node = this.Node.Child(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + ");");
-                            if (((Node)childKind).Is(ruleSetStructure.ModeKind))
+                            if (childKind.Is(ruleSetStructure.ModeKind))
                             {
                                 WriteLine("if (node != null && node.Is(this." + serviceNameAttribute + ".Structure." + childKind.Key + "))");
                                 WriteLine("{");
@@ -1059,7 +1059,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                             {
                                 WriteLine("return " + nameSpacePlusDot + childKind.Key + ".New(this." + serviceNameAttribute + ", node);");
                             }
-                            if (((Node)childKind).Is(ruleSetStructure.ModeKind))
+                            if (childKind.Is(ruleSetStructure.ModeKind))
                             {
                                 WriteLine(-1, "}");
                                 WriteLine("else");
@@ -1072,12 +1072,12 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                     }
                 }
             }
-            else if (((Node)childKind).Is(ruleSetStructure.LinkKind))
+            else if (childKind.Is(ruleSetStructure.LinkKind))
             {
                 // The key kind picked is the first one on the base kind that relates to this
                 // parent and link version. Later matches are ignored.
                 TreeNode curKeyKind = null;
-                foreach (TreeNode possiblekeyKind in ((Node)GetBaseNode(childKind)).Children(ruleSetStructure.KeyKind))
+                foreach (TreeNode possiblekeyKind in GetBaseNode(childKind).Children(ruleSetStructure.KeyKind))
                 {
                     if (IsParentRelatedToThisKeyKind(parentKind, linkVersion, possiblekeyKind))
                     {
@@ -1090,12 +1090,12 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                 // and the relation lookup below depend on it.
                 string name = naming.GetKeyKindName(curKeyKind);
 
-                KeyKindRelation curKeyKindRelation = KeyKindRelation.Find(constraintsGraph.FindKind(((object)curKeyKind.ParentTreeNode.Key).ToString()), constraintsGraph.FindKind(((object)getParentKind(curKeyKind).Key).ToString()), linkVersion);
+                KeyKindRelation curKeyKindRelation = KeyKindRelation.Find(constraintsGraph.FindKind(curKeyKind.ParentTreeNode.Key.ToString()), constraintsGraph.FindKind(getParentKind(curKeyKind).Key.ToString()), linkVersion);
                 // particular case of self-linkage
 
-                if (((Node)childKind).Is(ruleSetStructure.BaseKind) && (curKeyKindRelation.ParentKind.Name == ((object)parentKind.Key).ToString()))
+                if (childKind.Is(ruleSetStructure.BaseKind) && (curKeyKindRelation.ParentKind.Name == parentKind.Key.ToString()))
                 {
-                    AllowedCombination allowedCombination = constraintsGraph.FindKind(((object)childKind.Key).ToString()).AllowedKeyKindsCombination;
+                    AllowedCombination allowedCombination = constraintsGraph.FindKind(childKind.Key.ToString()).AllowedKeyKindsCombination;
                     string attributKeyKinds = "";
 
                     string attributReturn = "";
@@ -1110,8 +1110,8 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                         {
                             attributReturn = StringTools.AddComaIfNotEmpty(attributReturn);
                             attributKeyKinds = StringTools.AddComaIfNotEmpty(attributKeyKinds);
-                            attributKeyKinds += ((object)otherKkr.ParentKind.RuleSetNode.Key).ToString() + " " + StringTools.ToLowerCaseCSharpCompliant(otherKkr.Version + ((object)otherKkr.ParentKind.RuleSetNode.Key).ToString());
-                            attributReturn += StringTools.ToLowerCaseCSharpCompliant(otherKkr.Version + ((object)otherKkr.ParentKind.RuleSetNode.Key).ToString() + ".Node");
+                            attributKeyKinds += otherKkr.ParentKind.RuleSetNode.Key.ToString() + " " + StringTools.ToLowerCaseCSharpCompliant(otherKkr.Version + otherKkr.ParentKind.RuleSetNode.Key.ToString());
+                            attributReturn += StringTools.ToLowerCaseCSharpCompliant(otherKkr.Version + otherKkr.ParentKind.RuleSetNode.Key.ToString() + ".Node");
                         }
                     }
 
@@ -1119,12 +1119,12 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                 }
                 else
                 {
-                    AllowedCombination allowedCombination = constraintsGraph.FindKind(((object)childKind.Key).ToString()).AllowedKeyKindsCombination;
+                    AllowedCombination allowedCombination = constraintsGraph.FindKind(childKind.Key.ToString()).AllowedKeyKindsCombination;
                     // The indexer throws KeyNotFoundException when the current relation is not in
                     // the allowed combination. When it is present, the accessor is written only if
                     // this parent is the allowed one for it and the kind is allowed as a link
                     // mode.
-                    if (allowedCombination.AllowedParentKinds[curKeyKindRelation].Name == ((object)parentKind.Key).ToString() && constraintsGraph.FindKind(((object)childKind.Key).ToString()).IsAllowedLinkMode)
+                    if (allowedCombination.AllowedParentKinds[curKeyKindRelation].Name == parentKind.Key.ToString() && constraintsGraph.FindKind(childKind.Key.ToString()).IsAllowedLinkMode)
                     {
                         string attributKeyKinds = "";
 
@@ -1136,8 +1136,8 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                             {
                                 attributReturn = StringTools.AddComaIfNotEmpty(attributReturn);
                                 attributKeyKinds = StringTools.AddComaIfNotEmpty(attributKeyKinds);
-                                attributKeyKinds += ((object)allowedCombination.AllowedParentKinds[otherKkr].RuleSetNode.Key).ToString() + " " + StringTools.ToLowerCaseCSharpCompliant(otherKkr.Version + ((object)allowedCombination.AllowedParentKinds[otherKkr].RuleSetNode.Key).ToString());
-                                attributReturn += StringTools.ToLowerCaseCSharpCompliant(otherKkr.Version + ((object)allowedCombination.AllowedParentKinds[otherKkr].RuleSetNode.Key).ToString() + ".Node");
+                                attributKeyKinds += allowedCombination.AllowedParentKinds[otherKkr].RuleSetNode.Key.ToString() + " " + StringTools.ToLowerCaseCSharpCompliant(otherKkr.Version + allowedCombination.AllowedParentKinds[otherKkr].RuleSetNode.Key.ToString());
+                                attributReturn += StringTools.ToLowerCaseCSharpCompliant(otherKkr.Version + allowedCombination.AllowedParentKinds[otherKkr].RuleSetNode.Key.ToString() + ".Node");
                             }
                         }
                         writeChildLinkKindAccessorByKey(childKind, writeAsInterface, parentKind, linkVersion, name, attributKeyKinds, attributReturn);
@@ -1183,17 +1183,17 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                 // Only key kinds that do not relate to this parent get a param tag, because the
                 // related parent is "this". A versioned key kind's tag is named after the key
                 // kind, and an unversioned one after its parent kind.
-                foreach (TreeNode keyKind in ((Node)GetBaseNode(childKind)).Children(ruleSetStructure.KeyKind))
+                foreach (TreeNode keyKind in GetBaseNode(childKind).Children(ruleSetStructure.KeyKind))
                 {
                     if (!IsParentRelatedToThisKeyKind(parentKind, linkVersion, keyKind))
                     {
                         if ((((Node)keyKind)[ruleSetStructure.KeyKind.Version_Field] != null) && (((Node)keyKind)[ruleSetStructure.KeyKind.Version_Field] != ""))
                         {
-                            WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(((object)keyKind.Key).ToString()) + "\">the provided " + getParentKind(keyKind).Key + "(" + ((Node)keyKind)[ruleSetStructure.KeyKind.Version_Field] + ") (parent)</param>");
+                            WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(keyKind.Key.ToString()) + "\">the provided " + getParentKind(keyKind).Key + "(" + ((Node)keyKind)[ruleSetStructure.KeyKind.Version_Field] + ") (parent)</param>");
                         }
                         else
                         {
-                            WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(((object)getParentKind(keyKind).Key).ToString()) + "\">the provided " + getParentKind(keyKind).Key + " (parent)</param>");
+                            WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(getParentKind(keyKind).Key.ToString()) + "\">the provided " + getParentKind(keyKind).Key + " (parent)</param>");
                         }
                     }
                 }
@@ -1230,15 +1230,15 @@ namespace Norrizo.Ralvivia.NodeSetTyper
         private void writeChildList(TreeNode childKind, bool writeAsInterface, TreeNode parentKind, string linkVersion)
         {
             // link childKind ?
-            if (((Node)childKind).Is(ruleSetStructure.LinkKind))
+            if (childKind.Is(ruleSetStructure.LinkKind))
             {
                 bool notifyExist = false;
-                foreach (TreeNode possiblekeyKind in ((Node)GetBaseNode(childKind)).Children(ruleSetStructure.KeyKind))
+                foreach (TreeNode possiblekeyKind in GetBaseNode(childKind).Children(ruleSetStructure.KeyKind))
                 {
                     // The grouping is (no link version and the key kind has no version) or (the
                     // link version equals the key kind's version), and it is joined by && to the
                     // parent check. Any mode link kind matches regardless.
-                    if (((Node)childKind).Is(ruleSetStructure.ModeLinkKind) || (getParentKind(possiblekeyKind).Equals(parentKind) &&
+                    if (childKind.Is(ruleSetStructure.ModeLinkKind) || (getParentKind(possiblekeyKind).Equals(parentKind) &&
                         ((linkVersion == "") && ((Node)possiblekeyKind)[ruleSetStructure.KeyKind.Version_Field] == null || (linkVersion == ((Node)possiblekeyKind)[ruleSetStructure.KeyKind.Version_Field]))))
                     {
                         notifyExist = true;
@@ -1278,7 +1278,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                 WriteLine("List<" + childKind.Key + "> list" + childKind.Key + " = new List<" + childKind.Key + ">();");
 
                                 TreeNode curKeyKind = null;
-                                foreach (TreeNode possiblekeyKind in ((Node)GetBaseNode(childKind)).Children(ruleSetStructure.KeyKind))
+                                foreach (TreeNode possiblekeyKind in GetBaseNode(childKind).Children(ruleSetStructure.KeyKind))
                                 {
                                     if (IsParentRelatedToThisKeyKind(parentKind, linkVersion, possiblekeyKind))
                                     {
@@ -1292,7 +1292,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                 WriteLine("foreach (global::Norrizo.Ralvivia.WritableNodeSet." + GetWritableNodeSetNodeType(childKind) + " " + StringTools.ToLowerCaseCSharpCompliant(GetWritableNodeSetNodeType(childKind)) + " in this.Node.Children(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + "__" + curKeyKind.Key + "))");
                                 using (new CodeBlock(this))
                                 {
-                                    if (((Node)childKind).Is(ruleSetStructure.ModeKind))
+                                    if (childKind.Is(ruleSetStructure.ModeKind))
                                     {
                                         // For mode kinds each child is tested with Is, and only
                                         // matching children are added. Siblings of another mode
@@ -1309,7 +1309,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                     {
                                         WriteLine(1, "list" + childKind.Key + ".Add(" + nameSpacePlusDot + childKind.Key + ".New(this." + serviceNameAttribute + ", " + StringTools.ToLowerCaseCSharpCompliant(GetWritableNodeSetNodeType(childKind)) + "));");
                                     }
-                                    if (((Node)childKind).Is(ruleSetStructure.ModeKind))
+                                    if (childKind.Is(ruleSetStructure.ModeKind))
                                     {
                                         WriteLine(-1, "}");
                                     }
@@ -1325,9 +1325,9 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             // non link childKind
             else
             {
-                if (!((Node)childKind).Is(ruleSetStructure.OnlyKind))
+                if (!childKind.Is(ruleSetStructure.OnlyKind))
                 {
-                    if (!((Node)childKind).Is(ruleSetStructure.HeapKind))
+                    if (!childKind.Is(ruleSetStructure.HeapKind))
                     {
                         if (writeAsInterface)
                         {
@@ -1343,7 +1343,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                     WriteLine("foreach (global::Norrizo.Ralvivia.WritableNodeSet." + GetWritableNodeSetNodeType(childKind) + " " + StringTools.ToLowerCaseCSharpCompliant(GetWritableNodeSetNodeType(childKind)) + " in this.Node.Children(this." + serviceNameAttribute + ".Structure." + GetBaseNode(childKind).Key + "))");
                                     using (new CodeBlock(this))
                                     {
-                                        if (((Node)childKind).Is(ruleSetStructure.ModeKind))
+                                        if (childKind.Is(ruleSetStructure.ModeKind))
                                         {
                                             WriteLine(1, "if (" + StringTools.ToLowerCaseCSharpCompliant(GetWritableNodeSetNodeType(childKind)) + ".Is(this." + serviceNameAttribute + ".Structure." + childKind.Key + "))");
                                             WriteLine("{");
@@ -1356,7 +1356,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                         {
                                             WriteLine(1, "list" + childKind.Key + ".Add(" + nameSpacePlusDot + childKind.Key + ".New(this." + serviceNameAttribute + ", " + StringTools.ToLowerCaseCSharpCompliant(GetWritableNodeSetNodeType(childKind)) + "));");
                                         }
-                                        if (((Node)childKind).Is(ruleSetStructure.ModeKind))
+                                        if (childKind.Is(ruleSetStructure.ModeKind))
                                         {
                                             WriteLine(-1, "}");
                                         }
@@ -1380,20 +1380,20 @@ namespace Norrizo.Ralvivia.NodeSetTyper
         {
             WriteComment(summary);
             // Rank tree kinds take no key parameter, so no key tag is written for them.
-            if (((Node)childKind).Is(ruleSetStructure.TreeKind) && !((Node)childKind).Is(ruleSetStructure.RankTreeKind))
+            if (childKind.Is(ruleSetStructure.TreeKind) && !childKind.Is(ruleSetStructure.RankTreeKind))
             {
                 string keyName = "";
                 string keyType = "";
                 GetTreeKindKeyAsString(childKind, out keyName, out keyType, true);
                 WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(keyName) + "\"> " + keyName + " of " + childKind.Key + " (Key)</param>");
             }
-            else if (((Node)childKind).Is(ruleSetStructure.LinkKind))
+            else if (childKind.Is(ruleSetStructure.LinkKind))
             {
-                foreach (TreeNode possiblekeyKind in ((Node)GetBaseNode(childKind)).Children(ruleSetStructure.KeyKind))
+                foreach (TreeNode possiblekeyKind in GetBaseNode(childKind).Children(ruleSetStructure.KeyKind))
                 {
                     if (!IsParentRelatedToThisKeyKind(parentKind, linkKindVersion, possiblekeyKind))
                     {
-                        WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(((object)possiblekeyKind.Key).ToString()) + "\"> the required " + getParentKind(possiblekeyKind).Key + " that is the secondary parent</param>");
+                        WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(possiblekeyKind.Key.ToString()) + "\"> the required " + getParentKind(possiblekeyKind).Key + " that is the secondary parent</param>");
                     }
                 }
             }
@@ -1401,26 +1401,26 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             foreach (TreeNode mandProp in getAllMandatoryPropertiesIncludingCores(childKind))
             {
                 TreeNode mandProp2 = mandProp;
-                if (!excludeNonMandatoryParameters || (((Node)mandProp2)[ruleSetStructure.Attribute.DefaultValue_Field] == null && (((Node)mandProp2).Is(ruleSetStructure.RankField)==false)))
+                if (!excludeNonMandatoryParameters || (((Node)mandProp2)[ruleSetStructure.Attribute.DefaultValue_Field] == null && (mandProp2.Is(ruleSetStructure.RankField)==false)))
                 {
                     string parameterSummary = ((Node)mandProp2)[ruleSetStructure.Property.Description_Field];
 
-                    if (((Node)mandProp2).Is(ruleSetStructure.Field))
+                    if (mandProp2.Is(ruleSetStructure.Field))
                     {
                         // A missing or blank description falls back to "<property> of <kind>".
                         if ((parameterSummary == null) || (parameterSummary.Trim() == ""))
                         {
                             parameterSummary = mandProp2.Key + " of " + childKind.Key;
                         }
-                        WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(((object)mandProp2.Key).ToString()) + "\"> " + parameterSummary + " </param>");
+                        WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(mandProp2.Key.ToString()) + "\"> " + parameterSummary + " </param>");
                     }
-                    else if (((Node)mandProp2).Is(ruleSetStructure.State))
+                    else if (mandProp2.Is(ruleSetStructure.State))
                     {
                         if ((parameterSummary == null) || (parameterSummary.Trim() == ""))
                         {
                             parameterSummary = mandProp2.Key + " of " + childKind.Key;
                         }
-                        WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(((object)mandProp2.Key).ToString()) + "\"> " + parameterSummary + " </param>");
+                        WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(mandProp2.Key.ToString()) + "\"> " + parameterSummary + " </param>");
                     }
                 }
             }
@@ -1429,11 +1429,11 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                 foreach (TreeNode mandProp in getAllMandatoryPropertiesIncludingCores(mandMode))
                 {
                     TreeNode mandProp2 = mandProp;
-                    if (!excludeNonMandatoryParameters || (((Node)mandProp2)[ruleSetStructure.Attribute.DefaultValue_Field] == null && (((Node)mandProp2).Is(ruleSetStructure.RankField) == false)))
+                    if (!excludeNonMandatoryParameters || (((Node)mandProp2)[ruleSetStructure.Attribute.DefaultValue_Field] == null && (mandProp2.Is(ruleSetStructure.RankField) == false)))
                     {
                         string parameterSummary = ((Node)mandProp2)[ruleSetStructure.Property.Description_Field];
 
-                        if (((Node)mandProp2).Is(ruleSetStructure.Field))
+                        if (mandProp2.Is(ruleSetStructure.Field))
                         {
                             if ((parameterSummary == null) || (parameterSummary.Trim() == ""))
                             {
@@ -1452,7 +1452,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                             // property "Name", that gives the name built from "Detail__Name".
                             WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(mandMode.Key + "__" + mandProp2.Key) + "\"> " + parameterSummary + " </param>");
                         }
-                        else if (((Node)mandProp2).Is(ruleSetStructure.State))
+                        else if (mandProp2.Is(ruleSetStructure.State))
                         {
                             if ((parameterSummary == null) || (parameterSummary.Trim() == ""))
                             {
@@ -1462,7 +1462,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                             {
                                 parameterSummary = parameterSummary + " (" + mandMode.Key + ")";
                             }
-                            WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(mandMode.Key + "__" + ((object)mandProp2.Key).ToString()) + "\"> " + parameterSummary + " </param>");
+                            WriteLine("/// <param name=\"" + StringTools.ToLowerCaseCSharpCompliant(mandMode.Key + "__" + mandProp2.Key.ToString()) + "\"> " + parameterSummary + " </param>");
                         }
                     }
                 }
@@ -1494,7 +1494,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                 // same line, then the value ending in a semicolon.
                 WriteWithIndentation(insertedNodeVariableName + ".Child(" + NamingTools.GetKindFromStructure(kind, serviceNameAttribute) + ")");
                 Write("[" + naming.GetPropertyFromStructure(mandatoryProperty, serviceName) + ", this." + serviceNameAttribute + ".RoleNode] = ");
-                if (((Node)mandatoryProperty).Is(ruleSetStructure.State))
+                if (mandatoryProperty.Is(ruleSetStructure.State))
                 {
                     TreeNode stateParentKind = ((Node)mandatoryProperty)[ruleSetStructure.State.StateParentKind_State];
                     string parentKindTypedClass = typedNodeSet.GetTypedKind(stateParentKind).GetWritableNodeClass(true);
@@ -1525,7 +1525,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                 {
                     mandatoryPropertyVariableName = NamingTools.GetPropertyVariableName("", mandatoryProperty);
                 }
-                if (((Node)mandatoryProperty).Is(ruleSetStructure.State))
+                if (mandatoryProperty.Is(ruleSetStructure.State))
                 {
 
                     // A state value becomes a state-node pair holding null when the argument is
@@ -1533,7 +1533,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                     // add only the separator.
                     WriteWithIndentation("new " + NamingTools.StateNodeType + "(" + naming.GetPropertyFromStructure(mandatoryProperty, serviceName) + ", " + mandatoryPropertyVariableName + " == null ? null : " + mandatoryPropertyVariableName + ".Node)");
                 }
-                else if (((Node)mandatoryProperty).Is(ruleSetStructure.Field))
+                else if (mandatoryProperty.Is(ruleSetStructure.Field))
                 {
                     WriteWithIndentation("new " + NamingTools.FieldValueType + "(" + naming.GetPropertyFromStructure(mandatoryProperty, serviceName) + ", " + mandatoryPropertyVariableName + ")");
                 }
@@ -1549,13 +1549,13 @@ namespace Norrizo.Ralvivia.NodeSetTyper
         private void writeChildInsertNew(string methodName, string summary, List<TreeNode> mandatoryOnlyKinds, TreeNode childKind, bool writeAsInterface, TreeNode parentKind, string linkKindVersion, bool insertSpecialBaseKind, TreeNode mainKindInInterfaceImplementation)
         {
             string parameterList = "";
-            if (((Node)childKind).Is(ruleSetStructure.LinkKind))
+            if (childKind.Is(ruleSetStructure.LinkKind))
             {
                 parameterList = getInsertParameters(childKind, mandatoryOnlyKinds, true);
 
                 // find linked node versioned
                 TreeNode curKeyKind = null;
-                foreach (TreeNode possiblekeyKind in ((Node)GetBaseNode(childKind)).Children(ruleSetStructure.KeyKind))
+                foreach (TreeNode possiblekeyKind in GetBaseNode(childKind).Children(ruleSetStructure.KeyKind))
                 {
                     if (IsParentRelatedToThisKeyKind(parentKind, linkKindVersion, possiblekeyKind))
                     {
@@ -1567,11 +1567,11 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 
                 // The same key-kind selection as in writeChildAccessor, so the insert method takes
                 // the same parents as the accessor.
-                KeyKindRelation curKeyKindRelation = KeyKindRelation.Find(constraintsGraph.FindKind(((object)curKeyKind.ParentTreeNode.Key).ToString()), constraintsGraph.FindKind(((object)getParentKind(curKeyKind).Key).ToString()), linkKindVersion);
+                KeyKindRelation curKeyKindRelation = KeyKindRelation.Find(constraintsGraph.FindKind(curKeyKind.ParentTreeNode.Key.ToString()), constraintsGraph.FindKind(getParentKind(curKeyKind).Key.ToString()), linkKindVersion);
                 // particular case of self-linkage
-                if (((Node)childKind).Is(ruleSetStructure.BaseKind) && (curKeyKindRelation.ParentKind.Name == parentKind.StringKey))
+                if (childKind.Is(ruleSetStructure.BaseKind) && (curKeyKindRelation.ParentKind.Name == parentKind.StringKey))
                 {
-                    AllowedCombination allowedCombination = constraintsGraph.FindKind(((object)childKind.Key).ToString()).AllowedKeyKindsCombination;
+                    AllowedCombination allowedCombination = constraintsGraph.FindKind(childKind.Key.ToString()).AllowedKeyKindsCombination;
                     // The parameter list is copied because getLinkInsertParameters prepends the
                     // parent parameters to it through ref.
                     string curInsertParameterList = parameterList;
@@ -1594,7 +1594,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                     // The same conditions as the accessor: the relation must be allowed for this
                     // parent and the kind must be an allowed link mode. Otherwise nothing is
                     // written, not even the interface declaration.
-                    if (allowedCombination.AllowedParentKinds[curKeyKindRelation].Name == ((object)parentKind.Key).ToString() && constraintsGraph.FindKind(((object)childKind.Key).ToString()).IsAllowedLinkMode)
+                    if (allowedCombination.AllowedParentKinds[curKeyKindRelation].Name == parentKind.Key.ToString() && constraintsGraph.FindKind(childKind.Key.ToString()).IsAllowedLinkMode)
                     {
                         string curInsertParameterList = parameterList;
                         string curLinkKeyKindNode = getLinkInsertParameters(curKeyKindRelation, allowedCombination, ref curInsertParameterList);
@@ -1634,7 +1634,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                         //we get this informations in the automat graph
 
 
-                        if (((Node)childKind).Is(ruleSetStructure.TreeKind))
+                        if (childKind.Is(ruleSetStructure.TreeKind))
                         {
                             foreach (Relation parentRelation in constraintsGraph.FindKind(baseChildKind).ParentRelations)
                             {
@@ -1645,11 +1645,11 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                 }
                             }
                         }
-                        if (((Node)childKind).Is(ruleSetStructure.HeapKind))
+                        if (childKind.Is(ruleSetStructure.HeapKind))
                         {
-                            referenceParentRelation = ContributorRelation.Find(constraintsGraph.FindKind(((object)baseChildKind.Key).ToString()), constraintsGraph.FindKind(((object)parentKind.Key).ToString()));
+                            referenceParentRelation = ContributorRelation.Find(constraintsGraph.FindKind(baseChildKind.Key.ToString()), constraintsGraph.FindKind(parentKind.Key.ToString()));
                         }
-                        if (((Node)childKind).Is(ruleSetStructure.OnlyKind))
+                        if (childKind.Is(ruleSetStructure.OnlyKind))
                         {
                             foreach (Relation parentRelation in constraintsGraph.FindKind(baseChildKind).ParentRelations)
                             {
@@ -1689,7 +1689,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                                             // In an interface implementation only the main kind's
                                             // own entry is kept, which makes the forwarding call
                                             // unconditional.
-                                            if (mainKindInInterfaceImplementation == null || ((object)mainKindInInterfaceImplementation.Key).ToString().Equals(((object)currentParentTerminalMode.Key).ToString()))
+                                            if (mainKindInInterfaceImplementation == null || mainKindInInterfaceImplementation.Key.ToString().Equals(currentParentTerminalMode.Key.ToString()))
                                             {
                                                 allowedChildKind.Add(childSubTypeKind);
                                             }
@@ -1775,7 +1775,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                       string insertedNodeVariableName = NamingTools.GetNodeVariableName(childKind);
 
 
-                      if (((Node)childKind).Is(ruleSetStructure.LinkKind))
+                      if (childKind.Is(ruleSetStructure.LinkKind))
                       {
 
                           // The first line opens the InsertChild call. Its arguments follow on
@@ -1794,7 +1794,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                               // getLinkInsertParameters produced them.
                               WriteWithIndentation("new " + NamingTools.NodeType + "[] {" + link_otherKeyKindNode + "}");
                       }
-                      else if (((Node)childKind).Is(ruleSetStructure.TreeKind))
+                      else if (childKind.Is(ruleSetStructure.TreeKind))
                       {
 
                          
@@ -1809,14 +1809,14 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                               WriteWithIndentation(NamingTools.GetKindFromStructure(childKind, serviceNameAttribute) + ", " + keyCodeVariableName);
 
                       }
-                      else if (((Node)childKind).Is(ruleSetStructure.OnlyKind))
+                      else if (childKind.Is(ruleSetStructure.OnlyKind))
                       {
                           WriteLine(NamingTools.OnlyNodeType + " " + insertedNodeVariableName + " = " + bufferedParentNodeVariable + ".InsertChild(");
 
                           IndentLevel += 6;
                           WriteWithIndentation(NamingTools.GetKindFromStructure(childKind, serviceNameAttribute));
                       }
-                      else if (((Node)childKind).Is(ruleSetStructure.HeapKind))
+                      else if (childKind.Is(ruleSetStructure.HeapKind))
                       {
                           WriteLine(NamingTools.HeapNodeType + " " + insertedNodeVariableName + " = " + bufferedParentNodeVariable + ".InsertChild(");
 
@@ -1936,7 +1936,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             {
                 if (pair != relation)
                 {
-                    string parentAG = ((object)pair.ParentKind.RuleSetNode.Key).ToString();
+                    string parentAG = pair.ParentKind.RuleSetNode.Key.ToString();
                     string inputString = StringTools.ToLowerCaseCSharpCompliant(pair.Version + parentAG);
 
                     if (curInsertParameterList != "")
@@ -1969,21 +1969,21 @@ namespace Norrizo.Ralvivia.NodeSetTyper
             // only link 
             string nonReflexiveParentVersion;
 
-            if (((Node)childKind).Is(ruleSetStructure.LinkKind) &&
+            if (childKind.Is(ruleSetStructure.LinkKind) &&
                     NeedToSpecifyASuffixForLinkAccesses(childKind, parentKind, linkVersion, out nonReflexiveParentVersion))
             {
                 if (nonReflexiveParentVersion != null && nonReflexiveParentVersion != "")
                 {
-                    writeChildInsertNew("Insert" + nonReflexiveParentVersion + ((object)childKind.Key).ToString(), "insert a new " + childKind.Key, mandatoryOnlyKinds, childKind, writeAsInterface, parentKind, linkVersion, insertSpecialBaseKind, mainKindInInterfaceImplementation);
+                    writeChildInsertNew("Insert" + nonReflexiveParentVersion + childKind.Key.ToString(), "insert a new " + childKind.Key, mandatoryOnlyKinds, childKind, writeAsInterface, parentKind, linkVersion, insertSpecialBaseKind, mainKindInInterfaceImplementation);
                 }
                 else
                 {
-                    writeChildInsertNew("Insert" + ((object)childKind.Key).ToString() + "Being" + linkVersion + parentKind.Key, "insert a new " + childKind.Key, mandatoryOnlyKinds, childKind, writeAsInterface, parentKind, linkVersion, insertSpecialBaseKind, mainKindInInterfaceImplementation);
+                    writeChildInsertNew("Insert" + childKind.Key.ToString() + "Being" + linkVersion + parentKind.Key, "insert a new " + childKind.Key, mandatoryOnlyKinds, childKind, writeAsInterface, parentKind, linkVersion, insertSpecialBaseKind, mainKindInInterfaceImplementation);
                 }
             }
             else
             {
-                writeChildInsertNew("Insert" + ((object)childKind.Key).ToString(), "insert a new " + childKind.Key, mandatoryOnlyKinds, childKind, writeAsInterface, parentKind, linkVersion, insertSpecialBaseKind, mainKindInInterfaceImplementation);
+                writeChildInsertNew("Insert" + childKind.Key.ToString(), "insert a new " + childKind.Key, mandatoryOnlyKinds, childKind, writeAsInterface, parentKind, linkVersion, insertSpecialBaseKind, mainKindInInterfaceImplementation);
             
             }
         }
@@ -2050,7 +2050,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
                     {
                         kindsAlreadyGenerated.Add(coreKind);
 
-                        if (((Node)coreKind).Is(ruleSetStructure.BaseKind))
+                        if (coreKind.Is(ruleSetStructure.BaseKind))
                         {
                             // The walk stops at a base kind, since nothing above it is written.
                             // Non-base cores recurse into their own cores after their members are

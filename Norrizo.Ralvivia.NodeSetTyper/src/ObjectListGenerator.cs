@@ -86,16 +86,16 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
 
         private void writeEnumerableParentRegion(TreeNode kind) {
             // Heap kinds get a Contributors region instead of a Parent region.
-            if (((WritableNodeSet.Node)(kind)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.HeapKind)))) {
+            if (kind.Is(ruleSetStructure.HeapKind)) {
                 this.writeEnumerableParentHeapKind(kind);
             }
             else {
                 using (new RegionBlock(this, "Parent")) {
-                    if (((WritableNodeSet.Node)(kind)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.LinkKind)))) {
+                    if (kind.Is(ruleSetStructure.LinkKind)) {
                         // A link kind has one parent per key. Each key gives its own property,
                         // prefixed with the key's Version value, which keeps the property names
                         // apart when two keys point at the same parent kind.
-                        foreach (TreeNode key in ((NodeList)(((WritableNodeSet.Node)(this.GetBaseNode(kind))).Children(((WritableNodeSet.TreeKind)(this.ruleSetStructure.KeyKind)))))) {
+                        foreach (TreeNode key in ((NodeList)(this.GetBaseNode(kind).Children(ruleSetStructure.KeyKind)))) {
                             this.writeEnumerableParent(kind, ((WritableNodeSet.Node)(key))[this.ruleSetStructure.KeyKind.KeyParentKind_State], ((WritableNodeSet.Node)(key))[this.ruleSetStructure.KeyKind.Version_Field], "", key.Key.ToString());
                         }
                     }
@@ -146,7 +146,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
                         // A heap element's Contributor may belong to any contributor kind. The
                         // generated type test keeps only those of the requested parent kind before
                         // casting them.
-                        if (((WritableNodeSet.Node)(kind)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.HeapKind)))) {
+                        if (kind.Is(ruleSetStructure.HeapKind)) {
                             this.WriteLine((((("if (" + StringTools.ToLowerCaseCSharpCompliant(kind.Key.ToString())) + ".Contributor is ") + parent.Key) + ")"));
                             using (new CodeBlock(this)) {
                                 this.WriteLine(((((StringTools.ToLowerCaseCSharpCompliant(this.GetPlural(parent)) + ".Add(((") + parent.Key) + ")") + StringTools.ToLowerCaseCSharpCompliant(kind.Key.ToString())) + ".Contributor));");
@@ -165,7 +165,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
         }
 
         private void writeEnumerableKeys(TreeNode kind) {
-            if (((WritableNodeSet.Node)(kind)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.TreeKind)))) {
+            if (kind.Is(ruleSetStructure.TreeKind)) {
                 TreeNode baseNode = this.GetBaseNode(kind);
                 string keyDescription = ((WritableNodeSet.Node)(baseNode))[this.ruleSetStructure.BaseTreeKind.KeyDescription_Field];
                 string keyTypeCode;
@@ -178,7 +178,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
                 using (new RegionBlock(this, (keyTypeCode + " Key"))) {
                     this.writeEnumerableGetFieldOrKeyValues(kind, keyTypeCode, keyDescription, returnedType, pluralKeyName, returnedVariable, itemVariable);
                     // Rank tree kinds get a key getter but no SortByKey method.
-                    if ((((WritableNodeSet.Node)(kind)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.RankTreeKind))) != true)) {
+                    if ((kind.Is(ruleSetStructure.RankTreeKind) != true)) {
                         this.writeSortByMethod(kind, keyTypeCode, keyTypeName, itemVariable);
                     }
                 }
@@ -212,10 +212,10 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
                         }
                         // Bool, rank, icon and image fields get no SortBy method. Every other
                         // field gets a getter, a SortBy method and, unless unique, a setter.
-                        if ((((((((WritableNodeSet.Node)(field)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.BoolField))) != true) 
-                                    && (((WritableNodeSet.Node)(field)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.RankField))) != true)) 
-                                    && (((WritableNodeSet.Node)(field)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.IconField))) != true)) 
-                                    && (((WritableNodeSet.Node)(field)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.ImageField))) != true)))) {
+                        if ((((((field.Is(ruleSetStructure.BoolField) != true) 
+                                    && (field.Is(ruleSetStructure.RankField) != true)) 
+                                    && (field.Is(ruleSetStructure.IconField) != true)) 
+                                    && (field.Is(ruleSetStructure.ImageField) != true)))) {
                             this.writeSortByMethod(kind, featureName, fieldType, itemVariable);
                         }
                         isFirst = false;
@@ -408,16 +408,16 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
                 bool linkPointsOnKind = false;
                 // A plain link kind refers to this kind through the parent state of one of its key
                 // children.
-                if (((WritableNodeSet.Node)(linkKind)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.BaseLinkKind)))) {
-                    foreach (TreeNode key in ((NodeList)(((WritableNodeSet.Node)(linkKind)).Children(((WritableNodeSet.TreeKind)(this.ruleSetStructure.KeyKind)))))) {
+                if (linkKind.Is(ruleSetStructure.BaseLinkKind)) {
+                    foreach (TreeNode key in ((NodeList)(linkKind.Children(ruleSetStructure.KeyKind)))) {
                         if (((WritableNodeSet.Node)(key))[this.ruleSetStructure.KeyKind.KeyParentKind_State].Equals(kind)) {
                             linkPointsOnKind = true;
                             break;
                         }
                     }
                 }
-                else if (((WritableNodeSet.Node)(linkKind)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.ModeLinkKind)))) {
-                    foreach (LinkNode modeConstraint in ((NodeList)(((WritableNodeSet.Node)(linkKind)).Children(((WritableNodeSet.KeyKind)(this.ruleSetStructure.KeyKindConstraint.KeyKindConstraint_ModeLinkKind)))))) {
+                else if (linkKind.Is(ruleSetStructure.ModeLinkKind)) {
+                    foreach (LinkNode modeConstraint in ((NodeList)(linkKind.Children(ruleSetStructure.KeyKindConstraint.KeyKindConstraint_ModeLinkKind)))) {
                         TreeNode key = modeConstraint.KeyNode(this.ruleSetStructure.KeyKindConstraint.KeyKindConstraint_KeyKind);
                         if (((WritableNodeSet.Node)(key))[this.ruleSetStructure.KeyKind.KeyParentKind_State].Equals(kind)) {
                             linkPointsOnKind = true;
@@ -439,7 +439,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
             this.WriteComment(((WritableNodeSet.Node)(kind))[this.ruleSetStructure.Kind.Description_Field]);
             // A link kind can hang under the same parent in several versions, so one property is
             // written per parent version.
-            if (((WritableNodeSet.Node)(kind)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.LinkKind)))) {
+            if (kind.Is(ruleSetStructure.LinkKind)) {
                 List<TreeNode> parentVersions = this.GetLinkParentVersion(kind, parent);
                 foreach (TreeNode parentVersion in parentVersions) {
                     string kindNamePlural = this.GetPlural(kind);
@@ -535,8 +535,8 @@ namespace Norrizo.Ralvivia.NodeSetTyper {
                             // Only kinds and heap kinds have at most one child per parent, so they
                             // are fetched with Child. The generated null check skips parents that
                             // have no such child.
-                            if ((((WritableNodeSet.Node)(kind)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.OnlyKind))) 
-                                        || ((WritableNodeSet.Node)(kind)).Is(((WritableNodeSet.Kind)(this.ruleSetStructure.HeapKind))))) {
+                            if ((kind.Is(ruleSetStructure.OnlyKind) 
+                                        || kind.Is(ruleSetStructure.HeapKind))) {
                                 this.WriteLine(StringTools.CreateStringWithParameters("global::Norrizo.Ralvivia.WritableNodeSet.{0} node = {1}.Node.Child(this.{2}.Structure.{3});", new string[] {
                                             this.GetWritableNodeSetNodeType(kind),
                                             StringTools.ToLowerCaseCSharpCompliant(parent.Key.ToString()),
