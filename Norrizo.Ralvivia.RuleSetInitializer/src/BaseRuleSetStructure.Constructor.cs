@@ -999,7 +999,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 				/*defaultValue		*/		null,
 				/*readOnly			*/		false,
 				/*description  		*/		description);
-			((BinaryField)Icon_Icon).SetMaxSize(132000, transaction);
+			Icon_Icon.SetMaxSize(132000, transaction);
 			
 			//Theme
 			description = "A theme used to customize an application (colors, fonts, sizes, etc ...)";

@@ -194,7 +194,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
         {
             Node kindNode = findNodeCorrespondingToDsetaClass(kind);
 
-            HeapNode container = (HeapNode)kindNode.Child(this.DsetaClass.GetContributorKinds(transaction), transaction);
+            HeapNode container = kindNode.Child(this.DsetaClass.GetContributorKinds(transaction), transaction);
 
             // The rule-set filter is linked to the class's contributor-kinds container only if
             // that link is not there yet.

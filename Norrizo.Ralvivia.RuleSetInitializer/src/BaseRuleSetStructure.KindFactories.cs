@@ -18,7 +18,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 		/// </summary>
 		protected HeapNode setRoleFields(Node roleContributorNode, string roleName)
 		{
-			HeapNode result = (HeapNode)roleContributorNode.Child(
+			HeapNode result = roleContributorNode.Child(
 				Role.GetContributorKinds(transaction),
 				transaction
 				);

@@ -383,7 +383,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
             {
                 // Base kinds point to their parent kind's node. Mode kinds point to their base
                 // kind's node instead.
-                Boolean baseKind = (Boolean)kind.IsBaseKind;
+                Boolean baseKind = kind.IsBaseKind;
                 if (baseKind)
                 {
                     Node p = this.findNodeCorrespondingToDsetaClass(kind.GetParentKind(this.transaction));
@@ -402,7 +402,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 
         private void setKindSpecificAttributesToNode(TreeKind kind, TreeNode kindNode)
         {
-            Boolean baseKind = (Boolean)kind.IsBaseKind;
+            Boolean baseKind = kind.IsBaseKind;
             if (baseKind)
             {                
                 TreeNode p = this.findNodeCorrespondingToDsetaClass(kind.GetParentKind(this.transaction));
@@ -418,21 +418,21 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
                 else
                     if (kind.GetKey(this.transaction) is IntKey)
                     {
-                        IntKey intKey = (IntKey)(kind.GetKey(this.transaction) as IntKey);
+                        IntKey intKey = kind.GetKey(this.transaction) as IntKey;
                         kindNode.SetValue(BaseIntTreeKind_KeyMinValue, intKey.GetMinValue(this.transaction), this.transaction);
                         kindNode.SetValue(BaseIntTreeKind_KeyMaxValue, intKey.GetMaxValue(this.transaction), this.transaction);
                     }
                     else
                         if (kind.GetKey(this.transaction) is StringKey)
                         {
-                            StringKey stringKey = (StringKey)(kind.GetKey(this.transaction) as StringKey);
+                            StringKey stringKey = kind.GetKey(this.transaction) as StringKey;
                             kindNode.SetValue(BaseStringTreeKind_KeyMinLength, stringKey.GetMinLength(this.transaction), this.transaction);
                             kindNode.SetValue(BaseStringTreeKind_KeyMaxLength, stringKey.GetMaxLength(this.transaction), this.transaction);
                         }
                         else
                             if (kind.GetKey(this.transaction) is AutoIncrementKey)
                             {
-                                AutoIncrementKey autoIncrementKey = (AutoIncrementKey)(kind.GetKey(this.transaction) as AutoIncrementKey);
+                                AutoIncrementKey autoIncrementKey = kind.GetKey(this.transaction) as AutoIncrementKey;
                                 // The auto-increment properties are read from an existing child
                                 // node, which initNode is expected to have created as a heap or
                                 // child of this node.
@@ -468,7 +468,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
             // therefore be registered in the dictionary before this runs.
             kindNode.SetValue(LinkKind_BreaksOnSuccessfulCombinationChecking, 
                 breaksOnSuccessfulCombinationCheckings[kind], transaction);
-            Boolean baseKind = (Boolean)kind.IsBaseKind;
+            Boolean baseKind = kind.IsBaseKind;
             if (baseKind)
             {
                 kindNode.SetNode(BaseKind_LazyLoading, LazyLoading_AlwaysPresent, this.transaction);

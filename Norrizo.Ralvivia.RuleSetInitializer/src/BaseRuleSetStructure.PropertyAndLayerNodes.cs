@@ -241,7 +241,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 													case FileFormat.Image:
 														// The image max size comes from the field seen as a
 														// BinaryField.
-														fieldNode.SetValue(this.ImageField_MaxSize, ((BinaryField)(FileField)field).GetMaxSize(this.transaction), this.transaction);
+														fieldNode.SetValue(this.ImageField_MaxSize, ((FileField)field).GetMaxSize(this.transaction), this.transaction);
 														break;
 												}
 											}
@@ -415,7 +415,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 						// The rank is the number of ApplyingOfInheritance children already under
 						// the base kind node, counted after the new link exists. So the first link
 						// gets 1, the second 2, and so on in creation order.
-						applyingOfInheritanceNode.SetValue(ApplyingOfInheritance_Rank, ((List<Node>)baseKindNode.Children(this.ApplyingOfInheritance.KeyKinds[0, this.transaction], this.transaction)).Count, this.transaction);
+						applyingOfInheritanceNode.SetValue(ApplyingOfInheritance_Rank, baseKindNode.Children(this.ApplyingOfInheritance.KeyKinds[0, this.transaction], this.transaction).Count, this.transaction);
 					}
 
 					// Checked apart from the inheritance link, so a mode gets its genesis link

@@ -29,7 +29,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				32,
 				StringFieldEditorNodes.None
 			);
-			((Node)RootNode).SetValue(
+			RootNode.SetValue(
 				serviceName,
 				NodeSet.GetName(this.transaction),
 				this.transaction
@@ -46,7 +46,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				32,
 				StringFieldEditorNodes.None
 			);
-			((Node)RootNode).SetValue(
+			RootNode.SetValue(
 				serviceVersion,
 				DateTime.Now.ToString("yyyy-MM-dd")+".0",
 				this.transaction
@@ -83,7 +83,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				32,
 				StringFieldEditorNodes.None
 			);
-			((Node)RootNode).SetValue(
+			RootNode.SetValue(
 				ruleSetVersion,
 				CurrentRuleSetVersion,
 				this.transaction
@@ -122,7 +122,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				"false",
 				description
 			);
-			((Node)RootNode).SetValue(
+			RootNode.SetValue(
 				reverseModeKindNaming,
 				(false),
 				transaction
@@ -137,7 +137,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				"true",
 				description
 			);
-			((Node)RootNode).SetValue(
+			RootNode.SetValue(
 				clientLazyLoading,
 				(true),
 				transaction
@@ -1102,7 +1102,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				ComboBoxBehavior,
 				RootNode,
 				"FillAfterSelect");
-			((Node)ComboBoxBehavior_FillAfterSelect).SetValue(
+			ComboBoxBehavior_FillAfterSelect.SetValue(
 				ComboBoxBehavior_Description,
 				"Compute the drop-down list content only when the user focus the comboBox.",
 				transaction
@@ -1113,7 +1113,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				ComboBoxBehavior,
 				RootNode,
 				"AlwaysFill");
-			((Node)ComboBoxBehavior_AlwaysFill).SetValue(
+			ComboBoxBehavior_AlwaysFill.SetValue(
 				ComboBoxBehavior_Description,
 				"Compute the drop-down list content during the propertyGrid\'s building.",
 				transaction
@@ -1124,7 +1124,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				ComboBoxBehavior,
 				RootNode,
 				"ReadOnlyOnSingleValue");
-			((Node)ComboBoxBehavior_ReadOnlyOnSingleValue).SetValue(
+			ComboBoxBehavior_ReadOnlyOnSingleValue.SetValue(
 				ComboBoxBehavior_Description,
 				"Set the comboBox as readonly if there is just one item in the drop-down list.",
 				transaction
@@ -2895,7 +2895,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				" Such an Expression often starts by \'sourceXXX.\'" +
 				" where \'XXX\' is the code of the Kind of the Incoming Node Modification." +
 				" Allthe Nodes returned by this Expression will be deleted.");
-			((Norrizo.Ralvivia.Data.Attribute)IncomingEvents_Node_DeletionAction_DeletedNodesExpress).SetDefaultValue(null, transaction);
+			IncomingEvents_Node_DeletionAction_DeletedNodesExpress.SetDefaultValue(null, transaction);
 
 			// Graphical node in rule set to insert, update
 			TreeKind IncomingEvents_OutgoingNodeAction_NodeSettingAction =
@@ -2936,7 +2936,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				" For this purpose, the keyword \'referenceNode\' can be used: it represents" +
 				" a Node scanning the list of reference Nodes as it would have been the case" +
 				" in a ForEach loop.");
-			((Norrizo.Ralvivia.Data.Attribute)IncomingEvents_Node_AddingAction_ReferenceNodesExpress).SetDefaultValue("null", transaction);
+			IncomingEvents_Node_AddingAction_ReferenceNodesExpress.SetDefaultValue("null", transaction);
 
 			StringField Norrizo_Dseta_Data_IncomingEvents_Node_AddingAction_ReferenceValuesExpress =
 				newExpressionField(
@@ -2953,7 +2953,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				" For this purpose, the keyword \'referenceValue\' can be used: it represents" +
 				" a variable scanning the list of reference Values as it would have been the case" +
 				" in a ForEach loop.");
-			((Norrizo.Ralvivia.Data.Attribute)Norrizo_Dseta_Data_IncomingEvents_Node_AddingAction_ReferenceValuesExpress).SetDefaultValue("null", transaction);
+			Norrizo_Dseta_Data_IncomingEvents_Node_AddingAction_ReferenceValuesExpress.SetDefaultValue("null", transaction);
 			BoolField Norrizo_Dseta_Data_IncomingEvents_Node_AddingAction_FailIfNodeAlreadyExists =
 				newBoolField(
 				IncomingEvents_OutgoingNodeAction_Adding,
@@ -2983,7 +2983,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				" Such an Expression often starts by \'sourceXXX.\'" +
 				" where \'XXX\' is the code of the Kind of the Incoming Node Modification." +
 				" Allthe Nodes returned by this Expression will be updated.");
-			((Norrizo.Ralvivia.Data.Attribute)Norrizo_Dseta_Data_IncomingEvents_Node_UpdatingAction_NodesExpress).SetDefaultValue(null, transaction);
+			Norrizo_Dseta_Data_IncomingEvents_Node_UpdatingAction_NodesExpress.SetDefaultValue(null, transaction);
 
 			////////////////////////////////////////////////////////////////
 			// Internal log management
@@ -3212,7 +3212,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				"ParentNode",
 				false,
 				"The expression that provides the parent Node of the inserted Tree Node.");
-			((Norrizo.Ralvivia.Data.Attribute)IncomingEvents_OutgoingNodeAction_TypedNodeInsertion_TreeNodeInsertion_ParentNodeExpress).SetDefaultValue(null,
+			IncomingEvents_OutgoingNodeAction_TypedNodeInsertion_TreeNodeInsertion_ParentNodeExpress.SetDefaultValue(null,
 				transaction);
 
 			StringField IncomingEvents_OutgoingNodeAction_TypedNodeInsertion_TreeNodeInsertion_KeyValueExpress =
@@ -3221,7 +3221,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				"KeyValue",
 				false,
 				"The expression that provides the value of the inserted Tree Node.");
-			((Norrizo.Ralvivia.Data.Attribute)IncomingEvents_OutgoingNodeAction_TypedNodeInsertion_TreeNodeInsertion_KeyValueExpress).SetDefaultValue(null,
+			IncomingEvents_OutgoingNodeAction_TypedNodeInsertion_TreeNodeInsertion_KeyValueExpress.SetDefaultValue(null,
 				transaction);
 
 			OnlyKind IncomingEvents_OutgoingNodeAction_TypedNodeInsertion_OnlyNodeInsertion =
@@ -3238,7 +3238,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				"ParentNode",
 				false,
 				"The expression that provides the parent Node of the inserted Only Node.");
-			((Norrizo.Ralvivia.Data.Attribute)IncomingEvents_OutgoingNodeAction_TypedNodeInsertion_OnlyNodeInsertion_ParentNodeExpress).SetDefaultValue(null, transaction);
+			IncomingEvents_OutgoingNodeAction_TypedNodeInsertion_OnlyNodeInsertion_ParentNodeExpress.SetDefaultValue(null, transaction);
 			OnlyKind IncomingEvents_OutgoingNodeAction_TypedNodeInsertion_LinkNodeInsertion =
 				newModeOnlyKind(
 				IncomingEvents_OutgoingNodeAction_TypedAdding,
@@ -3260,7 +3260,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				"ContributorNode",
 				false,
 				"The expression that provides the contributor Node of the inserted Heap Node.");
-			((Norrizo.Ralvivia.Data.Attribute)IncomingEvents_OutgoingNodeAction_TypedNodeInsertion_HeapNodeInsertion_ContributorNode).SetDefaultValue(null, transaction);
+			IncomingEvents_OutgoingNodeAction_TypedNodeInsertion_HeapNodeInsertion_ContributorNode.SetDefaultValue(null, transaction);
 
 			OnlyKind IncomingEvents_OutgoingNodeAction_UpdatingTreeNodeActionnStep =
 				newModeOnlyKind(
@@ -3363,7 +3363,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				" \'XXX\' is the code of the Kind of the Incoming Node Modification," +
 				" and \'YYY\', the code of the Kind to which this NodeAction refers" +
 				" (referenceNode is a cursive Node used on Inserting).");
-			((Norrizo.Ralvivia.Data.Attribute)IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForField_FieldValue).SetDefaultValue(null, transaction);
+			IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForField_FieldValue.SetDefaultValue(null, transaction);
 			LinkKind IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForState =
 				newModeLinkKind(
 				IncomingEvents_OutgoingNodeAction_PropertyValueSetting,
@@ -3388,7 +3388,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				" \'XXX\' is the code of the Kind of the Incoming Node Modification," +
 				" and \'YYY\', the code of the Kind to which this NodeAction refers" +
 				" (referenceNode is a cursive Node used on Inserting).");
-			((Norrizo.Ralvivia.Data.Attribute)IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForState_KeyParentNode).SetDefaultValue(null, transaction);
+			IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForState_KeyParentNode.SetDefaultValue(null, transaction);
 			LinkKind IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForTrigger =
 				newModeLinkKind(
 				IncomingEvents_OutgoingNodeAction_PropertyValueSetting,
@@ -3592,7 +3592,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				" \'XXX\' is the code of the Kind of the Incoming Node Modification," +
 				" and \'YYY\', the code of the Kind to which this NodeAction refers" +
 				" (referenceNode is a cursive Node used on Inserting).");
-			((Norrizo.Ralvivia.Data.Attribute)IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForOnlyKindField_FieldValue).SetDefaultValue(null, transaction);
+			IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForOnlyKindField_FieldValue.SetDefaultValue(null, transaction);
 			LinkKind IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForOnlyKindState =
 				newModeLinkKind(
 				OneToOneEvaluator_Attributes,
@@ -3617,7 +3617,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				" \'XXX\' is the code of the Kind of the Incoming Node Modification," +
 				" and \'YYY\', the code of the Kind to which this NodeAction refers" +
 				" (referenceNode is a cursive Node used on Inserting).");
-			((Norrizo.Ralvivia.Data.Attribute)IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForOnlyKindState_KeyParentNode).SetDefaultValue(null, transaction);
+			IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForOnlyKindState_KeyParentNode.SetDefaultValue(null, transaction);
 			LinkKind IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForOnlyKindField_Only =
 				newModeLinkKind(
 				IncomingEvents_OutgoingNodeAction_PropertyValueSetting_ForOnlyKindField,
@@ -3866,135 +3866,135 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			// Each colour is added by name with red, green and blue components in the range 0 to
 			// 255. The names are the values that expressions and States refer to, so renaming one
 			// breaks any reference to it.
-			addColor("AliceBlue", (byte)240, (byte)248, (byte)255);
-			addColor("AntiqueWhite", (byte)250, (byte)235, (byte)215);
-			addColor("Aquamarine", (byte)127, (byte)255, (byte)212);
-			addColor("Azure", (byte)240, (byte)255, (byte)255);
-			addColor("Beige", (byte)245, (byte)245, (byte)220);
-			addColor("Bisque", (byte)255, (byte)228, (byte)196);
-			addColor("Black", (byte)0, (byte)0, (byte)0);
-			addColor("BlanchedAlmond", (byte)255, (byte)235, (byte)205);
-			addColor("Blue", (byte)0, (byte)0, (byte)255);
-			addColor("BlueViolet", (byte)138, (byte)43, (byte)226);
-			addColor("Brown", (byte)165, (byte)42, (byte)42);
-			addColor("BurlyWood", (byte)222, (byte)184, (byte)135);
-			addColor("CadetBlue", (byte)95, (byte)158, (byte)160);
-			addColor("Chartreuse", (byte)127, (byte)255, (byte)0);
-			addColor("Chocolate", (byte)210, (byte)105, (byte)30);
-			addColor("Coral", (byte)255, (byte)127, (byte)80);
-			addColor("CornflowerBlue", (byte)100, (byte)149, (byte)237);
-			addColor("Cornsilk", (byte)255, (byte)248, (byte)220);
-			addColor("Cyan", (byte)0, (byte)255, (byte)255);
-			addColor("DarkGoldenrod", (byte)184, (byte)134, (byte)11);
-			addColor("DarkGreen", (byte)0, (byte)100, (byte)0);
-			addColor("DarkKhaki", (byte)189, (byte)183, (byte)107);
-			addColor("DarkOliveGreen", (byte)85, (byte)107, (byte)47);
-			addColor("DarkOrange", (byte)255, (byte)140, (byte)0);
-			addColor("DarkOrchid", (byte)153, (byte)50, (byte)204);
-			addColor("DarkSalmon", (byte)233, (byte)150, (byte)122);
-			addColor("DarkSeaGreen", (byte)143, (byte)188, (byte)143);
-			addColor("DarkSlateBlue", (byte)72, (byte)61, (byte)139);
-			addColor("DarkSlateGray", (byte)47, (byte)79, (byte)79);
-			addColor("DarkTurquoise", (byte)0, (byte)206, (byte)209);
-			addColor("DeepPink", (byte)255, (byte)20, (byte)147);
-			addColor("DeepSkyBlue", (byte)0, (byte)191, (byte)255);
-			addColor("DodgerBlue", (byte)30, (byte)144, (byte)255);
-			addColor("Firebrick", (byte)178, (byte)34, (byte)34);
-			addColor("FloralWhite", (byte)255, (byte)250, (byte)240);
-			addColor("ForestGreen", (byte)34, (byte)139, (byte)34);
-			addColor("Gainsboro", (byte)220, (byte)220, (byte)220);
-			addColor("GhostWhite", (byte)248, (byte)248, (byte)255);
-			addColor("Gold", (byte)255, (byte)215, (byte)0);
-			addColor("Goldenrod", (byte)218, (byte)165, (byte)32);
-			addColor("Green", (byte)0, (byte)255, (byte)0);
-			addColor("GreenYellow", (byte)173, (byte)255, (byte)47);
-			addColor("Honeydew", (byte)240, (byte)255, (byte)240);
-			addColor("HotPink", (byte)255, (byte)105, (byte)180);
-			addColor("IndianRed", (byte)205, (byte)92, (byte)92);
-			addColor("Ivory", (byte)255, (byte)255, (byte)240);
-			addColor("Khaki", (byte)240, (byte)230, (byte)140);
-			addColor("Lavender", (byte)230, (byte)230, (byte)250);
-			addColor("LavenderBlush", (byte)255, (byte)240, (byte)245);
-			addColor("Lawngreen", (byte)124, (byte)252, (byte)0);
-			addColor("LemonChiffon", (byte)255, (byte)250, (byte)205);
-			addColor("LightGoldenrodYellow", (byte)250, (byte)250, (byte)210);
-			addColor("LightGray", (byte)211, (byte)211, (byte)211);
-			addColor("LightBlue", (byte)173, (byte)216, (byte)230);
-			addColor("LightCoral", (byte)240, (byte)128, (byte)128);
-			addColor("LightCyan", (byte)224, (byte)255, (byte)255);
-			addColor("LightGoldenrod", (byte)238, (byte)221, (byte)130);
-			addColor("LightPink", (byte)255, (byte)182, (byte)193);
-			addColor("LightSalmon", (byte)255, (byte)160, (byte)122);
-			addColor("LightSeaGreen", (byte)32, (byte)178, (byte)170);
-			addColor("LightSkyBlue", (byte)135, (byte)206, (byte)250);
-			addColor("LightSlateBlue", (byte)132, (byte)112, (byte)255);
-			addColor("LightSlateGray", (byte)119, (byte)136, (byte)153);
-			addColor("LightSteelBlue", (byte)176, (byte)196, (byte)222);
-			addColor("LightYellow", (byte)255, (byte)255, (byte)224);
-			addColor("LimeGreen", (byte)50, (byte)205, (byte)50);
-			addColor("Linen", (byte)250, (byte)240, (byte)230);
-			addColor("Magenta", (byte)255, (byte)0, (byte)255);
-			addColor("Maroon", (byte)176, (byte)48, (byte)96);
-			addColor("MediumAquamarine", (byte)102, (byte)205, (byte)170);
-			addColor("MediumBlue", (byte)0, (byte)0, (byte)205);
-			addColor("MediumOrchid", (byte)186, (byte)85, (byte)211);
-			addColor("MediumPurple", (byte)147, (byte)112, (byte)219);
-			addColor("MediumSeaGreen", (byte)60, (byte)179, (byte)113);
-			addColor("MediumSlateBlue", (byte)123, (byte)104, (byte)238);
-			addColor("MediumSpringGreen", (byte)0, (byte)250, (byte)154);
-			addColor("MediumTurquoise", (byte)72, (byte)209, (byte)204);
-			addColor("MediumVioletRed", (byte)199, (byte)21, (byte)133);
-			addColor("MidnightBlue", (byte)25, (byte)25, (byte)112);
-			addColor("MintCream", (byte)245, (byte)255, (byte)250);
-			addColor("MistyRose", (byte)255, (byte)228, (byte)225);
-			addColor("Moccasin", (byte)255, (byte)228, (byte)181);
-			addColor("NavajoWhite", (byte)255, (byte)222, (byte)173);
-			addColor("Navy", (byte)0, (byte)0, (byte)128);
+			addColor("AliceBlue", 240, 248, 255);
+			addColor("AntiqueWhite", 250, 235, 215);
+			addColor("Aquamarine", 127, 255, 212);
+			addColor("Azure", 240, 255, 255);
+			addColor("Beige", 245, 245, 220);
+			addColor("Bisque", 255, 228, 196);
+			addColor("Black", 0, 0, 0);
+			addColor("BlanchedAlmond", 255, 235, 205);
+			addColor("Blue", 0, 0, 255);
+			addColor("BlueViolet", 138, 43, 226);
+			addColor("Brown", 165, 42, 42);
+			addColor("BurlyWood", 222, 184, 135);
+			addColor("CadetBlue", 95, 158, 160);
+			addColor("Chartreuse", 127, 255, 0);
+			addColor("Chocolate", 210, 105, 30);
+			addColor("Coral", 255, 127, 80);
+			addColor("CornflowerBlue", 100, 149, 237);
+			addColor("Cornsilk", 255, 248, 220);
+			addColor("Cyan", 0, 255, 255);
+			addColor("DarkGoldenrod", 184, 134, 11);
+			addColor("DarkGreen", 0, 100, 0);
+			addColor("DarkKhaki", 189, 183, 107);
+			addColor("DarkOliveGreen", 85, 107, 47);
+			addColor("DarkOrange", 255, 140, 0);
+			addColor("DarkOrchid", 153, 50, 204);
+			addColor("DarkSalmon", 233, 150, 122);
+			addColor("DarkSeaGreen", 143, 188, 143);
+			addColor("DarkSlateBlue", 72, 61, 139);
+			addColor("DarkSlateGray", 47, 79, 79);
+			addColor("DarkTurquoise", 0, 206, 209);
+			addColor("DeepPink", 255, 20, 147);
+			addColor("DeepSkyBlue", 0, 191, 255);
+			addColor("DodgerBlue", 30, 144, 255);
+			addColor("Firebrick", 178, 34, 34);
+			addColor("FloralWhite", 255, 250, 240);
+			addColor("ForestGreen", 34, 139, 34);
+			addColor("Gainsboro", 220, 220, 220);
+			addColor("GhostWhite", 248, 248, 255);
+			addColor("Gold", 255, 215, 0);
+			addColor("Goldenrod", 218, 165, 32);
+			addColor("Green", 0, 255, 0);
+			addColor("GreenYellow", 173, 255, 47);
+			addColor("Honeydew", 240, 255, 240);
+			addColor("HotPink", 255, 105, 180);
+			addColor("IndianRed", 205, 92, 92);
+			addColor("Ivory", 255, 255, 240);
+			addColor("Khaki", 240, 230, 140);
+			addColor("Lavender", 230, 230, 250);
+			addColor("LavenderBlush", 255, 240, 245);
+			addColor("Lawngreen", 124, 252, 0);
+			addColor("LemonChiffon", 255, 250, 205);
+			addColor("LightGoldenrodYellow", 250, 250, 210);
+			addColor("LightGray", 211, 211, 211);
+			addColor("LightBlue", 173, 216, 230);
+			addColor("LightCoral", 240, 128, 128);
+			addColor("LightCyan", 224, 255, 255);
+			addColor("LightGoldenrod", 238, 221, 130);
+			addColor("LightPink", 255, 182, 193);
+			addColor("LightSalmon", 255, 160, 122);
+			addColor("LightSeaGreen", 32, 178, 170);
+			addColor("LightSkyBlue", 135, 206, 250);
+			addColor("LightSlateBlue", 132, 112, 255);
+			addColor("LightSlateGray", 119, 136, 153);
+			addColor("LightSteelBlue", 176, 196, 222);
+			addColor("LightYellow", 255, 255, 224);
+			addColor("LimeGreen", 50, 205, 50);
+			addColor("Linen", 250, 240, 230);
+			addColor("Magenta", 255, 0, 255);
+			addColor("Maroon", 176, 48, 96);
+			addColor("MediumAquamarine", 102, 205, 170);
+			addColor("MediumBlue", 0, 0, 205);
+			addColor("MediumOrchid", 186, 85, 211);
+			addColor("MediumPurple", 147, 112, 219);
+			addColor("MediumSeaGreen", 60, 179, 113);
+			addColor("MediumSlateBlue", 123, 104, 238);
+			addColor("MediumSpringGreen", 0, 250, 154);
+			addColor("MediumTurquoise", 72, 209, 204);
+			addColor("MediumVioletRed", 199, 21, 133);
+			addColor("MidnightBlue", 25, 25, 112);
+			addColor("MintCream", 245, 255, 250);
+			addColor("MistyRose", 255, 228, 225);
+			addColor("Moccasin", 255, 228, 181);
+			addColor("NavajoWhite", 255, 222, 173);
+			addColor("Navy", 0, 0, 128);
 			// "Navy" and "NavyBlue" are two names with the same components. Both exist as separate
 			// colour nodes.
-			addColor("NavyBlue", (byte)0, (byte)0, (byte)128);
-			addColor("OldLace", (byte)253, (byte)245, (byte)230);
-			addColor("OliveDrab", (byte)107, (byte)142, (byte)35);
-			addColor("Orange", (byte)255, (byte)165, (byte)0);
-			addColor("OrangeRed", (byte)255, (byte)69, (byte)0);
-			addColor("Orchid", (byte)218, (byte)112, (byte)214);
-			addColor("PaleGoldenrod", (byte)238, (byte)232, (byte)170);
-			addColor("PaleGreen", (byte)152, (byte)251, (byte)152);
-			addColor("PaleTurquoise", (byte)175, (byte)238, (byte)238);
-			addColor("PaleVioletRed", (byte)219, (byte)112, (byte)147);
-			addColor("PapayaWhip", (byte)255, (byte)239, (byte)213);
-			addColor("PeachPuff", (byte)255, (byte)218, (byte)185);
-			addColor("Peru", (byte)205, (byte)133, (byte)63);
-			addColor("Pink", (byte)255, (byte)192, (byte)203);
-			addColor("Plum", (byte)221, (byte)160, (byte)221);
-			addColor("PowderBlue", (byte)176, (byte)224, (byte)230);
-			addColor("Purple", (byte)160, (byte)32, (byte)240);
-			addColor("Red", (byte)255, (byte)0, (byte)0);
-			addColor("RosyBrown", (byte)188, (byte)143, (byte)143);
-			addColor("RoyalBlue", (byte)65, (byte)105, (byte)225);
-			addColor("SaddleBrown", (byte)139, (byte)69, (byte)19);
-			addColor("Salmon", (byte)250, (byte)128, (byte)114);
-			addColor("SandyBrown", (byte)244, (byte)164, (byte)96);
-			addColor("SeaGreen", (byte)46, (byte)139, (byte)87);
-			addColor("SeaShell", (byte)255, (byte)245, (byte)238);
-			addColor("Sienna", (byte)160, (byte)82, (byte)45);
-			addColor("SkyBlue", (byte)135, (byte)206, (byte)235);
-			addColor("SlateBlue", (byte)106, (byte)90, (byte)205);
-			addColor("SlateGray", (byte)112, (byte)128, (byte)144);
-			addColor("Snow", (byte)255, (byte)250, (byte)250);
-			addColor("SpringGreen", (byte)0, (byte)255, (byte)127);
-			addColor("SteelBlue", (byte)70, (byte)130, (byte)180);
-			addColor("Tan", (byte)210, (byte)180, (byte)140);
-			addColor("Thistle", (byte)216, (byte)191, (byte)216);
-			addColor("Tomato", (byte)255, (byte)99, (byte)71);
-			addColor("Turquoise", (byte)64, (byte)224, (byte)208);
-			addColor("Violet", (byte)238, (byte)130, (byte)238);
-			addColor("VioletRed", (byte)208, (byte)32, (byte)144);
-			addColor("Wheat", (byte)245, (byte)222, (byte)179);
-			addColor("White", (byte)255, (byte)255, (byte)255);
-			addColor("WhiteSmoke", (byte)245, (byte)245, (byte)245);
-			addColor("Yellow", (byte)255, (byte)255, (byte)0);
-			addColor("YellowGreen", (byte)154, (byte)205, (byte)50);
+			addColor("NavyBlue", 0, 0, 128);
+			addColor("OldLace", 253, 245, 230);
+			addColor("OliveDrab", 107, 142, 35);
+			addColor("Orange", 255, 165, 0);
+			addColor("OrangeRed", 255, 69, 0);
+			addColor("Orchid", 218, 112, 214);
+			addColor("PaleGoldenrod", 238, 232, 170);
+			addColor("PaleGreen", 152, 251, 152);
+			addColor("PaleTurquoise", 175, 238, 238);
+			addColor("PaleVioletRed", 219, 112, 147);
+			addColor("PapayaWhip", 255, 239, 213);
+			addColor("PeachPuff", 255, 218, 185);
+			addColor("Peru", 205, 133, 63);
+			addColor("Pink", 255, 192, 203);
+			addColor("Plum", 221, 160, 221);
+			addColor("PowderBlue", 176, 224, 230);
+			addColor("Purple", 160, 32, 240);
+			addColor("Red", 255, 0, 0);
+			addColor("RosyBrown", 188, 143, 143);
+			addColor("RoyalBlue", 65, 105, 225);
+			addColor("SaddleBrown", 139, 69, 19);
+			addColor("Salmon", 250, 128, 114);
+			addColor("SandyBrown", 244, 164, 96);
+			addColor("SeaGreen", 46, 139, 87);
+			addColor("SeaShell", 255, 245, 238);
+			addColor("Sienna", 160, 82, 45);
+			addColor("SkyBlue", 135, 206, 235);
+			addColor("SlateBlue", 106, 90, 205);
+			addColor("SlateGray", 112, 128, 144);
+			addColor("Snow", 255, 250, 250);
+			addColor("SpringGreen", 0, 255, 127);
+			addColor("SteelBlue", 70, 130, 180);
+			addColor("Tan", 210, 180, 140);
+			addColor("Thistle", 216, 191, 216);
+			addColor("Tomato", 255, 99, 71);
+			addColor("Turquoise", 64, 224, 208);
+			addColor("Violet", 238, 130, 238);
+			addColor("VioletRed", 208, 32, 144);
+			addColor("Wheat", 245, 222, 179);
+			addColor("White", 255, 255, 255);
+			addColor("WhiteSmoke", 245, 245, 245);
+			addColor("Yellow", 255, 255, 0);
+			addColor("YellowGreen", 154, 205, 50);
 			
 
 			// Specific nodes.
@@ -4040,7 +4040,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				// the Role node
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)Role).GetCode(transaction),
+				Role.GetCode(transaction),
 				transaction
 			);
 			// The start vertex is keyed by StartVertexPath. The node constant "StartVertexPath"
@@ -4055,7 +4055,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xDataSupervisor =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)DataSupervisor).GetCode(transaction),
+				DataSupervisor.GetCode(transaction),
 				transaction
 			);
 			// The data supervisor Way hangs off the start vertex through a backward heap edge,
@@ -4073,7 +4073,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xAdministrator =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)Administrator).GetCode(transaction),
+				Administrator.GetCode(transaction),
 				transaction
 			);
 			TreeNode vertexAdministrator =
@@ -4089,7 +4089,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xAppliArchitect =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)AppliArchitect).GetCode(transaction),
+				AppliArchitect.GetCode(transaction),
 				transaction
 			);
 			TreeNode vertexAppliArchitect =
@@ -4104,7 +4104,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			);
 			TreeNode xWebService = ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)WebServer).GetCode(transaction),
+				WebServer.GetCode(transaction),
 				transaction
 			);
 
@@ -4150,7 +4150,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xRsaPublicKey =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)RsaPublicKey).GetCode(transaction),
+				RsaPublicKey.GetCode(transaction),
 				transaction
 			);
 			// The RsaPublicKey, ServiceInformation and AddOnManager vertices use forward Only
@@ -4170,7 +4170,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xServiceInformation =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)ServiceInformation).GetCode(transaction),
+				ServiceInformation.GetCode(transaction),
 				transaction
 			);
 			TreeNode xServiceInformationWayVertex =
@@ -4188,7 +4188,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xAddOnManager =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)AddOnManager).GetCode(transaction),
+				AddOnManager.GetCode(transaction),
 				transaction
 			);
 			TreeNode xAddOnManagerWayVertex =
@@ -4239,7 +4239,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xAccess =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)Access).GetCode(transaction),
+				Access.GetCode(transaction),
 				transaction
 			);
 			TreeNode AccessWayVertex =
@@ -4257,7 +4257,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xIpFiltering =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)IpFiltering).GetCode(transaction),
+				IpFiltering.GetCode(transaction),
 				transaction
 			);
 			TreeNode IpFilteringWayVertex =
@@ -4275,7 +4275,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xIp =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)Ip).GetCode(transaction),
+				Ip.GetCode(transaction),
 				transaction
 			);
 			TreeNode IpWayVertex =
@@ -4295,7 +4295,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xLinkBetweenAccessAndRole =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)LinkBetweenAccessAndRole).GetCode(transaction),
+				LinkBetweenAccessAndRole.GetCode(transaction),
 				transaction
 			);
 			// This is the KeyKind of the Access/Role link whose parent is Access. The link edge
@@ -4303,7 +4303,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xAccessInLinkBetweenAccessAndRole =
 				xLinkBetweenAccessAndRole.Child(
 				KeyKind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)Access).GetCode(transaction),
+				Access.GetCode(transaction),
 				transaction
 			);
 			TreeNode xLinkWayVertex_Access =
@@ -4319,7 +4319,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xRoleInLinkBetweenAccessAndRole =
 				xLinkBetweenAccessAndRole.Child(
 				KeyKind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)Role).GetCode(transaction),
+				Role.GetCode(transaction),
 				transaction
 			);
 			// This step closes the access/role loop by going backward from the link node to the
@@ -4374,7 +4374,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xConfigPriority =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)ConfigPriority).GetCode(transaction),
+				ConfigPriority.GetCode(transaction),
 				transaction
 			);
 			TreeNode WayVertexConfigPriority =
@@ -4398,14 +4398,14 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xConfigPriorityConfig =
 				xPropertyGroup.Child(
 				Property.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Property)ConfigPriority_Config).GetCode(transaction),
+				ConfigPriority_Config.GetCode(transaction),
 				transaction
 			);
 
 			// Link between config priority and config
 			TreeNode xConfig = ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)Config).GetCode(transaction),
+				Config.GetCode(transaction),
 				transaction
 			);
 			// This vertex follows the ConfigPriority_Config State backwards, from the priority to
@@ -4434,7 +4434,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			// Theme management
 			TreeNode xTheme = ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)Theme).GetCode(transaction),
+				Theme.GetCode(transaction),
 				transaction
 			);
 			TreeNode WayVertexTheme =
@@ -4451,7 +4451,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			// Icon management
 			TreeNode xIcon = ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)Icon).GetCode(transaction),
+				Icon.GetCode(transaction),
 				transaction
 			);
 			TreeNode IconWayVertex =
@@ -4468,7 +4468,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			// IconSize management
 			TreeNode xIconSize = ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)IconSize).GetCode(transaction),
+				IconSize.GetCode(transaction),
 				transaction
 			);
 			TreeNode IconSizeWayVertex =
@@ -4486,7 +4486,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xImageLayout =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)ImageLayout).GetCode(transaction),
+				ImageLayout.GetCode(transaction),
 				transaction
 			);
 			TreeNode ImageLayoutWayVertex =
@@ -4503,7 +4503,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			// Color management
 			TreeNode xColor = ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)Color).GetCode(transaction),
+				Color.GetCode(transaction),
 				transaction
 			);
 			TreeNode ColorWayVertex =
@@ -4521,7 +4521,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xFontFamily =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)FontFamily).GetCode(transaction),
+				FontFamily.GetCode(transaction),
 				transaction
 			);
 			TreeNode FontFamilyWayVertex =
@@ -4539,7 +4539,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			TreeNode xFontStyle =
 				ConfigRootNode.Child(
 				Kind.GetParentRelation(transaction),
-				((Norrizo.Ralvivia.Data.Kind)FontStyle).GetCode(transaction),
+				FontStyle.GetCode(transaction),
 				transaction
 			);
 			TreeNode FontStyleWayVertex =
@@ -4578,7 +4578,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			// follow. This keeps the administrator's configuration branch out of the TreeView
 			// while the Way stays available.
 			foreach (LinkNode edge in administratorXlinkVertex.Children(Edge_NextVertex, transaction))
-				((Node)edge).SetValue(Edge_AreAllTheNextVerticesHidden, true, transaction);
+				edge.SetValue(Edge_AreAllTheNextVerticesHidden, true, transaction);
 			TreeNode administratorConfigPriorityVertex =
 				newWayVertex(
 				xConfigPriority,
@@ -4623,7 +4623,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 			// The same hiding is applied to the architect's Root and role branches as to the
 			// administrator's role branch.
 			foreach (LinkNode edge in appliArchitectwayVertex.Children(Edge_NextVertex, transaction))
-				((Node)edge).SetValue(Edge_AreAllTheNextVerticesHidden, true, transaction);
+				edge.SetValue(Edge_AreAllTheNextVerticesHidden, true, transaction);
 			TreeNode appliArchitectXlinkVertex =
 				newWayVertex(
 				roleRoot,
@@ -4635,7 +4635,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer {
 				false
 			);
 			foreach (LinkNode edge in appliArchitectXlinkVertex.Children(Edge_NextVertex, transaction))
-				((Node)edge).SetValue(Edge_AreAllTheNextVerticesHidden, true, transaction);
+				edge.SetValue(Edge_AreAllTheNextVerticesHidden, true, transaction);
 			TreeNode appliArchitectConfigPriorityVertex =
 				newWayVertex(
 				xConfigPriority,

@@ -48,7 +48,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer.Test
 		public void TestBaseRuleSetStructure()
 		{
 			// The transaction is created with a null heap node; disposing it after Commit ends it.
-			using(Transaction trans = nodeSet.CreateTransaction((HeapNode)null))
+			using(Transaction trans = nodeSet.CreateTransaction(null))
 			{
 				PerfWatcher pw = new PerfWatcher();
 				BaseRuleSetStructure rs = new BaseRuleSetStructure(nodeSet, trans);
