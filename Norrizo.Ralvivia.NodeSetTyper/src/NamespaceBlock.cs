@@ -21,8 +21,7 @@ namespace Norrizo.Ralvivia.NodeSetTyper
 
         private static string generateHeader(string namespaceName)
         {
-            var namespaceHeader = "namespace " + namespaceName;
-            return namespaceHeader;
+            return "namespace " + namespaceName;
         }
     }
 }

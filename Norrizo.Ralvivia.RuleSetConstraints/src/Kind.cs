@@ -99,8 +99,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
 		{
 			get
 			{
-				List<Relation> rels = new List<Relation>(this.parentRelations.Values);
-				return rels;
+				return new List<Relation>(this.parentRelations.Values);
 			}
 		}
 
@@ -140,8 +139,7 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
 		{
 			get
 			{
-				List<Relation> rels = new List<Relation>(this.childRelations.Values);
-				return rels;
+				return new List<Relation>(this.childRelations.Values);
 			}
 		}
 

@@ -58,8 +58,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
         throw new Exception("The iRoot node has not been found.");
       }
       // The cast throws InvalidCastException if the single node is not an OnlyNode.
-      OnlyNode node = (OnlyNode)nodes[0];
-      return node;
+      return (OnlyNode)nodes[0];
     }
 
     public static HeapKind GetModePrefixKind(NodeSet nodeSet, BaseTransaction transaction)
