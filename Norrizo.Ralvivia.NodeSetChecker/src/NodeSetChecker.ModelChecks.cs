@@ -85,13 +85,13 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             TreeKind configuredColumnKind = (TreeKind)nodeSet.FindKind("ConfiguredColumn", transaction);
             TreeKind displayedColumnKind = (TreeKind)nodeSet.FindKind("DisplayedColumn", transaction);
             TreeKind basicColumnKind = (TreeKind)nodeSet.FindKind("BasicColumn", transaction);
-            TreeKind hiddingColumnKind = (TreeKind)nodeSet.FindKind("HidingColumn", transaction);
+            TreeKind hidingColumnKind = (TreeKind)nodeSet.FindKind("HidingColumn", transaction);
             TreeKind modifyingColumnKind = (TreeKind)nodeSet.FindKind("ModifyingColumn", transaction);
             HeapKind columnHeapKind = (HeapKind)nodeSet.FindKind("Column", transaction);
             RankField columnRankField = (RankField)columnHeapKind.Fields["Rank", transaction];
             State basicColumnColumnState = basicColumnKind.States[columnHeapKind, "", transaction];
             State previousDisplayedColumnState = displayedColumnKind.States[displayedColumnKind, "Previous", transaction];
-            State hiddenDisplayedColumnState = hiddingColumnKind.States[displayedColumnKind, "Hidden", transaction];
+            State hiddenDisplayedColumnState = hidingColumnKind.States[displayedColumnKind, "Hidden", transaction];
             State modifiedConfiguredColumnState = modifyingColumnKind.States[configuredColumnKind, "Modified", transaction];
             State viewColumnState = columnHeapKind.States[viewKind, "", transaction];
             TreeParentRelation viewConfiguredColumnParentRelation = configuredColumnKind.GetParentRelation(transaction);
@@ -100,20 +100,20 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             {
                 foreach (TreeNode viewConfiguredColumnNode in viewKindNode.Children(viewConfiguredColumnParentRelation, transaction))
                 {
-                    HeapNode relatedColumnNode = getRelatedColumn(viewConfiguredColumnNode, hiddingColumnKind, modifyingColumnKind
+                    HeapNode relatedColumnNode = getRelatedColumn(viewConfiguredColumnNode, hidingColumnKind, modifyingColumnKind
                         , basicColumnKind, basicColumnColumnState, hiddenDisplayedColumnState, modifiedConfiguredColumnState, transaction);
                     // The rank is read as int?, so a column without a rank never triggers the
                     // order error below.
                     int? configuredColumnRank = (int?)relatedColumnNode.GetValue(columnRankField, transaction);
 
-                    TreeNode viewPreviousDisplayedColumnNode = getPreviousDisplayedColumn(viewConfiguredColumnNode, hiddingColumnKind
+                    TreeNode viewPreviousDisplayedColumnNode = getPreviousDisplayedColumn(viewConfiguredColumnNode, hidingColumnKind
                         , displayedColumnKind, hiddenDisplayedColumnState, previousDisplayedColumnState, transaction);
                     // Each configured column is compared only with the displayed column it points
                     // to as "Previous". When there is none, the column is treated as the first
                     // one, and its rank is then accepted only when it is null, 0 or 1.
                     if (viewPreviousDisplayedColumnNode != null)
                     {
-                        HeapNode previousRelatedColumnNode = getRelatedColumn(viewPreviousDisplayedColumnNode, hiddingColumnKind, modifyingColumnKind
+                        HeapNode previousRelatedColumnNode = getRelatedColumn(viewPreviousDisplayedColumnNode, hidingColumnKind, modifyingColumnKind
                             , basicColumnKind, basicColumnColumnState, hiddenDisplayedColumnState, modifiedConfiguredColumnState, transaction);
                         int? previousColumnRank = (int?)previousRelatedColumnNode.GetValue(columnRankField, transaction);
                         // Ranks that are equal or null never raise an error; only a strictly
@@ -147,7 +147,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
         }
 
         /* Méthodes statiques appelées par l'analyse du checkColumns */
-        internal static HeapNode getRelatedColumn(TreeNode configuredColumn, TreeKind hiddingColumnKind, TreeKind modifiyingColumnKind, TreeKind basicColumnKind
+        internal static HeapNode getRelatedColumn(TreeNode configuredColumn, TreeKind hidingColumnKind, TreeKind modifyingColumnKind, TreeKind basicColumnKind
             , State basicColumnColumnState, State hiddenDisplayedColumnState, State modifiedConfiguredColumnState, BaseTransaction transaction)
         {
             // Hiding and modifying columns are followed through their state until a basic column
@@ -157,15 +157,15 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             if (configuredColumn.Is(basicColumnKind, transaction))
             {
                 Result = (HeapNode)configuredColumn.GetNode(basicColumnColumnState, transaction);
-            } else if (configuredColumn.Is(modifiyingColumnKind, transaction))
+            } else if (configuredColumn.Is(modifyingColumnKind, transaction))
             {
                 TreeNode modifiedColumnNode = (TreeNode)configuredColumn.GetNode(modifiedConfiguredColumnState, transaction);
-                Result = getRelatedColumn(modifiedColumnNode, hiddingColumnKind, modifiyingColumnKind, basicColumnKind, basicColumnColumnState
+                Result = getRelatedColumn(modifiedColumnNode, hidingColumnKind, modifyingColumnKind, basicColumnKind, basicColumnColumnState
                     , hiddenDisplayedColumnState, modifiedConfiguredColumnState, transaction);
-            } else if (configuredColumn.Is(hiddingColumnKind, transaction))
+            } else if (configuredColumn.Is(hidingColumnKind, transaction))
             {
                 TreeNode hiddenColumnNode = (TreeNode)configuredColumn.GetNode(hiddenDisplayedColumnState, transaction);
-                Result = getRelatedColumn(hiddenColumnNode, hiddingColumnKind, modifiyingColumnKind, basicColumnKind, basicColumnColumnState
+                Result = getRelatedColumn(hiddenColumnNode, hidingColumnKind, modifyingColumnKind, basicColumnKind, basicColumnColumnState
                     , hiddenDisplayedColumnState, modifiedConfiguredColumnState, transaction);
             } else
             {
@@ -175,7 +175,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             return Result;
         }
 
-        internal static TreeNode getPreviousDisplayedColumn(TreeNode configuredColumn, TreeKind hiddingColumnKind, TreeKind displayedColumnKind
+        internal static TreeNode getPreviousDisplayedColumn(TreeNode configuredColumn, TreeKind hidingColumnKind, TreeKind displayedColumnKind
             , State hiddenDisplayedColumnState, State previousDisplayedColumnState, BaseTransaction transaction)
         {
             // Hiding columns are followed through their Hidden state until a displayed column is
@@ -185,10 +185,10 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             {
                 return (TreeNode)configuredColumn.GetNode(previousDisplayedColumnState, transaction);
             }
-            else if (configuredColumn.Is(hiddingColumnKind, transaction))
+            else if (configuredColumn.Is(hidingColumnKind, transaction))
             {
                 return getPreviousDisplayedColumn((TreeNode)configuredColumn.GetNode(hiddenDisplayedColumnState, transaction)
-                    , hiddingColumnKind, displayedColumnKind, hiddenDisplayedColumnState, previousDisplayedColumnState, transaction);
+                    , hidingColumnKind, displayedColumnKind, hiddenDisplayedColumnState, previousDisplayedColumnState, transaction);
             }
             else
             {

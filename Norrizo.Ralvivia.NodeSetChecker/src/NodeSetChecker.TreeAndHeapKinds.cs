@@ -258,7 +258,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
 
                 if (treeKind.GetKey(transaction) is AutoIncrementKey)
                 {
-                    AutoIncrementKey AuotIncrementKey = (AutoIncrementKey)treeKind.GetKey(transaction);
+                    AutoIncrementKey autoIncrementKey = (AutoIncrementKey)treeKind.GetKey(transaction);
 
                     TreeKind BaseAutoIncrementTreeKind = (TreeKind)nodeSet.FindKind("BaseAutoIncrementTreeKind", transaction);
                     OnlyKind AutoIncrementTreeKeyProperties = (OnlyKind)nodeSet.FindKind("AutoIncrementTreeKeyProperties", transaction);
@@ -269,11 +269,11 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                     // child node reached through the parent relation of
                     // AutoIncrementTreeKeyProperties. A missing child throws instead of giving a
                     // warning.
-                    if (!(AuotIncrementKey.GetLastValue(transaction) == (int)treeKindNode.Child(AutoIncrementTreeKeyProperties.GetParentRelation(transaction), transaction).GetValue(KeyLastValue, transaction)))
+                    if (!(autoIncrementKey.GetLastValue(transaction) == (int)treeKindNode.Child(AutoIncrementTreeKeyProperties.GetParentRelation(transaction), transaction).GetValue(KeyLastValue, transaction)))
                     {
                         sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning,
                             string.Format(Internationalization.Properties.Resources.CheckerTreeKeyAttributeDifferentsInNodesAndStructure,
-                                "KeyLastValue", treeKind.GetCode(transaction), AuotIncrementKey.GetLastValue(transaction).ToString(),
+                                "KeyLastValue", treeKind.GetCode(transaction), autoIncrementKey.GetLastValue(transaction).ToString(),
                                 ((int)treeKindNode.Child(AutoIncrementTreeKeyProperties.GetParentRelation(transaction), transaction).GetValue(KeyLastValue, transaction)).ToString()));
                         Result = true;
                     }

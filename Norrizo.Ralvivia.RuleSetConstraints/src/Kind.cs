@@ -1121,16 +1121,16 @@ namespace Norrizo.Ralvivia.RuleSetConstraints
         /// </summary>
         private List<TreeNode> getItokCompliantNodesAux(TreeNode itokNode, BaseTransaction transaction)
 		{
-			List<TreeNode> retu = new List<TreeNode>();
+			List<TreeNode> returned = new List<TreeNode>();
 
-            retu.Add(itokNode);
+            returned.Add(itokNode);
             if (((Norrizo.Ralvivia.Data.TreeKind)itokNode.TreeKind.Kind_).GetParentKind(transaction) is Norrizo.Ralvivia.Data.TreeKind)
 			{
                 TreeNode upKind = itokNode.ParentTreeNode;
-				retu.AddRange(getItokCompliantNodesAux(upKind, transaction));
+				returned.AddRange(getItokCompliantNodesAux(upKind, transaction));
 
 			}
-			return retu;
+			return returned;
         }
 
 		/// <summary>
