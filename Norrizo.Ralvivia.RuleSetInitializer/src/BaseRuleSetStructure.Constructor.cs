@@ -958,8 +958,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 				/*parent		*/ IconSize,
 				/*parentNode	*/ RootNode,
 				/*keyValue		*/ "Tiny");
-				// The preset sizes are 16, 24, InheritanceLayerKeyMaxLength and 48; Medium reuses
-				// that length constant as its pixel size.
+				// The preset sizes are 16, 24, 32 and 48.
 				IconSize_Tiny.SetValue(IconSize_Size, 16, transaction);
 			IconSize_Small = newTreeNode(
 				/*parent		*/ IconSize,
@@ -970,7 +969,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 				/*parent		*/ IconSize,
 				/*parentNode	*/ RootNode,
 				/*keyValue		*/ "Medium");
-				IconSize_Medium.SetValue(IconSize_Size, InheritanceLayerKeyMaxLength, transaction);
+				IconSize_Medium.SetValue(IconSize_Size, 32, transaction);
 			IconSize_Large = newTreeNode(
 				/*parent		*/ IconSize,
 				/*parentNode	*/ RootNode,
@@ -1064,7 +1063,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 				/*defaultValue		*/"null",
 				/*readOnly			*/ true,
 				/*minValue			*/ 8,
-				/*maxValue			*/ InheritanceLayerKeyMaxLength,
+				/*maxValue			*/ 32,
 				/*description  		*/ description);
 			
 			description = "The font family in the TreeView";
@@ -1145,7 +1144,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 				/*defaultValue		*/"null",
 				/*readOnly			*/ true,
 				/*minValue			*/ 8,
-				/*maxValue			*/ InheritanceLayerKeyMaxLength,
+				/*maxValue			*/ 32,
 				/*description  		*/ description);
 			
 			description = "The font family in the property grid";
