@@ -7,8 +7,6 @@ using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.RuleSetConstraints;
 using Norrizo.Ralvivia.WritableNodeSet;
-using Data= Norrizo.Ralvivia.WritableNodeSet;
-using Data2= Norrizo.Ralvivia.Data;
 using Node = Norrizo.Ralvivia.WritableNodeSet.Node;
 using TreeNode = Norrizo.Ralvivia.WritableNodeSet.TreeNode;
 using LinkNode = Norrizo.Ralvivia.WritableNodeSet.LinkNode;
