@@ -120,9 +120,8 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 		public List<ProcessingAction> Expand(ProcessingAction action, BaseTransaction transaction)
 		{
 			List<ProcessingAction> processingActions = new List<ProcessingAction>();
-			ProcessingAction tmpAction = action;
 			
-			List<ProcessingAction> rawProcessingActions = expandActions(tmpAction, transaction);
+			List<ProcessingAction> rawProcessingActions = expandActions(action, transaction);
 			foreach(ProcessingAction rawProcessingAction in rawProcessingActions)
 			{
 				if (!rawProcessingAction.EventsDone)
@@ -224,9 +223,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 					rerankedActions.Add(filledAction);
 				}
 				
-				List<ProcessingAction> rerankedActions2 = new List<ProcessingAction>();
-				rerankedActions2.AddRange(rerankedActions);
-				processingActions.AddRange(rerankedActions2);
+				processingActions.AddRange(rerankedActions);
 			}
 			else if (action.Action is DeleteNodeAction)
 			{
