@@ -55,11 +55,11 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             // The state on BaseKind that holds each node's MigrationBehaviour reference.
             State migrationBehaviour = kBaseKind.States[kMigrationBehaviour, "", targetTransaction];
 
-			Node keepDataAndRemoveStructure = ((Node)targetNodeSet.Root).Child(kMigrationBehaviour.GetParentRelation(targetTransaction), "KeepDataAndKeepStructure", targetTransaction);
+			Node keepDataAndKeepStructure = ((Node)targetNodeSet.Root).Child(kMigrationBehaviour.GetParentRelation(targetTransaction), "KeepDataAndKeepStructure", targetTransaction);
 			// The misspelled node, with Date for Data. It is replaced by the correctly spelled
 			// node on the next line.
 			Node keepDateAndRemoveStructure = ((Node)targetNodeSet.Root).Child(kMigrationBehaviour.GetParentRelation(targetTransaction), "KeepDateAndRemoveStructure", targetTransaction);
-			Node keepDataAndRemoveStructure2 = ((Node)targetNodeSet.Root).Child(kMigrationBehaviour.GetParentRelation(targetTransaction), "KeepDataAndRemoveStructure", targetTransaction);
+			Node keepDataAndRemoveStructure = ((Node)targetNodeSet.Root).Child(kMigrationBehaviour.GetParentRelation(targetTransaction), "KeepDataAndRemoveStructure", targetTransaction);
 			Node removeDataAndKeepStructure = ((Node)targetNodeSet.Root).Child(kMigrationBehaviour.GetParentRelation(targetTransaction), "RemoveDataAndKeepStructure", targetTransaction);
 
 
@@ -70,7 +70,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             {
 				TreeNode migrationBehaviourNode = (TreeNode)node.GetNode(migrationBehaviour, targetTransaction);
 				if (migrationBehaviourNode == keepDateAndRemoveStructure)
-					node.SetNode(migrationBehaviour, keepDataAndRemoveStructure2, targetTransaction);
+					node.SetNode(migrationBehaviour, keepDataAndRemoveStructure, targetTransaction);
             }
 
             // This must stay after the loop. Deleting first would leave nodes referring to a
