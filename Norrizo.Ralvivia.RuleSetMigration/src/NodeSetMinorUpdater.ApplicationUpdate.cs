@@ -410,9 +410,9 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                             // are returned in missingParentNodes, so several nodes may be recorded
                             // and counted at once.
                             importNodeWithParents(node, nodesToImport, missingParentNodes, missingOrBadNodeKindNodesToImport);
-                            foreach (Node missingParentNode2 in missingParentNodes.Keys)
+                            foreach (Node importedNode in missingParentNodes.Keys)
                             {
-                                importedNodes.Add(missingParentNode2, missingParentNodes[missingParentNode2]);
+                                importedNodes.Add(importedNode, missingParentNodes[importedNode]);
                             }
                             currentStepProgress += missingParentNodes.Count;
                         }

@@ -400,9 +400,9 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 					currentOperation + ".2/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingApplicationContributorKinds);
 
 				Kind dsetaClassFilter = sourceNodeSet.FindKind("DsetaClassFilter", sourceTransaction);
-				List<HeapNode> applicationDslClassesNodes2 = NodeSetChecker.NodeSetChecker.GetDsetaClassesByFilter(sourceNodeSet,
+				List<HeapNode> ruleSetDslClassesNodes = NodeSetChecker.NodeSetChecker.GetDsetaClassesByFilter(sourceNodeSet,
 				 "RuleSet", sourceTransaction);
-				foreach (HeapNode heapNode in applicationDslClassesNodes2)
+				foreach (HeapNode heapNode in ruleSetDslClassesNodes)
 				{
 					TreeNode applicationDslClassNode = (TreeNode) heapNode.GetContributor(sourceTransaction);
 					string kindKey = (string) applicationDslClassNode.GetKey(sourceTransaction);
