@@ -256,7 +256,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
             }
             else if (field is StringField)
             {
-                int compteur = 1;
+                int suffixNumber = 1;
 
                 while (success != true)
                 {
@@ -264,7 +264,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     {
                         // Numbered suffixes are tried in order until one is accepted. For example,
                         // "Code" becomes "Code_1", then "Code_2", and so on.
-                        String guessString = ((String)value + "_" + compteur.ToString());
+                        String guessString = ((String)value + "_" + suffixNumber.ToString());
                         conflictingNode.SetValue(field, guessString, transaction);
                         success = true;
 
@@ -272,7 +272,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
                     }
                     catch (NotUniqueConstraintException e)
                     {
-                        compteur++;
+                        suffixNumber++;
                     }
                 }
             }

@@ -298,7 +298,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 
 				List<Kind> importedKindsToScanProperties = new List<Kind>();
 				int applicationKindsCountBeforeidsPass = 0;
-				LinkKind dsetaClassFiltrage = (LinkKind) sourceNodeSet.FindKind("DsetaClassFiltering", sourceTransaction);
+				LinkKind dsetaClassFilteringKind = (LinkKind) sourceNodeSet.FindKind("DsetaClassFiltering", sourceTransaction);
 
 				// Kinds are imported in repeated passes until a pass makes no progress. A kind
 				// that throws MinorUpdaterKindException, for example because a kind it depends on
@@ -320,7 +320,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 							// Rule-set classes are never imported here. Each pass puts them back
 							// into the pending list, so they stay there until the loop stops and
 							// are then listed in the failure report below.
-							if (isRuleSetDsetaClass(heapNode, dsetaClassFiltrage, sourceTransaction))
+							if (isRuleSetDsetaClass(heapNode, dsetaClassFilteringKind, sourceTransaction))
 							{
 								// import not reported
 								notImportedNodes.Add(heapNode);
@@ -1062,8 +1062,8 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 						ProgressionInformationsEventArgs.Level.Information,
 						currentOperation + ".4/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationBuildConstraintsGraphAndCommit);
 
-					ConstraintsGraph cst = new ConstraintsGraph(writableTargetNodeSet, targetTransaction);
-					cst.ApplyOnNodeSet(targetTransaction);
+					ConstraintsGraph constraintsGraph = new ConstraintsGraph(writableTargetNodeSet, targetTransaction);
+					constraintsGraph.ApplyOnNodeSet(targetTransaction);
 				}
 
 				currentStepProgress = 100;
