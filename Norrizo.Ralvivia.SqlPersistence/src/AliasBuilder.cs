@@ -12,11 +12,11 @@ namespace Norrizo.Ralvivia.SqlPersistence
     {
         public string CreateNewAlias(Kind currentkind)
         {
-            string retour;
+            string alias;
             int KindOccurence;
             if (!alreadySeenKind.ContainsKey(currentkind))
             {
-                retour = SQLServerTools.GetTableName(currentkind.Code);
+                alias = SQLServerTools.GetTableName(currentkind.Code);
                 KindOccurence = 1;
             }
             else
@@ -24,10 +24,10 @@ namespace Norrizo.Ralvivia.SqlPersistence
                 // First use gets the bare table name, later uses get a counter suffix starting at
                 // 2, e.g. the table name, then name2, then name3.
                 KindOccurence = alreadySeenKind[currentkind] + 1;
-                retour = SQLServerTools.GetTableName(currentkind.Code) + KindOccurence;
+                alias = SQLServerTools.GetTableName(currentkind.Code) + KindOccurence;
             }
             alreadySeenKind[currentkind] = KindOccurence;
-            return (retour);
+            return (alias);
         }
 
         private Dictionary<Kind, int> alreadySeenKind = new Dictionary<Kind, int>();

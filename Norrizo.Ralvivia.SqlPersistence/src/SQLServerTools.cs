@@ -1210,8 +1210,8 @@ namespace Norrizo.Ralvivia.SqlPersistence
                             // GetParentTypeTableFromDefinition.
                             if (RuleSetTools.IsImplementedKind(modeKind))
                             {
-                                RuleSetConstraints.Kind ce_modeKind = constraintsGraph.FindKind(modeKind.Code);
-                                if (ce_modeKind.Instanciable)
+                                RuleSetConstraints.Kind constraintsModeKind = constraintsGraph.FindKind(modeKind.Code);
+                                if (constraintsModeKind.Instanciable)
                                 {
                                     script += "  WHEN NOT (" + BoxBracket(GetTableName(modeKind.Code) + "_" + version) + "." + GetGUIDColumn() + " IS NULL) THEN '" + modeKind.Code + "'" + System.Environment.NewLine;
                                 }
@@ -1269,8 +1269,8 @@ namespace Norrizo.Ralvivia.SqlPersistence
                     {
                         if (RuleSetProcessor.RuleSetTools.IsImplementedKind(modeKind))
                         {
-                            RuleSetConstraints.Kind ce_modeKind = constraintsGraph.FindKind(modeKind.Code);
-                            if (ce_modeKind.Instanciable)
+                            RuleSetConstraints.Kind constraintsModeKind = constraintsGraph.FindKind(modeKind.Code);
+                            if (constraintsModeKind.Instanciable)
                             {
                                 // The alias carries the version, so one table can be joined once
                                 // for each key version of a link without the alias names clashing.

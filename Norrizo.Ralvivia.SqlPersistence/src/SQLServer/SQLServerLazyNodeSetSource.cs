@@ -233,7 +233,7 @@ namespace Norrizo.Ralvivia.SqlPersistence.SQLServer
 
 		public override Dictionary<Guid, string> FindKinds(string kindCode, List<Guid> guids)
 		{
-			Dictionary<Guid, string> theDico = new Dictionary<Guid, string>();
+			Dictionary<Guid, string> kindCodesByGuid = new Dictionary<Guid, string>();
 
 			using (DbConnection dbConnection = GenericDataAccess.CreateReadUncommittedConnection())
 			{
@@ -257,13 +257,13 @@ namespace Norrizo.Ralvivia.SqlPersistence.SQLServer
 					{
 						Guid currentGUID = SQLServerTools.GetGuid(SQLServerTools.GetGUIDColumn(), reader).Value;
 						string currentKindCode = SQLServerTools.GetString(SQLServerTools.GetTypeColumn(), reader);
-						theDico.Add(currentGUID, currentKindCode);
+						kindCodesByGuid.Add(currentGUID, currentKindCode);
 					}
 					reader.Dispose();
 				}
 			}
 
-			return theDico;
+			return kindCodesByGuid;
 		}
 		#endregion
 
