@@ -134,8 +134,8 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 			// Each mode (non-base) kind shares its GUID with the rows of every core kind it
 			// derives from, so its GUID column is a foreign key to each core table.
 			if (!kind.IsBaseKind) {
-				foreach (Kind uKind in kind.GetCoreKinds(transaction)) {
-					scriptFK = scriptFK + " CONSTRAINT "  + SQLServerTools.GetFKModeCoreName(kind.GetCode(transaction),uKind.GetCode(transaction)) + " FOREIGN KEY (" + SQLServerTools.GetGUIDColumn() + ") REFERENCES " + SQLServerTools.GetBoxTableName(uKind.GetCode(transaction)) + " ("+SQLServerTools.GetGUIDColumn()+") ,";
+				foreach (Kind coreKind in kind.GetCoreKinds(transaction)) {
+					scriptFK = scriptFK + " CONSTRAINT "  + SQLServerTools.GetFKModeCoreName(kind.GetCode(transaction),coreKind.GetCode(transaction)) + " FOREIGN KEY (" + SQLServerTools.GetGUIDColumn() + ") REFERENCES " + SQLServerTools.GetBoxTableName(coreKind.GetCode(transaction)) + " ("+SQLServerTools.GetGUIDColumn()+") ,";
 					hasFK = true;
 				}
 			}
@@ -603,11 +603,11 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 		private Guid getContributorGuidFromDsetaClass(DbConnection connection, Guid guid) {
 			String guidParameterName = "@GUID";
 			String queryContributorGuidFromDsetaClass =	"SELECT CONTRIBUTOR_GUID FROM [DsetaClass_View] where " + SQLServerTools.GetGUIDColumn() + " = " + guidParameterName;
-			DbCommand commmand = GenericDataAccess.createDbCommand(connection,queryContributorGuidFromDsetaClass, CommandType.Text);
-			commmand.Parameters.Add(SQLServerTools.GetDbParameter(guid,guidParameterName,GenericDataAccess));
+			DbCommand command = GenericDataAccess.createDbCommand(connection,queryContributorGuidFromDsetaClass, CommandType.Text);
+			command.Parameters.Add(SQLServerTools.GetDbParameter(guid,guidParameterName,GenericDataAccess));
 			// The cast throws when no DsetaClass row has this GUID, because ExecuteScalar then
 			// returns null.
-			return (Guid) commmand.ExecuteScalar();
+			return (Guid) command.ExecuteScalar();
 		}
 
 		private Guid getKindGuidFromCode(DbConnection connection, String code) {
@@ -1612,7 +1612,7 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 						while (kindReader.Read()) {
 							Guid guid = (Guid) SQLServerTools.GetGuid(SQLServerTools.GetGUIDColumn(), kindReader);
 							Guid contributorKey = (Guid) SQLServerTools.GetGuid(SQLServerTools.GetContributorKeyColumn(), kindReader);
-							String contributorKindCode = (String) SQLServerTools.GetString(SQLServerTools.GetTypeContributorColumn(), kindReader);
+							String contributorKindCode = SQLServerTools.GetString(SQLServerTools.GetTypeContributorColumn(), kindReader);
 							Kind contributorKind = nodeSet.FindKind(contributorKindCode, transaction);
 							long nodeVersion = SQLServerTools.GetInt64(SQLServerTools.GetVersionColumn(), kindReader);
 
@@ -1807,12 +1807,12 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 					Results.Add(new LinkKeyKindNode(keyKind, NodeGuid.Get(nodeSet.Root, transaction)));
 				}
 				else {
-					Guid uGuid = (Guid)SQLServerTools.GetGuid(SQLServerTools.GetGUIDParentColumn(keyKind.ParenthoodKind.GetCode(transaction), keyKind.GetVersion(transaction)), linkReader);
+					Guid parentGuid = (Guid)SQLServerTools.GetGuid(SQLServerTools.GetGUIDParentColumn(keyKind.ParenthoodKind.GetCode(transaction), keyKind.GetVersion(transaction)), linkReader);
 
-					String UKindCode = (String)SQLServerTools.GetString(SQLServerTools.GetTypeParentColumn(keyKind.ParenthoodKind.GetCode(transaction), keyKind.GetVersion(transaction)), linkReader);
-					Kind uKind = nodeSet.FindKind(UKindCode,transaction);
+					String parentKindCode = SQLServerTools.GetString(SQLServerTools.GetTypeParentColumn(keyKind.ParenthoodKind.GetCode(transaction), keyKind.GetVersion(transaction)), linkReader);
+					Kind parentKind = nodeSet.FindKind(parentKindCode,transaction);
 
-					Results.Add(new LinkKeyKindNode(keyKind, NodeGuid.Get(uGuid, uKind, transaction)));
+					Results.Add(new LinkKeyKindNode(keyKind, NodeGuid.Get(parentGuid, parentKind, transaction)));
 				}
 			}
 
@@ -1926,17 +1926,17 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 							else {
 								keyColumn = "ModePrefixName";
 							}
-							Key uKey = treeKindMode.GetKey(transaction);
-							if (uKey is StringKey) {
+							Key treeKey = treeKindMode.GetKey(transaction);
+							if (treeKey is StringKey) {
 								key = SQLServerTools.GetString(keyColumn, kindReader);
 							}
-							else if (uKey is IntKey || uKey is RankKey || uKey is AutoIncrementKey) {
+							else if (treeKey is IntKey || treeKey is RankKey || treeKey is AutoIncrementKey) {
 								key = SQLServerTools.GetInt32(keyColumn, kindReader);
 							}
-							else if (uKey is DecimalKey) {
+							else if (treeKey is DecimalKey) {
 								key = SQLServerTools.GetDecimal(keyColumn, kindReader);
 							}
-							else if (uKey is DateTimeKey) {
+							else if (treeKey is DateTimeKey) {
 								key = SQLServerTools.GetDateTime(keyColumn, kindReader);
 							}
 							else {
@@ -2039,9 +2039,9 @@ namespace Norrizo.Ralvivia.SqlPersistence {
 							optimizedQuery += "'" + guid + "'";
 						}
 
-						String uQuery = "SELECT * FROM " + SQLServerTools.GetBoxViewName(linkKind.GetCode(transaction)) + " WHERE " + SQLServerTools.GetGUIDColumn() + " IN (" + optimizedQuery + ")";
+						String linkViewQuery = "SELECT * FROM " + SQLServerTools.GetBoxViewName(linkKind.GetCode(transaction)) + " WHERE " + SQLServerTools.GetGUIDColumn() + " IN (" + optimizedQuery + ")";
 
-						using (DbDataReader kindReader = GenericDataAccess.GetReader(connection, uQuery)) {
+						using (DbDataReader kindReader = GenericDataAccess.GetReader(connection, linkViewQuery)) {
 							if (kindReader.HasRows) {
 								while (kindReader.Read()) {
 									Guid guid = (Guid) SQLServerTools.GetGuid(SQLServerTools.GetGUIDColumn(), kindReader);
