@@ -612,8 +612,7 @@ namespace Norrizo.Ralvivia.SqlPersistence
 
         public static List<string> BoxBracket(List<string> list)
         {
-            List<string> boxedList = ConcatWithEachString(list, "[", "]");
-            return boxedList;
+            return ConcatWithEachString(list, "[", "]");
         }
 
         public static List<string> ConcatWithEachString(List<string> list, string left, string right)
@@ -831,8 +830,7 @@ namespace Norrizo.Ralvivia.SqlPersistence
         /// </summary>
         internal static bool GetBoolean(string columnName, DbDataReader dbDataReader)
         {
-            bool result = dbDataReader.GetBoolean(dbDataReader.GetOrdinal(columnName));
-            return result;
+            return dbDataReader.GetBoolean(dbDataReader.GetOrdinal(columnName));
         }
 
         /// <summary>
@@ -884,8 +882,7 @@ namespace Norrizo.Ralvivia.SqlPersistence
 
         internal static double GetDouble(string columnName, DbDataReader dbDataReader)
         {
-            double result = dbDataReader.GetDouble(dbDataReader.GetOrdinal(columnName));
-            return result;
+            return dbDataReader.GetDouble(dbDataReader.GetOrdinal(columnName));
         }
 
         internal static double? GetNullableDouble(string columnName, DbDataReader dbDataReader)
@@ -904,8 +901,7 @@ namespace Norrizo.Ralvivia.SqlPersistence
 
         internal static decimal GetDecimal(string columnName, DbDataReader dbDataReader)
         {
-            decimal result = dbDataReader.GetDecimal(dbDataReader.GetOrdinal(columnName));
-            return result;
+            return dbDataReader.GetDecimal(dbDataReader.GetOrdinal(columnName));
         }
 
         internal static decimal? GetNullableDecimal(string columnName, DbDataReader dbDataReader)
@@ -924,8 +920,7 @@ namespace Norrizo.Ralvivia.SqlPersistence
 
         internal static DateTime GetDateTime(string columnName, DbDataReader dbDataReader)
         {
-            DateTime result = dbDataReader.GetDateTime(dbDataReader.GetOrdinal(columnName));
-            return result;
+            return dbDataReader.GetDateTime(dbDataReader.GetOrdinal(columnName));
         }
 
         internal static DateTime? GetNullableDateTime(string columnName, DbDataReader dbDataReader)

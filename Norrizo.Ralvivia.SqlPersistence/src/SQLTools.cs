@@ -99,8 +99,7 @@ namespace Norrizo.Ralvivia.SqlPersistence
         /// </summary>
         public DateTime GetDateTime(string columnName, DbDataReader dbDataReader)
         {
-            DateTime value = dbDataReader.GetDateTime(dbDataReader.GetOrdinal(columnName));
-            return value;
+            return dbDataReader.GetDateTime(dbDataReader.GetOrdinal(columnName));
         }
 
         #endregion
