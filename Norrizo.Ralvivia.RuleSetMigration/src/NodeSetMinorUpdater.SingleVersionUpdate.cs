@@ -297,7 +297,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 					Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingApplicationKindsBasics);
 
 				List<Kind> importedKindsToScanProperties = new List<Kind>();
-				int applicationKindsCountBeforeidsPass = 0;
+				int applicationKindsCountBeforePass = 0;
 				LinkKind dsetaClassFilteringKind = (LinkKind) sourceNodeSet.FindKind("DsetaClassFiltering", sourceTransaction);
 
 				// Kinds are imported in repeated passes until a pass makes no progress. A kind
@@ -305,11 +305,11 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 				// is not in the target yet, is kept for the next pass. With 10 pending kinds, a
 				// first pass that imports 7 leaves 3 for the second. The loop stops when the list
 				// is empty or when its size did not change during a pass.
-				while (applicationHeapNodes.Count != 0 && applicationHeapNodes.Count != applicationKindsCountBeforeidsPass)
+				while (applicationHeapNodes.Count != 0 && applicationHeapNodes.Count != applicationKindsCountBeforePass)
 				{
 					List<HeapNode> notImportedNodes = new List<HeapNode>();
 
-					applicationKindsCountBeforeidsPass = applicationHeapNodes.Count;
+					applicationKindsCountBeforePass = applicationHeapNodes.Count;
 
 					foreach (HeapNode heapNode in applicationHeapNodes)
 					{
@@ -414,7 +414,7 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 					{
 						// do not import contributors of non imported RuleSet dsetaClass
 
-						Kind targetKind = (Kind) targetNodeSet.FindKind(kindKey, targetTransaction);
+						Kind targetKind = targetNodeSet.FindKind(kindKey, targetTransaction);
 
 						if (sourcekind is HeapKind && targetKind is HeapKind) // Update of existing kind
 							importContributorKinds((HeapKind) targetKind, (HeapKind) sourcekind);
@@ -825,29 +825,29 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 					ProgressionInformationsEventArgs.Level.Information,
 					currentOperation + ".3/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingRootFields);
 
-				((TreeNode) targetNodeSet.Root).SetValue(
-										((TreeKind) targetNodeSet.RootKind).Fields["ServiceName", targetTransaction],
-										((TreeNode) sourceNodeSet.Root).GetValue(((TreeKind) sourceNodeSet.RootKind).Fields["ServiceName", sourceTransaction], sourceTransaction),
+				targetNodeSet.Root.SetValue(
+										targetNodeSet.RootKind.Fields["ServiceName", targetTransaction],
+										sourceNodeSet.Root.GetValue(sourceNodeSet.RootKind.Fields["ServiceName", sourceTransaction], sourceTransaction),
 										targetTransaction);
-				if (((TreeKind) sourceNodeSet.RootKind).Fields.Contains("ServiceVersion", sourceTransaction))
+				if (sourceNodeSet.RootKind.Fields.Contains("ServiceVersion", sourceTransaction))
 				{
-					((TreeNode) targetNodeSet.Root).SetValue(
-						((TreeKind) targetNodeSet.RootKind).Fields["ServiceVersion", targetTransaction],
-						((TreeNode) sourceNodeSet.Root).GetValue(((TreeKind) sourceNodeSet.RootKind).Fields["ServiceVersion", sourceTransaction], sourceTransaction),
+					targetNodeSet.Root.SetValue(
+						targetNodeSet.RootKind.Fields["ServiceVersion", targetTransaction],
+						sourceNodeSet.Root.GetValue(sourceNodeSet.RootKind.Fields["ServiceVersion", sourceTransaction], sourceTransaction),
 						targetTransaction);
 				}
-				if (((TreeKind) sourceNodeSet.RootKind).Fields.Contains("ReverseModeKindNaming", sourceTransaction))
+				if (sourceNodeSet.RootKind.Fields.Contains("ReverseModeKindNaming", sourceTransaction))
 				{
-					((TreeNode) targetNodeSet.Root).SetValue(
-															((TreeKind) targetNodeSet.RootKind).Fields["ReverseModeKindNaming", targetTransaction],
-															((TreeNode) sourceNodeSet.Root).GetValue(((TreeKind) sourceNodeSet.RootKind).Fields["ReverseModeKindNaming", sourceTransaction], sourceTransaction),
+					targetNodeSet.Root.SetValue(
+															targetNodeSet.RootKind.Fields["ReverseModeKindNaming", targetTransaction],
+															sourceNodeSet.Root.GetValue(sourceNodeSet.RootKind.Fields["ReverseModeKindNaming", sourceTransaction], sourceTransaction),
 															targetTransaction);
 				}
-				if (((TreeKind) sourceNodeSet.RootKind).Fields.Contains("ClientLazyLoading", sourceTransaction))
+				if (sourceNodeSet.RootKind.Fields.Contains("ClientLazyLoading", sourceTransaction))
 				{
-					((TreeNode)targetNodeSet.Root).SetValue(
-						((TreeKind)targetNodeSet.RootKind).Fields["ClientLazyLoading", targetTransaction],
-						((TreeNode)sourceNodeSet.Root).GetValue(((TreeKind)sourceNodeSet.RootKind).Fields["ClientLazyLoading", sourceTransaction], sourceTransaction),
+					targetNodeSet.Root.SetValue(
+						targetNodeSet.RootKind.Fields["ClientLazyLoading", targetTransaction],
+						sourceNodeSet.Root.GetValue(sourceNodeSet.RootKind.Fields["ClientLazyLoading", sourceTransaction], sourceTransaction),
 						targetTransaction);
 				}
 				// The name is copied to the target node set after the root fields are set.
@@ -915,13 +915,13 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 					currentOperation + ".4/" + operationsCount + " : " + Norrizo.Ralvivia.Internationalization.Properties.Resources.MigrationImportingAddOnManagerProperties);
 
 				OnlyKind onlyAddOnManagerSourceKind = (OnlyKind)sourceNodeSet.FindKind("AddOnManager", sourceTransaction);
-				OnlyNode onlyAddOnManagerRootSourceNode = ((TreeNode)sourceNodeSet.Root).Child(onlyAddOnManagerSourceKind.GetParentRelation(sourceTransaction), sourceTransaction);
+				OnlyNode onlyAddOnManagerRootSourceNode = sourceNodeSet.Root.Child(onlyAddOnManagerSourceKind.GetParentRelation(sourceTransaction), sourceTransaction);
 				// Without an AddOnManager node in the source there is nothing to copy, and the
 				// target is left as it is.
 				if (onlyAddOnManagerRootSourceNode != null)
 				{
 					OnlyKind onlyAddOnManagerTargetKind = (OnlyKind)targetNodeSet.FindKind("AddOnManager", targetTransaction);
-					OnlyNode onlyAddOnManagerRootTargetNode = ((TreeNode)targetNodeSet.Root).Child(onlyAddOnManagerTargetKind.GetParentRelation(targetTransaction), targetTransaction);
+					OnlyNode onlyAddOnManagerRootTargetNode = targetNodeSet.Root.Child(onlyAddOnManagerTargetKind.GetParentRelation(targetTransaction), targetTransaction);
 					if (onlyAddOnManagerRootTargetNode == null)
 					{
 						onlyAddOnManagerRootTargetNode = new OnlyNode(onlyAddOnManagerTargetKind, targetNodeSet.Root, targetTransaction);
@@ -946,11 +946,11 @@ namespace Norrizo.Ralvivia.RuleSetMigration
 				TreeKind accessSourceKind = (TreeKind)sourceNodeSet.FindKind("Access", sourceTransaction);
 				// The administrator access node is looked up by its key under the root. Its fields
 				// and states are copied onto the target node with the same key.
-				TreeNode accessRootSourceNode = ((TreeNode)sourceNodeSet.Root).Child(accessSourceKind.GetParentRelation(sourceTransaction), "administrator", sourceTransaction);
+				TreeNode accessRootSourceNode = sourceNodeSet.Root.Child(accessSourceKind.GetParentRelation(sourceTransaction), "administrator", sourceTransaction);
 				if (accessRootSourceNode != null)
 				{
 					TreeKind accessTargetKind = (TreeKind)targetNodeSet.FindKind("Access", targetTransaction);
-					TreeNode accessRootTargetNode = ((TreeNode) targetNodeSet.Root).Child(accessTargetKind.GetParentRelation(targetTransaction), "administrator", targetTransaction);
+					TreeNode accessRootTargetNode = targetNodeSet.Root.Child(accessTargetKind.GetParentRelation(targetTransaction), "administrator", targetTransaction);
 
 					setNodeFields(accessRootTargetNode, accessRootSourceNode, true);
 					setNodeStates(accessRootTargetNode, accessRootSourceNode);
