@@ -63,9 +63,9 @@ namespace Norrizo.Ralvivia.Internationalization
 				tw.Close();
 
 				// displays the generation status to the user and return number of warnings
-				int anyWarnings = showWarnings();
+				int warningsCount = showWarnings();
 
-				if (anyWarnings == 0) {
+				if (warningsCount == 0) {
 					MessageBox.Show("MessageKeys Generation ended with no errors", "Generation ok",
 						MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
@@ -194,24 +194,24 @@ namespace Norrizo.Ralvivia.Internationalization
 		/// </summary>
 		/// <returns></returns>
 		private static int showWarnings() {
-            String warningsTitle = "";
+            String warningsText = "";
             int warningsCount = 0;
 
             if (warningsCountFrenchValueMissing > 0) {
-                warningsTitle = warningsTitle + warningsCountFrenchValueMissing + " missing french values."              + Environment.NewLine;
+                warningsText = warningsText + warningsCountFrenchValueMissing + " missing french values."              + Environment.NewLine;
                 warningsCount = warningsCount + warningsCountFrenchValueMissing;
             }
             if (warningsCountArgsError > 0) {
-                warningsTitle = warningsTitle + warningsCountArgsError + " arguments are inconsistent in different versions."	+ Environment.NewLine;
+                warningsText = warningsText + warningsCountArgsError + " arguments are inconsistent in different versions."	+ Environment.NewLine;
                 warningsCount = warningsCount + warningsCountArgsError;
             }
             if (warningsCountSpellingError > 0) {
-                warningsTitle = warningsTitle + warningsCountSpellingError + " spelling errors detected."	+ Environment.NewLine;
+                warningsText = warningsText + warningsCountSpellingError + " spelling errors detected."	+ Environment.NewLine;
 				warningsCount = warningsCount + warningsCountSpellingError;
 			}
 			if (warningsCount > 0) {
-				warningsTitle = warningsTitle + Environment.NewLine + "For more details, please check the Output.";
-                MessageBox.Show(warningsTitle, "MessageKeys Generation warnings (" + warningsCount + ")",
+				warningsText = warningsText + Environment.NewLine + "For more details, please check the Output.";
+                MessageBox.Show(warningsText, "MessageKeys Generation warnings (" + warningsCount + ")",
 					MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 			return warningsCount;
