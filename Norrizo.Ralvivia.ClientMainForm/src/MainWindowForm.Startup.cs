@@ -303,7 +303,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     {
                         // This expects each tab's Tag to be an ITabContent. Any cast failure is
                         // logged and gives null instead of being thrown to the editor.
-                        Control tag = ((ITabContent)((DevExpress.XtraTab.XtraTabPage)mainWindowForm.pluginsTabControl.SelectedTabPage).Tag).MainControl;
+                        Control tag = ((ITabContent)mainWindowForm.pluginsTabControl.SelectedTabPage.Tag).MainControl;
                         if (tag != null && tag is INodeDisplayer)
                             return (INodeDisplayer)tag;
                     }

@@ -257,7 +257,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 					{
 						// Dictionary.Add throws on a duplicate Node. The catch below turns that
 						// into an error message.
-						vertexNodesDictionary.Add(((VertexTreeViewNode)vNode).Node, (TreeNode)vNode);
+						vertexNodesDictionary.Add(vNode.Node, (TreeNode)vNode);
 					}
 
                     Norrizo.Ralvivia.ClientControls.IPropertyGridFiller propertyGridFiller = new Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid.RuleSetPropertyGridFiller(this.treeViewAndGridControl, edge.NextVertex, PropertyGridMode.Update, null, this.treeViewAndGridControl.OwnerForm);

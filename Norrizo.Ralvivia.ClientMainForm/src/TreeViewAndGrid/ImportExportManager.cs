@@ -270,7 +270,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
       foreach (WritableNodeSet.Node node in nodes)
       {
         // A heap node is matched by the kind of its Contributor, not by its own kind.
-        WritableNodeSet.Node countedNode = (node is WritableNodeSet.HeapNode) ? ((WritableNodeSet.HeapNode)node).Contributor : (WritableNodeSet.Node)node;
+        WritableNodeSet.Node countedNode = (node is WritableNodeSet.HeapNode) ? ((WritableNodeSet.HeapNode)node).Contributor : node;
         if (!kind2GuiVertex.ContainsKey(countedNode.Kind))
         {
           kind2GuiVertex[countedNode.Kind] = findGuiVertex(countedNode.Kind);

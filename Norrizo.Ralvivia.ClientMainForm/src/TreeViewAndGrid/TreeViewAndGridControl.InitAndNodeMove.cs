@@ -438,7 +438,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid {
             try {
                 // The reorder is collected as a list of actions owned by the active connection's
                 // role node and executed together off the UI thread.
-                ActionsList updatesList = new ActionsList(((Norrizo.Ralvivia.WritableNodeSet.HeapNode)ActiveConnection.WRole).HeapNode_);
+                ActionsList updatesList = new ActionsList(ActiveConnection.WRole.HeapNode_);
                 VertexTreeViewNode movedVertexTreeViewNode = (VertexTreeViewNode)e.MovedNode;
                 // Tree indexes are zero-based but stored ranks start at one, so a node dropped at
                 // index 0 gets rank 1.

@@ -580,7 +580,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 				bool impossibleToFindTreeNode = false;
 				// Each short read transaction is disposed before a dialog is shown, so no
 				// transaction stays open while the modal form waits on the user.
-				using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(this.NodeSet) as ReadableUsableTransaction)
+				using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(this.NodeSet))
 					impossibleToFindTreeNode = RuleSetProcessor.RuleSetTools.GetTreeNodeOfKind(((VertexTreeViewNode)selectedNodes[0]).Node.Kind, transaction) == null;
 
 				if (impossibleToFindTreeNode)
@@ -596,7 +596,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 					PrintingManager printingManager = null;
 
 					bool noTemplateWasFound = false;
-					using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(this.NodeSet) as ReadableUsableTransaction)
+					using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(this.NodeSet))
 					{
 						printingManager = new PrintingManager(nodes, ((VertexTreeViewNode)selectedNodes[0]).Vertex.SubVertex, PrintingManager.GetPrintingTemplatesFolder(ActiveConnection.ServiceIdentity), ActiveConnection, transaction);
 						// Without any template the user is told so and no form opens.
@@ -614,7 +614,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 					if(printingManager.NodesToPrint.Count == 1)
 					{
 						PrintingForm form = null;
-						using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(this.NodeSet) as ReadableUsableTransaction)
+						using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(this.NodeSet))
 							form = new PrintingForm(printingManager, transaction);
 
 						form.ShowDialog(pluginHost.OwnerForm);
@@ -622,7 +622,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 					else
 					{
 						MultiPrintingForm form = null;
-						using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(this.NodeSet) as ReadableUsableTransaction)
+						using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(this.NodeSet))
 							form = new MultiPrintingForm(printingManager, transaction);
 						form.ShowDialog(pluginHost.OwnerForm);
 					}
@@ -746,7 +746,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 
 		private void setAsCut(List<TreeNode> cutNodes)
 		{
-			using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(this.NodeSet) as ReadableUsableTransaction)
+			using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(this.NodeSet))
 			{
 				foreach (TreeNode node in cutNodes)
 				{
