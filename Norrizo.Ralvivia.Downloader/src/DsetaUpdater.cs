@@ -749,8 +749,7 @@ namespace Norrizo.Ralvivia.Downloader
 		public Form CreateServerManifestViewer()
 		{
 			ServerManifest aServerManifest = downloadServerManifest(null, dsetaClientServiceInfo, DsetaClientManifestURL);
-			ServerManifestViewer aServerManifestViewer = new ServerManifestViewer(aServerManifest);
-			return aServerManifestViewer;
+			return new ServerManifestViewer(aServerManifest);
 		}
 		#endregion
 

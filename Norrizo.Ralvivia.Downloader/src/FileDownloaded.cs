@@ -65,8 +65,7 @@ namespace Norrizo.Ralvivia.Downloader
 
        public string GetAbsolutePath()
        {
-          string filePath = Path.Combine(tempDirectory,fileName);
-          return filePath;
+          return Path.Combine(tempDirectory,fileName);
        }
 
        public string UnZip(ProgressionArgs progressionArgs)

@@ -297,8 +297,7 @@ namespace Norrizo.Ralvivia.Downloader
                 {
                     try
                     {
-                        var value = Convert.ToDateTime(content.LastCheckedDate);
-                        return value;
+                        return Convert.ToDateTime(content.LastCheckedDate);
                     }
                     catch (Exception e)
                     {

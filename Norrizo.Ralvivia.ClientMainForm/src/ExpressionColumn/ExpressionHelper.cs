@@ -262,8 +262,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
             // Returns null when nothing is selected, for example after an empty update.
             if (item == null) return null;
 
-            List<Signature> signatures = (List<Signature>)item.Tag;
-            return signatures;
+            return (List<Signature>)item.Tag;
         }
 
         #region Update list

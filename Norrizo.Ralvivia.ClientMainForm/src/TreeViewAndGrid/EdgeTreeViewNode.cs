@@ -504,8 +504,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 		private List<TreeViewNode> getChildren(SuperEdge currentParentEdge, BuildMode buildMode, bool sorted, BaseTransaction transaction)
 		{
             List<Norrizo.Ralvivia.Data.Node> vertexNodes = currentParentEdge.GetNextNodes(this.ParentWNode, this.treeViewAndGridControl.WRoleNode, transaction);
-            List<TreeViewNode> treeViewNodes = this.createChildrenNodes(currentParentEdge, buildMode, sorted, vertexNodes, transaction);
-            return treeViewNodes;
+            return this.createChildrenNodes(currentParentEdge, buildMode, sorted, vertexNodes, transaction);
 		}
 
 		#endregion

@@ -49,8 +49,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 
         private DsetaDataGrid createDataGrid(GuiVertex guiVertex, IPropertyGridFiller propertyGridFiller, ExtendedToolTip toolTip, bool allowDelete, BaseTransaction transaction)
         {
-            DsetaDataGrid dg = new DsetaDataGrid(treeViewAndGridControl.ActiveConnection, guiVertex, allowDelete, createColumnFactory(treeViewAndGridControl.ActiveConnection.RuleSet, treeViewAndGridControl.ActiveConnection.WRole), RuleSetPropertyGridFiller.CreateColumnFactory(treeViewAndGridControl.ActiveConnection.RuleSet, treeViewAndGridControl.ActiveConnection.WRole), propertyGridFiller, treeViewAndGridControl.ContextUpdateMenuManager, treeViewAndGridControl, treeViewAndGridControl.IconSize, treeViewAndGridControl.FontSize, treeViewAndGridControl.ActiveConnection.ThemeManager.PropertyGridFontFamily, treeViewAndGridControl.Preferences.DataGridOrientation, treeViewAndGridControl.ActiveConnection.ThemeManager.GridBackgroundImage, treeViewAndGridControl.ActiveConnection.ThemeManager.GridBackgroundImageLayout, toolTip, getMainFormStatusStrip(), MainWindowForm.AssemblyVersion, treeViewAndGridControl.OwnerForm, transaction);
-            return dg;
+            return new DsetaDataGrid(treeViewAndGridControl.ActiveConnection, guiVertex, allowDelete, createColumnFactory(treeViewAndGridControl.ActiveConnection.RuleSet, treeViewAndGridControl.ActiveConnection.WRole), RuleSetPropertyGridFiller.CreateColumnFactory(treeViewAndGridControl.ActiveConnection.RuleSet, treeViewAndGridControl.ActiveConnection.WRole), propertyGridFiller, treeViewAndGridControl.ContextUpdateMenuManager, treeViewAndGridControl, treeViewAndGridControl.IconSize, treeViewAndGridControl.FontSize, treeViewAndGridControl.ActiveConnection.ThemeManager.PropertyGridFontFamily, treeViewAndGridControl.Preferences.DataGridOrientation, treeViewAndGridControl.ActiveConnection.ThemeManager.GridBackgroundImage, treeViewAndGridControl.ActiveConnection.ThemeManager.GridBackgroundImageLayout, toolTip, getMainFormStatusStrip(), MainWindowForm.AssemblyVersion, treeViewAndGridControl.OwnerForm, transaction);
         }
 
         public static DsetaDataGrid CreateDataGrid(TreeViewAndGridControl treeViewAndGridControl, SuperEdge superEdge, IPropertyGridFiller propertyGridFiller, bool showAllChildren, BaseTransaction transaction)
@@ -65,8 +64,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
         {
             DataGridColumnsGenerator dgcf = new DataGridColumnsGenerator(treeViewAndGridControl.ActiveConnection, treeViewAndGridControl.OwnerForm, createColumnFactory(treeViewAndGridControl.ActiveConnection.RuleSet, treeViewAndGridControl.ActiveConnection.WRole), RuleSetPropertyGridFiller.CreateColumnFactory(treeViewAndGridControl.ActiveConnection.RuleSet, treeViewAndGridControl.ActiveConnection.WRole), treeViewAndGridControl, superEdge);
 
-            DsetaDataGrid dg = dgcf.CreateDataGrid(treeViewAndGridControl.IconSize, treeViewAndGridControl.FontSize, treeViewAndGridControl.ActiveConnection.ThemeManager.PropertyGridFontFamily, treeViewAndGridControl.ContextUpdateMenuManager, propertyGridFiller, treeViewAndGridControl.Preferences.DataGridOrientation, treeViewAndGridControl.ActiveConnection.ThemeManager.GridBackgroundImage, treeViewAndGridControl.ActiveConnection.ThemeManager.GridBackgroundImageLayout, toolTip, getMainFormStatusStrip(), showAllChildren, transaction);
-            return dg;
+            return dgcf.CreateDataGrid(treeViewAndGridControl.IconSize, treeViewAndGridControl.FontSize, treeViewAndGridControl.ActiveConnection.ThemeManager.PropertyGridFontFamily, treeViewAndGridControl.ContextUpdateMenuManager, propertyGridFiller, treeViewAndGridControl.Preferences.DataGridOrientation, treeViewAndGridControl.ActiveConnection.ThemeManager.GridBackgroundImage, treeViewAndGridControl.ActiveConnection.ThemeManager.GridBackgroundImageLayout, toolTip, getMainFormStatusStrip(), showAllChildren, transaction);
         }
 
         /// <summary>
@@ -81,8 +79,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
             // Besoin d'une transaction en lecture que pour l'initialisation de la CombobBox. Pas pour l'ajout des lignes
             using (Norrizo.Ralvivia.Data.ReadableUsableTransaction transaction = new Norrizo.Ralvivia.Data.ReadableUsableTransaction(connection.RuleSet.WritableNodeSet.NodeSet))
             {
-                DsetaDataGrid dg = dgf.CreateDataGrid(iconSize, fontSize, connection.ThemeManager.PropertyGridFontFamily, new ContextualUpdateMenuManager(connection, null, pluginHost.OwnerForm, pluginHost.StatusStrip), propertyGridFiller, Orientation.Horizontal, connection.ThemeManager.GridBackgroundImage, connection.ThemeManager.GridBackgroundImageLayout, toolTip, pluginHost.StatusStrip, showAllChildren, transaction);
-                return dg;
+                return dgf.CreateDataGrid(iconSize, fontSize, connection.ThemeManager.PropertyGridFontFamily, new ContextualUpdateMenuManager(connection, null, pluginHost.OwnerForm, pluginHost.StatusStrip), propertyGridFiller, Orientation.Horizontal, connection.ThemeManager.GridBackgroundImage, connection.ThemeManager.GridBackgroundImageLayout, toolTip, pluginHost.StatusStrip, showAllChildren, transaction);
             }
         }
 

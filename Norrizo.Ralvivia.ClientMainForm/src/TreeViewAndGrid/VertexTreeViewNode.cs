@@ -191,8 +191,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
         /// <returns>A list of TreeViewNode children.</returns>
         public override List<TreeViewNode> GetChildren(BuildMode buildMode, bool sorted, BaseTransaction transaction)
         {
-            List<TreeViewNode> list = getChildren(vertex, buildMode, sorted, transaction);
-            return list;
+            return getChildren(vertex, buildMode, sorted, transaction);
         }
 
         /// <summary>Informs if the node has children.</summary>
