@@ -472,10 +472,10 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
                 SubVertex subSubVertex = vertex.SubVertex.GetCoreVertex();
                 Node coreNode = subSubVertex.GetNode(Node, false, transaction);
 
-                string tmpToolTipText = subSubVertex.GetNodeToolTip(coreNode, treeViewAndGridControl.WRoleNode, transaction);
+                string unformattedToolTipText = subSubVertex.GetNodeToolTip(coreNode, treeViewAndGridControl.WRoleNode, transaction);
                 // Long tooltips are formatted with a length of 300, and an empty tooltip becomes
                 // null. The property is written only when it changes.
-                string toolTipText = String.IsNullOrEmpty(tmpToolTipText) ? null : StringTools.FormatStringForToolTip(tmpToolTipText, 300);
+                string toolTipText = String.IsNullOrEmpty(unformattedToolTipText) ? null : StringTools.FormatStringForToolTip(unformattedToolTipText, 300);
                 if (ToolTipText != toolTipText)
                 {
                     ToolTipText = toolTipText;
@@ -490,18 +490,18 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
         {
             // A SubVertex is unwrapped to its GuiVertex before searching. Any other IGuiVertex
             // must be a GuiVertex, or this cast throws.
-            GuiVertex vertex2 = (vertex is SubVertex) ? ((SubVertex)vertex).GuiVertex : (GuiVertex)vertex;
+            GuiVertex guiVertex = (vertex is SubVertex) ? ((SubVertex)vertex).GuiVertex : (GuiVertex)vertex;
 
             //Look in the children
             bool mustKeepTheEdge = false;
-            bool found = Vertex.SubVertex.ContainsInSubGraph(Node, vertex2, node, out mustKeepTheEdge, transaction);
+            bool found = Vertex.SubVertex.ContainsInSubGraph(Node, guiVertex, node, out mustKeepTheEdge, transaction);
             if (found)
             {
                 return new TreeViewNodePath(this);
             }
 
             //If nothing was found and if we have to look in the children
-            else if (!Vertex.Contains(vertex2, new IndexedCollection<GuiVertex>()))
+            else if (!Vertex.Contains(guiVertex, new IndexedCollection<GuiVertex>()))
             {
                 return null;
             }
