@@ -159,9 +159,9 @@ namespace Norrizo.Ralvivia.GenericClient
             }
             catch (DownloadFilesException ex)
             {
-                string auth1 = "Do you want to retry to download the next time you launch the application ?";
+                string retryQuestion = "Do you want to retry to download the next time you launch the application ?";
                 DialogResult dr = MessageBox.Show(splashScreen,
-                    ex.Message + Environment.NewLine + Environment.NewLine + auth1, "Fail to download the latest version files", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+                    ex.Message + Environment.NewLine + Environment.NewLine + retryQuestion, "Fail to download the latest version files", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                 // Answering No records the failed version as the latest one, so the next launch
                 // does not download it again.
                 if (dr == DialogResult.No)
