@@ -603,9 +603,9 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
 				Point formLocation = new Point(rectangle.Right + expressionToolTip.Margin.Left, rectangle.Top);
 				// With more than 10 items the list shows a scroll bar, so the tooltip is moved 18
 				// pixels to clear it.
-				if (expressionHelper.ListOfExpression.Items.Count > 10)
+				if (expressionHelper.ListOfExpression.Items.Count > ExpressionHelper.CstNumberOfElementVisible)
 				{
-					formLocation.Offset(18, 0);
+					formLocation.Offset(ExpressionHelper.CstScrollbarWidth, 0);
 				}
 
 				// update toolTip
