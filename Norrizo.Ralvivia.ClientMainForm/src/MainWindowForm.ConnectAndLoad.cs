@@ -261,8 +261,8 @@ namespace Norrizo.Ralvivia.ClientMainForm
 				// A missing updater config is replaced by a fresh one saved in the parent of the
 				// assembly directory, so the next attempt can find it; this attempt downloads
 				// nothing.
-				Assembly a=Assembly.GetAssembly(typeof(MainWindowForm));
-				string parent = Directory.GetParent(Path.GetDirectoryName(a.Location)).FullName;
+				Assembly assembly=Assembly.GetAssembly(typeof(MainWindowForm));
+				string parent = Directory.GetParent(Path.GetDirectoryName(assembly.Location)).FullName;
 				new DsetaUpdater(this,parent,AssemblyVersion).Save();
                 Log.Warning("Could not load the config file of the updater: " + fnfe.Message + "\nA new config file has been created.");
 			}
@@ -316,20 +316,20 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     catch
                     {
                     }
-                    MessageFormDialogResult d=MessageForm.Show(this,Resources.LockedFileTitle,lockInformations,Resources.LockedFileQuestion,MessageFormLevel.Warning,MessageFormButtons.YesNo);
+                    MessageFormDialogResult answer=MessageForm.Show(this,Resources.LockedFileTitle,lockInformations,Resources.LockedFileQuestion,MessageFormLevel.Warning,MessageFormButtons.YesNo);
                     // Yes opens the file anyway without a lock (fileLock stays null), so changes
                     // made by both clients are not kept apart.
-                    if (d != MessageFormDialogResult.Yes)
+                    if (answer != MessageFormDialogResult.Yes)
                     {
                         return null;
                     }
                 }
                 catch (UnauthorizedAccessException exc)
                 {
-                    MessageFormDialogResult d = MessageForm.Show(this, Resources.LockedFileTitle,
+                    MessageFormDialogResult answer = MessageForm.Show(this, Resources.LockedFileTitle,
                         exc.Message,
                         Resources.LockedFileQuestion, MessageFormLevel.Warning, MessageFormButtons.YesNo);
-                    if (d != MessageFormDialogResult.Yes)
+                    if (answer != MessageFormDialogResult.Yes)
                     {
                         return null;
                     }

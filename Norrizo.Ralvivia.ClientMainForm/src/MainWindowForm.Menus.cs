@@ -38,7 +38,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 	{
     // Podtypes, Delegates //
 		public delegate void HandleWarningsDelegate(ActiveConnection sender, ServerMessageArg args);
-		public delegate void ConnectionClosedDelegate(RoleProxy setedNodeProxy, ProxyException exception);
+		public delegate void ConnectionClosedDelegate(RoleProxy roleProxy, ProxyException exception);
 
 
     // Methods //

@@ -102,11 +102,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
 				string fileName = Path.Combine(recentDirectory, "recent");
 				// Builds a new name next to "recent"*.dseta, so an existing recent entry is never
 				// overwritten.
-				string complement = FileTools.BuildUniqueFileName(fileName, ".dseta");
+				string fullPath = FileTools.BuildUniqueFileName(fileName, ".dseta");
 				// Role and password are cleared before saving, so the recent file never stores
 				// them. This also changes the caller's recentToAdd object.
 				recentToAdd.ResetRoleAndPassword();
-				recentToAdd.Save(complement);
+				recentToAdd.Save(fullPath);
 
 				// Remove oldest one (at position recentMenuMaxSize + 1 because already added just above)
 				if (count == generalPreferences.RecentMenuMaxSize)

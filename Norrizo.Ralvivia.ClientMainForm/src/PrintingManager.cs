@@ -590,11 +590,11 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 Norrizo.Ralvivia.WritableNodeSet.Kind kind = this.WritableNodeSet.FindKind(rsPrintingNode.Kind.Code);
                 // The condition is parsed against the writable kind found by the template kind's
                 // code, not against the kind of the node being tested.
-                BoolSourceExpression bool1 = new BoolSourceExpression(ruleSet.ExpressionParser, rsPrintingNode.FilteringCondition, kind);
+                BoolSourceExpression filteringCondition = new BoolSourceExpression(ruleSet.ExpressionParser, rsPrintingNode.FilteringCondition, kind);
 
                 foreach (Node node in nodesToPrint)
                 {
-                    if (!bool1.Evaluate(node, transaction).Value)
+                    if (!filteringCondition.Evaluate(node, transaction).Value)
                         return false;
                 }
 
@@ -610,8 +610,8 @@ namespace Norrizo.Ralvivia.ClientMainForm
             if (!string.IsNullOrEmpty(rsPrintingNode.FilteringCondition))
             {
                 Norrizo.Ralvivia.WritableNodeSet.Kind kind = this.WritableNodeSet.FindKind(rsPrintingNode.Kind.Code);
-                BoolSourceExpression bool1 = new BoolSourceExpression(ruleSet.ExpressionParser, rsPrintingNode.FilteringCondition, kind);
-                if (!bool1.Evaluate(nodeToPrint, transaction).Value)
+                BoolSourceExpression filteringCondition = new BoolSourceExpression(ruleSet.ExpressionParser, rsPrintingNode.FilteringCondition, kind);
+                if (!filteringCondition.Evaluate(nodeToPrint, transaction).Value)
                     return false;
             }
             return true;
