@@ -13,10 +13,10 @@ namespace Norrizo.Ralvivia.Downloader
 			if (node == null)
 				return null;
 
-			XmlNode tmp = node.SelectSingleNode(xpath);
+			XmlNode selectedNode = node.SelectSingleNode(xpath);
 
-			if (tmp != null)
-				return tmp.InnerText;
+			if (selectedNode != null)
+				return selectedNode.InnerText;
 
 			return null;
 		}
@@ -47,22 +47,22 @@ namespace Norrizo.Ralvivia.Downloader
 
 		public static string FindAttribute(XmlNode node, string tag, string attribute)
 		{
-			XmlNode tmp;
+			XmlNode tagNode;
 
 
 			if ((tag == null) || (tag == ""))
 			{
-				tmp = node;
+				tagNode = node;
 			}
 			else
 			{
-				tmp = node.SelectSingleNode(tag);
+				tagNode = node.SelectSingleNode(tag);
 			}
 
-			if (tmp == null)
+			if (tagNode == null)
 				return null;
 
-			XmlAttribute attr = tmp.Attributes[attribute];
+			XmlAttribute attr = tagNode.Attributes[attribute];
 
 			if (attr == null)
 				return null;
