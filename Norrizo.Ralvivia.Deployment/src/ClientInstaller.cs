@@ -33,7 +33,7 @@ namespace Norrizo.Ralvivia.Deployment
 
 		#region Champs
 
-		private string intallationDirectory;
+		private string installationDirectory;
 		private string binDirectory;
 
 		private System.ComponentModel.IContainer components = null;
@@ -77,8 +77,8 @@ namespace Norrizo.Ralvivia.Deployment
 
 			// Uninstall appends "\V02" before deriving the bin folder, so the paths match the ones
 			// Commit builds. Example: "C:\App\ " becomes "C:\App\V02" and "C:\App\V02\bin".
-			intallationDirectory = Context.Parameters[cstTargetDirParameter].TrimEnd(' ', '\\') + "\\V02";
-			binDirectory = intallationDirectory.TrimEnd(' ', '\\') + "\\bin";
+			installationDirectory = Context.Parameters[cstTargetDirParameter].TrimEnd(' ', '\\') + "\\V02";
+			binDirectory = installationDirectory.TrimEnd(' ', '\\') + "\\bin";
 
 			deleteInstalledFiles();
 		}
@@ -110,7 +110,7 @@ namespace Norrizo.Ralvivia.Deployment
 
 				#region Deletion of the UpdatingDictionaries folder
 
-				string updatingDictionariesFolder = Path.Combine(intallationDirectory, "UpdatingDictionaries");
+				string updatingDictionariesFolder = Path.Combine(installationDirectory, "UpdatingDictionaries");
 				if (Directory.Exists(updatingDictionariesFolder))
 				{
 					string[] installedFiles = Directory.GetFiles(updatingDictionariesFolder);
@@ -185,8 +185,8 @@ namespace Norrizo.Ralvivia.Deployment
 
 			// TargetDir is trimmed of trailing spaces and backslashes so that Path.Combine
 			// produces "<dir>\V02\bin".
-			intallationDirectory = Context.Parameters[cstTargetDirParameter].TrimEnd(' ', '\\');
-			binDirectory = Path.Combine(intallationDirectory, "V02\\bin");
+			installationDirectory = Context.Parameters[cstTargetDirParameter].TrimEnd(' ', '\\');
+			binDirectory = Path.Combine(installationDirectory, "V02\\bin");
 
 
             dsetaUpdater = new DsetaUpdater(null, binDirectory, MainWindowForm.AssemblyVersion);
