@@ -275,9 +275,9 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 		/// <summary>
 		/// Returns true if the value of one of the selected nodes is currently under edition in a PropertiesGrid
 		/// </summary>
-		/// <param name="selectectedNodes"></param>
+		/// <param name="selectedNodes"></param>
 		/// <returns></returns>
-		private bool oneOfSelectedIsBeingEdited(List<TreeNode> selectectedNodes, Norrizo.Ralvivia.Multithreading.BaseTransaction transaction)
+		private bool oneOfSelectedIsBeingEdited(List<TreeNode> selectedNodes, Norrizo.Ralvivia.Multithreading.BaseTransaction transaction)
 		{
 			// A displayer that is not attached to a parent control is not showing any node, so
 			// nothing counts as being edited.
@@ -292,7 +292,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
 				if (!propertiesGrid.PropertyGridManager.HasChanged(transaction))
 					return false;
 				Norrizo.Ralvivia.WritableNodeSet.Node gridNode = propertiesGrid.Node;
-				foreach (Norrizo.Ralvivia.WritableNodeSet.Node selectedNode in getSelectedNodesAndVertices(selectectedNodes, transaction).Keys)
+				foreach (Norrizo.Ralvivia.WritableNodeSet.Node selectedNode in getSelectedNodesAndVertices(selectedNodes, transaction).Keys)
 				{
 					if (object.Equals(gridNode, selectedNode))
 						return true;
