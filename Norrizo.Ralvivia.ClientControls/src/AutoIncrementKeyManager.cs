@@ -137,21 +137,21 @@ namespace Norrizo.Ralvivia.ClientControls
                     }
                     // Format and overflow errors are caught below, showing an error and restoring
                     // the previous text.
-                    int oracleEnteredValue = Convert.ToInt32(newValue);
+                    int enteredValue = Convert.ToInt32(newValue);
                     // A negative value restores the previous text without setting an error
                     // message.
-                    if (oracleEnteredValue < 0)
+                    if (enteredValue < 0)
                     {
                         // This field must contain a positive or null value
                         textBox.Value = previousCorrectText;
                         return false;
                     }
                     // Rewrites the text in canonical form, e.g. "007" becomes "7".
-                    if (textBox.Value != oracleEnteredValue.ToString())
+                    if (textBox.Value != enteredValue.ToString())
                     {
-                        textBox.Value = oracleEnteredValue.ToString();
+                        textBox.Value = enteredValue.ToString();
                     }
-                    previousCorrectText = oracleEnteredValue.ToString();
+                    previousCorrectText = enteredValue.ToString();
                     return true;
                 }
                 catch (OverflowException)

@@ -64,8 +64,8 @@ namespace Norrizo.Ralvivia.ClientControls
                 return -1;
             }
             // The width is measured from the current value's text, with null measured as empty.
-            string temp = (this.GetValue() ?? "").ToString();
-            return TextRenderer.MeasureText(temp, this.repositoryItem.Appearance.Font).Width;
+            string valueText = (this.GetValue() ?? "").ToString();
+            return TextRenderer.MeasureText(valueText, this.repositoryItem.Appearance.Font).Width;
         }
 
         public bool AlwaysReadOnly

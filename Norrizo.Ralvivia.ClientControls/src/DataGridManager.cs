@@ -1262,16 +1262,16 @@ namespace Norrizo.Ralvivia.ClientControls
         /// </summary>
         public static String DisplayDataTable(DataTable dataTable)
         {
-            string temp = "";
+            string tableText = "";
             foreach (DataRow dataRow in dataTable.Rows)
             {
                 foreach (DataColumn dataColumn in dataTable.Columns)
                 {
-                    temp += dataRow[dataColumn] + ";";
+                    tableText += dataRow[dataColumn] + ";";
                 }
-                temp += Environment.NewLine;
+                tableText += Environment.NewLine;
             }
-            return temp;
+            return tableText;
         }
 
         /// <summary>

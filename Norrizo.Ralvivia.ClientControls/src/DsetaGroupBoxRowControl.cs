@@ -171,10 +171,10 @@ namespace Norrizo.Ralvivia.ClientControls
 		{
 			// The panel shrinks to end at the editor's bottom edge, dropping the initial margin,
 			// so the row fits snugly after a resize.
-			int h2 = this.mainControl.GetControl().Bottom;
-			if (backgroundPanel.Height != h2)
+			int editorBottom = this.mainControl.GetControl().Bottom;
+			if (backgroundPanel.Height != editorBottom)
 			{
-				backgroundPanel.Height = h2;
+				backgroundPanel.Height = editorBottom;
 			}
 		}
 

@@ -59,20 +59,20 @@ internal class EditableKeyKindManager : RelationColumnManager {
 			// If any key of the link has no node yet, the kind is left unchanged, because the
 			// parent constraints can only be matched once every key is filled.
 			if (linkNode.KeyNode(key) == null) return;
-			LinkKeyKindNode lkkn = new LinkKeyKindNode(key, linkNode.KeyNode(key).Node_, transaction);
-			keyKindValues.Add(lkkn);
+			LinkKeyKindNode linkKeyKindNode = new LinkKeyKindNode(key, linkNode.KeyNode(key).Node_, transaction);
+			keyKindValues.Add(linkKeyKindNode);
 		}
 		try 
 		{
 			// An ArgumentException from this lookup is caught below and only logged, so the link
 			// keeps its current kind and the edit still goes through.
-			LinkKind cortexKind = linkNode.LinkKind_.LinkParentConstraints.FindModeLinkKind(keyKindValues, transaction);
+			LinkKind modeLinkKind = linkNode.LinkKind_.LinkParentConstraints.FindModeLinkKind(keyKindValues, transaction);
 			// ChangeKind is called only when a different kind was found, so picking the same
 			// parent again never triggers a reclassification.
-			if (cortexKind != null && ! cortexKind.Equals(linkNode.LinkKind_)) 
+			if (modeLinkKind != null && ! modeLinkKind.Equals(linkNode.LinkKind_)) 
 			{
-				linkNode.ChangeKind(cortexKind, transaction);
-				Log.DsetaDebug(String.Format(Resources.LinkNodeNewKind, cortexKind.GetCode(transaction)));
+				linkNode.ChangeKind(modeLinkKind, transaction);
+				Log.DsetaDebug(String.Format(Resources.LinkNodeNewKind, modeLinkKind.GetCode(transaction)));
 			}
 		}
 		catch (ArgumentException e) 

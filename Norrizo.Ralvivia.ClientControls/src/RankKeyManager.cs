@@ -117,21 +117,21 @@ namespace Norrizo.Ralvivia.ClientControls
                     // convert without error and be zero or more.
                     if (sTmp != int.MinValue.ToString() && sTmp != int.MaxValue.ToString())
                     {
-                        int vvalue = System.Convert.ToInt32(sTmp);
+                        int enteredValue = System.Convert.ToInt32(sTmp);
                         // MAJ 16071209 : Valeurs negatives interdites
-                        if (vvalue < 0)
+                        if (enteredValue < 0)
                         {
                             // A negative value is rolled back to the last accepted text, and no
                             // error message is set.
                             this.textBox.Value = this.previousCorrectText;
                             return false;
                         }
-                        if (this.textBox.Value != vvalue.ToString())
+                        if (this.textBox.Value != enteredValue.ToString())
                         {
                             // The text is normalised to its canonical form, so "007" becomes "7".
-                            this.textBox.Value = vvalue.ToString();
+                            this.textBox.Value = enteredValue.ToString();
                         }
-                        this.previousCorrectText = vvalue.ToString();
+                        this.previousCorrectText = enteredValue.ToString();
                     }
                     else
                     {

@@ -35,16 +35,16 @@ namespace Norrizo.Ralvivia.ClientControls.ControlTools
             {
                 // Builds a new object from the controls on every read, so changes made to the
                 // returned object do not reach the controls; assign it back through the setter.
-                LazyLoadingParams resu = new LazyLoadingParams();
-                resu.LazyLoadingMode = checkBoxLazyLoadingEnabled.Checked ? LazyLoadingMode.On : LazyLoadingMode.Off;
-                resu.Automatic = checkBoxAutomatic.Checked;
-                resu.LowThreshold = (int)numericUpDownLowThreshold.Value;
-                resu.HighThreshold = (int)numericUpDownHighThreshold.Value;
+                LazyLoadingParams result = new LazyLoadingParams();
+                result.LazyLoadingMode = checkBoxLazyLoadingEnabled.Checked ? LazyLoadingMode.On : LazyLoadingMode.Off;
+                result.Automatic = checkBoxAutomatic.Checked;
+                result.LowThreshold = (int)numericUpDownLowThreshold.Value;
+                result.HighThreshold = (int)numericUpDownHighThreshold.Value;
                 // Needs an item selected in the combo box, or the cast fails. The setter selects
                 // the item whose Tag equals ThresholdType, and the constructor runs it with
                 // Default.
-                resu.ThresholdType = (LazyLoadingThresholdType)((ComboBoxItem)comboBoxThresholdTypes.SelectedItem).Tag;
-                return resu;
+                result.ThresholdType = (LazyLoadingThresholdType)((ComboBoxItem)comboBoxThresholdTypes.SelectedItem).Tag;
+                return result;
             }
             set
             {
