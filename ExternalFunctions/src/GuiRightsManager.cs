@@ -45,8 +45,8 @@ namespace ExternalFunctions {
         /// </summary>
         public List<Vertex> GetRsVerticesRecursive(Kind kind) {
             List<Vertex> result = new List<Vertex>();
-            foreach (Kind kkind in kind.GetAllCoreKinds()) {
-                result.AddRange(GetRsVertices(kkind));
+            foreach (Kind coreKind in kind.GetAllCoreKinds()) {
+                result.AddRange(GetRsVertices(coreKind));
             }
             return result;
         }

@@ -1248,9 +1248,9 @@ namespace ExternalFunctions
 					{
 						// A paste accepts tables of one subtree only. For more than one subtree,
 						// import is suggested.
-						InsertUpdateFailedException exx = new InsertUpdateFailedException("ExternalFunctionsPaste2SubTreesForbidden");
-						exx.AddSuggestion("SuggestionUseImport");
-						throw exx;
+						InsertUpdateFailedException exception = new InsertUpdateFailedException("ExternalFunctionsPaste2SubTreesForbidden");
+						exception.AddSuggestion("SuggestionUseImport");
+						throw exception;
 					}
 				}
 			}
