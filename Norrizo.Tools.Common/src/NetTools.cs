@@ -229,8 +229,7 @@ namespace Norrizo.Tools.Common
 				{
 					using (StreamReader readStream = new StreamReader(responseStream))
 					{
-						string pageres = readStream.ReadToEnd();
-						return pageres;
+						return readStream.ReadToEnd();
 					}
 				}
 			}

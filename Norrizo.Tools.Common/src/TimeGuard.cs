@@ -24,7 +24,7 @@ namespace Norrizo.Tools.Common
         {
             try
             {
-                int aptempsNumber = 1;
+                int attemptNumber = 1;
                 // Repeats the abort with growing pauses of 1 s, 2 s, 3 s and so on, because the
                 // target may be inside a finally block. Stops once Dispose has set isDisposed.
                 while (true)
@@ -36,14 +36,14 @@ namespace Norrizo.Tools.Common
                         {
                             hasThrownThreadAbort = true;
                             thread.Abort();
-                            Log.AdminInfo("TimeGuard - Abort Thread. Aptemps Number= " + aptempsNumber);
+                            Log.AdminInfo("TimeGuard - Abort Thread. Aptemps Number= " + attemptNumber);
                         }
                     }
 
-                    afterAbort(aptempsNumber);
+                    afterAbort(attemptNumber);
 
-                    Thread.Sleep(1000 * aptempsNumber);
-                    aptempsNumber++;
+                    Thread.Sleep(1000 * attemptNumber);
+                    attemptNumber++;
                 }
             }
             catch(Exception ex)
@@ -51,7 +51,7 @@ namespace Norrizo.Tools.Common
                 Log.CodeError(ex);
             }             
         }
-        protected virtual void afterAbort(int aptempsNumber)
+        protected virtual void afterAbort(int attemptNumber)
         {
         }
         #region IDisposable Members
