@@ -776,7 +776,7 @@ namespace Norrizo.Ralvivia.ClientControls
 						container.RefreshVisibility(transaction);
 					}
 					this.refreshTabPagesImages();
-					// HOTFIX #1883.1 : Un empty row ou plus apparait sur certains champs quand on change l'état de complétion d'un champ
+					// Un empty row ou plus apparait sur certains champs quand on change l'état de complétion d'un champ
 					// si on n'a pas fait un c.RefreshVisibility() sur chaque Column et le resize grid.
 					// Cela vient de ce que les containers qui ne sont pas en mode visible reste concernés par les empty rows .. retirer d'office les container 
 					// non visibles des empty row 

@@ -118,7 +118,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     if (sTmp != int.MinValue.ToString() && sTmp != int.MaxValue.ToString())
                     {
                         int enteredValue = System.Convert.ToInt32(sTmp);
-                        // MAJ 16071209 : Valeurs negatives interdites
+                        // Valeurs negatives interdites
                         if (enteredValue < 0)
                         {
                             // A negative value is rolled back to the last accepted text, and no
@@ -162,7 +162,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
 		protected override void onControlEnter(BaseTransaction transaction)
 		{
-			// MAJ 16082609 : Important point! When creating the node, if focus is on the RankKey, the node is not persisted
+			// Important point! When creating the node, if focus is on the RankKey, the node is not persisted
 			if (!hasBeenEdited)
 			{
 				if (shouldEvaluateDefaultValue(transaction))
