@@ -72,7 +72,7 @@ namespace ExternalFunctions {
             foreach(Kind baseKind in allKinds) {
 
                 // If a CustomTable contain 2 different child kind, its not a correct behavior
-                if(!isNodeListofAUniqueKind(baseKind, nodesCopyList.NodesByKind[baseKind as Kind].Keys)) {
+                if(!isNodeListofAUniqueKind(baseKind, nodesCopyList.NodesByKind[baseKind].Keys)) {
                     // All nodes listed under a base kind must have exactly that base kind, because
                     // the columns of one table are built from that single kind.
                     throw new InsertUpdateFailedException("CopyExportDifferentKindsInCustomTable", baseKind.Code);

@@ -348,10 +348,10 @@ namespace ExternalFunctions
 				if (this.TaskCanceled)
 					break;
 
-				Kind kind = element.Table.GetKind(writableNodeSet, (int)element.LineNumber);
+				Kind kind = element.Table.GetKind(writableNodeSet, element.LineNumber);
 				try
 				{
-					this.sendProgressReportInfo(string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.ExternalFunctionsProcessingKind, element.Table.ToString(this.writableNodeSet, (int)element.LineNumber)));
+					this.sendProgressReportInfo(string.Format(Norrizo.Ralvivia.Internationalization.Properties.Resources.ExternalFunctionsProcessingKind, element.Table.ToString(this.writableNodeSet, element.LineNumber)));
 					if (kind is TreeKind)
 					{
 						this.insertUpdateTreeNodeInTable((TreeKind)kind, element.Table, element.LineNumber, potentialUpdatedNodes, specificParentGiven, onPasteOnly ? mustFindSpecificParent : false, inputBuffer);
@@ -404,11 +404,11 @@ namespace ExternalFunctions
 					// message shows whether it came from an import, a daemon import or a paste.
 					InsertUpdateFailedException resEx = null;
 					if (this.mode == Mode.Import)
-						resEx = new InsertUpdateFailedException("ExternalFunctionsImportFailedPrefix", ex, element.Table.ToString(this.writableNodeSet, (int)element.LineNumber));
+						resEx = new InsertUpdateFailedException("ExternalFunctionsImportFailedPrefix", ex, element.Table.ToString(this.writableNodeSet, element.LineNumber));
 					else if (this.mode == Mode.ImportFromDaemon)
-						resEx = new InsertUpdateFailedException("ExternalFunctionsImportFromDaemonFailedPrefix", ex, element.Table.ToString(this.writableNodeSet, (int)element.LineNumber));
+						resEx = new InsertUpdateFailedException("ExternalFunctionsImportFromDaemonFailedPrefix", ex, element.Table.ToString(this.writableNodeSet, element.LineNumber));
 					else if (this.mode == Mode.Paste)
-						resEx = new InsertUpdateFailedException("ExternalFunctionsPasteFailedPrefix", ex, element.Table.ToString(this.writableNodeSet, (int)element.LineNumber));
+						resEx = new InsertUpdateFailedException("ExternalFunctionsPasteFailedPrefix", ex, element.Table.ToString(this.writableNodeSet, element.LineNumber));
 
 					switch (this.cancelContinueMode)
 					{
@@ -802,7 +802,7 @@ namespace ExternalFunctions
 							}
 							else
 							{
-								onlyNode = (OnlyNode)parentNode.Child(onlyKind);
+								onlyNode = parentNode.Child(onlyKind);
 								this.updateOneNodeProperties(onlyNode, properties);
 							}
 							foreach (StateNodeReference pair in propertyValuesToComebackAfterInsert)
