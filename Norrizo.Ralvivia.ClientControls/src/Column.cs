@@ -463,7 +463,7 @@ public class Column : IColumn, IDisposable
 
   private ColumnManager createColumnManager(ColumnFactory factory, BaseTransaction transaction)
   {
-    IColumnManagerBuilder builder = (IColumnManagerBuilder)factory.GetBuilder(this.EditorCode);
+    IColumnManagerBuilder builder = factory.GetBuilder(this.EditorCode);
     ColumnManager columnManager = builder.CreateManager(this, factory.ColumnFactoryType, factory.ControlMessageManager, factory.ViewDisplayerIconManager, transaction);
     return columnManager;
   }

@@ -49,7 +49,7 @@ namespace Norrizo.Ralvivia.ClientControls
         if ((textBox.Value??"")=="")
           return null;
         else if (textBox.Value == "-")
-          return (int)0;
+          return 0;
         else if (textBox.Value.ToUpper() == int.MinValue.ToString().ToUpper())
           return int.MinValue;
         else if (textBox.Value.ToUpper() == int.MaxValue.ToString().ToUpper())

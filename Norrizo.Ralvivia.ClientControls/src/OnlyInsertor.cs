@@ -69,7 +69,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
 		private OnlyInsertorManager createOnlyInsertorManager(ColumnFactory factory, BaseTransaction transaction)
 		{
-			IColumnManagerBuilder builder = (IColumnManagerBuilder)factory.GetBuilder(null);
+			IColumnManagerBuilder builder = factory.GetBuilder(null);
 			return builder.CreateManager(this, factory.ColumnFactoryType, factory.ControlMessageManager, factory.ViewDisplayerIconManager, transaction);
 		}
 
@@ -160,7 +160,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					if (onlyKnowledgeChildrenOnlyKindsList.Count != 1)
 						throw new Data.ApplicationErrorException("CouldNotFindUniqueMode", childOnlyKind, currentParentNode);
 
-					OnlyKind onlyChildKind = (OnlyKind)(Kind)currentParentNode.WritableNodeSet.Convert(onlyKnowledgeChildrenOnlyKindsList[0]);
+					OnlyKind onlyChildKind = (OnlyKind)currentParentNode.WritableNodeSet.Convert(onlyKnowledgeChildrenOnlyKindsList[0]);
 					OnlyNode childNode = currentParentNode.Child(onlyChildKind);
 					if (childNode == null || childNode.IsDeleted)
 					{

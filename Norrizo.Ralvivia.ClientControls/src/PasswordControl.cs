@@ -265,7 +265,7 @@ namespace Norrizo.Ralvivia.ClientControls
             set 
             { 
                 textBoxControlValue.Value = value;
-                textBoxControlConfirm.Value = (string)value;
+                textBoxControlConfirm.Value = value;
             }
         }
 
