@@ -14,7 +14,7 @@ namespace Norrizo.Tools.Common
     {
       DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
       // Subtraction ignores DateTime.Kind, so a local time is measured as if it were UTC.
-      double ts = ((TimeSpan) (dateTime - epoch)).TotalSeconds;
+      double ts = (dateTime - epoch).TotalSeconds;
       // Floor drops fractional seconds and moves pre-1970 values earlier: -0.5 becomes -1.
       return Math.Floor(ts);
     }
