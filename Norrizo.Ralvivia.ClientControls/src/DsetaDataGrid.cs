@@ -619,7 +619,7 @@ namespace Norrizo.Ralvivia.ClientControls
 				if (e.Button != MouseButtons.Right && hitInfo.InRowCell)
 				{
 					DataGridRow row = GetHitDataGridRow(hitInfo);
-					DataGridColumn column = GetHidDataGridColumn(hitInfo);
+					DataGridColumn column = GetHitDataGridColumn(hitInfo);
 					if (ModifierKeys == Keys.Control)
 					{
 						if (row != null)
@@ -655,7 +655,7 @@ namespace Norrizo.Ralvivia.ClientControls
 					using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(connection.RuleSet.WritableNodeSet.NodeSet))
 					{
 						DataGridRow hitRow = GetHitDataGridRow(hitInfo);
-						DataGridColumn hitColumn = GetHidDataGridColumn(hitInfo);
+						DataGridColumn hitColumn = GetHitDataGridColumn(hitInfo);
 						if (hitRow != null && (hitColumn != null || hitInfo.HitTest == BandedGridHitTest.RowIndicator))
 						{
 							// Right-clicking an unselected row selects it, clearing the previous
@@ -703,28 +703,28 @@ namespace Norrizo.Ralvivia.ClientControls
 					if (control != null && ModifierKeys == Keys.None)
 					{
 
-						ConfigColumn currentNodeDgcc;
+						ConfigColumn currentNodeConfigColumn;
 						Node cellNode;
 
 						using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(dataGridManager.WritableNodeSet.NodeSet))
 						{
-							currentNodeDgcc = dataGridColumn.DataGridColumn.GetConfigColumn(transaction);
+							currentNodeConfigColumn = dataGridColumn.DataGridColumn.GetConfigColumn(transaction);
 							cellNode = dataGridColumn.DataGridColumn.DataGridColumnGroup.SubVertex.GetNode(GetHitDataGridRow(hitInfo).CoreNode.GetBufferedNode(), false, transaction);
 						}
 
 						if (control is DataGridButtonTriggerControl)
 						{
 
-							if (currentNodeDgcc.AllowUpdate)
+							if (currentNodeConfigColumn.AllowUpdate)
 							{
 								((DataGridButtonTriggerControl)control).Click();
 							}
 						}
 						else if (control is DataGridBoolControl)
 						{
-							if (currentNodeDgcc.AllowUpdate)
+							if (currentNodeConfigColumn.AllowUpdate)
 							{
-								Field boolField = (Field)dataGridManager.WritableNodeSet.Convert((Property)currentNodeDgcc.KindFeature);
+								Field boolField = (Field)dataGridManager.WritableNodeSet.Convert((Property)currentNodeConfigColumn.KindFeature);
 								switchBoolFieldValue(dataGridColumn.DataGridColumn, GetHitDataGridRow(hitInfo), boolField, cellNode);
 							}
 						}
@@ -737,7 +737,7 @@ namespace Norrizo.Ralvivia.ClientControls
 								byte[] data = DataGridImageControl.ShowEditor(this);
 								if (data != null)
 								{
-									FileField field = (FileField)cellNode.WritableNodeSet.Convert((Property)currentNodeDgcc.KindFeature);
+									FileField field = (FileField)cellNode.WritableNodeSet.Convert((Property)currentNodeConfigColumn.KindFeature);
 									cellNode[field] = data;
 									// Changes reach the server only for buffered nodes; SendAsync
 									// reports back through sendCallback.
@@ -756,7 +756,7 @@ namespace Norrizo.Ralvivia.ClientControls
 								byte[] data = DataGridIconControl.ShowEditor(this);
 								if (data != null)
 								{
-									FileField field = (FileField)cellNode.WritableNodeSet.Convert((Property)currentNodeDgcc.KindFeature);
+									FileField field = (FileField)cellNode.WritableNodeSet.Convert((Property)currentNodeConfigColumn.KindFeature);
 									cellNode[field] = data;
 									if (cellNode.UseBuffer) cellNode.InputBuffer.SendAsync(this.DataGridManager.RoleNode, sendCallback);
 								}
@@ -775,16 +775,16 @@ namespace Norrizo.Ralvivia.ClientControls
 							switch (((DataGridTextBoxControl)control).AdditionalFeature)
 							{
 								case TextBoxAdditionalFeature.FileBrowserButton:
-									if (currentNodeDgcc.AllowUpdate)
+									if (currentNodeConfigColumn.AllowUpdate)
 									{
-										StringField stringField = (StringField)dataGridManager.WritableNodeSet.Convert((Property)currentNodeDgcc.KindFeature);
+										StringField stringField = (StringField)dataGridManager.WritableNodeSet.Convert((Property)currentNodeConfigColumn.KindFeature);
 										openFileChooser(stringField, cellNode);
 									}
 									break;
 								case TextBoxAdditionalFeature.FolderBrowserButton:
-									if (currentNodeDgcc.AllowUpdate)
+									if (currentNodeConfigColumn.AllowUpdate)
 									{
-										StringField stringField = (StringField)dataGridManager.WritableNodeSet.Convert((Property)currentNodeDgcc.KindFeature);
+										StringField stringField = (StringField)dataGridManager.WritableNodeSet.Convert((Property)currentNodeConfigColumn.KindFeature);
 										openFolderChooser(stringField, cellNode);
 									}
 									break;
@@ -2095,7 +2095,7 @@ namespace Norrizo.Ralvivia.ClientControls
 			return null;
 		}
 
-		public DataGridColumn GetHidDataGridColumn(BandedGridHitInfo hitInfo)
+		public DataGridColumn GetHitDataGridColumn(BandedGridHitInfo hitInfo)
 		{
 			if (hitInfo.Column != null)
 			{
