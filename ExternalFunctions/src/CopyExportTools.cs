@@ -449,8 +449,7 @@ namespace ExternalFunctions {
                     return node.GetPKString();
                 }
                 else {
-                    string referencedNode = ExternalFunctionTools.GetReferencedNodeRowContent(referenceNumberDico[node], node.Kind, node.Kind is HeapKind ? ((HeapNode)node).Contributor.Kind : null);
-                    return referencedNode;
+                    return ExternalFunctionTools.GetReferencedNodeRowContent(referenceNumberDico[node], node.Kind, node.Kind is HeapKind ? ((HeapNode)node).Contributor.Kind : null);
                 }
             }
         }

@@ -708,8 +708,7 @@ namespace ExternalFunctions
 		{
 			if(this.EventAskIfCancelProcessWithErrors != null)
 			{
-				MultipleErrorsBehavior choice = this.EventAskIfCancelProcessWithErrors();
-				return choice;
+				return this.EventAskIfCancelProcessWithErrors();
 			}
 			else throw new ApplicationException("Cannot return user choice between Continue or Break");
 		}
@@ -722,8 +721,7 @@ namespace ExternalFunctions
 		{
 			if(this.EventAskUserForCancelOrContinue != null)
 			{
-				PasteImportTools.CancelContinueMode choice = this.EventAskUserForCancelOrContinue(tree, exception);
-				return choice;
+				return this.EventAskUserForCancelOrContinue(tree, exception);
 			}
 			return PasteImportTools.CancelContinueMode.ContinueAlways;
 		}

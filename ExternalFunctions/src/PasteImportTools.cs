@@ -1033,8 +1033,7 @@ namespace ExternalFunctions
 		private Node getParentNode(Kind kind, StorageTable storageTable, int lineNumber, InputBuffer inputBuffer)
 		{
 			string parentNodeKey = storageTable.GetParentString(kind, lineNumber);
-			Node parentNode = this.getNodeFromString(parentNodeKey, inputBuffer);
-			return parentNode;
+			return this.getNodeFromString(parentNodeKey, inputBuffer);
 		}
 
 		private Node getNodeFromString(string nodeAsString, InputBuffer inputBuffer)

@@ -329,8 +329,7 @@ namespace ExternalFunctions
 
 
                 // The StorageTable is created, and returned.
-                StorageTable clipboardReadTable = new StorageTable(dataTable, tableHeader, miscInfos);
-                return clipboardReadTable;
+                return new StorageTable(dataTable, tableHeader, miscInfos);
             }
             catch (Exception writableNodeSetException)
             {
@@ -551,8 +550,7 @@ namespace ExternalFunctions
         /// </summary>
         public string GetTableKey()
         {
-            string tableKey = this.TableHeader + "_" + this.GetKindCode();
-            return tableKey;
+            return this.TableHeader + "_" + this.GetKindCode();
         }
 
         /// <summary>
