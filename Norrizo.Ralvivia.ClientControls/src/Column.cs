@@ -464,8 +464,7 @@ public class Column : IColumn, IDisposable
   private ColumnManager createColumnManager(ColumnFactory factory, BaseTransaction transaction)
   {
     IColumnManagerBuilder builder = factory.GetBuilder(this.EditorCode);
-    ColumnManager columnManager = builder.CreateManager(this, factory.ColumnFactoryType, factory.ControlMessageManager, factory.ViewDisplayerIconManager, transaction);
-    return columnManager;
+    return builder.CreateManager(this, factory.ColumnFactoryType, factory.ControlMessageManager, factory.ViewDisplayerIconManager, transaction);
   }
 
   public void OnTransactionCommitted(BaseTransaction transaction)

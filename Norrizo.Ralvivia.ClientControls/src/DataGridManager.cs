@@ -850,8 +850,7 @@ namespace Norrizo.Ralvivia.ClientControls
                 throw new ApplicationErrorException("DataGridInternalError", "the column '" + fieldName + "' was not found");
             }
             DataGridRow dataGridRow = getDataGridRow(rowIndex);
-            IDataGridControl dataGridControl = dataGridRow.GetDataGridControl(fieldName);
-            return dataGridControl;
+            return dataGridRow.GetDataGridControl(fieldName);
         }
 
         private DataGridRow getDataGridRow(WritableNodeSet.Node coreNode)
@@ -954,8 +953,7 @@ namespace Norrizo.Ralvivia.ClientControls
                     return false;
                 }
             }
-            bool shouldDisplay = dataGridRow.ShouldBeDisplayed(this.currentFilterElements, transaction); 
-            return shouldDisplay;
+            return dataGridRow.ShouldBeDisplayed(this.currentFilterElements, transaction);
         }
 
         private void filterDataGridColumns(IEnumerable<ComboBoxChoice> currentFilterElements)

@@ -254,8 +254,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
         protected override DsetaGroupBoxRowControl createRowControlForPropertyGrid(GridPanelRow guiContainer)
         {
-            DsetaGroupBoxRowControl result = new DsetaGroupBoxRowControl(columnHeaderControl, (IPropertyGridControl)dateTimeSelector, false, (DsetaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);
-            return result;
+            return new DsetaGroupBoxRowControl(columnHeaderControl, (IPropertyGridControl)dateTimeSelector, false, (DsetaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);
         }
     }
 }

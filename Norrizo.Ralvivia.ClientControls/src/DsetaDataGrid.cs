@@ -1467,8 +1467,7 @@ namespace Norrizo.Ralvivia.ClientControls
 		internal DataGridRow GetDataGridRow(int rowHandle)
 		{
 			DataRow dataRow = advBandedGridView.GetDataRow(rowHandle);
-			DataGridRow dataGridRow = dataGridManager.GetDataGridRow(dataRow);
-			return dataGridRow;
+			return dataGridManager.GetDataGridRow(dataRow);
 		}
 
 

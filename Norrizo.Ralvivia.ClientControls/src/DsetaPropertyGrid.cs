@@ -1220,8 +1220,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
 		public MessageFormDialogResult AskIfPropertyGridChangesShouldBeCanceled(string title, string message, string question)
 		{
-			MessageFormDialogResult result = MessageForm.Show(this.ownerForm, title, message, question, MessageFormLevel.Question, MessageFormButtons.YesNo);
-			return result;
+			return MessageForm.Show(this.ownerForm, title, message, question, MessageFormLevel.Question, MessageFormButtons.YesNo);
 		}
 
 		public bool IsActive

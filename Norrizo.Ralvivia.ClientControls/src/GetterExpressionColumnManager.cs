@@ -301,8 +301,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
 		protected override DsetaGroupBoxRowControl createRowControlForPropertyGrid(GridPanelRow guiContainer)
 		{
-			DsetaGroupBoxRowControl result = new DsetaGroupBoxRowControl(columnHeaderControl, (IPropertyGridControl)control, false, (DsetaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);	
-			return result;
+			return new DsetaGroupBoxRowControl(columnHeaderControl, (IPropertyGridControl)control, false, (DsetaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);
 		}
 
 
@@ -492,8 +491,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
 		protected override DsetaGroupBoxRowControl createRowControlForPropertyGrid(GridPanelRow guiContainer)
 		{
-			DsetaGroupBoxRowControl result = new DsetaGroupBoxRowControl(null, (IPropertyGridControl)buttonControl, false, (DsetaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);	
-			return result;
+			return new DsetaGroupBoxRowControl(null, (IPropertyGridControl)buttonControl, false, (DsetaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);
 		}
 
 	}

@@ -117,8 +117,7 @@ namespace Norrizo.Ralvivia.ClientControls
 
         protected override DsetaGroupBoxRowControl createRowControlForPropertyGrid(GridPanelRow guiContainer)
         {
-            DsetaGroupBoxRowControl result = new DsetaGroupBoxRowControl(columnHeaderControl, (IPropertyGridControl)(object)control, false, (DsetaPropertyGroupBox)(object)column.ColumnContainer.GroupBox, guiContainer);
-            return result;
+            return new DsetaGroupBoxRowControl(columnHeaderControl, (IPropertyGridControl)(object)control, false, (DsetaPropertyGroupBox)(object)column.ColumnContainer.GroupBox, guiContainer);
         }
 
         #endregion

@@ -113,8 +113,7 @@ namespace Norrizo.Ralvivia.ClientControls
         }
         protected override DsetaGroupBoxRowControl createRowControlForPropertyGrid(Norrizo.Tools.Gui.GridPanelRow guiContainer)
         {
-            DsetaGroupBoxRowControl res = new DsetaGroupBoxRowControl(columnHeaderControl, (IPropertyGridControl)control, false, (DsetaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);
-            return res;
+            return new DsetaGroupBoxRowControl(columnHeaderControl, (IPropertyGridControl)control, false, (DsetaPropertyGroupBox)column.ColumnContainer.GroupBox, guiContainer);
         }
 
 	}

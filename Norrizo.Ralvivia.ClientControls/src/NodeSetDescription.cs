@@ -212,8 +212,7 @@ namespace Norrizo.Ralvivia.ClientControls
             FileStream file = File.OpenRead(fileName);
             try
             {
-                NodeSetDescription result = (NodeSetDescription)serializer.Deserialize(file);
-                return result;
+                return (NodeSetDescription)serializer.Deserialize(file);
             }
             finally
             {

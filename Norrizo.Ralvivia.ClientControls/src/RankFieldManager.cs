@@ -92,8 +92,7 @@ namespace Norrizo.Ralvivia.ClientControls
                 {
                     try
                     {
-                        int value = int.Parse(textBox.Value);
-                        return value;
+                        return int.Parse(textBox.Value);
                     }
                     catch (Exception e)
                     {

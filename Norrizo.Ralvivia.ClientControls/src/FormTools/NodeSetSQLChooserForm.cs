@@ -106,8 +106,7 @@ namespace Norrizo.Ralvivia.ClientControls.FormTools
 			// A new handler is built on each call so the description currently chosen in the
 			// dialog is used.
 			NodeSetHandler nodeProvider = new NodeSetHandler(this, this.NodeSetDescription);
-			Data.NodeSet nodeSet = nodeProvider.LoadNodeSet(nodeSetName);
-			return nodeSet;
+			return nodeProvider.LoadNodeSet(nodeSetName);
 		}
 
 		/// <summary>

@@ -129,8 +129,7 @@ namespace Norrizo.Ralvivia.ClientControls.DataGrid.Controls
             get
             {
                 object value = dataGrid.GetValue(this);
-                bool? result = (bool?)value;
-                return result;
+                return (bool?)value;
             }
             set
             {
