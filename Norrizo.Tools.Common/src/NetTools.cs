@@ -201,8 +201,7 @@ namespace Norrizo.Tools.Common
 			// Temps d'attente (en ms) avant que la requete ne soit annulée
 			int timeout = 5000;
 
-			PingReply reply = pingSender.Send(ipAddress, timeout, buffer);
-			return reply;
+			return pingSender.Send(ipAddress, timeout, buffer);
 		}
 
 		/// <summary>
