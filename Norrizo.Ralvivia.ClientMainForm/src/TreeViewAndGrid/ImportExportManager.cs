@@ -126,7 +126,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
     {
       PropertyGridColumnsGenerator propertyGridColumnGenerator = new PropertyGridColumnsGenerator(connection);
       string clipText = GetValidClipboardText();
-      string[] separator = new string[] { "Dseta Version 1.0" };
+      string[] separator = new string[] { ExternalFunctionTools.DsetaFormatId };
       // Each non-empty segment after a header counts as one tree for the size question. For
       // example, text holding the header three times gives a count of 3.
       string[] linesOfTree = clipText.Split(separator, StringSplitOptions.RemoveEmptyEntries);
@@ -566,7 +566,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
     /// </summary>
     public bool Paste(System.Windows.Forms.TreeNode selectedNode, List<List<Data.Node>> nodesToDelete, string clipboardText)
     {
-      string[] separator = new string[] { "Dseta Version 1.0" };
+      string[] separator = new string[] { ExternalFunctionTools.DsetaFormatId };
       string[] linesOfTree = clipboardText.Split(separator, StringSplitOptions.RemoveEmptyEntries);
       if (HeavyOperationToBeCancelled(ownerForm, linesOfTree.Length))
       {
@@ -1002,7 +1002,7 @@ namespace Norrizo.Ralvivia.ClientMainForm.TreeViewAndGrid
         {
           return false;
         }
-        else if (clipboardText.StartsWith("Dseta Version 1.0"))
+        else if (clipboardText.StartsWith(ExternalFunctionTools.DsetaFormatId))
         {
           return true;
         }
