@@ -297,8 +297,7 @@ namespace Norrizo.Ralvivia.NodeSetChecker
                 if (treeKind.GetCanBeFrozen(transaction) != (bool)treeKindNode.GetValue(CanBeFrozen, transaction))
                 {
                     string StructureValue = treeKind.GetCanBeFrozen(transaction).ToString();
-                    // The node value is rendered through object, so the message shows it as
-                    // stored.
+                    // GetValue returns object, so the message shows the value as stored.
                     string NodesValue = treeKindNode.GetValue(CanBeFrozen, transaction).ToString();
                     sendProgressionInformations(ProgressionInformationsEventArgs.Level.Warning,
                                     string.Format(Internationalization.Properties.Resources.CheckerTreeKindCanBeFrozenDifferentsInNodesAndStructure,

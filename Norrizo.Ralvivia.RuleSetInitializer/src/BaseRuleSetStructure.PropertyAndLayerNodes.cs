@@ -239,7 +239,7 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
 														fieldNode.SetValue(this.IconField_UseAsNodeIcon, true, this.transaction);
 														break;
 													case FileFormat.Image:
-														// The image max size comes from the field seen as a
+														// The image max size is the file field's GetMaxSize, declared on
 														// BinaryField.
 														fieldNode.SetValue(this.ImageField_MaxSize, ((FileField)field).GetMaxSize(this.transaction), this.transaction);
 														break;
