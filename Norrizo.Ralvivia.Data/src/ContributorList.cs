@@ -124,9 +124,7 @@ namespace Norrizo.Ralvivia.Data {
 
 			//3. Puis, on essaie de récupérer la liste des héritages de la nature.
 			foreach (HeapKind heapKind in node.GetKind(transaction).ChildHeapKinds[transaction]) {
-				// This looks up the child through this list, not through the loop's heapKind, so
-				// every pass finds the same child.
-				Node childNode = node.Child(this, transaction);
+				Node childNode = node.Child(heapKind.GetContributorKinds(transaction), transaction);
 				this.deleteNodeAndItsChildOnly(childNode, transaction);
 			}
 

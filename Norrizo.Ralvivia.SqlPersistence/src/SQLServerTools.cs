@@ -1649,7 +1649,8 @@ namespace Norrizo.Ralvivia.SqlPersistence
         
         /// <summary>
         /// Adds the parent link columns of the base kind. A mono-parent kind gets its parent GUID
-        /// column. A link kind gets one column per key kind. A heap kind gets its contributor GUID
+        /// column. A link kind gets one column per key kind. A parent or key parent that is the
+        /// root has no column in the table and adds none. A heap kind gets its contributor GUID
         /// and contributor type. Any other non-root base kind throws NotImplementedException.
         /// </summary>
         private static void getUserViewParentGui(AliasBuilder aliasBuilder, Dictionary<Norrizo.Ralvivia.TypedRuleSet.Kind, string> oneToOneAliasKinds, TypedRuleSet.Kind startKind, ref string columnsScript, ref string joinScript)
@@ -1671,6 +1672,11 @@ namespace Norrizo.Ralvivia.SqlPersistence
 
             if (baseKind is TypedRuleSet.BaseMonoParentKind)
             {
+                TypedRuleSet.Kind parentKind = ((TypedRuleSet.MonoParentKind)((TypedRuleSet.BaseMonoParentKind)baseKind)).ParentKind;
+                if (parentKind == null || parentKind.IsRoot || parentKind.Code == "iRoot")
+                {
+                    return;
+                }
                 if (columnsScript != "")
                 {
                     columnsScript += ", ";
@@ -1682,6 +1688,10 @@ namespace Norrizo.Ralvivia.SqlPersistence
             {
                 foreach (TypedRuleSet.KeyKind keyKind in ((TypedRuleSet.BaseLinkKind)baseKind).KeyKinds)
                 {
+                    if (keyKind.KeyParentKind.IsRoot || keyKind.KeyParentKind.Code == "iRoot")
+                    {
+                        continue;
+                    }
                     if (columnsScript != "")
                     {
                         columnsScript += ", ";

@@ -40,8 +40,8 @@ namespace Norrizo.Ralvivia.SqlPersistence
         }
 
         /// <summary>
-        /// EndTransaction with true sits in finally, so it runs even if a version update throws
-        /// partway through the loop.
+        /// The database transaction is committed only once every version update has run; if one
+        /// throws, it is rolled back and the exception goes on.
         /// </summary>
         public override void CommitTransaction(BaseTransaction transaction)
         {
@@ -73,10 +73,12 @@ namespace Norrizo.Ralvivia.SqlPersistence
                     }
                 }
             }
-            finally
+            catch
             {
-                genericDataAccess.EndTransaction(transaction, true);
+                RollBackTransaction(transaction);
+                throw;
             }
+            genericDataAccess.EndTransaction(transaction, true);
         }
 
         public override void IsConstraintChecked()

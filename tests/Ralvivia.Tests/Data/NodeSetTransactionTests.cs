@@ -130,6 +130,25 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void RemovingAContributorDeletesItsHeapNodesWithTheirHeapChildren()
+		{
+			using (Transaction t = nodeSet.CreateTransaction((HeapNode)null))
+			{
+				TreeKind country = (TreeKind)fr.GetKind(t);
+				HeapKind capital = new HeapKind(nodeSet, t, "Capital", KindType.Base);
+				capital.GetContributorKinds(t).Add(country, t);
+				HeapKind mayor = new HeapKind(nodeSet, t, "Mayor", KindType.Base);
+				mayor.GetContributorKinds(t).Add(capital, t);
+				new HeapNode(mayor, new HeapNode(capital, fr, t), t);
+
+				capital.GetContributorKinds(t).Remove(country, t);
+				Assert.Empty(capital.GetAllNodes(t));
+				Assert.Empty(mayor.GetAllNodes(t));
+				t.Rollback();
+			}
+		}
+
+		[Fact]
 		public void LazyLoadingParamsSaveAndLoad()
 		{
 			string path = Path.Combine(Path.GetTempPath(), "ralvivia-" + Path.GetRandomFileName() + ".xml");

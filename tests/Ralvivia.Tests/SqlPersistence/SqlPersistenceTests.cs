@@ -1,12 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Reflection;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
 using ConstraintsGraph = Norrizo.Ralvivia.RuleSetConstraints.ConstraintsGraph;
 using Norrizo.Ralvivia.RuleSetInitializer;
 using Norrizo.Ralvivia.SqlPersistence;
 using Norrizo.Ralvivia.SqlPersistence.SQLServer;
+using Norrizo.Ralvivia.Expression;
+using Norrizo.Ralvivia.NodeSetWriter;
+using Norrizo.Ralvivia.RuleSetProcessor;
+using TypedRuleSet = Norrizo.Ralvivia.TypedRuleSet.TypedRuleSet;
+using WritableNodeSet = Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet;
 using Xunit;
 
 namespace Ralvivia.Tests
@@ -95,6 +101,31 @@ namespace Ralvivia.Tests
 					Node node = accessKind.GetAllNodes(transaction)[0];
 					FullComNode[] fetched = new SQLServerLazyNodeSetSource(access).FetchNode(creationDate, node.GetValue(creationDate, transaction));
 					Assert.Equal(node.Guid, Assert.Single(fetched).Guid);
+				}
+			}
+		}
+
+		[Fact]
+		public void UserViewTakesNoParentColumnForAKindUnderTheRoot()
+		{
+			NodeSet nodeSet = Structure();
+			using (WritableNodeSet writableNodeSet = new WritableNodeSet(new LocalWriter(nodeSet)))
+			{
+				writableNodeSet.ExpressionParser = new ExpressionParser(writableNodeSet);
+				using (TypedRuleSet ruleSet = new TypedRuleSet(writableNodeSet, null))
+				{
+					GetterExpressionsLoader.LoadAndParse(ruleSet, ErrorBehavior.ThrowError);
+					Norrizo.Ralvivia.TypedRuleSet.BaseStringTreeKind planet;
+					using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+					{
+						DefaultValuesParser.Parse(writableNodeSet, ruleSet.ExpressionParser, t, ErrorBehavior.ThrowError);
+						planet = ruleSet.Root.Config.InsertBaseStringTreeKind("Planet", ruleSet.Global.Kind.Root);
+						t.Commit();
+					}
+					// The table of a kind under the root has no parent GUID column, so the view selects none.
+					object[] arguments = { null, new Dictionary<Norrizo.Ralvivia.TypedRuleSet.Kind, string> { { planet, "t0" } }, planet, "", "" };
+					typeof(SQLServerTools).GetMethod("getUserViewParentGui", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, arguments);
+					Assert.Equal("", arguments[3]);
 				}
 			}
 		}
