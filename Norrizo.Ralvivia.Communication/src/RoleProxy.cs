@@ -396,7 +396,7 @@ namespace Norrizo.Ralvivia.Communication
 					thread.Priority = ThreadPriority.BelowNormal;
 					thread.Start(Path.Combine(ParentAccessProxy.ReferenceDataFolder, loginResponse.ReferenceDataId));
 				}
-				if (loginResponse.LazyloadingParams.LazyLoadingMode == LazyLoadingMode.Off)
+				if (loginResponse.LazyloadingParams.LazyLoadingMode == LazyLoadingMode.On)
 				{
 					proxyWriter.NodeSet.LazyLoader = new LazyLoader(this);
 				}

@@ -240,7 +240,7 @@ namespace Norrizo.Ralvivia.Communication
                     {
                         // Expects exactly "server=..;uid=..;pwd=..;database=.." in that order;
                         // e.g. "server=db1;uid=u;pwd=p;database=sales" shows "db1/sales". Any
-                        // other layout shows the whole URI.
+                        // other layout shows the whole URI with its password hidden.
                         System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(
                             @"^[\t ]*server[\t ]*=[\t ]*(?<Server>[^;]+);[\t ]*uid[\t ]*=[\t ]*(?<Uid>[^;]+);[\t ]*pwd[\t ]*=[\t ]*(?<Pwd>[^;]+);[\t ]*database[\t ]*=[\t ]*(?<Database>[^;]+)$",
                             System.Text.RegularExpressions.RegexOptions.Singleline);
@@ -253,7 +253,7 @@ namespace Norrizo.Ralvivia.Communication
                         } 
                         else
                         {
-                            return URI;
+                            return hidePassword(URI);
                         }
                     }
                     else
@@ -306,7 +306,7 @@ namespace Norrizo.Ralvivia.Communication
             get
             {
                 string val = "ServerDescription{";
-                val += "URI = " + URI + ";";
+                val += "URI = " + (Protocole == ProxyType.Database ? hidePassword(URI) : URI) + ";";
                 // NetTools.GetIPAddress is skipped for SqlServerProxy because that URI is a file
                 // path, not a host.
                 if (Protocole != ProxyType.File)
@@ -322,6 +322,17 @@ namespace Norrizo.Ralvivia.Communication
         public override string ToString()
         {
             return Details;
+        }
+
+        /// <summary>
+        /// The connection string with the value of its "pwd" or "password" keyword replaced by
+        /// stars, for text that is shown or logged.
+        /// </summary>
+        private static string hidePassword(string connectionString)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(connectionString ?? "",
+                @"((?:^|;)[\t ]*(?:pwd|password)[\t ]*=[\t ]*)(?:'[^']*'|""[^""]*""|\{[^}]*\}|[^;]*)", "$1*****",
+                System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         }
         #endregion
     }

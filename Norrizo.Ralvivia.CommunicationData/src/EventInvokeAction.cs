@@ -21,13 +21,13 @@ namespace Norrizo.Ralvivia.CommunicationData
 
 		protected EventInvokeAction(Action action, bool isUserAction, bool isExpanderAction)
 		{
-			// The user and expander flags are stored only when an action is given. With a null
-			// action they stay false.
+			// The user and expander flags are stored even with a null action, as when the action
+			// is rebuilt from its serialized form and linked to its reference afterwards.
+			IsUserAction = isUserAction;
+			IsExpanderAction = isExpanderAction;
 			if (action != null)
 			{
 				ReferencedAction = action;
-				IsUserAction = isUserAction;
-				IsExpanderAction = isExpanderAction;
 			}
 			else
 			{

@@ -110,6 +110,19 @@ namespace Ralvivia.Tests
 			}
 		}
 
+		[Fact]
+		public void DatabaseDescriptionIsShownAndLoggedWithoutItsPassword()
+		{
+			ServerDescription description = new ServerDescription();
+			description.Protocole = ProxyType.Database;
+			description.URI = "server=db1;uid=anna;pwd=secret;database=sales";
+			Assert.Equal("db1/sales", description.Display);
+			Assert.Contains("URI = server=db1;uid=anna;pwd=*****;database=sales;", description.ToString());
+			description.URI = "Data Source=db1;Initial Catalog=sales;User ID=anna;Password=secret";
+			Assert.Equal("Data Source=db1;Initial Catalog=sales;User ID=anna;Password=*****", description.Display);
+			Assert.DoesNotContain("secret", description.ToString());
+		}
+
 		static string serviceName(string file)
 		{
 			NodeSet nodeSet = ComNodeSet.Load(file, ConstraintsMode.Full);

@@ -21,6 +21,8 @@ namespace Ralvivia.Tests
 					administrator.StartReceiveLoop();
 					supervisor.StartReceiveLoop();
 					Assert.Equal(administrator.RuleSet.Root.ServiceName, supervisor.RuleSet.Root.ServiceName);
+					// The server sends the whole role with lazy loading off: nothing is fetched later.
+					Assert.Null(administrator.RuleSet.WritableNodeSet.NodeSet.LazyLoader);
 
 					// Each client's tree and title follow the edit through its writer's after-action event.
 					List<RoleProxy> notified = new List<RoleProxy>();

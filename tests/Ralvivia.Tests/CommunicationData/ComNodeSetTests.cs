@@ -142,6 +142,20 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void EventActionsSentOverTheWireKeepTheirUserAndExpanderFlags()
+		{
+			// Each is rebuilt without its referenced action, which is linked to it afterwards.
+			Norrizo.Ralvivia.CommunicationData.Action referenced = new BeforeEventInvokeAction(null, false, false);
+			foreach (EventInvokeAction sent in new EventInvokeAction[] { new BeforeEventInvokeAction(referenced, true, false),
+				new JustAfterEventInvokeAction(referenced, false, true), new AfterEventInvokeAction(referenced, true, true) })
+			{
+				EventInvokeAction received = (EventInvokeAction)sent.ToSerializableAction(null, null).ToAction(null, null, null);
+				Assert.Equal(sent.IsUserAction, received.IsUserAction);
+				Assert.Equal(sent.IsExpanderAction, received.IsExpanderAction);
+			}
+		}
+
+		[Fact]
 		public void LoadRefusesAFileThatIsNoNodeSet()
 		{
 			string path = Path.Combine(Path.GetTempPath(), "ralvivia-" + Path.GetRandomFileName() + ".xml");
