@@ -259,7 +259,9 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
                         else if (((TreeKind)kind).GetKey(this.transaction) is AutoIncrementKey)
                             parent = BaseAutoIncrementTreeKind;
                         else if (((TreeKind)kind).GetKey(this.transaction) is DecimalKey)
-                            parent = BaseIntTreeKind;
+                            parent = BaseDecimalTreeKind;
+                        else if (((TreeKind)kind).GetKey(this.transaction) is DateTimeKey)
+                            parent = BaseDateTimeTreeKind;
                         else
                             parent = BaseStringTreeKind;
                     }
@@ -440,7 +442,23 @@ namespace Norrizo.Ralvivia.RuleSetInitializer
                                 keyProperties.SetValue(AutoIncrementTreeKeyProperties_KeyLastValue, autoIncrementKey.GetLastValue(this.transaction), this.transaction);
                             }
                             else
-                                throw new NotImplementedException(kind.ToString(this.transaction) + ": unknown type of key.");
+                                if (kind.GetKey(this.transaction) is DecimalKey)
+                                {
+                                    DecimalKey decimalKey = kind.GetKey(this.transaction) as DecimalKey;
+                                    kindNode.SetValue(BaseDecimalTreeKind_KeyMinValue, decimalKey.GetMinValue(this.transaction), this.transaction);
+                                    kindNode.SetValue(BaseDecimalTreeKind_KeyMaxValue, decimalKey.GetMaxValue(this.transaction), this.transaction);
+                                }
+                                else
+                                    if (kind.GetKey(this.transaction) is DateTimeKey)
+                                    {
+                                        DateTimeKey dateTimeKey = kind.GetKey(this.transaction) as DateTimeKey;
+                                        kindNode.SetValue(BaseDateTimeTreeKind_KeyMinValue, dateTimeKey.GetMinValue(this.transaction), this.transaction);
+                                        kindNode.SetValue(BaseDateTimeTreeKind_KeyMaxValue, dateTimeKey.GetMaxValue(this.transaction), this.transaction);
+                                        kindNode.SetValue(BaseDateTimeTreeKind_TimeZoneInvariant, dateTimeKey.GetTimeZoneInvariant(this.transaction), this.transaction);
+                                        kindNode.SetNode(BaseDateTimeTreeKind_Accuracy, RootNode.Child(DateTimeTreeKindAccuracy.GetParentRelation(this.transaction), dateTimeKey.GetAccuracy(this.transaction).ToString(), this.transaction), this.transaction);
+                                    }
+                                    else
+                                        throw new NotImplementedException(kind.ToString(this.transaction) + ": unknown type of key.");
             }
             else
             {

@@ -526,9 +526,9 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 				{
 					dIntField = new Data.IntField(dKind, transaction, rsField.Code);
 				}
-				// A missing int bound becomes 0 to int.MaxValue, so an unbounded field still
-				// rejects negative values.
-				dIntField.SetMinValue((rsField as IntField).MinValue ?? 0, transaction);
+				// A missing int bound becomes int.MinValue or int.MaxValue, so an unbounded field
+				// takes any int.
+				dIntField.SetMinValue((rsField as IntField).MinValue ?? int.MinValue, transaction);
 				dIntField.SetMaxValue((rsField as IntField).MaxValue ?? int.MaxValue, transaction);
 			}
 			else if (rsField is DoubleField)

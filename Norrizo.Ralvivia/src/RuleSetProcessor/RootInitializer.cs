@@ -255,8 +255,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 		}
 
 		/// <summary>
-		/// The baptizer and style manager are initialised here from RsBaseKinds before
-		/// guiWayExplorer.Init runs, so they read the kinds from the previous initialisation.
+		/// The GUI explorer is initialised first, so the baptizer and style manager read the
+		/// current RsBaseKinds.
 		/// </summary>
 		void Root_AfterUpdateInitWays(Root root, string[] parameters, EventContextArgs advancedDetails)
 		{
@@ -274,6 +274,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
 
 			//explorateur gui et Baptiseurs
+			guiWayExplorer.Init(transaction);
+			perfWatcher.TraceAndLog("RootInitializer.Root_AfterUpdateInitWays().guiWayExplorer.Init()");
 			nodeLabelBaptizer.Init(guiWayExplorer.RsBaseKinds, errorBehavior);
 			perfWatcher.TraceAndLog("RootInitializer.Root_AfterUpdateInitWays().nodeLabelBaptizer.Init()");
 
@@ -284,8 +286,6 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			perfWatcher.TraceAndLog("RootInitializer.Root_AfterUpdateInitWays().broadcastWayExplorer.Init()");
 			
 
-			guiWayExplorer.Init(transaction);
-			perfWatcher.TraceAndLog("RootInitializer.Root_AfterUpdateInitWays().guiWayExplorer.Init()");
 			bool fillInDisplayedKindWithWait = applicationType == ApplicationType.Server;
 			// The GUI tree is built last, once the baptizer it uses is ready.
 			guiWayExplorer.Build(nodeLabelBaptizer, errorBehavior, fillInDisplayedKindWithWait);

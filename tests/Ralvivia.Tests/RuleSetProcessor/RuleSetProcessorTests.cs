@@ -83,6 +83,51 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void IntFieldWithoutBoundsTakesNegativeValues()
+		{
+			RuleSetListeners listeners;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				BaseStringTreeKind planet = ruleSet.Root.Config.InsertBaseStringTreeKind("Planet", ruleSet.Global.Kind.Root);
+				planet.PropertyGroup(ruleSet.Root.Config).InsertIntField("Temperature", true, "null");
+				t.Commit();
+			}
+			// A data edit, whose values are checked against their fields' bounds.
+			using (Transaction t = nodeSet.CreateTransaction((DataHeapNode)null))
+			{
+				Norrizo.Ralvivia.Data.Kind planet = nodeSet.FindKind("Planet", t);
+				new Norrizo.Ralvivia.Data.TreeNode((Norrizo.Ralvivia.Data.TreeKind)planet, nodeSet.Root, "Mars", t).SetValue(planet.Fields["Temperature", t], -60, t);
+				t.CheckConstraints();
+				t.Commit();
+			}
+		}
+
+		[Fact]
+		public void InitWaysNamesTheNodesOfAKindAddedSinceTheLastInit()
+		{
+			RuleSetListeners listeners;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				ruleSet.Root.Config.InsertBaseStringTreeKind("Planet", ruleSet.Global.Kind.Root).NodeNameFormula = "\"World\"";
+				t.Commit();
+			}
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				ruleSet.Root.InitWaysClick();
+				t.Commit();
+			}
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				Node mars = new Norrizo.Ralvivia.Data.TreeNode((Norrizo.Ralvivia.Data.TreeKind)nodeSet.FindKind("Planet", t), nodeSet.Root, "Mars", t);
+				Assert.Equal("World", nodeSet.NodeBaptizer.GetNodeName(mars, t));
+			}
+		}
+
+		[Fact]
 		public void GuiWayExplorerBuildsTheWaysOfARole()
 		{
 			RuleSetListeners listeners;
