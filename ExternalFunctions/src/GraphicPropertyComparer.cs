@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.RuleSetProcessor;
 using Norrizo.Ralvivia.WritableNodeSet;
+using Column = Norrizo.Ralvivia.ClientControls.Column;
 
 namespace ExternalFunctions {
     /// <summary>
@@ -53,9 +54,9 @@ namespace ExternalFunctions {
         /// is ranked greater.
         /// </summary>
         public override int Compare(Norrizo.Ralvivia.WritableNodeSet.Property property1, Norrizo.Ralvivia.WritableNodeSet.Property property2) {
-            if (!propertiesOrder.ContainsKey(property2))
-                return 1;
             if (!propertiesOrder.ContainsKey(property1))
+                return 1;
+            if (!propertiesOrder.ContainsKey(property2))
                 return -1;
             List<int> indexes1 = propertiesOrder[property1];
             List<int> indexes2 = propertiesOrder[property2];

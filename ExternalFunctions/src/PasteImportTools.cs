@@ -14,6 +14,7 @@ using WritableNodeSet = Norrizo.Ralvivia.WritableNodeSet;
 using ReadableUsableTransaction = Norrizo.Ralvivia.Data.ReadableUsableTransaction;
 using WritableUsableTransaction = Norrizo.Ralvivia.Data.WritableUsableTransaction;
 using Attribute = Norrizo.Ralvivia.WritableNodeSet.Attribute;
+using Column = Norrizo.Ralvivia.ClientControls.Column;
 
 namespace ExternalFunctions
 {

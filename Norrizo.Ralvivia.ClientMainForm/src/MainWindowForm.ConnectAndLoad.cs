@@ -625,6 +625,8 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     AccessProxy accessProxy = getAccessProxy(serverDescription, autoConnect);
                     if (accessProxy == null)
                         return;
+                    // Kept before the login, which stores the login it succeeds with in serverDescription.
+                    string storedLogin = serverDescription.AccessLogin;
                     // The rich client connects automatically with the stored credentials; the
                     // other modes always show the login dialog.
                     NetworkConnection connection = getNetworkConnection(accessProxy, serverDescription, ClientMode == ClientMode.Client);
@@ -648,7 +650,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     }
                     // The comparison ignores case; when the user changed, the stored role no
                     // longer applies and is cleared so it is not reused for the new account.
-                    if (serverDescription.AccessLogin == null || connection.AccessProxy.AccessLogin.ToUpper() != serverDescription.AccessLogin.ToUpper())
+                    if (storedLogin == null || connection.AccessProxy.AccessLogin.ToUpper() != storedLogin.ToUpper())
                     {
                         serverDescription.RolePkString = null;
                         serverDescription.RoleName = null;

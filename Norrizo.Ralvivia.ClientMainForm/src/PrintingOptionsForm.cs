@@ -402,7 +402,9 @@ namespace Norrizo.Ralvivia.ClientMainForm
                     return;
                 }
 
-                busyForm = new BackgroundBusyForm(this, Internationalization.Properties.Resources.PrintingCreatingSchemasTitle, Properties.Resources.Print, createSchemas_DoWork, null, null, false, false, true, true, ConfirmOnExit.Never);
+                // The worker gets the folder and the checked kinds read here, on the UI thread.
+                object[] argument = { folderPath, new System.Collections.ArrayList(imagesSuppliedCheckedListBoxKinds.CheckedItems) };
+                busyForm = new BackgroundBusyForm(this, Internationalization.Properties.Resources.PrintingCreatingSchemasTitle, Properties.Resources.Print, createSchemas_DoWork, argument, null, false, false, true, true, ConfirmOnExit.Never);
                 busyForm.ShowDialog(this);
 
                 // Unlike the other busy forms, RunWorkerCompletedEventArgs is read here without a
@@ -453,11 +455,12 @@ namespace Norrizo.Ralvivia.ClientMainForm
         {
             using (ReadableUsableTransaction transaction = new ReadableUsableTransaction(activeConnection.RuleSet.WritableNodeSet.NodeSet))
             {
+                object[] argument = (object[])e.Argument;
                 List<Data.Kind> selectedKinds = new List<Data.Kind>();
-                // This reads the list box from the worker thread. Tag is the rule-set kind put
-                // there by the constructor, and its Code is resolved again to a data kind inside
-                // this worker's own transaction.
-                foreach (ImageSuppliedListBoxItem item in imagesSuppliedCheckedListBoxKinds.CheckedItems)
+                // The checked items were read from the list box by the click handler. Tag is the
+                // rule-set kind put there by the constructor, and its Code is resolved again to a
+                // data kind inside this worker's own transaction.
+                foreach (ImageSuppliedListBoxItem item in (System.Collections.ArrayList)argument[1])
                 {
                     TypedRuleSet.Kind rsKind = (TypedRuleSet.Kind)item.Tag;
                     selectedKinds.Add(activeConnection.RuleSet.WritableNodeSet.NodeSet.FindKind(rsKind.Code, transaction));
@@ -471,7 +474,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 // schemas several times.
                 currentDocumentNumber = 1;
 
-                e.Result = printingManager.CreateSchemas(textBoxTemplatesFolder.Text, selectedKinds, transaction);
+                e.Result = printingManager.CreateSchemas((string)argument[0], selectedKinds, transaction);
             }
         }
 

@@ -152,6 +152,50 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void ServerSavedWithAnotherLoginConnectsTheRoleOfTheLoginTyped()
+		{
+			using (ServerProcess server = new ServerProcess())
+			using (MainWindowForm form = ClientMainFormTests.started(new MainWindowFormStartOptions()))
+			{
+				// Both logins have had their first login (password = login).
+				Func<string, AccessProxy> loggedIn = login =>
+				{
+					AccessProxy access = new AccessProxy(server.RemotingUrl);
+					try
+					{
+						access.SecureConnectAccess(login, login);
+					}
+					catch (Norrizo.Ralvivia.Data.InvalidPasswordException)
+					{
+						access.SecureChangePassword(login, login, login);
+					}
+					return access;
+				};
+				loggedIn("supervisor");
+				// The server as the administrator saved it, with the architect role.
+				Norrizo.Ralvivia.CommunicationData.RoleInfo architect = loggedIn("administrator").GetBoundRoles().Find(r => r.Name == "architect");
+				ServerDescription saved = new ServerDescription { BranchVersion = "V02", Protocole = Norrizo.Ralvivia.CommunicationData.ProxyType.Remoting, URI = server.RemotingUrl,
+					AccessLogin = "administrator", RolePkString = architect.PkString, RoleName = architect.Name, RoleGuid = architect.Guid };
+				form.Show();
+				DevExpress.XtraTab.XtraTabControl tabs = ClientMainFormTests.tabs(form);
+				// The supervisor logs in instead.
+				List<string> seen = answering(() => form.Connect(saved, true), window =>
+				{
+					if (window is LoginForm)
+					{
+						((LoginForm)window).Login = "supervisor";
+						((LoginForm)window).Password = "supervisor";
+						click(window, "buttonOk");
+					}
+					else
+						user(null, null, "supervisor")(window);
+				}, s => tabs.TabPages.Count == 1 || s.Exists(w => w.StartsWith("MessageForm")));
+				Assert.True(1 == tabs.TabPages.Count, string.Join("\n", seen));
+				Assert.Equal("supervisor", tabs.TabPages[0].Text);
+			}
+		}
+
+		[Fact]
 		public void SessionTakenByAnotherLoginIsLoggedInAgainOnYesAndOnNoLeavesTheClientOpen()
 		{
 			using (ServerProcess server = new ServerProcess())
