@@ -95,7 +95,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
                                    other,
                                    other));
                 conn.Nodes.Add(new TreeNode(
-                                   "URI = " + activeConn.ServerDescription.URI,
+                                   "URI = " + (activeConn.ServerDescription.Protocole == CommunicationData.ProxyType.Database ? activeConn.ServerDescription.ShortURI : activeConn.ServerDescription.URI),
                                    other,
                                    other));
 

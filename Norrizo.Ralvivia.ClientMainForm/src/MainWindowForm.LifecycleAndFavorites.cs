@@ -593,12 +593,12 @@ namespace Norrizo.Ralvivia.ClientMainForm
                         if (!String.IsNullOrEmpty(temp.DefaultWindowTitle))
                         {
                             item.Text = temp.DefaultWindowTitle;
-                            item.ToolTipText = temp.Display + Environment.NewLine + temp.URI;
+                            item.ToolTipText = temp.Display + Environment.NewLine + (temp.Protocole == ProxyType.Database ? temp.ShortURI : temp.URI);
                         }
                         else
                         {
                             item.Text = temp.Display;
-                            item.ToolTipText = temp.URI;
+                            item.ToolTipText = temp.Protocole == ProxyType.Database ? temp.ShortURI : temp.URI;
                         }
                         item.Tag = temp;
                         item.AutoToolTip = true;

@@ -154,7 +154,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
 							{
 								menuItem.Text = "&" + i + ". " + sd.ShortURI;
 							}
-							menuItem.ToolTipText = sd.URI;
+							menuItem.ToolTipText = sd.Protocole == ProxyType.Database ? sd.ShortURI : sd.URI;
 							menuItem.Tag = sd;
 							menuItem.AutoToolTip = true;
 							menuItem.Click += new EventHandler(menuItemRecent_Click);
