@@ -288,8 +288,9 @@ namespace Norrizo.Ralvivia.WritableNodeSet {
 				// Repeats passes until every buffered node has been processed. Each pass emits
 				// only the nodes whose parent, contributor or detached key nodes are already
 				// processed, so referenced nodes always precede their dependents. A pass that
-				// processes nothing leaves the counts unchanged and loops again.
+				// processes nothing means the remaining nodes wait for each other, and throws.
 				while (processedNodes.Count != bufferedNodes.Count) {
+					int processedBefore = processedNodes.Count;
 					List<Node> discoveredNodes = new List<Node>();
 					foreach (Node node in new List<Node>(bufferedNodes.Values)) {
 
@@ -362,6 +363,8 @@ namespace Norrizo.Ralvivia.WritableNodeSet {
 							actions.AddRange(nodeActions, transaction);
 						}
 					}
+					if (processedNodes.Count == processedBefore)
+						throw new ArgumentException((bufferedNodes.Count - processedNodes.Count) + " buffered node(s) wait for each other and cannot be sent");
 				}
 			}
 			return actions;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Xunit;
@@ -144,6 +145,38 @@ namespace Ralvivia.Tests
 				Assert.Equal(2, writable.Structure.HeapKind("Note").GetAllHeapNodes(empty, t).Count);
 				Assert.Equal(1, writable.Structure.LinkKind("Border").GetAllLinkNodes(empty, t).Count);
 			}
+		}
+
+		// A new country, its new modal Seal (which freezes it) and a new Signature link from the
+		// country to that seal: the seal waits for the country's link, the link for the seal.
+		[Fact]
+		public void NodesThatWaitForEachOtherAreRefusedInsteadOfHanging()
+		{
+			NodeSet nodeSet = new NodeSet("Atlas", ConstraintsMode.Full);
+			using (Transaction t = nodeSet.CreateTransaction((HeapNode)null))
+			{
+				TreeKind dCountry = new TreeKind(nodeSet, t, "Country", KindType.Base);
+				dCountry.SetParentKind(nodeSet.RootKind, t);
+				new StringKey(dCountry, t).SetCode("Code", t);
+				OnlyKind dSeal = new OnlyKind(nodeSet, t, "Seal", KindType.Base);
+				dSeal.SetParentKind(dCountry, t);
+				dSeal.SetIsModal(true, t);
+				LinkKind dSignature = new LinkKind(nodeSet, t, "Signature", KindType.Base);
+				new KeyKind(dSignature, dCountry, "Signer", t);
+				new KeyKind(dSignature, dSeal, "Seal", t);
+				t.CheckConstraints();
+				t.Commit();
+			}
+			W.WritableNodeSet writable = new W.WritableNodeSet(new LocalWriter(nodeSet));
+			W.TreeKind country = writable.Structure.TreeKind("Country");
+			W.LinkKind signature = writable.Structure.LinkKind("Signature");
+			W.InputBuffer buffer = new W.InputBuffer(writable);
+			W.TreeNode fr = writable.Root.GetBufferedNode(buffer).InsertChild(country, "FR");
+			W.OnlyNode seal = fr.InsertChild(writable.Structure.OnlyKind("Seal"));
+			fr.InsertChild(signature, signature.KeyKind(country.Kind_, "Signer"), seal);
+
+			Task send = Task.Run(() => Assert.Throws<ArgumentException>(() => buffer.Send(null)));
+			Assert.True(send.Wait(TimeSpan.FromSeconds(30)));
 		}
 
 		[Fact]
