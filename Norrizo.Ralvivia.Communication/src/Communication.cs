@@ -44,15 +44,16 @@ namespace Norrizo.Ralvivia.Communication
 		#region MarshalByRefObject : Implémentation
 
 		/// <summary>
-		/// Lease time zero means the remoting lifetime service never keeps this object alive on its
-		/// own; it stays reachable only while something else holds it. The Initial check is needed
-		/// because lease properties can only be set before the lease is activated.
+		/// Lease time zero means an infinite lease: the server publishes one channel for all its
+		/// clients (CommunicationServer.startRemoting), which must stay reachable however long they
+		/// stay idle, until CommunicationServer.StopRemoting disconnects it. The Initial check is
+		/// needed because lease properties can only be set before the lease is activated.
 		/// </summary>
 		public override object InitializeLifetimeService()
 		{
-			// On force la durée de vie de cet objet à 0
-			// pour qu'il soit pris en compte par le garbage collector
-			// des canaux de communication
+			// Une durée de bail à 0 rend le bail infini : le canal publié
+			// n'expire jamais et reste joignable jusqu'à sa déconnexion
+			// par CommunicationServer.StopRemoting
 			System.Runtime.Remoting.Lifetime.ILease lease = (System.Runtime.Remoting.Lifetime.ILease)base.InitializeLifetimeService();
 			if(lease.CurrentState == System.Runtime.Remoting.Lifetime.LeaseState.Initial)
 				lease.InitialLeaseTime = TimeSpan.Zero;
