@@ -97,12 +97,14 @@ namespace Norrizo.Ralvivia.ClientMainForm
     private void print()
     {
       PrintOutputFormat outputFormat = getOutputFormat();
+      // The worker gets the format, the output folder and the checked templates read here, on the UI thread.
+      object[] argument = { outputFormat, textBoxOutputFolder.Text, new System.Collections.ArrayList(checkedListBoxTemplates.CheckedItems) };
 
       busyForm = new BackgroundBusyForm(this,
                                         Norrizo.Ralvivia.Internationalization.Properties.Resources.PrintingGeneratingDocumentsTitle,
                                         Norrizo.Ralvivia.ClientMainForm.Properties.Resources.Print,
                                         printDoWork,
-                                        outputFormat);
+                                        argument);
       busyForm.ShowDialog(this);
 
       if (busyForm.RunWorkerCompletedEventArgs.Error != null)
@@ -136,17 +138,18 @@ namespace Norrizo.Ralvivia.ClientMainForm
     }
 
     /// <summary>
-    /// Runs in the background. e.Argument carries the format chosen on the UI thread, and e.Result
-    /// receives the list of created file paths.
+    /// Runs in the background. e.Argument carries the format, the output folder and the checked
+    /// templates read on the UI thread, and e.Result receives the list of created file paths.
     /// </summary>
     private void printDoWork(object sender, DoWorkEventArgs e)
     {
-      PrintOutputFormat outputFormat = (PrintOutputFormat) e.Argument;
+      object[] argument = (object[]) e.Argument;
+      PrintOutputFormat outputFormat = (PrintOutputFormat) argument[0];
       Dictionary<Node, List<Printing>> printingsPerNode = new Dictionary<Node, List<Printing>>();
       // Every checked template is attached to the first node of NodesToPrint only. The dictionary
       // always has exactly one key.
       printingsPerNode[printingManager.NodesToPrint[0]] = new List<Printing>();
-      foreach (TemplateItem item in checkedListBoxTemplates.CheckedItems)
+      foreach (TemplateItem item in (System.Collections.ArrayList) argument[2])
       {
         printingsPerNode[printingManager.NodesToPrint[0]].Add(item.Printing);
       }
@@ -158,7 +161,7 @@ namespace Norrizo.Ralvivia.ClientMainForm
       ReadableUsableTransaction transaction = new ReadableUsableTransaction(printingManager.RsKind.TypedRuleSet.WritableNodeSet.NodeSet);
       try
       {
-        List<String> result = printingManager.Print(textBoxOutputFolder.Text, printingsPerNode, outputFormat, transaction);
+        List<String> result = printingManager.Print((string) argument[1], printingsPerNode, outputFormat, transaction);
         e.Result = result;
       }
       finally

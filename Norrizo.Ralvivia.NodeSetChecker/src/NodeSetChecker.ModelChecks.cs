@@ -206,12 +206,12 @@ namespace Norrizo.Ralvivia.NodeSetChecker
             Field imageField = iconKind.Fields["Image", transaction];
             foreach (Node iconNode in iconKind.GetAllNodes(transaction))
             {
-                // The image bytes are cast directly, so a null image makes the MemoryStream
-                // constructor throw. The catch below then reports it as an invalid icon instead of
-                // stopping the check.
-                MemoryStream iconStream = new MemoryStream((Byte[])iconNode.GetValue(imageField, transaction));
                 try
                 {
+                    // The image bytes are cast directly, so a null image makes the MemoryStream
+                    // constructor throw. The catch below then reports it as an invalid icon instead of
+                    // stopping the check.
+                    MemoryStream iconStream = new MemoryStream((Byte[])iconNode.GetValue(imageField, transaction));
                     MultiIcon icon = new MultiIcon(iconStream);
                     // A file that parses but holds no image is reported separately from a badly
                     // formed one.

@@ -81,5 +81,19 @@ namespace Ralvivia.Tests
 			Assert.False(check(errors));
 			Assert.Contains(errors, m => m.StartsWith(Resources.CheckerDateTimeDateOnlyBadValue.Split('{')[0]));
 		}
+
+		[Fact]
+		public void IconWithoutAnImageIsReportedAsInvalid()
+		{
+			using (BaseTransaction t = nodeSet.CreateTransaction(null))
+			{
+				// Committed unchecked, as a node set read from a file or a database may hold it.
+				new TreeNode((TreeKind)nodeSet.FindKind("Icon", t), nodeSet.Root, "Blank", t);
+				t.Commit();
+			}
+			List<string> errors = new List<string>();
+			Assert.False(check(errors));
+			Assert.Contains(errors, m => m.StartsWith(Resources.CheckerIconNotValid.Split('{')[0]));
+		}
 	}
 }
