@@ -334,9 +334,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
       RankColumn = PropertyTreeView.InsertPropertyColumn(ruleSet.Global.Property.Property_Rank);
       SynthesisNodeEditorColumn = (StateColumn)PropertyTreeView.InsertPropertyColumn(ruleSet.Global.Property.Property_NodeEditor);
       SynthesisNodeEditorColumn.WrappingWayVertex = synthesis_EditorVertex;
-      // A string field whose current editor has Code "Expression" gets no editor choices from this
-      // condition.
-      SynthesisNodeEditorColumn.FilteringCondition = @"sourceStringField.NodeEditor.Code != ""Expression""";
+      // String fields cannot pick the editor whose code is "Expression".
+      SynthesisNodeEditorColumn.FilteringCondition = @"candidateEditor.Code != ""Expression""";
       // The length, mask and line count columns come after the editor column in string field
       // views, unlike the other kinds, where the kind-specific columns come before the
       // description.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
 using Norrizo.Ralvivia.Expression;
@@ -360,6 +361,34 @@ namespace Ralvivia.Tests
 				Assert.Empty(planet.WayVertices);
 				Assert.Empty(moon.WayVertices);
 				Assert.Empty(crater.WayVertices);
+			}
+		}
+
+		[Fact]
+		public void SynthesisViewOffersAStringFieldEveryEditorButTheExpressionEditor()
+		{
+			RuleSetListeners listeners;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
+			Norrizo.Ralvivia.TypedRuleSet.StringField nickname;
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				BaseStringTreeKind planet = ruleSet.Root.Config.InsertBaseStringTreeKind("Planet", ruleSet.Global.Kind.Root);
+				nickname = planet.PropertyGroup(ruleSet.Root.Config).InsertStringField("Nickname", true, "null");
+				t.Commit();
+			}
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				Role architect = ruleSet.Role(roleNamed(nodeSet, "Architect", t).Guid);
+				GuiWayExplorer explorer = new GuiWayExplorer(architect);
+				explorer.Init(t);
+				explorer.Build(listeners.RootInitializer.NodeLabelBaptizer, ErrorBehavior.ThrowError, false);
+				// The editor column of the string field view on the synthesis way, asked for its choices.
+				var property = explorer.Vertices.First(vertex => vertex.VertexPath == "Synthesis.Kind.PropertyGroup.Property");
+				var editorColumn = property.GetGuiView(nickname.Node.Kind, t).ConfigColumns(t).First(column => column.KindFeature != null && column.KindFeature.GetCode(t) == "NodeEditor");
+				var choices = editorColumn.NodeSelector.Select(nickname.Node, architect.HeapNode, t);
+				Assert.NotEmpty(choices);
+				Assert.DoesNotContain(choices, choice => ruleSet.Editor(choice).Code == "Expression");
 			}
 		}
 
