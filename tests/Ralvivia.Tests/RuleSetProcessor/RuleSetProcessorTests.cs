@@ -17,6 +17,8 @@ using Xunit;
 using WritableNodeSet = Norrizo.Ralvivia.WritableNodeSet.WritableNodeSet;
 using DataHeapNode = Norrizo.Ralvivia.Data.HeapNode;
 using BroadcastWayExplorer = Norrizo.Ralvivia.RuleSetProcessor.BroadcastWayExplorer.BroadcastWayExplorer;
+using VtvWayExplorer = Norrizo.Ralvivia.RuleSetProcessor.VtvWayExplorer.VtvWayExplorer;
+using VtvVertex = Norrizo.Ralvivia.RuleSetProcessor.VtvWayExplorer.VtvVertex;
 
 namespace Ralvivia.Tests
 {
@@ -407,6 +409,50 @@ namespace Ralvivia.Tests
 				}
 				Assert.True(icons.ImageList.Images.ContainsKey(icons.GetLoading00Key()));
 				Assert.True(icons.ImageList.Images.ContainsKey(icons.GetErrorKey()));
+			}
+		}
+
+		[Fact]
+		public void VtvVertexListsEveryCombinationOfTheFinalModesOfItsMandatoryComponents()
+		{
+			RuleSetListeners listeners;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				BaseStringTreeKind planet = ruleSet.Root.Config.InsertBaseStringTreeKind("Planet", ruleSet.Global.Kind.Root);
+				ruleSet.Root.Config.InsertBaseMandatoryOnlyKind("Sky", planet);
+				ruleSet.Root.Config.InsertBaseMandatoryOnlyKind("Soil", planet);
+				// The start vertex leads to the planets alone, through the kinds of a category way:
+				// the explorer throws on the empty solution's own ways.
+				WayVertex way = ruleSet.Global.Kind.Role.WayVertex("StartVertex");
+				foreach (Edge edge in new List<Edge>(way.NextEdges)) edge.LinkNode.Delete();
+				foreach (Norrizo.Ralvivia.TypedRuleSet.Kind kind in new Norrizo.Ralvivia.TypedRuleSet.Kind[] { ruleSet.Global.Kind.AppliArchitect, ruleSet.Global.Kind.Root, planet })
+				{
+					WayVertex next = kind.InsertWayVertex(kind.Code + "Way");
+					next.InsertPreviousEdge(way, "");
+					way = next;
+				}
+				t.Commit();
+			}
+			// Two final modes for each mandatory component, added to the node set directly: a mode
+			// only kind inserted through the rule set sets its parent kind again and again until
+			// the business logic stack overflows.
+			using (Transaction t = nodeSet.CreateTransaction((DataHeapNode)null))
+			{
+				foreach (string code in new[] { "Sky1", "Sky2", "Soil1", "Soil2" })
+					new Norrizo.Ralvivia.Data.OnlyKind(nodeSet, t, code, KindType.Mode).AddCoreKind(nodeSet.FindKind(code.TrimEnd('1', '2'), t), t);
+				t.Commit();
+			}
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				VtvVertex planets = null;
+				foreach (VtvVertex vertex in new VtvWayExplorer(ruleSet, ErrorBehavior.ThrowError, t).Vertices)
+					if (vertex.CoreKind == nodeSet.FindKind("Planet", t)) planets = vertex;
+				// Each of the 2 x 2 combinations holds one mode of each component.
+				List<List<Norrizo.Ralvivia.Data.OnlyKind>> combinations = Assert.Single(planets.MandatoryKindListsByFinalKind.Values);
+				Assert.Equal(4, combinations.Count);
+				Assert.All(combinations, combination => Assert.Equal(2, combination.Count));
 			}
 		}
 	}

@@ -437,33 +437,38 @@ namespace Norrizo.Ralvivia.RuleSetProcessor.VtvWayExplorer
 		}
 
 		/// <summary>
-		/// Replaces the last list in mandatoryKindLists with one copy per final mode kind of
-		/// mandatoryKind, each extended by that kind. For example, with [[A]] and two final modes
-		/// M1 and M2, the result is [[A,M1],[A,M2]]. Recursion works on the last list only, so
-		/// mandatory children reached through M1 are added to [A,M1] alone.
+		/// Replaces every list in mandatoryKindLists with one copy per final mode kind of
+		/// mandatoryKind, each extended by that kind. For example, with [[A],[B]] and two final
+		/// modes M1 and M2, the result is [[A,M1],[A,M2],[B,M1],[B,M2]]. Recursion works on the
+		/// copies of one mode only, so mandatory children reached through M1 are added to [A,M1]
+		/// and [B,M1] alone.
 		/// </summary>
 		private void addMandatoryKinds(OnlyKind mandatoryKind, ref List<List<OnlyKind>> mandatoryKindLists, BaseTransaction transaction)
 		{
-			// The list is taken out before cloning, so the prefix never stays in the result on its
-			// own. If getAllFinalModeKinds returns no kinds, the combination is dropped entirely.
-			List<OnlyKind> mandatoryKindListToClone = mandatoryKindLists[mandatoryKindLists.Count - 1];
-			mandatoryKindLists.Remove(mandatoryKindListToClone);
+			// The lists are replaced by their copies, so a prefix never stays in the result on its
+			// own. If getAllFinalModeKinds returns no kinds, every combination is dropped.
+			List<List<OnlyKind>> extendedKindLists = new List<List<OnlyKind>>();
 
-			foreach (OnlyKind finalModeKind in getAllFinalModeKinds(mandatoryKind, transaction))
-			{
-				List<OnlyKind> mandatoryKindList = new List<OnlyKind>(mandatoryKindListToClone);
-				mandatoryKindList.Add(finalModeKind);
-				mandatoryKindLists.Add(mandatoryKindList);
+			foreach (List<OnlyKind> mandatoryKindListToClone in mandatoryKindLists)
+				foreach (OnlyKind finalModeKind in getAllFinalModeKinds(mandatoryKind, transaction))
+				{
+					List<OnlyKind> mandatoryKindList = new List<OnlyKind>(mandatoryKindListToClone);
+					mandatoryKindList.Add(finalModeKind);
+					List<List<OnlyKind>> modeKindLists = new List<List<OnlyKind>> { mandatoryKindList };
 
-				foreach (OnlyKind componentKind in getAllFinalModeKinds(finalModeKind, transaction))
-					foreach (OnlyKind nextMandatoryKind in componentKind.ChildOnlyKinds[transaction])
-					{
-						if (!nextMandatoryKind.GetIsMandatory(transaction))
-							continue;
+					foreach (OnlyKind componentKind in getAllFinalModeKinds(finalModeKind, transaction))
+						foreach (OnlyKind nextMandatoryKind in componentKind.ChildOnlyKinds[transaction])
+						{
+							if (!nextMandatoryKind.GetIsMandatory(transaction))
+								continue;
 
-						addMandatoryKinds(nextMandatoryKind, ref mandatoryKindLists, transaction);
-					}
-			}
+							addMandatoryKinds(nextMandatoryKind, ref modeKindLists, transaction);
+						}
+
+					extendedKindLists.AddRange(modeKindLists);
+				}
+
+			mandatoryKindLists = extendedKindLists;
 		}
 
 		/// <summary>
