@@ -500,9 +500,9 @@ namespace Norrizo.Ralvivia.ClientMainForm
                 catch (ExtendedBackgroundWorkerThreadAbortedException eTe)
                 {
                     Log.Warning(string.Format(Resources.BackgroundOperationUserAborted, eTe.Name));
-                    // An aborted connection attempt shows the login dialog again only if
-                    // credentials are missing or were wrong before; otherwise the same login is
-                    // retried at once.
+                    // An aborted connection attempt shows the login dialog again, even in
+                    // automatic mode, so that the user can cancel there.
+                    badLoginOrPassword = true;
                     tryAgain = true;
                     continue;
                 }

@@ -409,9 +409,9 @@ namespace Norrizo.Ralvivia.Multithreading
 
 		private void transaction_Committed(object sender, EventArgs e) {
 			BaseTransaction transaction = (BaseTransaction)sender;
-			// Any transaction with an older timestamp is rejected from now on by ReadingRequest
-			// and WritingRequest.
-			committedTimeStamp = transaction.TimeStamp;
+			// Once the writer commits, any transaction with an older timestamp is rejected by
+			// ReadingRequest and WritingRequest; a reader's commit changes nothing.
+			if (transaction.Equals(writingTransaction)) { committedTimeStamp = transaction.TimeStamp; }
 			endTransaction(transaction, true);
 		}
 		private void transaction_Rollbacked(object sender, EventArgs e) {

@@ -546,8 +546,9 @@ namespace Norrizo.Ralvivia.Multithreading
 		private void transaction_Committed(object sender, EventArgs e)
 		{
 			BaseTransaction transaction = ((BaseTransaction)sender);
-			// Records the commit time so that older transactions are later refused as obsolete.
-			committedTimeStamp = transaction.TimeStamp;
+			// Records the writer's commit time so that older transactions are later refused as
+			// obsolete; a reader's commit changes nothing.
+			if (transaction.Equals(writingTransaction)) committedTimeStamp = transaction.TimeStamp;
 			endTransaction(transaction, true);
 		}
 

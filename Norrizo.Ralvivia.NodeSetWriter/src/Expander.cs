@@ -760,8 +760,8 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 				UpdateTreeKeyNodeAction updateKeyNodeAction = action.Action as UpdateTreeKeyNodeAction;
 				TreeNode updatedNode = updateKeyNodeAction.GetUpdatedTreeNode(transaction);
 			
-				// Reset key to 0
-				rerankActions.Add(new ProcessingAction(new UpdateTreeKeyNodeAction(this.NodeSet, updatedNode, 0, transaction), true, action.ReturnNode, action.RoleNode, action.IsUserAction, true, false));
+				// Reset key to 0, as no user action, so that it locks no cell against the update itself
+				rerankActions.Add(new ProcessingAction(new UpdateTreeKeyNodeAction(this.NodeSet, updatedNode, 0, transaction), true, false, action.RoleNode, false, true, false));
 			
 				List<Node> parentBrothers = new List<Node>();
 				NodeList<TreeNode> parentTreeBrothers = updatedNode.GetParent(transaction).ChildrenFilteredAndSorted((TreeKind)updatedNode.GetTreeKind(transaction).GetBaseKind(transaction), transaction);
@@ -866,7 +866,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 		
 		/// <summary>
 		/// Keeps user-supplied ranks within range before the shifts are computed. A null value, or
-		/// a value above the current maximum, is replaced by the last valid position. Values below
+		/// a value past the last valid position, is replaced by that position. Values below
 		/// 1 are left as they are, so changeRanksForField or changeRanksForKey raises the range
 		/// error for them. Actions not made by a user are returned unchanged.
 		/// </summary>
@@ -903,7 +903,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 						max = kindIncrementer.NextValue((HeapKind)fieldKind, rankField, ((HeapNode)updatedNode).GetNode(baseState, transaction), transaction);
 					}
 					
-					if (updateFieldNodeAction.FieldValue.Value == null || (int)updateFieldNodeAction.FieldValue.Value > max)
+					if (updateFieldNodeAction.FieldValue.Value == null || (int)updateFieldNodeAction.FieldValue.Value >= max)
 					{
 						// max is the next free rank, and the updated record already holds a place,
 						// so max - 1 is the last valid position. For example, with 3 siblings
@@ -926,7 +926,7 @@ namespace Norrizo.Ralvivia.NodeSetWriter
 					// last key. For example, with 3 children a key of 7 becomes 3.
 					int max = updatedNode.GetParent(transaction).Children(((TreeKind)updatedNode.GetTreeKind(transaction).GetBaseKind(transaction)).GetParentRelation(transaction), transaction).Count + 1;
 
-					if (updateKeyNodeAction.NewKeyValue == null || (int)updateKeyNodeAction.NewKeyValue > max)
+					if (updateKeyNodeAction.NewKeyValue == null || (int)updateKeyNodeAction.NewKeyValue >= max)
 					{
 						return new ProcessingAction(new UpdateTreeKeyNodeAction(this.NodeSet, updatedNode, max - 1, transaction), action.IsExpanded, action.ReturnNode, action.RoleNode, action.IsUserAction, action.IsExpanderAction, false);
 					}

@@ -225,13 +225,18 @@ namespace Norrizo.Ralvivia.WritableNodeSet {
 				if (endActionListArgs.Error == null) {
 					List<Ralvivia.Data.Node> updatedNodes = endActionListArgs.ImpactedNodes;
 
-					checkUpdatedNodes(asyncActions, updatedNodes);
+					try {
+						checkUpdatedNodes(asyncActions, updatedNodes);
 
-					refresh(asyncActions, updatedNodes);
+						refresh(asyncActions, updatedNodes);
+					}
+					catch (Exception e) {
+						args = new AsyncActionsArgs(updatedNodes, e);
+					}
 				}
-				// The callback receives the error in args instead of an exception. The finally
-				// block always resets the async state and cancels the buffer, even if the callback
-				// throws.
+				// The callback receives the error in args instead of an exception, also when the
+				// writer's result fails its check or the refresh. The finally block always resets
+				// the async state and cancels the buffer, even if the callback throws.
 				asyncCallBack(sender, args);
 			}
 			catch (Exception e) {
@@ -259,6 +264,7 @@ namespace Norrizo.Ralvivia.WritableNodeSet {
 		private void refresh(ActionsList actions, List<Ralvivia.Data.Node> updatedNodes) {
 			ReadableUsableTransaction nTransaction = new ReadableUsableTransaction(WritableNodeSet.NodeSet);
 			try {
+				lock (bufferedNodes)
 				foreach (Ralvivia.Data.Node nodeData in updatedNodes) {
 					//Refresh guid moved from dNode.NodeGuid to node.NodeGuid.
 					if (bufferedNodes.ContainsKey(nodeData.Guid)) {

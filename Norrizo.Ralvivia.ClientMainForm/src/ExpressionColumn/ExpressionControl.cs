@@ -82,13 +82,14 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
                 eventsManager.Register(c, "MouseWheel", (MouseEventHandler)ExpressionControl_MouseWheel);
             }
 
-            // Before the control is parented, FindForm returns null, so form_Deactivate is not
-            // hooked when built this way.
+            // Before the control is parented, FindForm returns null, so form_Deactivate is then
+            // hooked once the control's handle is created on its form.
             Form form = FindForm();
             if (form != null)
             {
                 eventsManager.Register(form, "Deactivate", new EventHandler(form_Deactivate));
             }
+            eventsManager.Register(this, "HandleCreated", new EventHandler(ExpressionControl_HandleCreated));
             registerTextBoxEvents();            
 
         }
@@ -823,6 +824,16 @@ namespace Norrizo.Ralvivia.ClientMainForm.ExpressionColumn
             }
         }
 
+
+        private void ExpressionControl_HandleCreated(object sender, EventArgs e)
+        {
+            Form form = FindForm();
+            if (form != null)
+            {
+                eventsManager.Unregister(form, "Deactivate");
+                eventsManager.Register(form, "Deactivate", new EventHandler(form_Deactivate));
+            }
+        }
 
         private void form_Deactivate(object sender, EventArgs e)
         {

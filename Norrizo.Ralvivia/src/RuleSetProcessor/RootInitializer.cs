@@ -39,8 +39,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 
 
 		/// <summary>
-		/// Errors raised as ApplicationErrorException during setup are logged rather than thrown,
-		/// so the object can be left partly built with some members still null.
+		/// Errors raised as ApplicationErrorException during setup are logged and thrown again,
+		/// so no partly built object is handed out.
 		/// </summary>
 		public RootInitializer(TypedRuleSet.TypedRuleSet ruleSet, ApplicationType applicationType)
 		{
@@ -118,9 +118,8 @@ namespace Norrizo.Ralvivia.RuleSetProcessor
 			catch (ApplicationErrorException e)
 			{
 				Log.RalviviaError("RootInitializer error: " + e);
+				throw;
 			}
-			// The handlers are registered even when setup failed and was logged, and they then
-			// call methods on fields that may still be null.
 			eventsManager.Register(RuleSet.Global.Root, "AfterUpdateInit", new RootGlobal.EventWithParametersDelegate(Root_AfterUpdateInit));
 			eventsManager.Register(RuleSet.Global.Root, "AfterUpdateInitBusinessLogic", new RootGlobal.EventWithParametersDelegate(Root_AfterUpdateInitBusinessLogic));
 			eventsManager.Register(RuleSet.Global.Root, "AfterUpdateInitExpressions", new RootGlobal.EventWithParametersDelegate(Root_AfterUpdateInitExpressions));

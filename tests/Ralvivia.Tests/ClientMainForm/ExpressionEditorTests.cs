@@ -63,6 +63,13 @@ namespace Ralvivia.Tests
 				apply.PerformClick();
 				using (ReadableUsableTransaction t = new ReadableUsableTransaction(grid.Connection.RuleSet.WritableNodeSet.NodeSet))
 					Assert.Equal("sourceRole.Name", grid.Node.Node_.GetValue(field<StringField>(manager, "field"), t));
+
+				// The editor hears when its form loses the focus, which closes an open list.
+				ExpressionControl control = field<ExpressionControl>(manager, "columnDisplayerControl");
+				bool deactivated = false;
+				control.FormDesactivated += delegate { deactivated = true; };
+				typeof(Form).GetMethod("OnDeactivate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control.FindForm(), new object[] { EventArgs.Empty });
+				Assert.True(deactivated);
 			}
 		}
 

@@ -104,6 +104,25 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void ReaderThatCommitsLeavesAnOlderReaderValid()
+		{
+			using (Factory factory = new Factory())
+			{
+				TransactionalList<string> list = new TransactionalList<string>(factory.Source);
+				TransactionalDictionary<int, string> dictionary = new TransactionalDictionary<int, string>(factory.Source);
+				DataTransaction older = new DataTransaction(factory.Locks, factory, factory.Source);
+				DataTransaction newer = new DataTransaction(factory.Locks, factory, factory.Source);
+				Assert.Empty(list[newer]);
+				Assert.False(dictionary.ContainsKey(1, newer));
+				newer.Commit();
+				// Nothing changed, so the older transaction still reads both.
+				Assert.Empty(list[older]);
+				Assert.False(dictionary.ContainsKey(1, older));
+				older.Rollback();
+			}
+		}
+
+		[Fact]
 		public void ReadingWaitsForAnotherThreadsWritingLock()
 		{
 			using (Factory factory = new Factory())

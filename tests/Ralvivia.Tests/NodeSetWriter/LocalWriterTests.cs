@@ -138,6 +138,45 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void RecordMovedPastTheLastPlaceTakesTheLastPlace()
+		{
+			LocalWriter writer = build();
+			writer.Execute(insertCities("Paris", null, "Lyon", null, "Nice", null));
+			ActionsList move = new ActionsList(null);
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+				move.Add(new UpdateTreeKeyNodeAction(nodeSet, nodeSet.FindNode(fr, t).Child(city.GetParentRelation(t), 1, t), 4, t), t);
+
+			writer.Execute(move);
+
+			// Number 4 is one past the last of the three, so Paris takes number 3 and leaves no gap.
+			Dictionary<string, object> result = cities();
+			Assert.Equal(1, result["Lyon"]);
+			Assert.Equal(2, result["Nice"]);
+			Assert.Equal(3, result["Paris"]);
+
+			// The same for a rank field: countries FR, BE and DE in that order, FR moved to 4.
+			RankField order;
+			using (Transaction t = nodeSet.CreateTransaction((HeapNode)null))
+			{
+				order = new RankField(country, t, "Order");
+				nodeSet.FindNode(fr, t).SetValue(order, 1, t);
+				t.Commit();
+			}
+			ActionsList actions = new ActionsList(null);
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+			{
+				foreach (string code in new[] { "BE", "DE" })
+					actions.Add(new InsertTreeNodeAction(country, NodeGuid.GetDetached(country), NodeGuid.Get(nodeSet.Root, t), code, new List<FieldValue>(), new List<StateNodeGuid>()), t);
+				actions.Add(new UpdateFieldNodeAction(nodeSet.FindNode(fr, t), new FieldValue(order, 4), t), t);
+			}
+
+			writer.Execute(actions);
+
+			using (ReadableUsableTransaction t = new ReadableUsableTransaction(nodeSet))
+				Assert.Equal(3, nodeSet.FindNode(fr, t).GetValue(order, t));
+		}
+
+		[Fact]
 		public void ViolatingBatchIsRolledBackWhole()
 		{
 			LocalWriter writer = build();

@@ -203,6 +203,28 @@ namespace Ralvivia.Tests
 		}
 
 		[Fact]
+		public void SavedSolutionWithAnSqlArgumentBoundToAStateFailsToOpen()
+		{
+			RuleSetListeners listeners;
+			NodeSet nodeSet = open(out listeners).WritableNodeSet.NodeSet;
+			TypedRuleSet ruleSet = listeners.RuleSet;
+			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
+			{
+				BaseStringTreeKind planet = ruleSet.Root.Config.InsertBaseStringTreeKind("Planet", ruleSet.Global.Kind.Root);
+				Norrizo.Ralvivia.TypedRuleSet.State orbits = planet.PropertyGroup(ruleSet.Root.Config).InsertState("Orbits", true, null, planet, "");
+				ruleSet.Root.Config.InsertSqlService("Sky", "server", "sky", "login", "password").InsertSqlProcedureNonQuery("Observe", planet, "observe").InsertSqlArgument("Orbits", "@orbits", orbits);
+				t.Commit();
+			}
+			string path = Path.Combine(built.Value[1], Guid.NewGuid() + ".xml.gz");
+			ComNodeSet.Save(nodeSet, path);
+			WritableNodeSet reopened = new WritableNodeSet(new LocalWriter(ComNodeSet.Load(path, ConstraintsMode.None)));
+			reopened.ExpressionParser = new ExpressionParser(reopened);
+			// The business logic takes no state as a procedure argument: the opening fails rather
+			// than giving listeners whose business logic was left half set up.
+			Assert.Throws<RuleSetProcessorException>(() => RuleSetListeners.PlugServerModifier(new TypedRuleSet(reopened, null), ApplicationType.Server, ServerMode.NewSolution, true));
+		}
+
+		[Fact]
 		public void NodeLabelBaptizerLabelsTheNodesOfTheNodeSet()
 		{
 			RuleSetListeners listeners;

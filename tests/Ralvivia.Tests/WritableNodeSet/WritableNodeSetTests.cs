@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
+using Norrizo.Ralvivia.CommunicationData;
 using Norrizo.Ralvivia.Data;
+using Norrizo.Ralvivia.Multithreading;
 using Norrizo.Ralvivia.NodeSetWriter;
 using Xunit;
 using W = Norrizo.Ralvivia.WritableNodeSet;
@@ -63,6 +66,38 @@ namespace Ralvivia.Tests
 				// The country's heap child was created along with it.
 				Assert.NotNull(dFr.ChildFiltered((HeapKind)writable.NodeSet.FindKind("Note", t), t));
 			}
+		}
+
+		// A writer whose asynchronous results lose their last node, as a faulty server's would.
+		class NodeLosingWriter : IWriter
+		{
+			readonly LocalWriter writer;
+			public NodeLosingWriter(LocalWriter writer) { this.writer = writer; }
+			public NodeChangeEvents NodeChangeEvents { get { return writer.NodeChangeEvents; } }
+			public NodeSet NodeSet { get { return writer.NodeSet; } }
+			public bool IsNetwork { get { return false; } }
+			public List<Node> Execute(ActionsList actionsList) { return writer.Execute(actionsList); }
+			public List<Node> Execute(ActionsList actionsList, BaseTransaction transaction) { return writer.Execute(actionsList, transaction); }
+			public void ExecuteAsync(ActionsList actionsList, EndExecuteList callback)
+			{
+				writer.ExecuteAsync(actionsList, (source, args) => callback(source, args.Error != null ? args : new EndActionListArgs(args.ExecutedActions, args.ImpactedNodes.GetRange(1, args.ImpactedNodes.Count - 1))));
+			}
+		}
+
+		[Fact]
+		public void BufferSentAsynchronouslyReportsAWrongResultToItsCallBack()
+		{
+			W.WritableNodeSet writable = new W.WritableNodeSet(new NodeLosingWriter((LocalWriter)build().Writer));
+			W.TreeKind country = writable.Structure.TreeKind("Country");
+			W.InputBuffer buffer = new W.InputBuffer(writable);
+			writable.Root.GetBufferedNode(buffer).InsertChild(country, "FR", new W.FieldValue(country.IntField("Population"), 67));
+			W.AsyncActionsArgs reported = null;
+			ManualResetEvent called = new ManualResetEvent(false);
+
+			buffer.SendAsync(null, (source, args) => { reported = args; called.Set(); });
+
+			Assert.True(called.WaitOne(10000));
+			Assert.IsType<ArgumentOutOfRangeException>(reported.Error);
 		}
 
 		[Fact]
