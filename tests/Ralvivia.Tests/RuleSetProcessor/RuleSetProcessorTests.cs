@@ -206,8 +206,8 @@ namespace Ralvivia.Tests
 		public void SavedSolutionWithAnSqlArgumentBoundToAStateFailsToOpen()
 		{
 			RuleSetListeners listeners;
-			NodeSet nodeSet = open(out listeners).WritableNodeSet.NodeSet;
-			TypedRuleSet ruleSet = listeners.RuleSet;
+			TypedRuleSet ruleSet = open(out listeners);
+			NodeSet nodeSet = ruleSet.WritableNodeSet.NodeSet;
 			using (WritableUsableTransaction t = new WritableUsableTransaction(nodeSet))
 			{
 				BaseStringTreeKind planet = ruleSet.Root.Config.InsertBaseStringTreeKind("Planet", ruleSet.Global.Kind.Root);

@@ -68,7 +68,7 @@ namespace Ralvivia.Tests
 			}
 		}
 
-		// A writer whose asynchronous results lose their last node, as a faulty server's would.
+		// A writer whose asynchronous results lose their first node, as a faulty server's would.
 		class NodeLosingWriter : IWriter
 		{
 			readonly LocalWriter writer;
